@@ -1,0 +1,12 @@
+namespace SeltaNo
+{
+    public partial class TBL_RAPOR_CARI_ALTBOLGE
+    {
+        /// <summary>
+        /// Same shape as TBL_RAPOR_CARI_BOLGE.
+        /// </summary>
+        public int ID { get; set; }
+        public string KODU { get; set; }
+        public string ADI { get; set; }
+    }
+}

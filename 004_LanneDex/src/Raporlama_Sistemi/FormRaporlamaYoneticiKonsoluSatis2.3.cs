@@ -1,0 +1,36 @@
+using DevExpress.Spreadsheet;
+using DevExpress.Utils;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraBars;
+using DevExpress.XtraCharts;
+using DevExpress.XtraCharts.Native;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraPrinting;
+using DevExpress.XtraReports.UI;
+using LanneDex.SiparisYonetimi;
+using LanneDex.SiparisYonetimi.Helpers;
+using LanneDex.SiparisYonetimi.Repository;
+using LanneDex.StokYonetimi.Repository;
+using LanneDex.Tools;
+using SeltaNo;
+using Ionic.Zip;
+using System.Collections.Concurrent;
+using System.Data.Entity.Core.EntityClient;
+using System.Data.SqlClient;
+using System.Timers;
+using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
+
+namespace LanneDex.Raporlama_Sistemi
+{
+    public partial class FormRaporlamaYoneticiKonsoluSatis2 : Form
+    {
+        /// <summary>
+        /// Parameterless callback type so a method group can be wrapped for Control.Invoke or
+        /// BeginInvoke, which take a Delegate rather than a method; the wrapped work must touch
+        /// controls only through this marshalled call.
+        /// </summary>
+        private delegate void EmptyDelegate();
+    }
+}
