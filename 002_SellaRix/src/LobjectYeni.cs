@@ -379,35 +379,35 @@ namespace SellaRix
                             iskorani1Tutar = kalem.Brut / 100 * iskTutar1;
 
                             geciciisk = geciciisk + iskorani1Tutar;
-                            geciciBrut = geciciBrut - geciciisk;
+                            geciciBrut = kalem.Brut - geciciisk;
 
                         }
                         if (iskTutar2 != 0)
                         {
                             iskorani2Tutar = (geciciBrut / 100 * iskTutar2);
                             geciciisk = geciciisk + iskorani2Tutar;
-                            geciciBrut = geciciBrut - geciciisk;
+                            geciciBrut = kalem.Brut - geciciisk;
                         }
 
                         if (iskTutar3 != 0)
                         {
                             iskorani3Tutar = (geciciBrut / 100 * iskTutar3);
                             geciciisk = geciciisk + iskorani3Tutar;
-                            geciciBrut = geciciBrut - geciciisk;
+                            geciciBrut = kalem.Brut - geciciisk;
                         }
 
                         if (iskTutar4 != 0)
                         {
                             iskorani4Tutar = (geciciBrut / 100 * iskTutar4);
                             geciciisk = geciciisk + iskorani4Tutar;
-                            geciciBrut = geciciBrut - geciciisk;
+                            geciciBrut = kalem.Brut - geciciisk;
                         }
 
                         if (iskTutar5 != 0)
                         {
                             iskorani5Tutar = (geciciBrut / 100 * iskTutar5);
                             geciciisk = geciciisk + iskorani5Tutar;
-                            geciciBrut = geciciBrut - geciciisk;
+                            geciciBrut = kalem.Brut - geciciisk;
                         }
 
                         line[sayac].FieldByName("SOURCEINDEX").Value = kalem.Ambar;
@@ -741,35 +741,35 @@ namespace SellaRix
                             iskorani1Tutar = kalem.Brut / 100 * iskTutar1; 
                             
                             geciciisk = geciciisk + iskorani1Tutar;
-                            geciciBrut = geciciBrut - geciciisk;
+                            geciciBrut = kalem.Brut - geciciisk;
                             
                         }
                         if (iskTutar2 != 0)
                         {
                             iskorani2Tutar = (geciciBrut / 100 * iskTutar2);
                             geciciisk = geciciisk + iskorani2Tutar;
-                            geciciBrut = geciciBrut - geciciisk;
+                            geciciBrut = kalem.Brut - geciciisk;
                         }
                         
                         if (iskTutar3 != 0)
                         {
                             iskorani3Tutar = (geciciBrut / 100 * iskTutar3);
                             geciciisk = geciciisk + iskorani3Tutar;
-                            geciciBrut = geciciBrut - geciciisk;
+                            geciciBrut = kalem.Brut - geciciisk;
                         }
                         
                         if (iskTutar4 != 0)
                         {
                             iskorani4Tutar = (geciciBrut / 100 * iskTutar4);
                             geciciisk = geciciisk + iskorani4Tutar;
-                            geciciBrut = geciciBrut - geciciisk;
+                            geciciBrut = kalem.Brut - geciciisk;
                         }
                         
                         if (iskTutar5 != 0)
                         {
                             iskorani5Tutar = (geciciBrut / 100 * iskTutar5);
                             geciciisk = geciciisk + iskorani5Tutar;
-                            geciciBrut = geciciBrut - geciciisk;
+                            geciciBrut = kalem.Brut - geciciisk;
                         }
                         
                         //LOT Nolu bilgiler

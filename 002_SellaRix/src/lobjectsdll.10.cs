@@ -7,13 +7,15 @@ using Microsoft.VisualBasic;
 
 namespace SellaRix
 {
-    public class lobjectsdll
+    public partial class lobjectsdll
     {
+#if DERLENMEZ // the same member stands in lobjectsdll.cs
         public int isyeri { get; set; }
         public int bolum { get; set; }
         public String donen_bilgi_hata;
         public String donene_satir_hatasi;
         private UnityApplication unity;
+#endif
 
 
         /// <summary>

@@ -8,13 +8,15 @@ using Microsoft.VisualBasic;
 
 namespace SellaRix
 {
-    public class lobjectsdll
+    public partial class lobjectsdll
     {
+#if DERLENMEZ // the same member stands in lobjectsdll.cs
         public string donene_satir_hatasi;
         public string donen_bilgi_hata;
         private UnityApplication unity;
         public int isyeri { get; set; }
         public int bolum { get; set; }
+#endif
 
         public string depo_Ambarfisi_ekleme_lobject_anabirim(int fisturu, DateTime tarih, string belgeno, string ozelkod, int girisambarkod, int cikisambarkod, string Aciklama, DataTable satirlar, bool mesajgoster)
         {

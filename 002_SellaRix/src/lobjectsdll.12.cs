@@ -6,16 +6,20 @@ using Microsoft.VisualBasic;
 
 namespace SellaRix
 {
-    public class lobjectsdll
+    public partial class lobjectsdll
     {
+#if DERLENMEZ // the same member stands in lobjectsdll.cs
         public int isyeri { get; set; }
         public int bolum { get; set; }
+#endif
 
         //fonksiyonlardan dönen stringlerdir.
+#if DERLENMEZ // the same member stands in lobjectsdll.cs
         public string donene_satir_hatasi;
         public string donen_bilgi_hata;
         public string LastSavedNumber_Satis_Faturasi_Ekle_birimli;
         UnityApplication unity;
+#endif
         #region Lobjects Fonksiyonları
 
         /// <summary>

@@ -307,41 +307,40 @@ namespace SellaRix
                         double iskonto5 = 0;
                         double toplamiskonto = 0;
 
-                        // Each discount after the first is taken from X_Tutar, and X_Tutar is then
-                        // reduced by the running total of all discounts so far, not by that step's
-                        // discount alone. Example: on 1000 with 10% and 10%, the first discount is
-                        // 100, leaving 900; the second is 90, making the running total 190 and
-                        // X_Tutar 710.
+                        // Each discount after the first is taken from X_Tutar, the line amount less
+                        // the running total of all discounts so far. Example: on 1000 with 10% and
+                        // 10%, the first discount is 100, leaving 900; the second is 90, making the
+                        // running total 190 and X_Tutar 810.
                         double X_Tutar = satiruzunlukkodu;
                         if (iskontoyuzde1 != 0)
                         {
                             iskonto1 = (satiruzunlukkodu / 100) * iskontoyuzde1;
                             toplamiskonto = toplamiskonto + iskonto1;
-                            X_Tutar = X_Tutar - toplamiskonto;
+                            X_Tutar = satiruzunlukkodu - toplamiskonto;
                         }
                         if (iskontoyuzde2 != 0)
                         {
                             iskonto2 = (X_Tutar / 100) * iskontoyuzde2;
                             toplamiskonto = toplamiskonto + iskonto2;
-                            X_Tutar = X_Tutar - toplamiskonto;
+                            X_Tutar = satiruzunlukkodu - toplamiskonto;
                         }
                         if (iskontoyuzde3 != 0)
                         {
                             iskonto3 = (X_Tutar / 100) * iskontoyuzde3;
                             toplamiskonto = toplamiskonto + iskonto3;
-                            X_Tutar = X_Tutar - toplamiskonto;
+                            X_Tutar = satiruzunlukkodu - toplamiskonto;
                         }
                         if (iskontoyuzde4 != 0)
                         {
                             iskonto4 = (X_Tutar / 100) * iskontoyuzde4;
                             toplamiskonto = toplamiskonto + iskonto4;
-                            X_Tutar = X_Tutar - toplamiskonto;
+                            X_Tutar = satiruzunlukkodu - toplamiskonto;
                         }
                         if (iskontoyuzde5 != 0)
                         {
                             iskonto5 = (X_Tutar / 100) * iskontoyuzde5;
                             toplamiskonto = toplamiskonto + iskonto5;
-                            X_Tutar = X_Tutar - toplamiskonto;
+                            X_Tutar = satiruzunlukkodu - toplamiskonto;
                         }
 
                         mLines[qwe].FieldByName("GL_CODE1").Value = Glkodu_Hesap_Satis;

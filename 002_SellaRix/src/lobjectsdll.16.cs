@@ -10,8 +10,9 @@ namespace SellaRix
     /// of this object. isyeri and bolum must be set before a call, because every order is stamped
     /// with them.
     /// </summary>
-    public class lobjectsdll
+    public partial class lobjectsdll
     {
+#if DERLENMEZ // the same member stands in lobjectsdll.cs
         UnityApplication unity = new UnityApplication();
         public int isyeri { get; set; }
         public int bolum { get; set; }
@@ -19,6 +20,7 @@ namespace SellaRix
         public string donene_satir_hatasi;
         public string donen_bilgi_hata;
         public string LastSavedNumber_satis_siparis_ekle_birimli;
+#endif
 
         private static string SqlMetin(string deger)
         {

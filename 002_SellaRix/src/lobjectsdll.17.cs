@@ -12,8 +12,9 @@ namespace SellaRix
     /// Writes sales order slips through the UnityObjects application object. Results and error
     /// texts are reported through the public fields.
     /// </summary>
-    public class lobjectsdll
+    public partial class lobjectsdll
     {
+#if DERLENMEZ // the same member stands in lobjectsdll.cs
         public string donene_satir_hatasi;
         public string donen_bilgi_hata;
         public string LastSavedNumber_satis_siparis_ekle_birimliDovizli;
@@ -26,6 +27,7 @@ namespace SellaRix
 
         //SATIS SIPARISI EKLE BIRIMLI DOVIZLI
         UnityApplication unity;
+#endif
 
         /// <summary>
         /// Doubles every single quote so the value can sit inside a quoted SQL string literal, e.g.

@@ -6,12 +6,14 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic;
 namespace SellaRix
 {
-   public class lobjectsdll
+   public partial class lobjectsdll
     {
+#if DERLENMEZ // the same member stands in lobjectsdll.cs
        public string donene_satir_hatasi;
        
        public int  isyeri { get; set; }
        public int bolum { get; set; }
+#endif
 
        /// <summary>
        /// Doubles single quotes so an item or account code can sit inside a SQL string literal
@@ -567,8 +569,10 @@ namespace SellaRix
 
 
 
+#if DERLENMEZ // the same member stands in lobjectsdll.cs
        public string donen_bilgi_hata;
        private UnityApplication unity;
        public string LastSavedNumber_Satis_Faturasi_Ekle_birimli;
+#endif
     }
 }

@@ -14,15 +14,18 @@ using DataTable = System.Data.DataTable;
 
 namespace SellaRix
 {
-    public class lobjectsdll
+    public partial class lobjectsdll
     {
+#if DERLENMEZ // the same member stands in lobjectsdll.cs
         public string donene_satir_hatasi;
         public string donen_bilgi_hata;
         public string LastSavedNumber_Genel_Fatura_Ekle_birimli;
         UnityApplication unity;
         public int isyeri { get; set; }
         public int bolum { get; set; }
+#endif
 
+#if DERLENMEZ // the same helper stands in lobjectsdll.20.cs (its null gives "": the same SQL text, every call concatenates it)
         /// <summary>
         /// Doubles single quotes so a value can sit inside a SQL string literal. null becomes an
         /// empty string.
@@ -31,6 +34,7 @@ namespace SellaRix
         {
             return deger == null ? "" : deger.Replace("'", "''");
         }
+#endif
 
         /// <summary>
         /// Posts one invoice together with its dispatch line, its item lines with their line

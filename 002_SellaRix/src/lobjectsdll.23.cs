@@ -4,12 +4,12 @@ using System.Data;
 using Microsoft.VisualBasic;
 using UnityObjects;
 using System.Windows.Forms;
-using stokFisi_Logo;
 
 namespace SellaRix
 {
     public partial class lobjectsdll
     {
+#if DERLENMEZ // the same helper stands in lobjectsdll.20.cs (its null gives "": the same SQL text, every call concatenates it)
         /// <summary>
         /// Doubles single quotes so a value can sit inside a quoted SQL literal; null passes
         /// through as null.
@@ -18,6 +18,7 @@ namespace SellaRix
         {
             return deger == null ? null : deger.Replace("'", "''");
         }
+#endif
 
         /// <summary>
         /// Builds one purchase return invoice (TYPE 6) with a single dispatch slip and its item,

@@ -9,7 +9,9 @@ namespace SellaRix
 {
     public partial class lobjectsdll
     {
+#if DERLENMEZ // the same member stands in lobjectsdll.cs
         private UnityApplication unity = new UnityApplication();
+#endif
 
         private static string SqlDegeri(string deger)
         {

@@ -12,13 +12,15 @@ namespace SellaRix
     /// donene_satir_hatasi carry the outcome text back to the caller and are reset at the start of
     /// every call.
     /// </summary>
-    public class lobjectsdll
+    public partial class lobjectsdll
     {
+#if DERLENMEZ // the same member stands in lobjectsdll.cs
         private UnityApplication unity;
         public string donene_satir_hatasi;
         public string donen_bilgi_hata;
         public int isyeri { get; set; }
         public int bolum { get; set; }
+#endif
 
         /// <summary>
         /// Doubles single quotes so a value can sit inside a quoted SQL literal. Null is passed

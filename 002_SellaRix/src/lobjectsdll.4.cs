@@ -12,11 +12,12 @@ using Microsoft.VisualBasic;
 
 namespace SellaRix
 {
-   public   class lobjectsdll
+   public   partial class lobjectsdll
     {
 
 
 
+#if DERLENMEZ // the same member stands in lobjectsdll.cs
        public string donene_satir_hatasi;
        public string donen_bilgi_hata;
        UnityObjects.UnityApplication unity;
@@ -34,6 +35,7 @@ namespace SellaRix
            get;
 
        }
+#endif
 
   
        

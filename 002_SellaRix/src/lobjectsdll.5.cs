@@ -354,35 +354,35 @@ namespace SellaRix
                             // gross total.
                             iskontotutarlar = (miktarfiyattoplam / 100) * iskontoyuzdesi;
                             toplamiskonto = toplamiskonto + iskontotutarlar;
-                            // The running remainder subtracts the accumulated total discount, not
-                            // just the newest step's amount. With gross 100, 10% and then 10%:
-                            // first 10, remainder 90; second 9, total 19, remainder 90-19=71, not
-                            // 81. Any later rate is applied to that figure.
-                            eldekimiktar = eldekimiktar - toplamiskonto;
+                            // The running remainder is the gross less the accumulated total
+                            // discount. With gross 100, 10% and then 10%: first 10, remainder 90;
+                            // second 9, total 19, remainder 100-19=81. Any later rate is applied
+                            // to that figure.
+                            eldekimiktar = miktarfiyattoplam - toplamiskonto;
                         }
                         if (iskontoyuzdesigenelindrim != 0)
                         {
                             iskontotutargenelindrim = (eldekimiktar / 100) * iskontoyuzdesigenelindrim;
                             toplamiskonto = toplamiskonto + iskontotutargenelindrim;
-                            eldekimiktar = eldekimiktar - toplamiskonto;
+                            eldekimiktar = miktarfiyattoplam - toplamiskonto;
                         }
                         if (iskontoyuzdesi3 != 0)
                         {
                             iskontotutar3 = (eldekimiktar / 100) * iskontoyuzdesi3;
                             toplamiskonto = toplamiskonto + iskontotutar3;
-                            eldekimiktar = eldekimiktar - toplamiskonto;
+                            eldekimiktar = miktarfiyattoplam - toplamiskonto;
                         }
                         if (iskontoyuzdesi4 != 0)
                         {
                             iskontotutar4 = (eldekimiktar / 100) * iskontoyuzdesi4;
                             toplamiskonto = toplamiskonto + iskontotutar4;
-                            eldekimiktar = eldekimiktar - toplamiskonto;
+                            eldekimiktar = miktarfiyattoplam - toplamiskonto;
                         }
                         if (iskontoyuzdesi5 != 0)
                         {
                             iskontotutar5 = (eldekimiktar / 100) * iskontoyuzdesi5;
                             toplamiskonto = toplamiskonto + iskontotutar5;
-                            eldekimiktar = eldekimiktar - toplamiskonto;
+                            eldekimiktar = miktarfiyattoplam - toplamiskonto;
                         }
                         // Falls back to the header warehouse when column 9 is missing or not a
                         // number. The same value goes to both the source index and the cost group.

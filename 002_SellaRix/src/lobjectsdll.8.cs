@@ -12,13 +12,15 @@ namespace SellaRix
     /// must set the work place and department IDs before posting. After each call, it must read the
     /// two public message strings for the outcome text.
     /// </summary>
-    public class lobjectsdll
+    public partial class lobjectsdll
     {
+#if DERLENMEZ // the same member stands in lobjectsdll.cs
         public int isyeri { get; set; }  //ID
         public int bolum { get; set; }   //ID
         public string donene_satir_hatasi;
         public string donen_bilgi_hata;
         UnityApplication unity;
+#endif
 
 
         /// <summary>

@@ -7,6 +7,7 @@ namespace SellaRix
 {
     public partial class lobjectsdll
     {
+#if DERLENMEZ // the same helper stands in lobjectsdll.5.cs (its null gives "": the same SQL text, every call concatenates it)
         /// <summary>
         /// Doubles single quotes so a code value can sit inside a quoted SQL literal; null passes
         /// through unchanged. Used for every value spliced into the lookup queries below.
@@ -15,6 +16,7 @@ namespace SellaRix
         {
             return deger == null ? null : deger.Replace("'", "''");
         }
+#endif
 
         /// <summary>
         /// Posts one purchase return invoice (header TYPE 6) with one dispatch and one material

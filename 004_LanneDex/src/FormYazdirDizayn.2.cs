@@ -79,7 +79,7 @@ namespace LanneDex
                                    siparis.Tel,
                                    TeslimCariAdi = siparis.TeslimCariAdi,
                                    siparis.SigortaTutari,
-                                   siparis.GenelIndirimOran,
+                                   siparis.GenelIndirimOrani,
                                    siparis.GenelIndirimTutar,
                                    siparis.BankaAdi,
                                    siparis.BankaDigerAciklama,

@@ -61,7 +61,7 @@ namespace Netsis_Kutuphanesi
         }
 
         /// <summary>
-        /// Creates the NetOpenX kernel from its COM class id and opens the company in the MSSQL
+        /// Creates the NetOpenX kernel and opens the company in the MSSQL
         /// database, using the static credentials and branch. Returns false and sets MyType.Hata /
         /// Hata_Mesaj on failure, and shows a message box only when mesajgoster is true.
         /// </summary>
@@ -70,9 +70,9 @@ namespace Netsis_Kutuphanesi
             MyType.Hata = false;
             try
             {
-                // The kernel is created by CLSID, so the NetOpenX COM server must be registered on
-                // this machine.
-                kernel = (Kernel)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("65EB3876-89FF-459F-BF24-02E8DD7F2DB2")));
+                // The host's COM class (CLSID 65EB3876-89FF-459F-BF24-02E8DD7F2DB2) can't be created
+                // under Mono, so the kernel is the NetOpenX50 stand-in's class.
+                kernel = new Kernel();
                 sirket = null;           
                 // TEMELSET is the fixed name passed here for the base-settings database.
                 sirket = kernel.yeniSirket(TVTTipi.vtMSSQL, netsisVeritabani, "TEMELSET", "", netsiskulad, netsissifre, netsisSube);               
@@ -2773,8 +2773,9 @@ namespace Netsis_Kutuphanesi
                     kasa.Kod = Carikod;
                     try
                     {
-                        // The customer movement text is the cash desk name plus a suffix. If the
-                        // lookup throws, the text falls back to the desk code.
+                        // The customer movement text is the cash desk name plus a suffix (just the
+                        // suffix for an unknown desk). If the lookup throws, the text falls back to
+                        // the desk code.
                         kasa.CariHareketAciklama = sqlsorgularım.sqloku_sorgu("SELECT DBO.TRK(KSMAS_NAME) FROM TBLKASAMAS WHERE KSMAS_KOD='" + SqlMetin(KasaKodu) + "'",false) + " TAHSİLATI ";
                     }
                     catch
@@ -3868,6 +3869,18 @@ namespace Netsis_Kutuphanesi
                 if (mesajgoster) MessageBox.Show("Hata Oluştu Netsis Banka Virman Hata Detayı : \n" + ex.Message + "\n Hata Kaynağı :" + ex.StackTrace, "Hata Oluştu Netopenx", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 BankaVirmanOlusturLastError += "Hata Oluştu Netsis Banka Virman Hata Detayı : \n" + ex.Message + "\n Hata Kaynağı :" + ex.StackTrace;
                 return false;
+            }
+        }
+
+        /// <summary>
+        /// The host hands out COM objects; the NetOpenX50 stand-in hands out managed ones, which
+        /// the runtime's ReleaseComObject refuses. Only COM objects are released; a null still fails.
+        /// </summary>
+        private static class Marshal
+        {
+            public static int ReleaseComObject(object o)
+            {
+                return o != null && !System.Runtime.InteropServices.Marshal.IsComObject(o) ? 0 : System.Runtime.InteropServices.Marshal.ReleaseComObject(o);
             }
         }
     }

@@ -37,11 +37,12 @@ namespace Netsis_Kutuphanesi
         /// <summary>
         /// Rewrites a comma-separated list as SQL IN items. Quoted items are unquoted and requoted,
         /// numbers stay bare, and any other text is quoted. For example " 01, 'A''B' ,x" becomes
-        /// "01,'A''B','x". Null or "" is returned unchanged.
+        /// "01,'A''B','x". Null or "" is returned unchanged, and so is a subquery (text that starts
+        /// with SELECT), which the program passes as the stock code list.
         /// </summary>
         private static string listeduzenle(string liste)
         {
-            if (string.IsNullOrEmpty(liste))
+            if (string.IsNullOrEmpty(liste) || liste.TrimStart().StartsWith("SELECT", StringComparison.OrdinalIgnoreCase))
             {
                 return liste;
             }
@@ -772,8 +773,8 @@ namespace Netsis_Kutuphanesi
             double fiyat = 0d;
             try
             {
-                // sqloku_sorgu throws when there is no row. That exception lands here and becomes
-                // 0.
+                // sqloku_sorgu gives null when there is no row or the query fails, and null
+                // converts to 0.
                 fiyat = Convert.ToDouble(sqlsorgularım.sqloku_sorgu(sorgu, hata_goster));
             }
             catch
@@ -817,7 +818,8 @@ namespace Netsis_Kutuphanesi
             try
             {
                 // When no rows match, the SUM is NULL and the conversion throws, so the result is
-                // 0. A zero quantity sum is a SQL division error and is caught the same way.
+                // 0. A zero quantity sum is a SQL division error, which sqloku_sorgu turns into
+                // null, so 0 again.
                 double ortalama = Convert.ToDouble(sqlsorgularım.sqloku_sorgu(sorgu, hata_goster));
                 if (double.IsNaN(ortalama))
                 {

@@ -6,7 +6,7 @@ using System.Data;
 
 namespace Netsis_Kutuphanesi
 {
-    class sqlsorgularım
+    public partial class sqlsorgularım
     {
 
         /// <summary>
@@ -84,6 +84,9 @@ namespace Netsis_Kutuphanesi
 
         }
 
+        // sqloku_sorgu stands in sqlsorgular_m.cs too; that fuller copy (its own error handling,
+        // null on error) is the one built.
+#if DERLENMEZ
         /// <summary>
         /// Returns the first column of the first row as text. DBNull gives an empty string, so
         /// callers check for "" or let the conversion fail.
@@ -105,5 +108,6 @@ namespace Netsis_Kutuphanesi
             return sqlx;
 
         }
+#endif
     }
 }

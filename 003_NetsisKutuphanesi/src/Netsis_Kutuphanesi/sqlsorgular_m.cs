@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace Netsis_Kutuphanesi
 {
-   public class sqlsorgularım
+   public partial class sqlsorgularım
     {
        /// <summary>
        /// Returns true when the command yields at least one row. Any error closes the shared

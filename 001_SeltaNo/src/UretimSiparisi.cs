@@ -165,5 +165,18 @@ namespace SeltaNo
         public string BagliTeklifler { get; set; }
         public string BagliSiparisler { get; set; }
         public string BagliSevkIrsaliyeleri { get; set; }
+        public Nullable<decimal> DovizKuru { get; set; }
+        public Nullable<bool> OdemeOnayladi { get; set; }
+        public string OdemeOnaylayan { get; set; }
+        public Nullable<System.DateTime> OdemeOnayZamani { get; set; }
+        public Nullable<bool> FinansUretilebilir { get; set; }
+        public Nullable<bool> FinansYuklenebilir { get; set; }
+        public string YonetimOnaylayan { get; set; }
+        public string YurtDisiSevkiyatFirması { get; set; }
+        public Nullable<decimal> YurtDisiSevkiyatTutari { get; set; }
+        public string TeslimAciklamasi { get; set; }
+        public string UretimPlanAciklamasi { get; set; }
+        public Nullable<System.DateTime> UretimPlanlananBaslama { get; set; }
+        public Nullable<System.DateTime> UretimPlanlananBitirme { get; set; }
     }
 }

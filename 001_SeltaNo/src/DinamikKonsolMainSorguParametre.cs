@@ -1,0 +1,9 @@
+namespace SeltaNo
+{
+    using System;
+    
+    public partial class DinamikKonsolMainSorguParametre
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace SeltaNo
+{
+    using System;
+    
+    public partial class DisTicaretBankaBilgileri
+    {
+        public int Id { get; set; }
+        public string BankaAdi { get; set; }
+        public string Sube { get; set; }
+    }
+}

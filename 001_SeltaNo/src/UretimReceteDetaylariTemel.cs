@@ -1,0 +1,9 @@
+namespace SeltaNo
+{
+    using System;
+    
+    public partial class UretimReceteDetaylariTemel
+    {
+        public int ID { get; set; }
+    }
+}

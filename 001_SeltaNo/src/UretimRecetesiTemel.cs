@@ -1,0 +1,9 @@
+namespace SeltaNo
+{
+    using System;
+    
+    public partial class UretimRecetesiTemel
+    {
+        public int ReceteId { get; set; }
+    }
+}

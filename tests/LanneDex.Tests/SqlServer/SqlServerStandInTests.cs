@@ -1,0 +1,167 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Globalization;
+using Netsis_Kutuphanesi;
+using Xunit;
+
+namespace LanneDex.Tests.SqlServer
+{
+    [Collection("SqlSunucu")]
+    public class SqlServerStandInTests
+    {
+        readonly SqlSunucuFixture f;
+        public SqlServerStandInTests(SqlSunucuFixture f) { this.f = f; }
+
+        object Tek(string sql, string db = "TEST")
+        {
+            using (var c = new SqlConnection(f.Baglanti(db))) { c.Open(); return new SqlCommand(sql, c).ExecuteScalar(); }
+        }
+
+        // The Netsis library's helpers (shared connection, parameterised command, DataTable fill of a DECLARE ... SELECT batch).
+        [Fact]
+        public void NetsisYardimcilariYazdiginiGeriOkur()
+        {
+            mytype.sqlbaglantiayarla("127.0.0.1," + f.Sunucu.Port, "sa", "NETSIS", "x");
+            var ekle = new SqlCommand("INSERT INTO TBLCASABIT (CARI_KOD, CARI_ISIM, PLASIYER_KODU) VALUES (@P1, @P2, @P3)");
+            ekle.Parameters.AddWithValue("@P1", "120.01"); ekle.Parameters.AddWithValue("@P2", "Işık Ltd"); ekle.Parameters.AddWithValue("@P3", "P1");
+            Assert.True(sqlsorgularım.sqlkomutcalistir_komut_nesne_islem_durumu(ekle, false));
+            new SqlCommand("INSERT INTO TBLCAHAR (CARI_KOD, BORC, ALACAK, VADE_TARIHI) VALUES ('120.01', 100, 30, '2099-01-01')", mytype.SqlBaglanti).ExecuteNonQuery();
+
+            var dt = new DataTable();
+            Datatable_islem.data_tablo_doldur_sql_d_source_met(dt,
+                " DECLARE @GUNUNTARIHI DATETIME=CONVERT(DATETIME,'1-6-2024',103) SELECT [Kodu]=DBO.TRK(CARI_KOD),[Adi]=DBO.TRK(CARI_ISIM) ," +
+                "[Bakiye]=(SELECT SUM(BORC-ALACAK) FROM NETSIS.DBO.TBLCAHAR WHERE CARI_KOD=CAR.CARI_KOD ), " +
+                " [Gün Gelmemis]=(SELECT SUM(BORC)  FROM NETSIS.DBO.TBLCAHAR WHERE CARI_KOD=CAR.CARI_KOD AND DATEDIFF(dd,@GUNUNTARIHI,VADE_TARIHI)>0) " +
+                " from NETSIS.DBO.TBLCASABIT CAR\tWHERE  1=1 AND PLASIYER_KODU='P1' ORDER BY CARI_KOD ");
+            Assert.Equal(1, dt.Rows.Count);
+            Assert.Equal("Işık Ltd", dt.Rows[0]["Adi"]);
+            Assert.Equal(70.0, Convert.ToDouble(dt.Rows[0]["Bakiye"]));
+            Assert.Equal(100.0, Convert.ToDouble(dt.Rows[0]["Gün Gelmemis"]));
+        }
+
+        // The helpers keep a reader open on the shared connection while the next command runs (MultipleActiveResultSets).
+        [Fact]
+        public void AcikOkuyucuVarkenIkinciKomutCalisir()
+        {
+            mytype.sqlbaglantiayarla("127.0.0.1," + f.Sunucu.Port, "sa", "TEST", "x");
+            using (var okuyucu = sqlsorgularım.sqloku_f_read("SELECT KOD FROM T ORDER BY ID", false))
+            {
+                Assert.True(okuyucu.Read());
+                var komut = new SqlCommand("SELECT AD FROM T WHERE KOD = @k");
+                komut.Parameters.AddWithValue("@k", okuyucu.GetString(0));
+                Assert.Equal("Elma", sqlsorgularım.sqloku_komut_nesne(komut, false));
+            }
+        }
+
+        [Theory]
+        [InlineData("SELECT TOP 1 KOD FROM T ORDER BY TUTAR DESC", "B")]
+        [InlineData("SELECT X.K FROM (SELECT [K]=KOD FROM T WHERE ID=1) X", "A")]
+        [InlineData("SELECT KOD + '-' + AD FROM T WHERE ID=1", "A-Elma")]
+        [InlineData("SELECT ADET + 1 FROM T WHERE ID=1", "6")]
+        [InlineData("SELECT CONVERT(VARCHAR, ADET) + 'x' FROM T WHERE ID=1", "5x")]
+        [InlineData("SELECT ISNULL(NULL, N'Şç')", "Şç")]
+        [InlineData("SELECT CASE WHEN TUTAR > 20 THEN 'büyük' ELSE 'küçük' END FROM T WHERE ID=1", "küçük")]
+        [InlineData("SELECT dbo.TRK(AD) FROM T WHERE ID=2", "Şeftali")]
+        [InlineData("SELECT CAST(TUTAR AS INT) + CAST('3' AS INT) FROM T WHERE ID=1", "15")]
+        public void IfadeBicimleri(string sql, string beklenen) { Assert.Equal(beklenen, Convert.ToString(Tek(sql), CultureInfo.InvariantCulture)); }
+
+        [Theory]
+        [InlineData("SELECT LEFT('abcdef',2) + RIGHT('abcdef',2) + SUBSTRING('abcdef',3,2)", "abefcd")]
+        [InlineData("SELECT CHARINDEX('c', 'abcdef') * 10 + LEN(' ab  ')", "33")]
+        [InlineData("SELECT LTRIM(RTRIM('  x  ')) + REPLACE('a.b', '.', '-')", "xa-b")]
+        public void MetinFonksiyonlari(string sql, string beklenen) { Assert.Equal(beklenen, Convert.ToString(Tek(sql), CultureInfo.InvariantCulture)); }
+
+        [Theory]
+        [InlineData("SELECT COUNT(*) FROM T WHERE TARIH >= CONVERT(datetime, '02.01.2024', 104)", "1")]
+        [InlineData("SELECT COUNT(*) FROM T WHERE TARIH < CONVERT(DATETIME, '2/1/2024', 103)", "1")]
+        [InlineData("SELECT CONVERT(VARCHAR, TARIH, 103) FROM T WHERE ID=1", "01/01/2024")]
+        [InlineData("SELECT DATEDIFF(dd, '2024-01-01', DATEADD(month, 1, '2024-01-31'))", "59")]
+        [InlineData("SELECT YEAR(TARIH) * 10000 + MONTH(TARIH) * 100 + DAY(TARIH) FROM T WHERE ID=2", "20240102")]
+        [InlineData("SELECT DATEDIFF(dd, GETDATE(), GETDATE() + 1)", "1")]
+        [InlineData("DECLARE @G DATETIME=CONVERT(DATETIME,'5-1-2024',103) SELECT DATEDIFF(dd, TARIH, @G) FROM T WHERE ID=1", "4")]
+        public void TarihIfadeleri(string sql, string beklenen) { Assert.Equal(beklenen, Convert.ToString(Tek(sql), CultureInfo.InvariantCulture)); }
+
+        [Theory]
+        [InlineData("SELECT COUNT(*) FROM [TEST].[dbo].[T] WITH (NOLOCK)", "TEST")]
+        [InlineData("SELECT COUNT(*) FROM TEST..T", "LOGO")]
+        [InlineData("SELECT COUNT(*) FROM test.DBO.t (NOLOCK)", "NETSIS")]
+        [InlineData("SELECT COUNT(*) FROM dbo.T", "TEST")]
+        [InlineData("USE TEST SELECT COUNT(*) FROM T", "master")]
+        public void TabloAdlari(string sql, string veritabani) { Assert.Equal(2, Convert.ToInt32(Tek(sql, veritabani))); }
+
+        // Entity Framework's database-exists check.
+        [Theory]
+        [InlineData("TEST", 1)]
+        [InlineData("YOK", 0)]
+        public void VeritabaniVarMiSorgusu(string ad, int beklenen)
+        {
+            Assert.Equal(beklenen, Convert.ToInt32(Tek("IF db_id(N'" + ad + "') IS NOT NULL SELECT 1 ELSE SELECT Count(*) FROM sys.databases WHERE [name]=N'" + ad + "'", "master")));
+        }
+
+        // Rows affected, several results in one batch, SCOPE_IDENTITY, and a transaction that rolls back.
+        [Fact]
+        public void TopluKomutSayilarVeKimlik()
+        {
+            using (var c = new SqlConnection(f.Baglanti("TEST")))
+            {
+                c.Open();
+                var tr = c.BeginTransaction();
+                Assert.Equal(2, new SqlCommand("UPDATE T SET ADET = ADET WHERE ID IN (1, 2)", c, tr).ExecuteNonQuery());
+                var ekle = new SqlCommand("INSERT INTO T (KOD) VALUES (@k); SELECT SCOPE_IDENTITY(); SELECT COUNT(*) FROM T", c, tr);
+                ekle.Parameters.AddWithValue("@k", "C");
+                using (var r = ekle.ExecuteReader())
+                {
+                    Assert.True(r.Read()); Assert.Equal(3, Convert.ToInt32(r[0]));
+                    Assert.True(r.NextResult()); Assert.True(r.Read()); Assert.Equal(3, r.GetInt32(0));
+                }
+                tr.Rollback();
+                Assert.Equal(2, (int)new SqlCommand("SELECT COUNT(*) FROM T", c).ExecuteScalar());
+            }
+        }
+
+        // Column types as the readers get them, and parameters of each type read back.
+        [Theory]
+        [InlineData("int", "5", typeof(int))]
+        [InlineData("bigint", "5", typeof(long))]
+        [InlineData("smallint", "5", typeof(short))]
+        [InlineData("tinyint", "5", typeof(byte))]
+        [InlineData("bit", "1", typeof(bool))]
+        [InlineData("decimal(18,4)", "1.25", typeof(decimal))]
+        [InlineData("money", "1.25", typeof(decimal))]
+        [InlineData("float", "1.25", typeof(double))]
+        [InlineData("real", "1.25", typeof(float))]
+        [InlineData("nvarchar(10)", "N'ğ'", typeof(string))]
+        [InlineData("ntext", "N'ğ'", typeof(string))]
+        [InlineData("datetime", "'2024-01-02 03:04:05'", typeof(DateTime))]
+        [InlineData("uniqueidentifier", "'0F8FAD5B-D9CB-469F-A165-70867728950E'", typeof(Guid))]
+        [InlineData("varbinary(max)", "0x0102", typeof(byte[]))]
+        [InlineData("image", "0x0102", typeof(byte[]))]
+        public void KolonTipleriVeParametreler(string tip, string deger, Type beklenen)
+        {
+            string tablo = "TIP_" + tip.Split('(')[0];
+            using (var c = new SqlConnection(f.Baglanti("TEST")))
+            {
+                c.Open();
+                new SqlCommand("CREATE TABLE " + tablo + " (V " + tip + ") INSERT INTO " + tablo + " VALUES (" + deger + ")", c).ExecuteNonQuery();
+                object okunan;
+                using (var r = new SqlCommand("SELECT V FROM " + tablo, c).ExecuteReader())
+                {
+                    Assert.Equal(beklenen, r.GetFieldType(0)); r.Read(); okunan = r.GetValue(0);
+                }
+                var geri = new SqlCommand("SELECT COUNT(*) FROM " + tablo + " WHERE V = @v", c);
+                geri.Parameters.AddWithValue("@v", okunan);
+                Assert.Equal(1, (int)geri.ExecuteScalar());
+            }
+        }
+
+        [Theory]
+        [InlineData("SELECT * FROM YOK_TABLO", "YOK_TABLO")]
+        [InlineData("SELECT FROM T", "syntax")]
+        public void HatalarSqlExceptionOlur(string sql, string mesajda)
+        {
+            var e = Assert.Throws<SqlException>(() => Tek(sql));
+            Assert.Contains(mesajda, e.Message);
+        }
+    }
+}
