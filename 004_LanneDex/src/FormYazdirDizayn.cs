@@ -12,7 +12,6 @@ using System.Data.Entity;
 using LanneDex;
 using DevExpress.XtraSplashScreen;
 using DevExpress.XtraEditors.Repository;
-using FilterableDataGridView;
 using DevExpress.XtraVerticalGrid.Rows;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraPrinting;

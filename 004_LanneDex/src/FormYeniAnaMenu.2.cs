@@ -161,10 +161,12 @@ namespace LanneDex
                             // message.
                             if (File.Exists(Application.StartupPath + "\\Dashboard\\" + _kisayollar.DosyaKonumu))
                             {
+#if DERLENMEZ
                                 FormDashboardViewer dashboardview = new FormDashboardViewer();
                                 dashboardview.GelenDasboardName = _kisayollar.DosyaKonumu;
                                 dashboardview.WindowState = FormWindowState.Maximized;
                                 dashboardview.Show();
+#endif
                             }
                         }
                         catch (Exception ex)

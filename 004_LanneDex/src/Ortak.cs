@@ -5,16 +5,20 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Forms;
 using SeltaNo;
+#if DERLENMEZ
 using LanneDex.Butce_Takip_Sistemi;
 using LanneDex.BankaAktarim;
+#endif
 using LanneDex.DepoIsleyisSistemi;
 using LanneDex.DepoOtomasyonSistemi;
 using LanneDex.DisTicaret;
 using LanneDex.DisTicaret.Yeni;
 using LanneDex.ExceldenSiparisAktarim;
 using LanneDex.ExcelReportEngine;
+#if DERLENMEZ
 using LanneDex.Firma_Kredi_Kartı;
 using LanneDex.FinansYonetimi;
+#endif
 using LanneDex.GiderTakipleriFirmaKonsolu;
 using LanneDex.MailEngine;
 using LanneDex.ModulErp;
@@ -26,9 +30,11 @@ using LanneDex.Perakende;
 using LanneDex.Raporlama_Sistemi;
 using LanneDex.Raporlama_Sistemi.Allenor;
 using LanneDex.Raporlama_Sistemi.Konsollar;
+#if DERLENMEZ
 using LanneDex.Raporlama_Sistemi.JalderioOzel;
 using LanneDex.Raporlama_Sistemi.Sera;
 using LanneDex.Raporlama_Sistemi.Yonetici_Raporlari;
+#endif
 using LanneDex.Satinalma;
 using LanneDex.SatisOtomasyonSistemi;
 using LanneDex.SatisOtomasyonSistemi.PrimSistemi;
@@ -91,7 +97,7 @@ namespace LanneDex
         /// main menu is open holds no menu. The main form must keep the Name "FormMenu" for the
         /// lookup to find it.
         /// </summary>
-        private readonly FormMenu menu = (FormMenu)Application.OpenForms["FormMenu"];
+        private readonly FormMenu menu = (FormMenu)System.Windows.Forms.Application.OpenForms["FormMenu"];
         /// <summary>
         /// Opens the window that belongs to a menu caption. Each call creates a new, non-modal
         /// instance and does not check for an open one, so repeated clicks open several copies.
@@ -152,6 +158,7 @@ namespace LanneDex
             // keyword names carry an @ prefix, such as @as, @do, @if, @in, @is and @or.
             switch (Aciklama)
             {
+#if DERLENMEZ
                 case "Kredi Kartı Kayıtları":
                     // Cases that use the menu field attach the window to the main menu captured at
                     // construction, whichever form is active at the moment.
@@ -166,6 +173,7 @@ namespace LanneDex
                     var i = new FormFirmaKrediKartiHareketleri {MdiParent = menu};
                     i.Show();
                     break;
+#endif
                 case "Dinamik Satış-Alım Raporu":
                     var m = new FormRaporlamaDinamikReport {MdiParent = menu};
                     m.Show();
@@ -199,10 +207,12 @@ namespace LanneDex
                     };
                     s.Show();
                     break;
+#if DERLENMEZ
                 case "Cari Risk Raporu":
                     var x = new FormRaporlamaSatisRiskRaporu {MdiParent = menu};
                     x.Show();
                     break;
+#endif
                 case "Finans Yönetici Konsolu":
                     var ad = new FormRaporlamaYoneticiKonsoluFinans {MdiParent = menu};
                     ad.Show();
@@ -213,7 +223,7 @@ namespace LanneDex
                     @as.Show();
                     break;
                 case "Yönetici Konsolu Cari Hesap Bakiye":
-                    var ay = new FormRaporlamaYoneticiFinansBakiyeKonsolu {MdiParent = menu};
+                    var ay = new FormRaporlamaFinansBakiyeKonsolu {MdiParent = menu};
                     ay.Show();
                     break;
                 case "Hareket Görmeyen Stok Listesi":
@@ -240,6 +250,7 @@ namespace LanneDex
                     };
                     @do.Show();
                     break;
+#if DERLENMEZ
                 case "Yönetici Konsolu Banka Durum Raporu":
                     var ex = new FormRaporlamaYoneticiFinansBankaKonsolu {MdiParent = menu};
                     ex.Show();
@@ -252,10 +263,12 @@ namespace LanneDex
                     var @if = new FormRaporlamaBaBs {MdiParent = menu};
                     @if.Show();
                     break;
+#endif
                 case "Henkel Özel İskonto Dönüş Raporu":
-                    var ih = new FormOzelRaporHenkelIskDonus {MdiParent = menu};
+                    var ih = new FormOzelRaporOzelHenkelIade {MdiParent = menu};
                     ih.Show();
                     break;
+#if DERLENMEZ
                 case "Girişim Özel İskoto Dönüş Raporu":
                     var il = new FormOzelRaporGirisimDonus {MdiParent = menu};
                     il.Show();
@@ -276,10 +289,12 @@ namespace LanneDex
                     var kg = new FormDashboardDesinger {MdiParent = menu};
                     kg.Show();
                     break;
+#endif
                 case "Yönetici Konsolu Stok Durum Raporu":
                     var no = new FormRaporlamaYoneticiKonsoluStokLogo { MdiParent = menu };
                     no.Show();
                     break;
+#if DERLENMEZ
                 case "Alınan Hizmet Faturaları":
                     var on = new FormAlinanHizmetFaturalari {MdiParent = menu};
                     on.Show();
@@ -288,6 +303,7 @@ namespace LanneDex
                     var @or = new FormSatinalmaFormlari {MdiParent = menu};
                     @or.Show();
                     break;
+#endif
                 case "Malzeme Hızlı Kayıt Güncelleme":
                     var pt = new FormMalzemeHizliKayitGuncelleme {MdiParent = menu};
                     pt.Show();
@@ -304,6 +320,7 @@ namespace LanneDex
                     var rd = new FormGelenSiparisler {MdiParent = menu};
                     rd.Show();
                     break;
+#if DERLENMEZ
                 case "Gelen Tahsilatlar":
                     var sp = new FormGelenTahsilat {MdiParent = menu};
                     sp.Show();
@@ -332,10 +349,12 @@ namespace LanneDex
                     var and = new FormKampanyaKayitlari {MdiParent = menu};
                     and.Show();
                     break;
+#endif
                 case "Satış Koşulları":
                     var apt = new FormKosulKayitlari {MdiParent = menu};
                     apt.Show();
                     break;
+#if DERLENMEZ
                 case "Satış Hedefleri":
                     var arg = new FormHedefler {MdiParent = menu};
                     arg.Show();
@@ -344,10 +363,12 @@ namespace LanneDex
                     var brm = new FormMesajlar {MdiParent = menu};
                     brm.Show();
                     break;
+#endif
                 case "Hedef Raporları":
                     var btn = new FormHedefRaporFiltresi {MdiParent = menu};
                     btn.Show();
                     break;
+#if DERLENMEZ
                 case "Sipariş Onaylama":
                     var cek = new FormGelenSiparisOnayi {MdiParent = menu};
                     cek.Show();
@@ -356,10 +377,12 @@ namespace LanneDex
                     var cmd = new FormYoneticiKonsoluTahsilat {MdiParent = menu};
                     cmd.Show();
                     break;
+#endif
                 case "Yönetici Konsolu Sipariş":
                     var crm = new FormYoneticiKonsolu {MdiParent = menu};
                     crm.Show();
                     break;
+#if DERLENMEZ
                 case "Cari Hesap Yönetimi":
                     var day = new FormCariHesapYonetimi {MdiParent = menu};
                     day.Show();
@@ -378,10 +401,12 @@ namespace LanneDex
                     var eni = new FormKasalar {MdiParent = menu};
                     eni.Show();
                     break;
+#endif
                 case "Wincor Kasa Aktarım":
                     var enj = new FormWincorAktarim {MdiParent = menu};
                     enj.Show();
                     break;
+#if DERLENMEZ
                 case "Kasiyerler":
                     var enk = new FormKasiyerler {MdiParent = menu};
                     enk.Show();
@@ -451,10 +476,12 @@ namespace LanneDex
                     var ent = new FormPerakendeSayimFisleri {MdiParent = menu};
                     ent.Show();
                     break;
+#endif
                 case "Alım İade Faturası Miktar Fifo Girisleri":
                     var enu = new FormOzelRaporOzelHenkelIade {MdiParent = menu};
                     enu.Show();
                     break;
+#if DERLENMEZ
                 case "Malzeme Yönetimi":
                     var env = new FormPerakendeMalzemeler {MdiParent = menu};
                     env.Show();
@@ -477,19 +504,23 @@ namespace LanneDex
                     var enz = new FormSatisOtomasyonKonsolu {MdiParent = menu};
                     enz.Show();
                     break;
+#endif
                 case "Satıcı Bilgi Ekranı":
                     var eoa = new FormSaticiIncele {MdiParent = menu};
                     eoa.Show();
                     break;
+#if DERLENMEZ
                 case "Müşteri Bilgi Ekranı":
                     // Same form as "Müşteri İnceleme"; both captions lead here.
                     var eob = new FormMusteriIncele {MdiParent = menu};
                     eob.Show();
                     break;
+#endif
                 case "Logo Cari Hesap Risk Onarımı":
                     var eoc = new FormLogoRiskOnarim {MdiParent = menu};
                     eoc.Show();
                     break;
+#if DERLENMEZ
                 case "Netsis Excelden Veri Aktarım":
                     var eod = new FormAktarimExcel {MdiParent = menu};
                     eod.Show();
@@ -506,18 +537,22 @@ namespace LanneDex
                     var eof = new FormSoforHesaplari {IsMdiContainer = false, MdiParent = menu};
                     eof.Show();
                     break;
+#endif
                 case "Dönen Satış Faturaları":
                     var eog = new FormDonenFaturalar {IsMdiContainer = false, MdiParent = menu};
                     eog.Show();
                     break;
+#if DERLENMEZ
                 case "İlgili Sevkiyat Satış Faturası Kaynaklı İade Faturaları":
                     var eoh = new FormSevkiyattanDonenIadeFaturalar {IsMdiContainer = false, MdiParent = menu};
                     eoh.Show();
                     break;
+#endif
                 case "Araçta Eksik Çıkan Ürün Tutanakları":
                     var eoi = new FormAracEksikCikanUrunler {IsMdiContainer = false, MdiParent = menu};
                     eoi.Show();
                     break;
+#if DERLENMEZ
                 case "Araçta Fazla Çıkan Ürün Tutanakları":
                     var eoj = new FormAracFazlaCikanUrunler {IsMdiContainer = false, MdiParent = menu};
                     eoj.Show();
@@ -575,18 +610,22 @@ namespace LanneDex
                     var eov = new FormLogoMalzemeFisiMaliyetAtamasi { MdiParent = menu };
                     eov.Show();
                     break;
+#endif
                 case "Karlılık Analizi":
                     var eow = new FormKarlilikAnalizi { MdiParent = menu };
                     eow.Show();
                     break;
+#if DERLENMEZ
                 case "Dinamik Alınan Hizmet Raporu":
                     var eox = new FormRaporlamaDinamikReportAlinanHizmet { MdiParent = Form.ActiveForm };
                     eox.Show();
                     break;
+#endif
                 case "Dinamik Satış Raporu 2 Firma Birleştirme":
                     var eoy = new FormRaporlamaDinamikReport2Firma { MdiParent = Form.ActiveForm };
                     eoy.Show();
                     break;
+#if DERLENMEZ
                 case "Gelen Malzeme Fişleri":
                     var eoz = new FormGelenMalzemeFis { MdiParent = Form.ActiveForm };
                     eoz.Show();
@@ -599,10 +638,12 @@ namespace LanneDex
                     var epb = new FormGunlukZiyaretAnalizi { MdiParent = Form.ActiveForm };
                     epb.Show();
                     break;
+#endif
                 case "Cari Hesap Yaşlandırma Analizi":
                     var epc = new FormYaslandirmaAnalizi { MdiParent = Form.ActiveForm };
                     epc.Show();
                     break;
+#if DERLENMEZ
                 case "Cari Hesap Mutabakatları Online":
                     var epd = new FormOnlineCariHesapMutabakatlari { MdiParent = Form.ActiveForm };
                     epd.Show();
@@ -623,10 +664,12 @@ namespace LanneDex
                     var eph = new FormBankaHesaplari { MdiParent = Form.ActiveForm };
                     eph.Show();
                     break;
+#endif
                 case "Email Rapor Görev Listesi":
                     var epi = new FormMailGorevleri { MdiParent = Form.ActiveForm };
                     epi.Show();
                     break;
+#if DERLENMEZ
                 case "Kasa Bakiye Girişleri Ve Çıkışları":
                     var epj = new FormKasaKontrol { MdiParent = Form.ActiveForm };
                     epj.Show();
@@ -707,10 +750,12 @@ namespace LanneDex
                     var eqc = new FormDepoRafDurumu { MdiParent = Form.ActiveForm };
                     eqc.Show();
                     break;
+#endif
                 case "Mail Engine Servis Kurulumu":
                     var eqd = new FormMailServiceSetup { MdiParent = Form.ActiveForm };
                     eqd.Show();
                     break;
+#if DERLENMEZ
                 case "Malzeme Alımlarından Hammede Lotu Oluşturma":
                     var eqe = new FormLotAlimdanYeniOlustur { MdiParent = Form.ActiveForm };
                     eqe.Show();
@@ -723,18 +768,22 @@ namespace LanneDex
                     var eqg = new FormCariHesapAnalizi { MdiParent = Form.ActiveForm };
                     eqg.Show();
                     break;
+#endif
                 case "Tetiklemeli Email Rapor Görev Listesi":
                     var eqh = new FormMailTetiklemeliGorevleri { MdiParent = Form.ActiveForm };
                     eqh.Show();
                     break;
+#if DERLENMEZ
                 case "Email Parametreleri":
                     var eqi = new FormEmailParametresi { MdiParent = Form.ActiveForm };
                     eqi.Show();
                     break;
+#endif
                 case "Ncr Kasa Aktarım":
                     var eqj = new FormNcrAktarim { MdiParent = Form.ActiveForm };
                     eqj.Show();
                     break;
+#if DERLENMEZ
                 case "Logo Panodan Fatura Aktarım-1":
                     var eqk = new FormFaturaAktarimPano { MdiParent = Form.ActiveForm };
                     eqk.Show();
@@ -751,25 +800,31 @@ namespace LanneDex
                     var eqn = new FormHizliUretimler { MdiParent = Form.ActiveForm };
                     eqn.Show();
                     break;
+#endif
                 case "Yönetici Raporları":
 
                     break;
+#if DERLENMEZ
                 case "Netsis Kasa Muhasebe Fişi Açıklama Revize Etme":
                     var eqo = new FormNetsisKasaAciklamasiRevize { MdiParent = Form.ActiveForm };
                     eqo.Show();
                     break;
+#endif
                 case "Samsung Sellin-SellOut-Inventory Raporu":
                     var eqp = new FormAllenorOzelSamsungHaftalikCikisGirisStokRaporu { MdiParent = Form.ActiveForm };
                     eqp.Show();
                     break;
+#if DERLENMEZ
                 case "Logo Panodan Tahsilat Aktarım-1":
                     var eqq = new FormTahsilatAktarimPano { MdiParent = Form.ActiveForm };
                     eqq.Show();
                     break;
+#endif
                 case "Excel Rapor Geliştirme":
                     var eqr = new FormExcelReportEngine { MdiParent = Form.ActiveForm };
                     eqr.Show();
                     break;
+#if DERLENMEZ
                 case "Excel Raporları":
                     var eqs = new FormExcelEngineReports { MdiParent = Form.ActiveForm };
                     eqs.Show();
@@ -785,10 +840,11 @@ namespace LanneDex
                     var equ = new FormMalKabul { MdiParent = Form.ActiveForm, gelen_malalim = false };
                     equ.Show();
                     break;
+#endif
                 case "Tüm Yüklenmemiş Durumda Olan Yüklemeleri Temizle":
                     // The delete runs only after the user answers Yes. Any other answer leaves the
                     // table untouched.
-                    if (MessageBox.Show("Dikkat Tüm Yüklenmemiş  Durumda Olan Yüklemeler Silinecek!", "Dikkat",
+                    if (System.Windows.Forms.MessageBox.Show("Dikkat Tüm Yüklenmemiş  Durumda Olan Yüklemeler Silinecek!", "Dikkat",
                         MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         var conn = new SqlCommand();
@@ -811,6 +867,7 @@ namespace LanneDex
                     var eqv = new FormRaporlamaYoneticiKonsoluSatisMukayese { MdiParent = Form.ActiveForm };
                     eqv.Show();
                     break;
+#if DERLENMEZ
                 case "Hedef Belirleme Raporu":
                     var eqw = new FormHedefTanimlamaFiltresi { MdiParent = Form.ActiveForm };
                     eqw.Show();
@@ -843,10 +900,12 @@ namespace LanneDex
                     var erd = new FormPaletliSayimlar { MdiParent = Form.ActiveForm };
                     erd.Show();
                     break;
+#endif
                 case "Otomatik Özel Hesap Kapatma":
-                    var ere = new FormOtoOzelHesapKapatma { MdiParent = Form.ActiveForm };
+                    var ere = new FormOtoOzelHesapKapatmaLogo { MdiParent = Form.ActiveForm };
                     ere.Show();
                     break;
+#if DERLENMEZ
                 case "Kayıtlı Email Hesapları":
                     var erf = new FormEmailHesaplari { MdiParent = Form.ActiveForm };
                     erf.Show();
@@ -871,10 +930,12 @@ namespace LanneDex
                     var erk = new FormPosAnaMenu { MdiParent = Form.ActiveForm };
                     erk.Show();
                     break;
+#endif
                 case "Firma Konsolu":
                     var erl = new FormFirmalarMain { MdiParent = Form.ActiveForm };
                     erl.Show();
                     break;
+#if DERLENMEZ
                 case "Gider Kayıtları-Araç Tanımları":
                     var erm = new FormAracTanimlari { MdiParent = Form.ActiveForm };
                     erm.Show();
@@ -943,10 +1004,12 @@ namespace LanneDex
                     var esc = new Frm_malzeme_eslestirme2 { MdiParent = Form.ActiveForm };
                     esc.Show();
                     break;
+#endif
                 case "Sipariş Aktarım 2-Dorteria":
                     var esd = new Frm_aktarim2 { MdiParent = Form.ActiveForm };
                     esd.Show();
                     break;
+#if DERLENMEZ
                 case "Emanet Takibi (Parçalı Sevk)":
                     var ese = new FormEmanetTakibiFaturalar { MdiParent = Form.ActiveForm };
                     ese.Show();
@@ -955,10 +1018,12 @@ namespace LanneDex
                     var esf = new FormEmanetSevkiyati { MdiParent = Form.ActiveForm };
                     esf.Show();
                     break;
+#endif
                 case "Yönetici Konsolu Finans Denge Raporu":
                     var esg = new FormYoneticiKonsoluFinansDenge { MdiParent = Form.ActiveForm };
                     esg.Show();
                     break;
+#if DERLENMEZ
                 case "Yönetici Konsolu Hedef Raporu":
                     var esh = new FormYoneticiKonsoluHedef { MdiParent = Form.ActiveForm };
                     esh.Show();
@@ -967,6 +1032,7 @@ namespace LanneDex
                     var esi = new FormFiyatFarkiTicariPaketAl { MdiParent = Form.ActiveForm };
                     esi.Show();
                     break;
+#endif
                 case "Satış Temsilcisi Taımları Ve Parametreler":
                     var esj = new FormSatisTemsilcisiKayitlari { MdiParent = Form.ActiveForm };
                     esj.Show();
@@ -979,14 +1045,17 @@ namespace LanneDex
                     var esl = new FormDinamikYuklemeRaporu { MdiParent = Form.ActiveForm };
                     esl.Show();
                     break;
+#if DERLENMEZ
                 case "Logo Panodan Sipariş Aktarım":
                     var esm = new FormSiparisAktarimPano { MdiParent = Form.ActiveForm };
                     esm.Show();
                     break;
+#endif
                 case "Üretim Siparişleri":
                     var esn = new FormUretimSiparisleri { MdiParent = Form.ActiveForm };
                     esn.Show();
                     break;
+#if DERLENMEZ
                 case "Makineler":
                     var eso = new FormMakineler { MdiParent = Form.ActiveForm };
                     eso.Show();
@@ -995,10 +1064,12 @@ namespace LanneDex
                     var esp = new FormPersoneller { MdiParent = Form.ActiveForm };
                     esp.Show();
                     break;
+#endif
                 case "Üretim İzleme Ve Hareketler":
-                    var esq = new FormUretimSiparisEmirHareketleri { MdiParent = Form.ActiveForm };
+                    var esq = new FormUretimIsEmirleri { MdiParent = Form.ActiveForm };
                     esq.Show();
                     break;
+#if DERLENMEZ
                 case "Banka Aktarım":
                     var esr = new FormBankaAktarim { MdiParent = Form.ActiveForm };
                     esr.Show();
@@ -1007,10 +1078,12 @@ namespace LanneDex
                     var ess = new FormBankaEslestirme { MdiParent = Form.ActiveForm };
                     ess.Show();
                     break;
+#endif
                 case "Prim Raporu":
-                    var est = new FormPrimRaporu { MdiParent = Form.ActiveForm };
+                    var est = new FormPrimTanimYeni { MdiParent = Form.ActiveForm, gelenrapor = true };
                     est.Show();
                     break;
+#if DERLENMEZ
                 case "Ayrıntılı Tahsil Edilecekler Raporu Devir Öncesi":
                     var esu = new FormRaporlamaCariTahsilatDokumu2Firma { MdiParent = Form.ActiveForm };
                     esu.Show();
@@ -1075,20 +1148,24 @@ namespace LanneDex
                     var etj = new FormihracatFisleri { GelenDurumKapali = -1, MdiParent = Form.ActiveForm };
                     etj.Show();
                     break;
+#endif
                 case "İhracat Üretim Siparişleri":
                     // Opens the same production-orders form as "Üretim Siparişleri", under the
                     // export menu caption.
                     var etk = new FormUretimSiparisleri { MdiParent = Form.ActiveForm };
                     etk.Show();
                     break;
+#if DERLENMEZ
                 case "Malzeme Yabancı Dil":
                     var etl = new FormMalzemelerCokluDil { MdiParent = Form.ActiveForm };
                     etl.Show();
                     break;
+#endif
                 case "Satış Yönetici Konsolu 2":
                     var etm = new FormRaporlamaYoneticiKonsoluSatis2 { MdiParent = Form.ActiveForm };
                     etm.Show();
                     break;
+#if DERLENMEZ
                 case "Stok Konsolu":
                     var etn = new FormMalzemelerKonsolu { MdiParent = Form.ActiveForm };
                     etn.Show();
@@ -1117,10 +1194,12 @@ namespace LanneDex
                     var ets = new FormTahsilatHedefRaporu { MdiParent = menu };
                     ets.Show();
                     break;
+#endif
                 case "Otomatik Özel Hesap Kapatma Logo -Bağımsız":
                     var ett = new FormOtoOzelHesapKapatmaLogo { MdiParent = menu };
                     ett.Show();
                     break;
+#if DERLENMEZ
                 case "Proje Kodu Eşlemesi":
                     var etu= new FormProjeStokKodEsleme { MdiParent = menu };
                     etu.Show();
@@ -1154,10 +1233,12 @@ namespace LanneDex
                     var eub = new FormUretimReceteleri { MdiParent = menu };
                     eub.Show();
                     break;
+#endif
                 case "Maliyet Reçeteleri":
                     var euc = new FormUretimReceteleriFiyat { MdiParent = menu };
                     euc.Show();
                     break;
+#if DERLENMEZ
                 case "Toplu Reçete Fiyat Güncelleme Üretim Reçeteleri":
                     // Only users whose AdminYetki is exactly true get this window. Everyone else
                     // sees an error box and no form opens.
@@ -1205,10 +1286,12 @@ namespace LanneDex
                     var euh = new FormReceteFiyatListesi { MdiParent = menu };
                     euh.Show();
                     break;
+#endif
                 case "Malzemeler":
                     var eui = new FormMalzemeler { MdiParent = menu };
                     eui.Show();
                     break;
+#if DERLENMEZ
                 case "Malzeme Ambarları":
                     var euj = new FormMalzemeAmbarlari { MdiParent = menu };
                     euj.Show();
@@ -1217,6 +1300,7 @@ namespace LanneDex
                     var euk = new FormIhracatTakipEkrani { MdiParent = menu };
                     euk.Show();
                     break;
+#endif
                 case "Görüşme Kayıtları":
                     var eul = new FormCrmGorusmeleri { MdiParent = menu };
                     eul.Show();
@@ -1225,14 +1309,17 @@ namespace LanneDex
                     var eum = new FormOdemeTakibi { MdiParent = menu };
                     eum.Show();
                     break;
+#if DERLENMEZ
                 case "İhracat Sevkiyat Planlama":
                     var eun = new FormSevkiyatPlani { MdiParent = menu };
                     eun.Show();
                     break;
+#endif
                 case "Mobil Raporlar":
                     var euo = new FormMobilRaporlar { MdiParent = menu };
                     euo.Show();
                     break;
+#if DERLENMEZ
                 case "Cari Hesap Özel Bakiye Takibi":
                     // Admin-only, like the bulk recipe price updates: any AdminYetki other than
                     // true shows the error box.
@@ -1247,6 +1334,7 @@ namespace LanneDex
                             FormMesaj.MesajTuru.Hata);
                     }
                     break;
+#endif
                 case "Ihracat Nakliye Prim ve Genel Kontrol Onaylama":
                     if (FormMenu.AktifKullanici.AdminYetki == true)
                     {
@@ -1267,6 +1355,7 @@ namespace LanneDex
                     var euu = new FormUretimIsEmirleri { MdiParent = menu };
                     euu.Show();
                     break;
+#if DERLENMEZ
                 case "Alınan Hizmet Ihracat Gider Takibi":
                     var euv = new FormAlinanHizmetGiderTakibi { MdiParent = menu };
                     euv.Show();
@@ -1283,14 +1372,17 @@ namespace LanneDex
                     var euy = new FormMakineGrubuUrunEsleme { MdiParent = menu };
                     euy.Show();
                     break;
+#endif
                 case "Üretim Kapasite Makine Dağılım Raporu":
                     var euz = new FormUretimKapasiteMakineDagilimRaporu { MdiParent = menu };
                     euz.Show();
                     break;
+#if DERLENMEZ
                 case "Hızlı Temel Üretim Reçetesi Tanımlama":
                     var eva = new FormHizliTemelReceteTanimi { MdiParent = menu };
                     eva.Show();
                     break;
+#endif
                 case "Makine Üretim İş Emri Takip Raporu":
                     var evi = new FormMakineUretimIsEmriTakip { MdiParent = menu };
                     evi.Show();
@@ -1299,6 +1391,7 @@ namespace LanneDex
                     var evj = new FormHuginOnlineEntegrasyon { MdiParent = menu };
                     evj.Show();
                     break;
+#if DERLENMEZ
                 case "Özet Karlılık Analizi (Faaliyet Karı)":
                     var evd = new FormOzetFaaliyetKariRaporu { MdiParent = menu };
                     evd.Show();
@@ -1315,6 +1408,7 @@ namespace LanneDex
                     var evg = new FormLogoUretimFisleriMaliyetlendirme { MdiParent = menu };
                     evg.Show();
                     break;
+#endif
                 case "Özel Raporlar":
                     var evh = new FormOzelRaporlar { MdiParent = menu };
                     evh.Show();

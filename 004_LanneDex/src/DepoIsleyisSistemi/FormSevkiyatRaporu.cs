@@ -1,6 +1,3 @@
-using Depo_Raf_Durumu;
-using FilterableDataGridView;
-using Kutuphanem.Kutuphane.DataGrid;
 using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;

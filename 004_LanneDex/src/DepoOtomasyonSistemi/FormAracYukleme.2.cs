@@ -5,7 +5,6 @@ using DevExpress.XtraEditors;
 
 // CUSTOM CLASSES
 using Netsis_Kutuphanesi;
-using DevExpress.Charts.Native;
 namespace LanneDex.DepoOtomasyonSistemi
 {
     public partial class FormAracYukleme : XtraForm

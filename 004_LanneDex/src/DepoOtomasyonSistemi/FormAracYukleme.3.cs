@@ -1,7 +1,8 @@
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Views.Grid;
-using LanneDex.Faturalama;
 using Kutuphanem;
+using Datatable_islem = Kutuphanem.Datatable_islem;
+using sqlsorgularım = Kutuphanem.sqlsorgularım;
 using SellaRix;
 using Netsis_Kutuphanesi;
 using System;

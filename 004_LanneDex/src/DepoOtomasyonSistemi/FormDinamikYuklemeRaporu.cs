@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraPivotGrid;
-using LanneDex.Ortak_Kodlar;
 using Kutuphanem;
 namespace LanneDex.DepoOtomasyonSistemi
 {

@@ -9,14 +9,7 @@ using SellaRix;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraGrid.Card;
-using LanneDex.Helperlar;
-using LanneDex.Base.Sistem;
 using DevExpress.Utils;
-using Redmine.Net.Api.Types;
-using Redmine.Net.Api;
-using Hugin.MenuControllers;
-using Hugin.Queries;
-using Hugin.POS.Common;
 using CurrencyBox;
 
 namespace LanneDex.DisTicaret

@@ -13,8 +13,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraPrinting.Drawing;
-using LanneDex.Helpers;
-using LanneDex.UretimYonetimi;
 using Color = System.Drawing.Color;
 
 namespace LanneDex.DisTicaret

@@ -7,7 +7,6 @@ using DevExpress.XtraBars;
 using DevExpress.Utils;
 using SeltaNo;
 using Kutuphanem;
-using DustSkins;
 using DevExpress.XtraTreeList;
 
 namespace LanneDex.DisTicaret

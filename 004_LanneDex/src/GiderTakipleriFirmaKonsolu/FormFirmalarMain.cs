@@ -10,7 +10,6 @@ using SeltaNo;
 using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.XtraReports.Native.Diagnostics;
 using System.Data.Entity;
-using LanneDex.FirmaBilgileri;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.ViewInfo;
 using System.Drawing.Imaging;

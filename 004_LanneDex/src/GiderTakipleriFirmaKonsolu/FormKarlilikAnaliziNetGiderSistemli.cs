@@ -16,12 +16,9 @@ using System.Security.AccessControl;
 using DevExpress.XtraGauges.Core.Base;
 using System.Security.Principal;
 using DevExpress.XtraPivotGrid.XtraSerializing;
-using FilterableDataGridView;
-using NetsisFaturaNet9;
 using DevExpress.XtraLayout.Converter;
 using DevExpress.Snap.Core.CalculationEngine.Calculation.Visitor;
 using System.Security.Cryptography;
-using LanneDex.Ort;
 using LanneDex;
 
 

@@ -1,5 +1,4 @@
 using SeltaNo;
-using LanneDex.Ayarlar;
 using LanneDex.PostaGuverciniSmsService;
 using LanneDex.QueryDesing;
 using LanneDex.ReportDesing.ReportFormMatbu;

@@ -1,9 +1,7 @@
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using SeltaNo;
-using LanneDex.MalzemelerDetay;
 using LanneDex.ModulErp;
-using LanneDex.RaporModul;
 using Kutuphanem;
 using System;
 using System.Data;

@@ -1,6 +1,5 @@
 using DevExpress.XtraEditors;
 using SeltaNo;
-using LanneDex.Genel_Sinif;
 using SellaRix;
 using System;
 using System.Windows.Forms;

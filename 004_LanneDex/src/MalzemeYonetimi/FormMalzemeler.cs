@@ -15,26 +15,15 @@ using DevExpress.XtraPivotGrid;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraPrintingLinks;
 using DevExpress.XtraReports.UI;
-using EvroRel_Otomasyonu.SatisFaturasi;
-using EvroRel_Otomasyonu.Urun_Girisi;
-using EvroRel_Otomasyonu.Utils;
 using SeltaNo;
-using Hugin.POS.Printers;
-using Hugin.POS.Printers.Helpers;
 using Kutuphanem;
-using Kutuphanem.XML;
 using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
-using EvroRel_Otomasyonu.Fiyatlar;
 using DevExpress.Snap.Core.Native.Data;
-using SeltaNo.ServisModulu;
-using SeltaNo.ServisModulu.Bag;
 using System.ServiceModel;
-using EvroRel_Otomasyonu.Utils.ServisIstemcisi;
-using static Kutuphanem.XMLIslemleri;
 
 namespace LanneDex.MalzemeYonetimi
 {

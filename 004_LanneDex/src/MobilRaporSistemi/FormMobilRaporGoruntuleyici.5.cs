@@ -4,8 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraCharts;
 using DevExpress.XtraEditors.Repository;
-using LanneDex.EvroRelOtomasyonService;
-using LanneDex.Stok;
 using System.Drawing.Drawing2D;
 
 namespace LanneDex.MobilRaporSistemi

@@ -4,7 +4,7 @@ namespace LanneDex.MobilRaporSistemi
     using System;
     using System.Data;
 
-    public class FormMobilRaporGoruntuleyici : XtraForm
+    public partial class FormMobilRaporGoruntuleyici : XtraForm
     {
         private static string SqlMetniKacisla(string deger)
         {

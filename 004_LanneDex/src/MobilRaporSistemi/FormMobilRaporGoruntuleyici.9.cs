@@ -6,7 +6,7 @@ namespace LanneDex.MobilRaporSistemi
     using System.Data.Entity;
     using System.Linq;
 
-    public class FormMobilRaporGoruntuleyici : XtraForm
+    public partial class FormMobilRaporGoruntuleyici : XtraForm
     {
         private static string SqlMetniKacir(string deger)
         {

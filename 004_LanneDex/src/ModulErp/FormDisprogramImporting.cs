@@ -1,6 +1,5 @@
 using DevExpress.XtraEditors;
 using SeltaNo;
-using LanneDex.Moduller;
 using Kutuphanem;
 using System;
 using System.Data;

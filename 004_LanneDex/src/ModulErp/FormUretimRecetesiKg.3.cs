@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using LanneDex.CariHesaplar;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Layout;
 using System.Data;
@@ -17,7 +16,6 @@ using DevExpress.XtraRichEdit.Model;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraSpreadsheet;
 using DevExpress.XtraGrid.Repository;
-using LanneDex.UrunYonetimi;
 
 namespace LanneDex.ModulErp
 {

@@ -2233,5 +2233,33 @@ namespace LanneDex.ModulErp
 			((ISupportInitialize)memoEditAciklama.Properties).EndInit();
 			base.ResumeLayout(false);
 		}
+	
+		private Container components;
+		private SplitContainer splitContainer1, splitContainer3, splitContainer4, splitContainer2, splitContainer5;
+		private GroupControl groupControl1, groupControl3, groupControl2;
+		private DateEdit dateEditTarih;
+		private CheckEdit checkAktif;
+		private Label label2, label5, label6, label3, label4;
+		private LabelControl labelControl3, labelControl1, labelControlEskiRecete, labelControl34, labelControl33, labelControl32, labelControl2, labelControl27, labelControl28, labelControl26, labelControl25, labelControl24, labelControl23, labelControl10, labelControl7, labelControl1brm2maliyetidovizli, labelControl1brm3maliyetidovizli, labelControl9, labelControl1brm1maliyetidovizli, labelControl6, labelControl5, labelControl8, labelControl1brm2maliyeti, labelControl1brm3maliyeti, labelControl1brm1maliyeti, labelControl4, labelControl16, labelControl31, labelControl22, labelControl19, labelControl12, labelControl30, labelControl11, labelControl21, labelControl17, labelControl29, labelControl18, labelControl20, labelControl13, labelControl14, labelControl15;
+		private GridLookUpEdit gridLookUpEditAmbar, gridLookUpEditUretilecekMalzeme, gridLookUpEditAmbarCikti, gridLookUpEditDovizSecimi;
+		private GridView gridView2, gridView3, gridView5, gridViewKalemler, repositoryItemGridLookUpEdit1View, gridView4, gridView8, gridView6, repositoryItemGridLookUpGirdiAmbarView, gridViewAmbalajlar, gridView17, gridView16, gridView18, gridView19, gridViewGiderKalemleri, gridView13, gridView14, gridView15, gridView12, gridView7;
+		private GridColumn gridColumn10, gridColumn11, gridColumn6, gridColumn12, gridColumn16, gridColumn14, gridColumn15, gridColumn1, gridColumn2, gridColumn28, gridColumn29, gridColumn30, gridColumn5, gridColumnMiktar, gridColumn7, gridColumn31, gridColumn32, gridColumn8, gridColumnOran, gridColumnAmbar, gridColumn17, gridColumn18, gridColumnFireOran, gridColumnFireMiktar, gridColumnAnaMiktar, gridColumnSatiraciklama, gridColumnBrmFiyat, gridColumnKontrolFiyati, gridColumnDovizTuru, gridColumnDovizliFiyat, gridColumnToplamTutar, gridColumn24, gridColumn25, gridColumn26, gridColumn27, gridColumn34, gridColumn35, gridColumn48, gridColumn3, gridColumn4, gridColumn42, gridColumn57, gridColumn43, gridColumn44, gridColumn45, gridColumn46, gridColumn47, gridColumnambalajkgoran, gridColumnambalajmiktar, gridColumnambalajkgkullanim, gridColumn61, gridColumnambalajbirimfiyat, gridColumnambalajToplamtutar, gridColumn22, gridColumn33, gridColumn21, gridColumn52, gridColumn53, gridColumn54, gridColumn56, gridColumn36, gridColumn37, gridColumn38, gridColumn39, gridColumn40, gridColumn41, gridColumnGidermaliyet, gridColumngidertutar, gridColumn23, gridColumn59, gridColumn60, gridColumn49, gridColumn50, gridColumn19, gridColumn20;
+		private TextEdit textEditFisno, textEditEskiREceteId, textEditOzelKodu, textEditOzelKodu2, textEditOzelKodu3, textEditOzelKodu4, textEditMiktar, textEditKomisyonTutar, textEditKomisyonOran, textEditMasrafFDiger2Tutar, textEditMasrafDigerTutar, textEditMasrafFDiger2Oran, textEditMasrafDigerOran, textEditMasrafFobTutar, textEditMasrafFobOran, textEditMasrafGumruklemeTutar, textEditMasrafGumruklemeOran, textEditKarTutar, textEditKarlilıkOrani, textEditBrmMaliyetDovizli, textEditDovizKuru, textEditBrm2MaliyetiDovizli, textEditBrm3MaliyetiDovizli, textEditBrm1MaliyetiDoviz, textEditDovizliToplam, textEditToplam, textEditBrm2Maliyeti, textEditBrm3Maliyeti, textEditBrmMaliyet, textEditBrm1Maliyeti, textEditHammadeToplamMaliyet, textEditHammadeKgMaliyet, textEditAmbalajToplamMaliyet, textEditAmbalajKgMaliyet, textEditToplamMaliyet, textEditGiderlerToplamMaliyet, textEditToplamKgMaliyet, textEditGiderlerKgMaliyet, textEditHacimds, textEditnetkg, textEditBrutkg;
+		private ContextMenuStrip contextMenuStripYeniNumaraver, contextMenuStripMalzemeler, contextMenuStripAmbalajlar, contextMenuStripGiderler;
+		private ToolStripMenuItem yeniNumaraVerToolStripMenuItem, satırSilToolStripMenuItem, rehberDüzeniSıfırlaToolStripMenuItem, toolStripMenuItemAmbalajsil, toolStripMenuItemGidersil;
+		private SimpleButton simpleButtonEskiReceteGoruntule, simpleButtonTicariProgramdanFiyatlariKontrolEt, simpleButtonReceteBagliFiyatGuncelle, simpleButtonFiyatGuncelle, simpleButtonKapat, simpleButtonRehberGiris, simpleButtonBarkodGiris, simpleButtonKaydet;
+		private XtraTabControl xtraTabControl1, xtraTabControl2;
+		private XtraTabPage xtraTabPage1, xtraTabPage3, xtraTabPage6, xtraTabPageKarlilikVeKomisyon, xtraTabPage2, xtraTabPage4, xtraTabPage7;
+		private GridControl gridControlKalemler, gridControlAmbalajlar, gridControlUretimGideri;
+		private ToolStripSeparator toolStripSeparator1;
+		private RepositoryItemGridLookUpEdit repositoryItemGridLookUpEditUrun, repositoryItemGridLookUpEditAmbar, repositoryItemGridLookUpEditFiyatlamaRecetesi, repositoryItemGridLookUpEditGirdi2, repositoryItemGridLookUpGirdiAmbar, repositoryItemGridLookUpEditAmbalajKodu, repositoryItemGridLookUpEdit5, repositoryItemGridLookUpEdit6, repositoryItemGridLookUpEdit7, repositoryItemGridLookUpEditHizmetGider, repositoryItemGridLookUpEdit3, repositoryItemGridLookUpEdit4, repositoryItemGridLookUpEdit2;
+		private RepositoryItemComboBox repositoryItemComboBoxBirimi, repositoryItemComboBoxDovizTuru, repositoryItemComboBoxAmbar, repositoryItemComboBox4, repositoryItemComboBox5, repositoryItemComboBox6, repositoryItemComboBox1, repositoryItemComboBox3, repositoryItemComboBox2;
+		private RepositoryItemCalcEdit repositoryItemCalcEdit1, repositoryItemCalcEdit3, repositoryItemCalcEdit2;
+		private RepositoryItemCheckEdit repositoryItemCheckEdit1;
+		private DevExpress.XtraEditors.PanelControl panelControl3, panelControl2, panelControl1;
+		private System.Windows.Forms.ListView listView1;
+		private System.Windows.Forms.ColumnHeader columnHeader1, columnHeader2;
+		private MemoEdit memoEditAciklama;
+		private FormAssistant formAssistant1;
 	}
 }

@@ -15,7 +15,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraCharts;
 using DevExpress.XtraPivotGrid;
 
-using NotificationWindow;
 
 
 namespace LanneDex.OzelRaporGelistirme

@@ -1,15 +1,12 @@
 using DevExpress.XtraEditors;
-using LanneDex.Özel_Uygulamalar.CrystalReports;
 using DevExpress.XtraNavBar;
 using System;
-using LanneDex.Özel_Uygulamalar.General_Reports;
 using System.Data;
 using System.Data.OleDb;
 using DevExpress.XtraPivotGrid;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Columns;
 using Netsis_Kutuphanesi;
-using XtraReports.UserDesigner;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UserDesigner;
 using DevExpress.XtraEditors;

@@ -7,7 +7,6 @@ using Kutuphanem;
 using LanneDex.Raporlama_Sistemi;
 using DevExpress.XtraCharts;
 using Formlar;
-using Kutuphanem.ayarlar;
 
 namespace LanneDex.Raporlama_Sistemi
 {

@@ -14,7 +14,6 @@ using System.Threading;
 using System.Data;
 using System.Drawing;
 using SellaRix;
-using LanneDex.FilterableDatagridview;
 using static LanneDex.Raporlama_Sistemi.FormRaporlamaYoneticiKonsolu;
 
 namespace LanneDex.Raporlama_Sistemi

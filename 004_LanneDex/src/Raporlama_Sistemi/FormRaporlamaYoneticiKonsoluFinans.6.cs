@@ -4,12 +4,10 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using Raporlama_Sistemi;
 using System.Data.SqlClient;
 using Kutuphanem;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraNavBar;
-using Kutuphanem.Otomasyon_Entity;
 
 namespace LanneDex.Raporlama_Sistemi
 {
@@ -198,7 +196,7 @@ namespace LanneDex.Raporlama_Sistemi
                         }
                     }));
                 }
-                this.Invoke(new EmptyDelegate(NewMethod7));
+                this.Invoke(new EmptyDelegate(() => NewMethod7(tablo)));
 
 
             }

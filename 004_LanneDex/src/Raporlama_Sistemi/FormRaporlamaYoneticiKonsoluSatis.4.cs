@@ -35,6 +35,8 @@ namespace LanneDex.Raporlama_Sistemi
             this.tumunuraporla();
         }
 
+        private delegate void EmptyDelegate();
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (this.components != null))

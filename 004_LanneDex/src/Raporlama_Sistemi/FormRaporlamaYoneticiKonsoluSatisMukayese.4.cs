@@ -3,7 +3,6 @@ using DevExpress.XtraEditors.Controls;
 using LanneDex.Coklu_Firma_Acma;
 using LanneDex.Raporlama_Sistemi.Yonetici_Raporlari.Satis_Raporlari;
 using Kutuphanem;
-using Microsoft.VisualBasic.PowerPacks.Printing.Compatibility.VB6;
 using System;
 using System.Data;
 using System.Drawing;

@@ -5,6 +5,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraNavBar;
 using DevExpress.XtraPrinting;
 using Kutuphanem;
+using sqlsorgularım = Kutuphanem.sqlsorgularım;
 using SellaRix;
 using Microsoft.VisualBasic;
 using Netsis_Kutuphanesi;

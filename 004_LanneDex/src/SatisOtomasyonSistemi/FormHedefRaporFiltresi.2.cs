@@ -1,8 +1,7 @@
 using DevExpress.XtraEditors.DXErrorProvider;
-using SeltaNo.Entity.logo;
-using SeltaNo.Entity.NetsisDBContext;
 using Kutuphanem;
-using Kutuphanem.Classes;
+using Datatable_islem = Kutuphanem.Datatable_islem;
+using sqlsorgularım = Kutuphanem.sqlsorgularım;
 using SellaRix;
 using Netsis_Kutuphanesi;
 using System;

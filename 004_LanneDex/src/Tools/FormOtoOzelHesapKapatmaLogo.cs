@@ -34,17 +34,17 @@ namespace LanneDex.Tools
                 string qr = "SELECT LOGICALREF,CODE,DEFINITION_,SPECODE,SPECODE2,SPECODE3,SPECODE4,SPECODE5, ";
                 // SirketNo becomes part of every table name, so it must match an existing
                 // company's tables.
-                qr += "[OzelKod1Adi]=(SELECT TOP 1 DEFINITION_ FROM LG_" + Tools.FormMenu.SirketNo + "_SPECODES    WHERE   SPECODETYPE =26 AND SPETYP1 =1 AND CODETYPE=1 AND SPECODE=SPECODE),";
-                qr += "[OzelKod2Adi]=(SELECT TOP 1 DEFINITION_ FROM LG_" + Tools.FormMenu.SirketNo + "_SPECODES    WHERE   SPECODETYPE =26 AND SPETYP2 =1 AND CODETYPE=1 AND SPECODE=SPECODE2),";
-                qr += "[OzelKod3Adi]=(SELECT TOP 1 DEFINITION_ FROM LG_" + Tools.FormMenu.SirketNo + "_SPECODES    WHERE   SPECODETYPE =26 AND SPETYP3 =1 AND CODETYPE=1 AND SPECODE=SPECODE3),";
-                qr += "[OzelKod4Adi]=(SELECT TOP 1 DEFINITION_ FROM LG_" + Tools.FormMenu.SirketNo + "_SPECODES    WHERE   SPECODETYPE =26 AND SPETYP4 =1 AND CODETYPE=1 AND SPECODE=SPECODE4),";
-                qr += "[OzelKod5Adi]=(SELECT TOP 1 DEFINITION_ FROM LG_" + Tools.FormMenu.SirketNo + "_SPECODES    WHERE   SPECODETYPE =26 AND SPETYP5 =1 AND CODETYPE=1 AND SPECODE=SPECODE5) ";
+                qr += "[OzelKod1Adi]=(SELECT TOP 1 DEFINITION_ FROM LG_" + FormMenu.SirketNo + "_SPECODES    WHERE   SPECODETYPE =26 AND SPETYP1 =1 AND CODETYPE=1 AND SPECODE=SPECODE),";
+                qr += "[OzelKod2Adi]=(SELECT TOP 1 DEFINITION_ FROM LG_" + FormMenu.SirketNo + "_SPECODES    WHERE   SPECODETYPE =26 AND SPETYP2 =1 AND CODETYPE=1 AND SPECODE=SPECODE2),";
+                qr += "[OzelKod3Adi]=(SELECT TOP 1 DEFINITION_ FROM LG_" + FormMenu.SirketNo + "_SPECODES    WHERE   SPECODETYPE =26 AND SPETYP3 =1 AND CODETYPE=1 AND SPECODE=SPECODE3),";
+                qr += "[OzelKod4Adi]=(SELECT TOP 1 DEFINITION_ FROM LG_" + FormMenu.SirketNo + "_SPECODES    WHERE   SPECODETYPE =26 AND SPETYP4 =1 AND CODETYPE=1 AND SPECODE=SPECODE4),";
+                qr += "[OzelKod5Adi]=(SELECT TOP 1 DEFINITION_ FROM LG_" + FormMenu.SirketNo + "_SPECODES    WHERE   SPECODETYPE =26 AND SPETYP5 =1 AND CODETYPE=1 AND SPECODE=SPECODE5) ";
                 qr += "";
 
                 // Doubling single quotes keeps a code that contains an apostrophe inside the SQL
                 // literal. BETWEEN includes both ends, and the designer defaults are "0" and
                 // "zzz".
-                qr += " FROM LG_" + Tools.FormMenu.SirketNo + "_CLCARD WHERE CODE BETWEEN '" + textEditKodBas.Text.Replace("'", "''") + "' AND '" + textEditKodbit.Text.Replace("'", "''") + "' ";
+                qr += " FROM LG_" + FormMenu.SirketNo + "_CLCARD WHERE CODE BETWEEN '" + textEditKodBas.Text.Replace("'", "''") + "' AND '" + textEditKodbit.Text.Replace("'", "''") + "' ";
 
                 DataTable dttablo = new DataTable();
                 Kutuphanem.Datatable_islem.data_tablo_doldur_sql_d_source_met(dttablo, qr);
@@ -129,7 +129,7 @@ namespace LanneDex.Tools
 
 
                     // Movement tables are named by both SirketNo and BolumNo.
-                    sorguBorc = sorguBorc + " FROM LG_" + Tools.FormMenu.SirketNo + "_" + Tools.FormMenu.BolumNo + "_PAYTRANS PY WHERE  ";
+                    sorguBorc = sorguBorc + " FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_PAYTRANS PY WHERE  ";
                     sorguBorc = sorguBorc + " (SIGN=0) AND CANCELLED=0  AND PAIDINCASH=0    AND   CARDREF IN (" + Carilogref.ToString() + ")  ";
                     // Debts are inserted in PROCDATE order. Credits are fed to matching in the
                     // same order, so earlier payments consume earlier debts.
@@ -177,7 +177,7 @@ namespace LanneDex.Tools
                     sorguAlacak = sorguAlacak + "ELSE  '' end ";
                     sorguAlacak = sorguAlacak + " ";
 
-                    sorguAlacak = sorguAlacak + " FROM LG_" + Tools.FormMenu.SirketNo + "_" + Tools.FormMenu.BolumNo + "_PAYTRANS PY WHERE  ";
+                    sorguAlacak = sorguAlacak + " FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_PAYTRANS PY WHERE  ";
                     // SIGN=1 selects the credit movements and SIGN=0 in the debt query selects the
                     // debits. Cancelled rows and rows with PAIDINCASH set are left out of both.
                     sorguAlacak = sorguAlacak + " (SIGN=1) AND CANCELLED=0  AND PAIDINCASH=0   AND   CARDREF IN (" + Carilogref.ToString() + ")  ";

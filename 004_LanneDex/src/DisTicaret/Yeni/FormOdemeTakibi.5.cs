@@ -8,7 +8,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraNavBar;
 using LanneDex.DisTicaret;
-using LanneDex.Genel_Classlar;
 using LanneDex.Properties;
 using System;
 using System.Collections.Generic;
@@ -16,7 +15,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Otomasyon;
 using DevExpress.XtraGrid.Columns;
 using LanneDex.DisTicaret;
 

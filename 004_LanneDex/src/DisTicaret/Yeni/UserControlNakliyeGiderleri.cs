@@ -7,7 +7,6 @@ using DevExpress.XtraVerticalGrid;
 using System;
 using System.Data.Entity;
 using System.Windows.Forms;
-using LanneDex.Managers.Cari_Hesap;
 using DevExpress.XtraGrid.Columns;
 using Hugin.POS.CompactPrinter.FP300;
 
