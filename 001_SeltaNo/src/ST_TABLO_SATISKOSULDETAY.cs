@@ -5,5 +5,17 @@ namespace SeltaNo
     public partial class ST_TABLO_SATISKOSULDETAY
     {
         public int ID { get; set; }
+        public Nullable<int> KOSULID { get; set; }
+        public string FIRMANR { get; set; }
+        public string DONEMNR { get; set; }
+        public string URUNKODU { get; set; }
+        public Nullable<int> URUNLOGREF { get; set; }
+        public Nullable<decimal> ISK1 { get; set; }
+        public Nullable<decimal> ISK2 { get; set; }
+        public Nullable<decimal> ISK3 { get; set; }
+        public Nullable<decimal> ISK4 { get; set; }
+        public Nullable<decimal> ISK5 { get; set; }
+        public Nullable<decimal> ISK6 { get; set; }
+        public Nullable<decimal> ALTSINIR { get; set; }
     }
 }

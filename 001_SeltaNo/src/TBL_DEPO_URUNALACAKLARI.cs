@@ -29,5 +29,6 @@ namespace SeltaNo
         public Nullable<int> MUSTERIDENALINMASEVKID { get; set; }
         public Nullable<int> MUSTERIYEDUZENLENEFATURALOGREF { get; set; }
         public string BIRIMI { get; set; }
+        public Nullable<short> MUSTERIYESEVKDURUMU { get; set; }
     }
 }

@@ -10,7 +10,6 @@ using DevExpress.Spreadsheet;
 using DevExpress.XtraEditors;
 using System.Windows;
 using DevExpress.XtraPrinting;
-using DevExpress.Utils.Drawing;
 using DevExpress.XtraReports.UI;
 
 

@@ -8,7 +8,6 @@ using System.IO;
 using System.Drawing.Drawing2D;
 using System.Data;
 using System.Collections.Generic;
-using DevExpress.XtraBars.Helpers;
 using DevExpress.Diagram.Core;
 using System.Data.Entity;
 using Kutuphanem;

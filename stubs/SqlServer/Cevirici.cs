@@ -168,6 +168,7 @@ namespace SqlServerStandIn
 
         public static List<D> Seviye(List<D> l, Baglam b)
         {
+            l = Uygula(l);
             foreach (var d in l) if (d.Ic != null) d.Ic = Seviye(d.Ic, b);
             var r = new List<D>();
             for (int i = 0; i < l.Count; i++)
@@ -211,6 +212,73 @@ namespace SqlServerStandIn
             }
             r = Top(r); r = Offset(r); r = Takma(r); r = Arti(r);
             return r;
+        }
+
+        static D Kopya(D d) { return new D { Tur = d.Tur, Yazi = d.Yazi, Tirnak = d.Tirnak, Parca = d.Parca == null ? null : new List<string>(d.Parca), Ic = d.Ic?.Select(Kopya).ToList() }; }
+        static D Ad1(string s) { return new D { Tur = DTur.Ad, Parca = new List<string> { s } }; }
+
+        // OUTER/CROSS APPLY (SELECT TOP (n) x AS a, ... FROM ...) AS L, which EF6 writes for FirstOrDefault(): SQLite has no
+        // APPLY, so each L.a becomes the correlated subquery (SELECT TOP (n) x FROM ...) and a CROSS APPLY keeps the rows
+        // where it finds one (EXISTS); an APPLY without TOP becomes a LEFT / INNER JOIN of its FROM on its WHERE.
+        static List<D> Uygula(List<D> l)
+        {
+            var kosullar = new List<D>(); int ilk = -1;
+            for (int i = 0; i + 2 < l.Count; i++)
+            {
+                if (!(l[i].Kelime("OUTER", "CROSS") && l[i + 1].Kelime("APPLY") && l[i + 2].Tur == DTur.Parantez)) continue;
+                var ic = l[i + 2].Ic; int son = i + 3;
+                if (son < l.Count && l[son].Kelime("AS")) son++;
+                if (son >= l.Count || l[son].Tur != DTur.Ad || ic.Count == 0 || !ic[0].Kelime("SELECT")) continue;
+                bool dis = l[i].Kelime("OUTER"), top = ic.Count > 2 && ic[1].Kelime("TOP"); int b = top ? 3 : 1;
+                int from = ic.FindIndex(b, x => x.Kelime("FROM")); if (from < 0) continue;
+                var kalan = ic.Skip(from).ToList(); int w = kalan.FindIndex(x => x.Kelime("WHERE"));
+                if (!top && (ic[1].Kelime("DISTINCT") || kalan.Any(x => x.Kelime("GROUP", "ORDER", "HAVING", "UNION")))) continue;
+                var sutun = new Dictionary<string, List<D>>(StringComparer.OrdinalIgnoreCase);
+                foreach (var o in Virgul(ic.Skip(b).Take(from - b).ToList()))
+                    if (o.Count >= 3 && o[o.Count - 2].Kelime("AS")) sutun[o[o.Count - 1].Ad] = o.Take(o.Count - 2).ToList();
+                    else if (o.Count == 1 && o[0].Tur == DTur.Ad) sutun[o[0].Ad] = o;
+                var ek = new List<D>(); Func<List<D>, List<D>> yerine;
+                if (top)
+                {
+                    yerine = e => ic.Take(b).Concat(e).Concat(kalan).ToList();
+                    if (!dis) kosullar.Add(D.Ham("EXISTS")); if (!dis) kosullar.Add(new D { Tur = DTur.Parantez, Ic = new List<D> { Ad1("SELECT"), new D { Tur = DTur.Sayi, Yazi = "1" } }.Concat(kalan).Select(Kopya).ToList() });
+                }
+                else
+                {
+                    var kaynak = kalan.Skip(1).Take((w < 0 ? kalan.Count : w) - 1).ToList();
+                    ek.Add(Ad1(dis ? "LEFT" : "INNER")); ek.Add(Ad1("JOIN"));
+                    if (kaynak.Any(x => x.Kelime("JOIN") || x.Is(","))) ek.Add(new D { Tur = DTur.Parantez, Ic = kaynak }); else ek.AddRange(kaynak);
+                    ek.Add(Ad1("ON")); ek.Add(new D { Tur = DTur.Parantez, Ic = w < 0 ? new List<D> { new D { Tur = DTur.Sayi, Yazi = "1" } } : kalan.Skip(w + 1).ToList() });
+                    yerine = e => e;
+                }
+                string takma = l[son].Ad; if (ilk < 0) ilk = i;
+                l.RemoveRange(i, son + 1 - i); l.InsertRange(i, ek); i += ek.Count - 1;
+                Degistir(l, takma, sutun, yerine);
+            }
+            if (kosullar.Count == 0) return l;
+            // the EXISTS of the CROSS APPLYs joins the WHERE of this SELECT (made if missing)
+            int wh = ilk; while (wh < l.Count && !l[wh].Kelime("WHERE", "GROUP", "ORDER", "HAVING", "UNION", "EXCEPT", "INTERSECT")) wh++;
+            for (int k = kosullar.Count - 2; k > 0; k -= 2) kosullar.Insert(k, Ad1("AND"));
+            if (wh < l.Count && l[wh].Kelime("WHERE"))
+            {
+                int e = wh + 1; while (e < l.Count && !l[e].Kelime("GROUP", "ORDER", "HAVING", "UNION", "EXCEPT", "INTERSECT")) e++;
+                var kosul = new D { Tur = DTur.Parantez, Ic = l.Skip(wh + 1).Take(e - wh - 1).ToList() };
+                l.RemoveRange(wh + 1, e - wh - 1); l.InsertRange(wh + 1, kosullar.Concat(new[] { Ad1("AND"), kosul }));
+            }
+            else l.InsertRange(wh, new[] { Ad1("WHERE") }.Concat(kosullar));
+            return l;
+        }
+
+        // L.a (L: the APPLY's alias) -> a parenthesised copy of what stands for column a, in this SELECT and what it holds
+        static void Degistir(List<D> l, string takma, Dictionary<string, List<D>> sutun, Func<List<D>, List<D>> yerine)
+        {
+            for (int i = 0; i < l.Count; i++)
+            {
+                var d = l[i];
+                if (d.Tur == DTur.Ad && d.Parca.Count >= 2 && string.Equals(d.Parca[d.Parca.Count - 2], takma, StringComparison.OrdinalIgnoreCase) && sutun.TryGetValue(d.Ad, out var e))
+                    l[i] = new D { Tur = DTur.Parantez, Ic = yerine(e).Select(Kopya).ToList() };
+                else if (d.Ic != null) Degistir(d.Ic, takma, sutun, yerine);
+            }
         }
 
         // names: drop dbo, keep DB.TABLE, map catalog views, temp tables.
@@ -363,7 +431,7 @@ namespace SqlServerStandIn
             for (int j = son; j < l.Count; j++)
             {
                 if (l[j].Kelime("WHERE", "GROUP", "ORDER", "HAVING", "UNION")) break;
-                if (!(l[j].Kelime("FROM", "JOIN") || (l[j].Is(",") && kapsam.Count > 0)) || j + 1 >= l.Count) continue;
+                if (!(l[j].Kelime("FROM", "JOIN", "APPLY") || (l[j].Is(",") && kapsam.Count > 0)) || j + 1 >= l.Count) continue;
                 var t = l[j + 1]; int a = j + 2;
                 if (a + 1 < l.Count && l[a].Kelime("WITH") && l[a + 1].Tur == DTur.Parantez) a += 2;
                 if (a < l.Count && l[a].Kelime("AS")) a++;
@@ -394,15 +462,19 @@ namespace SqlServerStandIn
             {
                 var d = e[0];
                 if (d.Tur == DTur.Ad) return KolonTipi(d.Parca, kapsam, kt);
+                if (d.Tur == DTur.Sayi) return d.Yazi.Contains("e") || d.Yazi.Contains("E") ? "FLOAT" : d.Yazi.Contains(".") ? "DECIMAL(38," + (d.Yazi.Length - d.Yazi.IndexOf('.') - 1) + ")" : d.Yazi.Length >= 10 ? "BIGINT" : "INT";
                 if (d.Tur == DTur.Parantez) return d.Ic.Count > 0 && d.Ic[0].Kelime("SELECT") ? SecimTipleri(d.Ic, kt)?.FirstOrDefault().Value : IfadeTipi(d.Ic, kapsam, kt);
                 if (d.Tur == DTur.Case)
+                {
+                    var dallar = new List<string>();
                     for (int i = 0; i < d.Ic.Count; i++)
                         if (d.Ic[i].Kelime("THEN", "ELSE"))
                         {
                             int s = i + 1; while (s < d.Ic.Count && !d.Ic[s].Kelime("WHEN", "ELSE")) s++;
-                            var t = IfadeTipi(d.Ic.Skip(i + 1).Take(s - i - 1).ToList(), kapsam, kt);
-                            if (t != null) return t;
+                            dallar.Add(IfadeTipi(d.Ic.Skip(i + 1).Take(s - i - 1).ToList(), kapsam, kt));
                         }
+                    return Ustun(dallar, false);
+                }
                 return null;
             }
             if (e.Count == 2 && e[0].Tur == DTur.Ad && e[1].Tur == DTur.Parantez)
@@ -415,7 +487,25 @@ namespace SqlServerStandIn
                 if (f == "MAX" || f == "MIN" || f == "SUM" || f == "AVG" || f == "ISNULL" || f == "COALESCE" || f == "ABS" || f == "ROUND")
                     return IfadeTipi(Virgul(ic.Where(x => !x.Kelime("DISTINCT", "ALL")).ToList())[0], kapsam, kt);
             }
-            return null;
+            // arithmetic: a string joins, else the type of higher precedence; whole numbers only where every operand's type is known
+            var tipler = Virgul(e.Select(x => x.Tur == DTur.Isaret && "+-*/%".Contains(x.Yazi) ? new D { Tur = DTur.Isaret, Yazi = "," } : x).ToList())
+                .Where(x => x.Count > 0 && x.Count < e.Count).Select(x => IfadeTipi(x, kapsam, kt)).ToList();
+            string u = Ustun(tipler, true);
+            return u != null && tipler.Contains(null) && (u.Contains("INT") || u == "BIT") ? null : u;
+        }
+
+        // the result type of CASE branches / operands as T-SQL's type precedence gives it (decimals: the largest scale)
+        static string Ustun(List<string> tipler, bool metinOnce)
+        {
+            var t = tipler.Where(x => x != null).Select(x => x.ToUpperInvariant()).ToList();
+            string[] sira = { "DATETIME", "SMALLDATETIME", "DATE", "FLOAT", "REAL", "DECIMAL", "NUMERIC", "MONEY", "BIGINT", "INT", "SMALLINT", "TINYINT", "BIT" };
+            if (metinOnce && t.Any(x => x.Contains("CHAR") || x.Contains("TEXT"))) return t.First(x => x.Contains("CHAR") || x.Contains("TEXT"));
+            foreach (var a in sira)
+            {
+                var b = t.Where(x => x.Replace(" ", "").Split('(')[0] == a).ToList();
+                if (b.Count > 0) return b.OrderByDescending(x => x.Contains(",") ? int.Parse(x.Split(',')[1].Trim(' ', ')')) : 0).First();
+            }
+            return t.FirstOrDefault();
         }
 
         static string KolonTipi(List<string> p, List<Kaynak> kapsam, Func<List<string>, string, string> kt)

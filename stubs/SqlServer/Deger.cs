@@ -248,6 +248,7 @@ namespace SqlServerStandIn
             db.Fonksiyon_("TSQL_EKSI", 2, a => Arti(a[0], a[1], true));
             db.Fonksiyon_("TSQL_CONVERT", 2, a => Cevir(a[0], a[1], null));
             db.Fonksiyon_("TSQL_CONVERT", 3, a => Cevir(a[0], a[1], a[2]));
+            db.Fonksiyon_("TSQL_TARIH_DUZ", 1, a => { if (!(a[0] is string s)) return a[0]; try { return Metin(Tarih(s)); } catch { return s; } });
             db.Fonksiyon_("GETDATE", 0, a => Metin(DateTime.Now));
             db.Fonksiyon_("SYSDATETIME", 0, a => Metin(DateTime.Now));
             db.Fonksiyon_("GETUTCDATE", 0, a => Metin(DateTime.UtcNow));

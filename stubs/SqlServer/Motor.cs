@@ -64,7 +64,7 @@ namespace SqlServerStandIn
             Sqlite.Calistir(
                 "DROP VIEW IF EXISTS temp.INFORMATION_SCHEMA_TABLES; DROP VIEW IF EXISTS temp.INFORMATION_SCHEMA_COLUMNS; DROP VIEW IF EXISTS temp.sys_databases; DROP VIEW IF EXISTS temp.sys_tables; DROP VIEW IF EXISTS temp.sys_objects;" +
                 "CREATE TEMP VIEW INFORMATION_SCHEMA_TABLES AS SELECT * FROM (" + Birlesim(a => "SELECT '" + a + "' AS TABLE_CATALOG, 'dbo' AS TABLE_SCHEMA, name AS TABLE_NAME, CASE type WHEN 'view' THEN 'VIEW' ELSE 'BASE TABLE' END AS TABLE_TYPE FROM \"" + a + "\".sqlite_master WHERE type IN ('table','view') AND name NOT LIKE 'sqlite%'") + ") WHERE TABLE_CATALOG = DB_NAME();" +
-                "CREATE TEMP VIEW INFORMATION_SCHEMA_COLUMNS AS SELECT * FROM (" + Birlesim(a => "SELECT '" + a + "' AS TABLE_CATALOG, 'dbo' AS TABLE_SCHEMA, m.name AS TABLE_NAME, p.name AS COLUMN_NAME, p.cid + 1 AS ORDINAL_POSITION, lower(p.type) AS DATA_TYPE, CASE p.\"notnull\" WHEN 0 THEN 'YES' ELSE 'NO' END AS IS_NULLABLE FROM \"" + a + "\".sqlite_master m JOIN pragma_table_info(m.name, '" + a + "') p WHERE m.type = 'table' AND m.name NOT LIKE 'sqlite%'") + ") WHERE TABLE_CATALOG = DB_NAME();" +
+                "CREATE TEMP VIEW INFORMATION_SCHEMA_COLUMNS AS SELECT * FROM (" + Birlesim(a => "SELECT '" + a + "' AS TABLE_CATALOG, 'dbo' AS TABLE_SCHEMA, m.name AS TABLE_NAME, p.name AS COLUMN_NAME, p.cid + 1 AS ORDINAL_POSITION, replace(lower(p.type), '_real', '') AS DATA_TYPE, CASE p.\"notnull\" WHEN 0 THEN 'YES' ELSE 'NO' END AS IS_NULLABLE FROM \"" + a + "\".sqlite_master m JOIN pragma_table_info(m.name, '" + a + "') p WHERE m.type = 'table' AND m.name NOT LIKE 'sqlite%'") + ") WHERE TABLE_CATALOG = DB_NAME();" +
                 "CREATE TEMP VIEW sys_databases AS " + string.Join(" UNION ALL ", adlar.Select((a, i) => "SELECT '" + a + "' AS name, " + (i + 1) + " AS database_id")) + ";" +
                 "CREATE TEMP VIEW sys_tables AS SELECT TABLE_NAME AS name, abs(NESNE_NO(TABLE_NAME)) AS object_id, 'U' AS type, 1 AS schema_id, 0 AS is_ms_shipped FROM INFORMATION_SCHEMA_TABLES WHERE TABLE_TYPE = 'BASE TABLE';" +
                 "CREATE TEMP VIEW sys_objects AS SELECT name, object_id, type, schema_id FROM sys_tables;", null);
@@ -157,7 +157,7 @@ namespace SqlServerStandIn
                     }
                 case "CREATE":
                     if (k[1].Kelime("DATABASE")) { Olustur(k[2].Ad); y.Done(0, 0, 0, ic: rpc); return; }
-                    if (k[1].Kelime("TABLE")) { Calistir(o, Sema.Tablo(k, o.Veritabani, Baglam(o)), p, y, rpc, null); Yenile(); return; }
+                    if (k[1].Kelime("TABLE")) { Calistir(o, Sema.Tablo(k, o.Veritabani, Baglam(o)), p, y, rpc, null); var t = Sema.Tetikler(k, o.Veritabani); if (t != null) Sqlite.Calistir(t, null); Yenile(); return; }
                     if (k.Any(x => x.Kelime("INDEX"))) { Calistir(o, Sema.Indeks(k, o.Veritabani), p, y, rpc, null); return; }
                     return;
                 case "ALTER":
@@ -210,7 +210,7 @@ namespace SqlServerStandIn
             if (!kolonlar.TryGetValue(db + "." + t, out var k))
             {
                 k = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-                foreach (var r in Sqlite.Calistir("SELECT name, type FROM pragma_table_info('" + t.Replace("'", "''") + "', '" + db + "')", null)[0].Satirlar) k[(string)r[0]] = (string)r[1];
+                foreach (var r in Sqlite.Calistir("SELECT name, type FROM pragma_table_info('" + t.Replace("'", "''") + "', '" + db + "')", null)[0].Satirlar) k[(string)r[0]] = ((string)r[1]).Replace("_REAL", "");
                 kolonlar[db + "." + t] = k;
             }
             return k.TryGetValue(kolon, out var tip) && tip.Length > 0 ? tip : null;
@@ -220,7 +220,7 @@ namespace SqlServerStandIn
         {
             var k = new Kolon { Ad = ad };
             var v = degerler.Where(x => x != null).ToList();
-            string t = (tip ?? "").ToUpperInvariant().Replace(" ", "");
+            string t = (tip ?? "").ToUpperInvariant().Replace(" ", "").Replace("_REAL", "");
             string ana = t.Split('(')[0];
             switch (ana)
             {

@@ -7,6 +7,7 @@ namespace SqlServerStandIn
 {
     internal static class Sema
     {
+        static readonly string[] Ondalik = { "DECIMAL", "NUMERIC", "MONEY", "SMALLMONEY" };
         static readonly string[] Metinsel = { "CHAR", "VARCHAR", "NCHAR", "NVARCHAR", "TEXT", "NTEXT", "SYSNAME" };
 
         public static string Ad(D d, string db)
@@ -21,6 +22,20 @@ namespace SqlServerStandIn
         {
             var g = k.First(x => x.Tur == DTur.Parantez);
             return "CREATE TABLE IF NOT EXISTS " + Ad(k[2], db) + " (" + string.Join(", ", Tanimlar(g.Ic, b)) + ")";
+        }
+
+        // Date columns hold one text form (yyyy-MM-dd HH:mm:ss.fff, as parameters and date functions give it): triggers
+        // rewrite what an INSERT / UPDATE puts there ('2024-03-01', '01.03.2024'), so dates compare as SQL Server's do.
+        public static string Tetikler(List<D> k, string db)
+        {
+            var g = k.First(x => x.Tur == DTur.Parantez);
+            var kol = Virgul(Temizle(g.Ic)).Where(d => d.Count > 1 && d[0].Tur == DTur.Ad && d[1].Tur == DTur.Ad && (d[1].Ad.StartsWith("DATE", StringComparison.OrdinalIgnoreCase) || d[1].Kelime("SMALLDATETIME")))
+                .Select(d => "\"" + d[0].Ad.Replace("\"", "\"\"") + "\"").ToList();
+            if (kol.Count == 0) return null;
+            string tablo = Ad(k[2], db), sema = tablo.Substring(0, tablo.IndexOf('.')), ad = tablo.Substring(tablo.IndexOf('.') + 1);
+            string govde = " ON " + ad + " BEGIN UPDATE " + ad + " SET " + string.Join(", ", kol.Select(c => c + " = TSQL_TARIH_DUZ(" + c + ")")) + " WHERE rowid = new.rowid; END;";
+            string tad = sema + ".\"" + k[2].Ad.Replace("\"", "") + "_TARIH_";
+            return "CREATE TRIGGER IF NOT EXISTS " + tad + "E\" AFTER INSERT" + govde + "CREATE TRIGGER IF NOT EXISTS " + tad + "G\" AFTER UPDATE OF " + string.Join(", ", kol) + govde;
         }
 
         static List<List<D>> Virgul(List<D> l)
@@ -71,6 +86,8 @@ namespace SqlServerStandIn
                 int i = 1; string tip = "";
                 if (i < d.Count && d[i].Tur == DTur.Ad) { tip = d[i].Ad.ToUpperInvariant(); i++; if (i < d.Count && d[i].Tur == DTur.Parantez) { string boy = string.Join("", d[i].Ic.Select(x => x.Tur == DTur.Ad ? x.Ad : x.Yazi)); if (!boy.Equals("MAX", StringComparison.OrdinalIgnoreCase)) tip += "(" + boy + ")"; i++; } }
                 string ad = "\"" + d[0].Ad.Replace("\"", "\"\"") + "\"";
+                // decimals are kept as SQLite REAL (affinity from the _REAL mark) so that 18 / 100 divides as T-SQL's decimals do
+                if (Ondalik.Contains(tip.Split('(')[0])) tip = tip.Insert(tip.Split('(')[0].Length, "_REAL");
                 if (d[0].Ad.Equals(kimlik, StringComparison.OrdinalIgnoreCase)) { r.Add(ad + " INTEGER PRIMARY KEY AUTOINCREMENT"); continue; }
                 var kalan = new List<D>();
                 for (; i < d.Count; i++)

@@ -8,7 +8,6 @@ using DevExpress.XtraEditors;
 using SellaRix;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Layout;
-using DevExpress.XtraGrid.Card;
 using DevExpress.Utils;
 using CurrencyBox;
 

@@ -10,9 +10,7 @@ using System.Web;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraPrinting.Drawing;
 using Color = System.Drawing.Color;
 
 namespace LanneDex.DisTicaret

@@ -385,7 +385,7 @@ namespace LanneDex.GiderTakipleriFirmaKonsolu
             string KomutFatura = "";
             string KomutIrsaliye = "";
             string KomutSadeceIrsaliye = "";
-            FormMailGonderici.OzelFonksiyonStokMaliyetiFiFoHesapla(KomutFi, KomutFatura, KomutIrsaliye, KomutSadeceIrsaliye,
+            OzelRaporGelistirme.FormOzelRaporGoruntuleyici.OzelFonksiyonStokMaliyetiFiFoHesapla(KomutFi, KomutFatura, KomutIrsaliye, KomutSadeceIrsaliye,
                 DateTime.Today.Date.AddDays(1), FormMenu.SirketNo, FormMenu.BolumNo, true);
         }
 

@@ -7,23 +7,15 @@ using System.Linq;
 using System.Windows.Forms;
 
 using SeltaNo;
-using DevExpress.XtraSpreadsheet.Model;
-using DevExpress.XtraReports.Native.Diagnostics;
 using System.Data.Entity;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraEditors.ViewInfo;
 using System.Drawing.Imaging;
 using System.Data.OleDb;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraReports.UI;
-using DevExpress.XtraRichEdit.API.Native;
-using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraGrid.Columns;
 using System.Xml.Serialization;
 using Microsoft.VisualBasic.Devices;
-using DevExpress.XtraCharts.Native;
-using DevExpress.XtraPivotGrid.DataSources;
-using DevExpress.XtraPivotGrid.Data;
 
 namespace LanneDex.GiderTakipleriFirmaKonsolu
 {

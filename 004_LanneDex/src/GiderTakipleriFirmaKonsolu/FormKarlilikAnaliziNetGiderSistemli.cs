@@ -1,23 +1,18 @@
-using DevExpress.XtraBars.Helpers;
 using DevExpress.XtraCharts;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraPivotGrid;
-using DevExpress.XtraSpreadsheet.Menu;
 using SeltaNo;
 using Kutuphanem;
 using Netsis_Kutuphanesi;
+using Datatable_islem = Kutuphanem.Datatable_islem;
+using sqlsorgularım = Kutuphanem.sqlsorgularım;
 using System;
 using System.Data;
 using System.Linq;
-using DevExpress.XtraCharts.Wizard;
 using Microsoft.Win32;
 using System.Security.AccessControl;
-using DevExpress.XtraGauges.Core.Base;
 using System.Security.Principal;
-using DevExpress.XtraPivotGrid.XtraSerializing;
-using DevExpress.XtraLayout.Converter;
-using DevExpress.Snap.Core.CalculationEngine.Calculation.Visitor;
 using System.Security.Cryptography;
 using LanneDex;
 

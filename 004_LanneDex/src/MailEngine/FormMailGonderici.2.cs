@@ -105,7 +105,8 @@ namespace LanneDex.MailEngine
                         email.Subject = engin.MailKonu;
                         email.IsBodyHtml = true;
 
-                        LinkedResource logo = new LinkedResource(Application.StartupPath + @"\Data\img\maillogo.png");
+                        string logoYolu = Path.Combine(Application.StartupPath, "Data", "img", "maillogo.png"); // logo yoksa boş resim: mail yine gider
+                        LinkedResource logo = File.Exists(logoYolu) ? new LinkedResource(logoYolu) : new LinkedResource(new MemoryStream(), "image/png");
 
                         // A RaporCiktiTuru of 3 sends the report file's text as the HTML body. Any
                         // other value attaches the file under a generated note.

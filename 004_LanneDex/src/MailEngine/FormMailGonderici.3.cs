@@ -4,7 +4,6 @@ using System.Data;
 using System.Runtime.InteropServices;
 using DevExpress.Data;
 using DevExpress.Utils;
-using DevExpress.Utils.Menu;
 using DevExpress.XtraCharts;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Net.Mail;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using DevExpress.XtraRichEdit.API.Native;
 
 namespace LanneDex.MailEngine
 {

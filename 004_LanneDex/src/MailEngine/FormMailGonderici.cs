@@ -6,6 +6,8 @@ using System.ComponentModel;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
+using LanneDex.QueryDesing;
+using LanneDex.ReportDesing.ReportFormMatbu;
 
 namespace LanneDex.MailEngine
 {

@@ -42,7 +42,9 @@ namespace LanneDex.MailEngine
             // simpleButtonClose
             // 
             this.simpleButtonClose.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+#if DERLENMEZ // .resx dosyası yok: eksik resim formun açılmasını durdurmasın
             this.simpleButtonClose.Image = ((System.Drawing.Image)(resources.GetObject("simpleButtonClose.Image")));
+#endif
             this.simpleButtonClose.Location = new System.Drawing.Point(227, 216);
             this.simpleButtonClose.Name = "simpleButtonClose";
             this.simpleButtonClose.Size = new System.Drawing.Size(75, 23);

@@ -712,7 +712,8 @@ namespace LanneDex.MailEngine
 
                         // The logo file is opened here for both branches. If it is missing, the
                         // send block fails and the item is marked unsent.
-                        LinkedResource res = new LinkedResource(Application.StartupPath + "\\Data\\img\\maillogo.png");
+                        string logoYolu = Path.Combine(Application.StartupPath, "Data", "img", "maillogo.png"); // logo yoksa boş resim: mail yine gider
+                        LinkedResource res = File.Exists(logoYolu) ? new LinkedResource(logoYolu) : new LinkedResource(new MemoryStream(), "image/png");
 
 
                         // Output type 3 uses the file's text as the HTML body instead of attaching

@@ -10,7 +10,6 @@ using SeltaNo;
 using LanneDex.MalzemeYonetimi;
 using LanneDex.ModulErp;
 using String = System.String;
-using DevExpress.XtraGrid.Views.BandedGrid;
 using System.ServiceModel;
 
 

@@ -7,6 +7,8 @@ using System.Windows.Forms;
 using Netsis_Kutuphanesi;
 using System.Data.SqlClient;
 using Kutuphanem;
+using Datatable_islem = Kutuphanem.Datatable_islem;
+using sqlsorgularım = Kutuphanem.sqlsorgularım;
 
 namespace LanneDex.MobilRaporSistemi
 {

@@ -178,6 +178,7 @@ namespace LanneDex.ModulErp
             // ımageList1
             // 
             this.ımageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("ımageList1.ImageStream")));
+            Tasarim.BosResimler(this.ımageList1, 16);
             this.ımageList1.TransparentColor = System.Drawing.Color.Transparent;
             this.ımageList1.Images.SetKeyName(0, "edit (2).ico");
             this.ımageList1.Images.SetKeyName(1, "New.png");

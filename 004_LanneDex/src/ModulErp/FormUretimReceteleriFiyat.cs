@@ -263,7 +263,7 @@ namespace LanneDex.ModulErp
 						// A layout row is keyed by form name, grid name and user id. If several
 						// rows match, FirstOrDefault takes the first and the others are ignored.
 						KullaniciRehberGorunum kullaniciRehberGorunum = (from kayit in otomasyonSistemleriEntities.KullaniciRehberGorunum
-						where (kayit.FormName == base.Name) && (kayit.GridName == this.gridControlListe.Name) && (kayit.KullaniciId == FormMenu.AktifKullanici.ID)
+						where (kayit.FormName == this.Name) && (kayit.GridName == this.gridControlListe.Name) && (kayit.KullaniciId == FormMenu.AktifKullanici.ID)
 						select kayit).FirstOrDefault<SeltaNo.KullaniciRehberGorunum>();
 						bool flag2 = kullaniciRehberGorunum != null;
 						if (flag2)
@@ -296,7 +296,7 @@ namespace LanneDex.ModulErp
 				else
 				{
 					KullaniciRehberGorunum kullaniciRehberGorunum = (from kayit in otomasyonSistemleriEntities.KullaniciRehberGorunum
-					where (kayit.FormName == base.Name) && (kayit.GridName == this.gridControlListe.Name) && (kayit.KullaniciId == FormMenu.AktifKullanici.ID)
+					where (kayit.FormName == this.Name) && (kayit.GridName == this.gridControlListe.Name) && (kayit.KullaniciId == FormMenu.AktifKullanici.ID)
 					select kayit).FirstOrDefault<SeltaNo.KullaniciRehberGorunum>();
 					bool flag3 = kullaniciRehberGorunum != null;
 					if (flag3)
@@ -1011,7 +1011,7 @@ namespace LanneDex.ModulErp
 				try
 				{
 					KullaniciRehberGorunum kullaniciRehberGorunum = (from kayit in otomasyonSistemleriEntities.KullaniciRehberGorunum
-					where (kayit.FormName == base.Name) && (kayit.GridName == this.gridControlListe.Name) && (kayit.KullaniciId == FormMenu.AktifKullanici.ID)
+					where (kayit.FormName == this.Name) && (kayit.GridName == this.gridControlListe.Name) && (kayit.KullaniciId == FormMenu.AktifKullanici.ID)
 					select kayit).FirstOrDefault<SeltaNo.KullaniciRehberGorunum>();
 					bool flag = kullaniciRehberGorunum != null;
 					if (flag)
@@ -1634,6 +1634,7 @@ namespace LanneDex.ModulErp
 			((System.ComponentModel.ISupportInitialize)this.navBarControl1).BeginInit();
 			base.SuspendLayout();
 			this.ımageList1.ImageStream = (System.Windows.Forms.ImageListStreamer)componentResourceManager.GetObject("ımageList1.ImageStream");
+			Tasarim.BosResimler(this.ımageList1, 15);
 			this.ımageList1.TransparentColor = System.Drawing.Color.Transparent;
 			this.ımageList1.Images.SetKeyName(0, "edit (2).ico");
 			this.ımageList1.Images.SetKeyName(1, "New.png");

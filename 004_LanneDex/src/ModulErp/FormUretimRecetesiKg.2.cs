@@ -657,6 +657,7 @@ namespace LanneDex.ModulErp
 
                 // The generated ReceteId is shown so a newly created recipe can be identified.
                 FormMesaj.ShowBox(uretim.No + " Numaralı Üretim Reçetesi Kayıt Edildi.(" + uretim.ReceteId.ToString() + ")", "Kayıt Başarılı.", 1, FormMesaj.MesajTuru.Ok);
+#if DERLENMEZ // FormUretimReceteleri (the production recipe list) is absent from the first commit
                 try
                 {
                     // Refreshes open recipe lists; when a form is not open, the cast gives null
@@ -665,6 +666,7 @@ namespace LanneDex.ModulErp
                     sas.listele();
                 }
                 catch { }
+#endif
 
                 try
                 {

@@ -11,11 +11,8 @@ using DevExpress.XtraEditors.Controls;
 using SeltaNo;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraRichEdit.UI;
-using DevExpress.XtraRichEdit.Model;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraSpreadsheet;
-using DevExpress.XtraGrid.Repository;
 
 namespace LanneDex.ModulErp
 {

@@ -324,7 +324,9 @@ namespace LanneDex.OnlineMutabakat
             // simpleButtonKaydet
             // 
             simpleButtonKaydet.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
+#if DERLENMEZ // .resx dosyası yok: eksik resim formun açılmasını durdurmasın
             simpleButtonKaydet.ImageOptions.Image = (System.Drawing.Image)resources.GetObject("simpleButtonKaydet.ImageOptions.Image");
+#endif
             simpleButtonKaydet.Location = new System.Drawing.Point(333, 356);
             simpleButtonKaydet.Name = "simpleButtonKaydet";
             simpleButtonKaydet.Size = new System.Drawing.Size(106, 49);

@@ -40,7 +40,7 @@ namespace LanneDex.OzelRaporGelistirme
             {
                 // An empty or unreadable sum leaves the balance at 0, and then every row is
                 // skipped and the result is 0.
-                ToplamBakiye = Convert.ToDouble(Netsis_Kutuphanesi.sqlsorgularım.sqloku_sorgu(Sorgu1));
+                ToplamBakiye = Convert.ToDouble(Netsis_Kutuphanesi.sqlsorgularım.sqloku_sorgu(Sorgu1, false));
 
             }
             catch
@@ -164,7 +164,7 @@ public static DateTime OzelFonksiyonCariHesapBakiyeOrtalamVadeNetsis(string Para
             double ToplamBakiye = 0;
             try
             {
-                ToplamBakiye = Convert.ToDouble(Netsis_Kutuphanesi.sqlsorgularım.sqloku_sorgu(Sorgu1));
+                ToplamBakiye = Convert.ToDouble(Netsis_Kutuphanesi.sqlsorgularım.sqloku_sorgu(Sorgu1, false));
 
             }
             catch
@@ -256,7 +256,7 @@ public static DateTime OzelFonksiyonCariHesapBakiyeOrtalamVadeNetsis(string Para
             double ToplamBakiye = 0;
             try
             {
-                ToplamBakiye = Convert.ToDouble(Netsis_Kutuphanesi.sqlsorgularım.sqloku_sorgu(Sorgu1));
+                ToplamBakiye = Convert.ToDouble(Netsis_Kutuphanesi.sqlsorgularım.sqloku_sorgu(Sorgu1, false));
 
             }
             catch
@@ -355,7 +355,7 @@ public static double OzelFonksiyonCariHesapKapanmamisIslemxGeriGunNetsisTutarGet
             double ToplamBakiye = 0;
             try
             {
-                ToplamBakiye = Convert.ToDouble(Netsis_Kutuphanesi.sqlsorgularım.sqloku_sorgu(Sorgu1));
+                ToplamBakiye = Convert.ToDouble(Netsis_Kutuphanesi.sqlsorgularım.sqloku_sorgu(Sorgu1, false));
 
             }
             catch

@@ -10,7 +10,6 @@ using SeltaNo;
 using System.Linq;
 
 using Netsis_Kutuphanesi;
-using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraCharts;
 using DevExpress.XtraPivotGrid;

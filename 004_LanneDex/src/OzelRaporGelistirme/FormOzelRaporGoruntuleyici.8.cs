@@ -8,17 +8,10 @@ using System.Windows.Forms;
 using DevExpress.XtraGrid.Columns;
 using Netsis_Kutuphanesi;
 using DevExpress.XtraReports.UI;
-using DevExpress.XtraReports.UserDesigner;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.ButtonPanel;
 using DevExpress.XtraEditors.Controls;
 using System.Management;
-using DevExpress.XtraRichEdit.Import.OpenXml;
 using System.Linq;
-using DevExpress.Data.XtraReports.Wizard.Views;
-using DevExpress.XtraExport;
-using DevExpress.XtraExport.Implementation;
-using DevExpress.XtraPrinting.BarCode;
 using SeltaNo;
 
 namespace LanneDex.OzelRaporGelistirme

@@ -144,7 +144,7 @@ namespace LanneDex.Perakende {
             this.txtTCPIP.Name = "txtTCPIP";
             this.txtTCPIP.Size = new System.Drawing.Size(87, 21);
             this.txtTCPIP.TabIndex = 0;
-            this.txtTCPIP.Text = "192.168.5.239";
+            this.txtTCPIP.Text = "127.0.0.1";
             // 
             // groupControl2
             // 

@@ -5,8 +5,6 @@ using DevExpress.XtraEditors;
 using System.Data.SqlClient;
 using DevExpress.Spreadsheet;
 using DevExpress.XtraSpreadsheet;
-using DevExpress.XtraExport;
-using Manager.zaman_databaseleri;
 using DevExpress.XtraNavBar;
 using Kutuphanem;
 using System.Linq;

@@ -5,7 +5,6 @@ using DevExpress.XtraEditors;
 using Kutuphanem;
 using System.Data;
 using System.Data.SqlClient;
-using LanneDex.Ticari;
 using DevExpress.XtraReports.UI;
 using System.IO;
 using System.Drawing;

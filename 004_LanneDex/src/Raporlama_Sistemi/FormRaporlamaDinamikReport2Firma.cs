@@ -8,13 +8,9 @@ using DevExpress.Utils;
 using DevExpress.XtraPivotGrid;
 using DevExpress.XtraCharts;
 using DevExpress.Data;
-using DevExpress.DataProcessing;
 using DevExpress.XtraGrid.Columns;
 using System.Data.OleDb;
 using System.Data.SqlClient;
-using DevExpress.XtraCharts.Native;
-using DevExpress.XtraCharts.ViewInfo;
-using DevExpress.XtraCharts.Design;
 using PivotSummaryType = DevExpress.Data.PivotGrid.PivotSummaryType;
 namespace LanneDex.Raporlama_Sistemi
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using LanneDex.Sınıflar;
 using DevExpress.XtraEditors;
 using DevExpress.XtraPivotGrid;
 using DevExpress.XtraCharts;

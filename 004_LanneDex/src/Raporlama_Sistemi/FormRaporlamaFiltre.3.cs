@@ -11,9 +11,6 @@ using System.Net.Mail;
 using System.Security;
 using System.Security.Cryptography;
 
-using DevExpress.XtraRichEdit.Forms;
-using DevExpress.XtraRichEdit.Menu;
-using DevExpress.XtraRichEdit.Utils;
 
 
 using DevExpress.XtraGrid.Columns;
@@ -21,7 +18,6 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraRichEdit.API.Native;
 
 namespace LanneDex.Raporlama_Sistemi
 {

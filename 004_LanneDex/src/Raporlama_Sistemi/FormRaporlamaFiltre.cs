@@ -5,7 +5,6 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Imaging;
-using System.ServiceProcess;
 using System.Windows.Forms;
 
 namespace LanneDex.Raporlama_Sistemi

@@ -6,7 +6,6 @@ using Kutuphanem;
 using System.Data;
 using System.Data.SqlClient;
 using DevExpress.XtraCharts;
-using DevExpress.XtraGauges.Core.Model;
 
 
 

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Kutuphanem;
 using LanneDex.Raporlama_Sistemi;
 using DevExpress.XtraCharts;
-using Formlar;
 
 namespace LanneDex.Raporlama_Sistemi
 {

@@ -1,12 +1,6 @@
-using DevExpress.Data.Filtering.Helpers;
-using DevExpress.XtraMap;
 using DevExpress.XtraReports.UI;
 using SeltaNo;
-using LanneDex.Irsaliye_Sistemi;
-using LanneDex.Satin_Alma_Sistemi;
-using LanneDex.Satis_Sistemi;
 using Kutuphanem;
-using RaporMenuStrip;
 using System;
 using System.Windows.Forms;
 using System.Management;
@@ -14,7 +8,6 @@ using System.Threading;
 using System.Data;
 using System.Drawing;
 using SellaRix;
-using static LanneDex.Raporlama_Sistemi.FormRaporlamaYoneticiKonsolu;
 
 namespace LanneDex.Raporlama_Sistemi
 {

@@ -1,6 +1,4 @@
-using DevExpress.DashboardCommon;
 using DevExpress.XtraCharts;
-using DevExpress.XtraReports.Serialization;
 using System;
 using System.Data;
 using System.Drawing.Printing;

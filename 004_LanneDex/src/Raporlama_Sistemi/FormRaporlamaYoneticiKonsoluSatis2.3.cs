@@ -1,17 +1,11 @@
 using DevExpress.Spreadsheet;
 using DevExpress.Utils;
-using DevExpress.Utils.Menu;
 using DevExpress.XtraBars;
 using DevExpress.XtraCharts;
-using DevExpress.XtraCharts.Native;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
-using LanneDex.SiparisYonetimi;
-using LanneDex.SiparisYonetimi.Helpers;
-using LanneDex.SiparisYonetimi.Repository;
-using LanneDex.StokYonetimi.Repository;
 using LanneDex.Tools;
 using SeltaNo;
 using Ionic.Zip;
@@ -20,7 +14,6 @@ using System.Data.Entity.Core.EntityClient;
 using System.Data.SqlClient;
 using System.Timers;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
 
 namespace LanneDex.Raporlama_Sistemi
 {

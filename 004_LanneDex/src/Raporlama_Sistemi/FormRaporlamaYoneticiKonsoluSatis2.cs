@@ -4,23 +4,18 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using DevExpress.XtraTab;
-using SeltaNo_Framework;
 using System.Threading;
 using DevExpress.Utils;
-using DevExpress.Printing;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraSplashScreen;
 using System.Drawing.Printing;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraPrinting.Preview;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraReports.UI;
 using System.Data;
 using System.ServiceModel;
 using SellaRix;
 using File = System.IO.File;
-using IssueStatusEnum = SellaRix.IssueStatusEnum;
 
 
 namespace LanneDex.Raporlama_Sistemi

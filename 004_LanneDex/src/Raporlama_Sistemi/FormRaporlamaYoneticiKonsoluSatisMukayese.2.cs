@@ -1,6 +1,5 @@
 using System;
 using System.Data.SqlClient;
-using System.ServiceProcess;
 using System.Windows.Forms;
  using System.Data.OleDb;
 using DevExpress.Utils;

@@ -1,7 +1,5 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using LanneDex.Coklu_Firma_Acma;
-using LanneDex.Raporlama_Sistemi.Yonetici_Raporlari.Satis_Raporlari;
 using Kutuphanem;
 using System;
 using System.Data;

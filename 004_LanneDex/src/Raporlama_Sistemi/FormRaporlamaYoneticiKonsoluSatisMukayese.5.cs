@@ -3,13 +3,9 @@ using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraPivotGrid;
-using DevExpress.XtraPivotGrid.Data;
 using DevExpress.XtraEditors;
 using System.Management;
 using DevExpress.XtraEditors.Controls;
-using LanneDex.FACTORIES;
-using LanneDex.Heart;
-using Quantum_Otomasyon_Sistemleri_Entity.Models;
 
 namespace LanneDex.Raporlama_Sistemi
 {

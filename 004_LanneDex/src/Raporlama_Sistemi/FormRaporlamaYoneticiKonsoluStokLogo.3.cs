@@ -5,7 +5,6 @@
   using System.Windows.Forms;
   using DevExpress.XtraGrid;
   using Kutuphanem;
-  using DevExpress.Snap.Core.CommandLine;
   using DevExpress.XtraBars;
   using DevExpress.XtraEditors.Repository;
   using System.Data.SqlClient;

@@ -276,6 +276,7 @@ namespace LanneDex.Raporlama_Sistemi
                 }
                 this.Invoke(new EmptyDelegate(delegate()
                 {
+                    VeriAliniyorGoster();
 
                 }));
 
@@ -336,6 +337,7 @@ namespace LanneDex.Raporlama_Sistemi
 
                         this.Invoke(new EmptyDelegate(delegate()
                         {
+                            UrunGrubuSatiriEkle(grupadi, toplambrut, toplamnet, hesapguntoplamlari); toplamnet = toplambrut = hesapguntoplamlari = 0;
 
 
 
@@ -448,6 +450,7 @@ namespace LanneDex.Raporlama_Sistemi
                          
                             this.Invoke(new EmptyDelegate(delegate()
                             {
+                                HareketGormeyenEkle(kod, adi, stokanabrm, stokanabrm * ortdeger, birim1, sonsatistarihi, grupadi);
 
 
                             }));
@@ -542,6 +545,7 @@ namespace LanneDex.Raporlama_Sistemi
 
                 this.Invoke(new EmptyDelegate(delegate()
                 {
+                    UrunGrubuSatiriEkle(grupadi, toplambrut, toplamnet, hesapguntoplamlari);
                     grafikyap_datatabledenpasta(chartControl1, tablografikurungrubu);
 
                 }));
@@ -550,6 +554,7 @@ namespace LanneDex.Raporlama_Sistemi
 
                 this.Invoke(new EmptyDelegate(delegate()
                 {
+                    Top100Doldur();
 
 
                 }));
@@ -557,6 +562,7 @@ namespace LanneDex.Raporlama_Sistemi
 
                 this.BeginInvoke(new EmptyDelegate(delegate()
                 {
+                    UrunGrubuGrafikCiz();
 
                 }));
 
@@ -567,11 +573,13 @@ namespace LanneDex.Raporlama_Sistemi
 
                 this.BeginInvoke(new EmptyDelegate(delegate()
                 {
+                    StokPayiGrafikCiz();
 
 
                 }));
                 this.BeginInvoke(new EmptyDelegate(delegate()
                 {
+                    HareketGormeyenlerToplamEkle();
                  
                 }));
 
@@ -579,18 +587,21 @@ namespace LanneDex.Raporlama_Sistemi
 
                 this.Invoke(new EmptyDelegate(delegate()
                 {
+                    ToplamlariYaz(geneltoplamstoknet, geneltoplamstokbrut, urunsayisi, hesapguntoplamlariGENEL);
 
 
                 }));
 
                 this.Invoke(new EmptyDelegate(delegate()
                 {
+                    ZamanlayicilariBaslat();
 
 
                 }));
 
                 this.Invoke(new EmptyDelegate(delegate()
                 {
+                    TamamlandiGoster();
 
 
                 }));
@@ -611,6 +622,7 @@ namespace LanneDex.Raporlama_Sistemi
              
                 this.Invoke(new EmptyDelegate(delegate()
                 {
+                    ZamanlayicilariYenidenBaslat();
 
                 }));
 

@@ -6,7 +6,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using Kutuphanem;
 using DevExpress.XtraEditors;
 using SellaRix;
-using LanneDex.HatirlatmaVePlanlama;
 
 namespace LanneDex.Raporlama_Sistemi
 {
@@ -195,7 +194,7 @@ namespace LanneDex.Raporlama_Sistemi
                 dt.Rows[dt.Rows.Count - 1]["Denge"] = ode * (-1);
             }
 
-            if (checkEditVisa.Checked == true)
+            if (checkEditDigerOdemeler.Checked == true)
             {
                 double ode = DigerAlacaklar(dateEdit1.DateTime, dateEdit2.DateTime);
 

@@ -15,7 +15,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using LanneDex.Classlarım;
 
 namespace LanneDex.Raporlama_Sistemi
 {

@@ -1,4 +1,3 @@
-using DevExpress.XtraEditors.DXErrorProvider;
 using Kutuphanem;
 using Datatable_islem = Kutuphanem.Datatable_islem;
 using sqlsorgularım = Kutuphanem.sqlsorgularım;
@@ -191,7 +190,7 @@ namespace LanneDex.SatisOtomasyonSistemi
                             {
                                 if (Logoraporu == true)
                                 {
-                                    double_hedef = Convert.ToDouble(sqlsorgularım.sqloku_hata_dondermeyen("HEDEF", FormMenu.SqlDatabaseName + ".DBO.TBL_LOGO_RAPORTBL_LOGO_RAPOR_HEDEF_DETAY", "HEDEF_REF LIKE'" + dt.Rows[i][0].ToString() + "' AND ST_KOD LIKE'" + dt_detay.Rows[j][0].ToString() + "'"));
+                                    double_hedef = Convert.ToDouble(sqlsorgularım.sqloku_hata_dondermeyen("HEDEF", FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEFDETAY", "HEDEF_REF LIKE'" + dt.Rows[i][0].ToString() + "' AND ST_KOD LIKE'" + dt_detay.Rows[j][0].ToString() + "'"));
                                 }
                                 if (Netsisraporu)
                                 {

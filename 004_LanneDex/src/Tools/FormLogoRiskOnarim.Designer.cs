@@ -51,6 +51,7 @@ namespace LanneDex.Tools
             // ımageList1
             // 
             this.ımageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("ımageList1.ImageStream")));
+            Tasarim.BosResimler(this.ımageList1, 11);
             this.ımageList1.TransparentColor = System.Drawing.Color.Transparent;
             this.ımageList1.Images.SetKeyName(0, "excel0.bmp");
             this.ımageList1.Images.SetKeyName(1, "excelFile.png");
@@ -84,6 +85,7 @@ namespace LanneDex.Tools
             // ımageList2
             // 
             this.ımageList2.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("ımageList2.ImageStream")));
+            Tasarim.BosResimler(this.ımageList2, 7);
             this.ımageList2.TransparentColor = System.Drawing.Color.Transparent;
             this.ımageList2.Images.SetKeyName(0, "Action-cancel-icon.png");
             this.ımageList2.Images.SetKeyName(1, "App-clean-icon.png");

@@ -483,9 +483,11 @@ namespace LanneDex.Uretim
                         var iem = mSEntities.UretimIsEmri.Where(em => em.Id == AktifId).FirstOrDefault();
                         if (iem != null)
                         {
+#if DERLENMEZ // FormUretimIsEmri (the work order screen) is absent from the first commit
                             FormUretimIsEmri cs = new FormUretimIsEmri();
                             cs.GelenId = iem.Id;
                             cs.ShowDialog();
+#endif
 
                         }
 
@@ -512,8 +514,10 @@ namespace LanneDex.Uretim
                         var iem = mSEntities.UretimIsEmri.Where(em => em.Id == AktifId).FirstOrDefault();
                         if (iem != null)
                         {
+#if DERLENMEZ // the work order print (LanneDex.Uretim.FormUretimIsEmirleri.Yazdir) is absent from the first commit
                             FormUretimIsEmirleri cs = new FormUretimIsEmirleri();
                             cs.Yazdir(iem.Id, false);
+#endif
 
                         }
 

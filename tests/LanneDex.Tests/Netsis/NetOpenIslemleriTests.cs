@@ -4,7 +4,7 @@ using NetOpenX50;
 using Netsis_Kutuphanesi;
 using Xunit;
 
-namespace LanneDex.Tests.Netsis
+namespace LanneDex.Tests.NetsisIslemleri
 {
     /// <summary>
     /// NetOpenIslemleri's jobs against the NetOpenX50 stand-in; each test opens a fresh company. In the

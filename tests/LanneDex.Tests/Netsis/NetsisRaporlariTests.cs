@@ -4,7 +4,7 @@ using LanneDex.Tests.SqlServer;
 using Netsis_Kutuphanesi;
 using Xunit;
 
-namespace LanneDex.Tests.Netsis
+namespace LanneDex.Tests.NetsisIslemleri
 {
     /// <summary>
     /// NetsisRaporlari's SQL reports as 004 calls them, on the SQL Server stand-in's NETSIS database

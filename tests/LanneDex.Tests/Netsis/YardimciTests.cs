@@ -3,7 +3,7 @@ using System.Data;
 using Netsis_Kutuphanesi;
 using Xunit;
 
-namespace LanneDex.Tests.Netsis
+namespace LanneDex.Tests.NetsisIslemleri
 {
     public class YardimciTests
     {

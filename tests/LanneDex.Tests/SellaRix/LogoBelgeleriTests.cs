@@ -8,7 +8,7 @@ using SellaRix;
 using UnityObjects;
 using Xunit;
 
-namespace LanneDex.Tests.SellaRix
+namespace LanneDex.Tests.LogoNesneleri
 {
     /// <summary>
     /// SellaRix's document jobs against the Logo objects stand-in (stubs/UnityObjects), with no SQL

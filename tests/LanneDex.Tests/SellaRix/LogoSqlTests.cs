@@ -7,7 +7,7 @@ using SqlServerStandIn;
 using UnityObjects;
 using Xunit;
 
-namespace LanneDex.Tests.SellaRix
+namespace LanneDex.Tests.LogoNesneleri
 {
     /// <summary>
     /// SellaRix's jobs whose values come from the Logo tables (LG_001_*), read through the SQL

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 
-namespace LanneDex.Tests.SellaRix
+namespace LanneDex.Tests.LogoNesneleri
 {
     /// <summary>
     /// Closes every message box that the code under test opens (they are modal and would stop the

@@ -4,7 +4,7 @@ using System.Linq;
 using SeltaNo;
 using Xunit;
 
-namespace LanneDex.Tests.SeltaNo
+namespace LanneDex.Tests.Model
 {
     public class ModelTests
     {

@@ -6,7 +6,7 @@ using SeltaNo;
 using SqlServerStandIn;
 using Xunit;
 
-namespace LanneDex.Tests.SeltaNo
+namespace LanneDex.Tests.Model
 {
     // The SQL Server stand-in on a free port, holding the program database built from 001_SeltaNo/Sql.
     public sealed class ProgramVeritabaniFixture : IDisposable

@@ -13,9 +13,14 @@ namespace LanneDex.Tests.SqlServer
         readonly SqlSunucuFixture f;
         public SqlServerStandInTests(SqlSunucuFixture f) { this.f = f; }
 
-        object Tek(string sql, string db = "TEST")
+        object Tek(string sql, string db = "TEST", object p = null)
         {
-            using (var c = new SqlConnection(f.Baglanti(db))) { c.Open(); return new SqlCommand(sql, c).ExecuteScalar(); }
+            using (var c = new SqlConnection(f.Baglanti(db)))
+            {
+                c.Open(); var k = new SqlCommand(sql, c);
+                if (p != null) k.Parameters.AddWithValue("@p", p);
+                return k.ExecuteScalar();
+            }
         }
 
         // The Netsis library's helpers (shared connection, parameterised command, DataTable fill of a DECLARE ... SELECT batch).
@@ -81,6 +86,53 @@ namespace LanneDex.Tests.SqlServer
         [InlineData("SELECT DATEDIFF(dd, GETDATE(), GETDATE() + 1)", "1")]
         [InlineData("DECLARE @G DATETIME=CONVERT(DATETIME,'5-1-2024',103) SELECT DATEDIFF(dd, TARIH, @G) FROM T WHERE ID=1", "4")]
         public void TarihIfadeleri(string sql, string beklenen) { Assert.Equal(beklenen, Convert.ToString(Tek(sql), CultureInfo.InvariantCulture)); }
+
+        // Dates stored as text in any form ('2024-01-01', '01.03.2024') compare with DateTime parameters as SQL Server's do,
+        // also where no column's collation applies (functions, aggregates).
+        [Theory]
+        [InlineData("SELECT COUNT(*) FROM T WHERE ISNULL(TARIH, GETDATE()) >= @p", "2024-01-01", 2)]
+        [InlineData("SELECT COUNT(*) FROM (SELECT MAX(TARIH) AS M FROM T) X WHERE X.M = @p", "2024-01-02 10:30", 1)]
+        [InlineData("CREATE TABLE #TARIHLER (TARIH datetime) INSERT INTO #TARIHLER VALUES ('01.03.2024') UPDATE #TARIHLER SET TARIH = '02.03.2024' " +
+                    "SELECT COUNT(*) FROM #TARIHLER WHERE TARIH > @p AND TARIH <= '2024-03-02'", "2024-03-01 23:59", 1)]
+        public void TarihParametreKarsilastirmasi(string sql, string tarih, int beklenen)
+        {
+            Assert.Equal(beklenen, Convert.ToInt32(Tek(sql, p: DateTime.Parse(tarih, CultureInfo.InvariantCulture))));
+        }
+
+        // Columns of the Logo system tables that the reports read, and the Netsis one-letter codes read back as text.
+        [Theory]
+        [InlineData("LOGO", "INSERT INTO L_CAPIWHOUSE (NR, FIRMNR, NAME) VALUES (3, 1, 'Depo') SELECT TOP 1 NAME FROM [LOGO].[dbo].L_CAPIWHOUSE WITH (NOLOCK) WHERE NR=3 AND FIRMNR=1", "Depo")]
+        [InlineData("LOGO", "INSERT INTO LG_SLSMAN (FIRMNR, CODE, ACTIVE, DEFINITION_) VALUES (1, 'S1', 0, N'Satıcı') SELECT DEFINITION_ FROM LG_SLSMAN WITH(NOLOCK) WHERE FIRMNR=1 AND ACTIVE=0 AND CODE='S1'", "Satıcı")]
+        [InlineData("NETSIS", "INSERT INTO TBLSTHAR (STHAR_BGTIP) VALUES ('F') SELECT STHAR_BGTIP FROM TBLSTHAR WHERE STHAR_BGTIP='F'", "F")]
+        [InlineData("NETSIS", "INSERT INTO TBLFATUIRS (FTIRSIP) VALUES ('1') SELECT FTIRSIP FROM TBLFATUIRS WHERE FTIRSIP IN('1','3')", "1")]
+        public void ErpTabloKolonlari(string db, string sql, string beklenen) { Assert.Equal(beklenen, Tek(sql, db)); }
+
+        // What EF6 writes for FirstOrDefault() inside a projection: OUTER / CROSS APPLY, with TOP (1) or without.
+        [Theory]
+        [InlineData("SELECT [Limit1].[AD] AS [AD] FROM [dbo].[T] AS [Extent1] OUTER APPLY  (SELECT TOP (1) [Extent2].[AD] AS [AD] FROM [dbo].[T] AS [Extent2] WHERE [Extent2].[ID] > [Extent1].[ID] ORDER BY [Extent2].[ID] ) AS [Limit1] WHERE [Extent1].[ID] = 1", "Şeftali")]
+        [InlineData("SELECT COUNT(*) FROM T AS X OUTER APPLY (SELECT TOP (1) Y.AD AS AD FROM T AS Y WHERE Y.ID > X.ID) AS L WHERE L.AD IS NULL", "1")]
+        [InlineData("SELECT COUNT(*) FROM T AS X CROSS APPLY (SELECT TOP (1) Y.KOD AS K FROM T AS Y WHERE Y.ID > X.ID) AS L", "1")]
+        [InlineData("SELECT COUNT(*) FROM T AS X CROSS APPLY (SELECT Y.KOD AS K FROM T AS Y WHERE Y.ID >= X.ID) AS L", "3")]
+        [InlineData("SELECT SUM(X.ADET * L.A) FROM T AS X OUTER APPLY (SELECT Y.ADET AS A FROM T AS Y WHERE Y.ID = X.ID) AS L", "29")]
+        public void ApplyBicimleri(string sql, string beklenen) { Assert.Equal(beklenen, Convert.ToString(Tek(sql), CultureInfo.InvariantCulture)); }
+
+        // An APPLY's decimals in arithmetic and CASE: divided as decimals, typed as SQL Server types them (scale 4 over 0).
+        [Fact]
+        public void ApplyIleOndalikSonuclar()
+        {
+            using (var c = new SqlConnection(f.Baglanti("TEST")))
+            {
+                c.Open();
+                new SqlCommand("CREATE TABLE FIY ([ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [TID] int NULL, [FIYAT] decimal(18,4) NULL, [KDV] decimal(18,4) NULL) INSERT INTO FIY (TID, FIYAT, KDV) VALUES (1, 100, 18)", c).ExecuteNonQuery();
+                using (var r = new SqlCommand("SELECT [Limit1].[FIYAT] * (cast(1 as decimal(18)) + ([Limit1].[KDV] / cast(100 as decimal(18)))) AS [C1], " +
+                    "CASE WHEN ([Limit1].[ID] IS NULL) THEN cast(0 as decimal(18)) ELSE [Limit1].[KDV] / 8 END AS [C2] FROM [dbo].[T] AS [Extent1] " +
+                    "OUTER APPLY (SELECT TOP (1) [Extent2].[ID] AS [ID], [Extent2].[FIYAT] AS [FIYAT], [Extent2].[KDV] AS [KDV] FROM [dbo].[FIY] AS [Extent2] WHERE [Extent2].[TID] = [Extent1].[ID]) AS [Limit1] ORDER BY [Extent1].[ID]", c).ExecuteReader())
+                {
+                    Assert.True(r.Read()); Assert.Equal(118m, r.GetDecimal(0)); Assert.Equal(2.25m, r.GetDecimal(1));
+                    Assert.True(r.Read()); Assert.True(r.IsDBNull(0)); Assert.Equal(0m, r.GetDecimal(1));
+                }
+            }
+        }
 
         [Theory]
         [InlineData("SELECT COUNT(*) FROM [TEST].[dbo].[T] WITH (NOLOCK)", "TEST")]

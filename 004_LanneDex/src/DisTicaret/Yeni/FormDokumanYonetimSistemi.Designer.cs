@@ -113,6 +113,7 @@ namespace LanneDex.DisTicaret.Yeni
             // ımageList1
             // 
             this.ımageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("ımageList1.ImageStream")));
+            Tasarim.BosResimler(this.ımageList1, 10);
             this.ımageList1.TransparentColor = System.Drawing.Color.Transparent;
             this.ımageList1.Images.SetKeyName(0, "doc-icon.png");
             this.ımageList1.Images.SetKeyName(1, "docx.png");

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Kutuphanem;
 using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.BandedGrid.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using SeltaNo;
 using System.Data.SqlClient;

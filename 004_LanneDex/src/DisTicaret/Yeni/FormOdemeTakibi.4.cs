@@ -8,7 +8,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting;
-using DevExpress.Data.Linq.Helpers;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Views.Grid;
@@ -16,7 +15,6 @@ using DevExpress.Data;
 using DevExpress.XtraPivotGrid;
 using DevExpress.XtraCharts;
 using SeltaNo;
-using DevExpress.XtraEditors.Registrator;
 using System.Data.Entity;
 using DevExpress.LookAndFeel;
 

@@ -155,6 +155,7 @@ namespace LanneDex.DisTicaret.Yeni {
             // ımageList1
             // 
             this.ımageList1.ImageStream = ((ImageListStreamer)(resources.GetObject("ımageList1.ImageStream")));
+            Tasarim.BosResimler(this.ımageList1, 15);
             this.ımageList1.TransparentColor = Color.Transparent;
             this.ımageList1.Images.SetKeyName(0, "edit (2).ico");
             this.ımageList1.Images.SetKeyName(1, "New.png");

@@ -2,7 +2,6 @@ using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraMap;
 using DevExpress.XtraVerticalGrid;
 using System;
 using System.Data.Entity;

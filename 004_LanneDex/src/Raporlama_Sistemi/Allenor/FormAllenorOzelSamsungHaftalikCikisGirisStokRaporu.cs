@@ -1,5 +1,4 @@
 using DevExpress.XtraGrid.Views.Grid;
-using LanneDex.TeklifSiparisSistemi;
 using Kutuphanem;
 using System;
 using System.Data;

@@ -11,12 +11,8 @@ using SeltaNo;
 using System.Management;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DevExpress.XtraSplashScreen;
-using DevExpress.Utils.Menu;
 using Netsis_Kutuphanesi;
 using LanneDex;
-using DevExpress.XtraGrid.Blending;
-using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using DevExpress.Utils;
 
 namespace LanneDex.SatisOtomasyonSistemi.PrimSistemi

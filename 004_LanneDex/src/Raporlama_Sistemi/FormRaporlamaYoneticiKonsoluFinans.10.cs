@@ -1,0 +1,106 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Drawing;
+using DevExpress.XtraCharts;
+using Kutuphanem;
+
+namespace LanneDex.Raporlama_Sistemi
+{
+    public partial class FormRaporlamaYoneticiKonsoluFinans
+    {
+        private void NewMethod()
+        {
+            GunuGecCariTemizle();
+        }
+
+        /// <summary>İlk 100 cari tablosunu (cari adı, 7 vade dilimi, toplam, grup) satır satır tabloya yazar; 13. kolon detay menülerinin okuduğu cari adıdır.</summary>
+        private void NewMethod7(DataTable tablo)
+        {
+            foreach (DataRow satir in tablo.Rows)
+            {
+                int r = dataGridViewGunuGecCariTop100.Rows.Add();
+                for (int k = 1; k <= 10 && k < tablo.Columns.Count; k++)
+                    dataGridViewGunuGecCariTop100.Rows[r].Cells[k - 1].Value = satir[k];
+                dataGridViewGunuGecCariTop100.Rows[r].Cells[13].Value = satir["cariisim"];
+            }
+            GunuGecCariToplamEkle();
+        }
+
+        /// <summary>Netsis işlem tarihine göre tahsilat: cari grubu bazlı olan tek Netsis işlem tarihi raporu.</summary>
+        private void tahsilatraporlaIslem()
+        {
+            tahsilatraporlaIslemCarigrup();
+        }
+
+        private void grafikyap_datatableden(ChartControl grafik, DataTable tablo, ViewType tur)
+        {
+            KonsolOrtak.GrafikYap(grafik, tablo, tur);
+        }
+
+        /// <summary>
+        /// Logo vade tarihine göre açık alacaklar, satış elemanı bazında (tahsilatraporla'nın Logo karşılığı; satış elemanı-cari
+        /// bağı tahsilatraporlaIslemLogo'daki gibi rut tablosundan ya da cari özel kodundan): 0-10 ... 121+ gün dilimleri, toplam
+        /// gecikmiş, oranı, vadesi gelmemiş ve toplam açık tutar.
+        /// </summary>
+        private void tahsilatraporlaLogo()
+        {
+            tablografik.Columns.Clear();
+            tablografik.Columns.Add("Plasiyer");
+            tablografik.Columns.Add("Tutar", typeof(double));
+            tablografik.Rows.Clear();
+            string odeme = "LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_PAYTRANS";
+            string cari = radioButtonHareketPlasiyer.Checked
+                ? "CARDREF IN (SELECT LOGICALREF FROM LG_" + FormMenu.SirketNo + "_CLCARD WHERE CODE IN (SELECT CARIKOD FROM " + FormMenu.SqlDatabaseName + ".DBO.ST_TABLO_RUT WHERE STKOD LIKE PLA.CODE))"
+                : "CARDREF IN (SELECT LOGICALREF FROM LG_" + FormMenu.SirketNo + "_CLCARD WHERE SPECODE LIKE PLA.SPECODE)";
+            int[] sinir = { 0, 10, 20, 30, 60, 90, 120 };
+            string sorgu = "SELECT [Kodu]=CODE,[Adi]=DEFINITION_";
+            for (int d = 0; d < sinir.Length; d++)
+                sorgu += ",[D" + d + "]=(SELECT SUM(TOTAL-PAID) FROM " + odeme + " WHERE SIGN=0 AND CANCELLED=0 AND TOTAL>PAID AND " + cari +
+                    " AND DATEDIFF(dd,DATE_,@tarih)>" + sinir[d] + (d < sinir.Length - 1 ? " AND DATEDIFF(dd,DATE_,@tarih)<" + (sinir[d + 1] + 1) : "") + ")";
+            sorgu += ",[Total]=(SELECT SUM(TOTAL-PAID) FROM " + odeme + " WHERE SIGN=0 AND CANCELLED=0 AND TOTAL>PAID AND " + cari + ")";
+            sorgu += ",[Grup]=SPECODE FROM [" + FormMenu.TicariSqlDatabaseNameSystem + "].[dbo].LG_SLSMAN PLA WHERE ACTIVE=0 AND FIRMNR=" + Convert.ToInt32(FormMenu.SirketNo) + " ORDER BY SPECODE,DEFINITION_";
+            SqlCommand komut = new SqlCommand(sorgu);
+            komut.Parameters.AddWithValue("@tarih", dateTimePicker1.Value.Date);
+            DataTable tablo = new DataTable();
+            Datatable_islem.data_tablo_doldur_sql_d_source_met_Command_Nesne(tablo, komut, false);
+            Invoke(new EmptyDelegate(delegate
+            {
+                dataGridViewTahsilatAcik.Visible = true;
+                dataGridViewTahsilatIslemTarih.Visible = false;
+                dataGridViewTahsilatAcik.Rows.Clear();
+                string grupadi = null;
+                foreach (DataRow satir in tablo.Rows)
+                {
+                    if (grupadi != satir["Grup"].ToString())
+                    {
+                        grupadi = satir["Grup"].ToString();
+                        dataGridViewTahsilatAcik.Rows[dataGridViewTahsilatAcik.Rows.Add()].Cells[0].Value = grupadi;
+                    }
+                    int r = dataGridViewTahsilatAcik.Rows.Add();
+                    dataGridViewTahsilatAcik.Rows[r].Cells[1].Value = satir["Adi"].ToString();
+                    dataGridViewTahsilatAcik.Rows[r].Cells[13].Value = satir["Kodu"].ToString();
+                    double gecikmis = 0, toplam = satir["Total"] == DBNull.Value ? 0 : Convert.ToDouble(satir["Total"]);
+                    for (int d = 0; d < sinir.Length; d++)
+                    {
+                        double tutar = satir["D" + d] == DBNull.Value ? 0 : Convert.ToDouble(satir["D" + d]);
+                        if (tutar != 0) dataGridViewTahsilatAcik.Rows[r].Cells[2 + d].Value = tutar;
+                        gecikmis += tutar;
+                    }
+                    dataGridViewTahsilatAcik.Rows[r].Cells[9].Value = gecikmis;
+                    if (toplam != 0)
+                    {
+                        dataGridViewTahsilatAcik.Rows[r].Cells[10].Value = gecikmis / toplam * 100;
+                        dataGridViewTahsilatAcik.Rows[r].Cells[11].Value = toplam - gecikmis;
+                    }
+                    dataGridViewTahsilatAcik.Rows[r].Cells[12].Value = toplam;
+                    tablografik.Rows.Add(satir["Adi"].ToString(), gecikmis);
+                }
+                dataGridViewTahsilatAcik.Rows[dataGridViewTahsilatAcik.Rows.Add()].Cells[1].Value = "Genel Toplam";
+                foreach (int k in new[] { 2, 3, 4, 5, 6, 7, 8, 9, 11, 12 })
+                    datagridislem.datagrid_sutun_alttopla(dataGridViewTahsilatAcik, k, Color.LightPink, Color.Black, false);
+                grafikyap_datatableden(chartControl1, tablografik, ViewType.Bar);
+            }));
+        }
+    }
+}

@@ -1,0 +1,171 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
+using LanneDex.Uretim;
+using LanneDex.Tests.Start;
+using SeltaNo;
+using Xunit;
+using static LanneDex.Tests.Start.Yansima;
+
+namespace LanneDex.Tests.ScreensErp
+{
+    [Collection("Start")]
+    public class UretimSiparisiTests : IDisposable
+    {
+        public UretimSiparisiTests(BaslangicFixture fx)
+        {
+            fx.Ayarla();
+            FormMenu.AktifKullanici = fx.Kullanici("ali");
+            FormMenu.TicariProgramTuru = 1;
+        }
+
+        public void Dispose() => ErpEkran.Kapat();
+
+        static FormUretimSiparisi YeniSiparis(string odemeSekli, DateTime teslim)
+        {
+            var liste = ErpEkran.Ac<FormUretimSiparisleri>("Üretim Siparişleri");
+            liste.Ac(0);
+            var f = ErpEkran.Acik<FormUretimSiparisi>();
+            Alan<ComboBoxEdit>(f, "comboBoxEditOdemeSekli").Text = odemeSekli;
+            Alan<DateEdit>(f, "dateEditIstenilenTeslimTarihi").DateTime = teslim;
+            Alan<CheckEdit>(f, "checkEditYeniCari").Checked = true;
+            Alan<TextEdit>(f, "textEditYeniCariAdi").Text = "Yeni Alıcı";
+            return f;
+        }
+
+        // A new production order from the list: its line takes the Logo item's code and name, the totals are summed
+        // from the lines, the save writes the order and its line, and the list shows it.
+        [Fact]
+        public void YeniUretimSiparisiKaydedilirVeListelenir()
+        {
+            Kutuphanem.sqlsorgularım.sqlkomutcalistir("INSERT INTO LG_001_ITEMS (CODE, NAME, VAT, CARDTYPE, ACTIVE) VALUES ('US-1', 'Üretim Malı', 18, 1, 0)");
+            int logref = Convert.ToInt32(Kutuphanem.sqlsorgularım.sqloku("LOGICALREF", "LG_001_ITEMS", "CODE='US-1'"));
+            var f = YeniSiparis("Peşin", DateTime.Today.AddDays(5));
+            var v = Alan<GridView>(f, "gridViewliste");
+            v.AddNewRow();
+            foreach (var d in new (string, object)[] { ("MalzemeLogref", logref.ToString()), ("Miktar", 10.0), ("BirimFiyat", 5.0), ("Net", 50.0), ("Kdv", 9.0), ("Genel", 59.0), ("DovizTuru", "TL"), ("Birimi", "ADET") })
+                v.SetRowCellValue(0, d.Item1, d.Item2);
+            using (new Mesajlar())
+            {
+                Olay(f, "simpleButtonKaydet_Click");
+                Application.DoEvents();
+            }
+            using (var c = new OtomasyonSistemleriEntities())
+            {
+                var s = c.UretimSiparisi.Where(x => x.CariAdi == "Yeni Alıcı").ToList().Last();
+                Assert.Equal(50m, s.NetTutar);
+                Assert.Equal(59m, s.GenelTutar);
+                var satir = c.UretimSiparisDetaylari.Single(d => d.UretimSiparisId == s.Id);
+                Assert.Equal(("US-1", "Üretim Malı", 10m), (satir.MalzemeKodu, satir.MalzemeAdi, satir.Miktar ?? 0));
+                var liste = ErpEkran.Acik<FormUretimSiparisleri>();
+                Assert.Contains(Alan<DataGridView>(liste, "dataGridViewListe").Rows.Cast<DataGridViewRow>(), r => Equals(r.Cells["Id"].Value, s.Id));
+            }
+        }
+
+        // The save refuses a delivery date before today and an empty payment type.
+        [Theory]
+        [InlineData("Peşin", -1, "İstenilen Teslim Tarihi Günün Tarihinden Önce Olamaz!")]
+        [InlineData("", 1, "Ödeme Şekli Boş Olamaz!")]
+        public void EksikVeyaGecmisBilgiReddedilir(string odemeSekli, int gun, string mesaj)
+        {
+            var f = YeniSiparis(odemeSekli, DateTime.Today.AddDays(gun));
+            using (var m = new Mesajlar())
+            {
+                Olay(f, "simpleButtonKaydet_Click");
+                Application.DoEvents();
+                Assert.Contains(mesaj, m.Liste);
+            }
+            Assert.False(f.IsDisposed);
+        }
+
+        // "Uretim Makine İş Emirleri" lists the order lines with their order; "hide closed" leaves out the lines that are
+        // closed and fully produced.
+        [Fact]
+        public void IsEmirleriSiparisSatirlariniListelerKapananlariGizler()
+        {
+            using (var c = new OtomasyonSistemleriEntities())
+            {
+                var s = new UretimSiparisi { FisNo = "IE-1", CariAdi = "İş Emri Alıcısı", Tarih = DateTime.Today };
+                c.UretimSiparisi.Add(s);
+                c.SaveChanges();
+                c.UretimSiparisDetaylari.Add(new UretimSiparisDetaylari { UretimSiparisId = s.Id, MalzemeKodu = "IE-ACIK", Miktar = 10, Uretilen = 4, Kapandi = false });
+                c.UretimSiparisDetaylari.Add(new UretimSiparisDetaylari { UretimSiparisId = s.Id, MalzemeKodu = "IE-KAPALI", Miktar = 10, Uretilen = 10, Kapandi = true });
+                c.SaveChanges();
+            }
+            var f = ErpEkran.Ac<LanneDex.DisTicaret.FormUretimIsEmirleri>("Uretim Makine İş Emirleri");
+            string[] Kodlar()
+            {
+                var v = Alan<GridView>(f, "gridViewSiparisler");
+                return Enumerable.Range(0, v.DataRowCount).Where(i => v.GetRowCellValue(i, "FisNo").ToString() == "IE-1").Select(i => v.GetRowCellValue(i, "MalzemeKodu").ToString()).OrderBy(k => k).ToArray();
+            }
+            var gizle = Alan<CheckEdit>(f, "checkEditKapannlariGizle");
+            gizle.Checked = false;
+            Assert.Equal(new[] { "IE-ACIK", "IE-KAPALI" }, Kodlar());
+            gizle.Checked = true;
+            Assert.Equal(new[] { "IE-ACIK" }, Kodlar());
+        }
+
+        // The machine capacity report puts each approved open order's weight on the machine of its item's group and turns
+        // it into days at the machine's capacity for the chosen shifts (day shift: 10 of 24 hours).
+        [Fact]
+        public void KapasiteRaporuSiparisiMakineyeVeGuneDagitir()
+        {
+            using (var c = new OtomasyonSistemleriEntities())
+            {
+                var grup = new MakineGrubu { Kodu = "KAP-G", Adi = "Kapasite Grubu" };
+                c.MakineGrubu.Add(grup);
+                c.SaveChanges();
+                c.Makineler.Add(new Makineler { Kodu = "KAP-M", Adi = "Kapasite Makinesi", MakineGrupId = grup.Id, KapasiteDegeriGunluk = 240, GuncelDurum = 1 });
+                c.MakineGrubuMalzemeleri.Add(new MakineGrubuMalzemeleri { MakineGrubuId = grup.Id, MalzemeKodu = "KAP-U", MalzemeLogref = 9077 });
+                var s = new UretimSiparisi { FisNo = "KAP-1", Ulke = "DE", YonetimOnayladi = true, IhracatOlustu = false, UretimDurumTuru = 1, OncelikSira = 1, Tarih = DateTime.Today };
+                c.UretimSiparisi.Add(s);
+                c.SaveChanges();
+                c.UretimSiparisDetaylari.Add(new UretimSiparisDetaylari { UretimSiparisId = s.Id, MalzemeKodu = "KAP-U", MalzemeLogref = 9077, Miktar = 50, ToplamAgirlikKg = 500 });
+                c.SaveChanges();
+            }
+            var f = ErpEkran.Ac<FormUretimKapasiteMakineDagilimRaporu>("Üretim Kapasite Makine Dağılım Raporu");
+            Olay(f, "simpleButtonRaporla_Click");
+            var v = Alan<GridView>(f, "gridView1");
+            string Hucre(string satir) => v.GetRowCellValue(Enumerable.Range(0, v.DataRowCount).Single(i => v.GetRowCellValue(i, "Makine Adı").ToString() == "Kapasite Makinesi" && v.GetRowCellValue(i, "Rapor").ToString() == satir), "DE-KAP-1").ToString();
+            Assert.Equal(500m.ToString("N2"), Hucre("Sipariş Toplam Kg"));
+            Assert.Equal(5m.ToString("N1"), Hucre("Sipariş Toplam Gün"));
+        }
+
+        // The machine work order board shows each machine's open work orders in priority order; "completed-closed" on
+        // a work order's cell closes it.
+        [Fact]
+        public void MakineIsEmriTakibiIsEmriniKapatir()
+        {
+            int isEmriId;
+            using (var c = new OtomasyonSistemleriEntities())
+            {
+                var m = new Makineler { Kodu = "TKP-M", Adi = "Takip Makinesi", KapasiteDegeriGunluk = 240, GuncelDurum = 1 };
+                var s = new UretimSiparisi { FisNo = "TKP-1", Ulke = "FR", CariAdi = "Takip Alıcısı", Tarih = DateTime.Today };
+                c.Makineler.Add(m);
+                c.UretimSiparisi.Add(s);
+                c.SaveChanges();
+                var ie = new UretimIsEmri { SiparisId = s.Id, MakineNo = m.Id, OncelikSira = 1, DurumKodu = 0, Tamamlandi = false };
+                c.UretimIsEmri.Add(ie);
+                c.SaveChanges();
+                c.UretimIsEmriDetaylari.Add(new UretimIsEmriDetaylari { IsEmriId = ie.Id, Miktar = 10, Agirlik = 200 });
+                c.SaveChanges();
+                isEmriId = ie.Id;
+            }
+            var f = ErpEkran.Ac<FormMakineUretimIsEmriTakip>("Makine Üretim İş Emri Takip Raporu");
+            Olay(f, "simpleButtonRaporla_Click");
+            var v = Alan<GridView>(f, "gridView1");
+            v.FocusedRowHandle = Enumerable.Range(0, v.DataRowCount).Single(i => v.GetRowCellValue(i, "Makine Adı").ToString() == "Takip Makinesi");
+            v.FocusedColumn = v.Columns["IsSira-0"];
+            Assert.EndsWith("Id:" + isEmriId, v.GetRowCellValue(v.FocusedRowHandle, "IsSira-0").ToString());
+            Olay(f, "tamamlandıKapandıToolStripMenuItem_Click");
+            using (var c = new OtomasyonSistemleriEntities())
+            {
+                var ie = c.UretimIsEmri.Single(x => x.Id == isEmriId);
+                Assert.Equal((true, "Tamamlandı-Kapandı."), (ie.Tamamlandi == true, ie.DurumYazi));
+            }
+        }
+    }
+}

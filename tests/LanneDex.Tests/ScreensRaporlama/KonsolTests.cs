@@ -1,0 +1,156 @@
+using System;
+using System.Data;
+using System.Diagnostics;
+using System.Linq;
+using System.Windows.Forms;
+using LanneDex.Raporlama_Sistemi;
+using LanneDex.Tests.ScreensSatis;
+using LanneDex.Tests.Start;
+using Xunit;
+
+namespace LanneDex.Tests.ScreensRaporlama
+{
+    /// <summary>The dynamic sales report and the manager consoles on the Netsis company database, opened from the menu.</summary>
+    [Collection("Start")]
+    public class KonsolTests : IDisposable
+    {
+        readonly BaslangicFixture fx;
+
+        public KonsolTests(BaslangicFixture fx)
+        {
+            this.fx = fx;
+            FormMenu.TicariProgramTuru = 3;
+            FormMenu.SirketNo = FormMenu.TicariSqlDatabaseName = "NETSIS";
+            FormMenu.BolumNo = "1";
+            FormMenu.BaglantilariAyarla();
+            FormMenu.AktifKullanici = fx.Kullanici("ali");
+        }
+
+        public void Dispose()
+        {
+            foreach (Form f in Application.OpenForms.OfType<Form>().Where(f => f.GetType().Namespace == typeof(FormRaporlamaFiltre).Namespace).ToArray()) f.Close();
+            fx.Ayarla();
+        }
+
+        /// <summary>Pumps the UI (the consoles fill their grids from worker threads through Invoke) until the condition holds.</summary>
+        static void Bekle(Func<bool> kosul)
+        {
+            Stopwatch s = Stopwatch.StartNew();
+            while (!kosul() && s.Elapsed.TotalSeconds < 20) Application.DoEvents();
+        }
+
+        /// <summary>While alive, closes the modal windows a screen opens on its way (the pivot's field list, the "updating" splash) and notes their titles.</summary>
+        sealed class ModalKapatici : IDisposable
+        {
+            public readonly System.Collections.Generic.List<string> Basliklar = new System.Collections.Generic.List<string>();
+            readonly Timer zamanlayici = new Timer { Interval = 100 };
+
+            public ModalKapatici()
+            {
+                zamanlayici.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToArray())
+                    {
+                        Basliklar.Add(f.Text + ": " + string.Join(" ", f.Controls.OfType<TextBox>().Select(t => t.Text)));
+                        f.Close();
+                    }
+                };
+                zamanlayici.Start();
+            }
+
+            public void Dispose() { zamanlayici.Dispose(); }
+        }
+
+        static string[] Satirlar(DataGridView g, int kolon) => g.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[kolon].Value)).ToArray();
+
+        /// <summary>One sale of 3 at 10 today by salesperson PL+ek to customer KS+ek of item KU+ek (codes apart for each test).</summary>
+        void Satislar(string ek)
+        {
+            string bugun = "'" + DateTime.Today.ToString("yyyy-MM-dd") + "'";
+            fx.Sql("NETSIS", "INSERT INTO TBLCASABIT(CARI_KOD,CARI_ISIM,PLASIYER_KODU,SUBE_KODU) VALUES('KS" + ek + "','Konsol Cari','PL" + ek + "',1);" +
+                "INSERT INTO TBLCARIPLASIYER(PLASIYER_KODU,PLASIYER_ACIKLAMA) VALUES('PL" + ek + "','Plasiyer " + ek + "');" +
+                "INSERT INTO TBLSTSABIT(STOK_KODU,STOK_ADI,GRUP_KODU) VALUES('KU" + ek + "','Konsol Urun','G1');" +
+                "INSERT INTO TBLFATUIRS(CARI_KODU,FTIRSIP,TIPI,FATIRS_NO,SUBE_KODU,TARIH,PLA_KODU) VALUES('KS" + ek + "',1,2,'F" + ek + "',1," + bugun + ",'PL" + ek + "');" +
+                "INSERT INTO TBLSTHAR(STOK_KODU,STHAR_FTIRSIP,STHAR_GCKOD,STHAR_GCMIK,STHAR_NF,STHAR_BF,STHAR_TARIH,STHAR_ACIKLAMA,FISNO,STHAR_HTUR,SUBE_KODU,DEPO_KODU) VALUES" +
+                "('KU" + ek + "','1','C',3,10,10," + bugun + ",'KS" + ek + "','F" + ek + "','J',1,1)");
+        }
+
+        [Fact]
+        public void DinamikSatis_DonemSatirlariPivotaGelir()
+        {
+            Satislar("D");
+            FormRaporlamaDinamikReportSatis form = Ekran.Ac<FormRaporlamaDinamikReportSatis>("Dinamik Satış Raporu");
+            using (new ModalKapatici())
+                Yansima.Cagir(form, "simpleButtonRapor_Click", null, EventArgs.Empty);
+            DataTable t = Yansima.Alan<DataTable>(form, "kaynak_tablo");
+            Assert.Contains(t.Rows.Cast<DataRow>(), r => r.Table.Columns.Cast<DataColumn>().Any(c => Convert.ToString(r[c]) == "KUD"));
+            Assert.Same(t, Yansima.Alan<DevExpress.XtraPivotGrid.PivotGridControl>(form, "pivotGridControl1").DataSource);
+        }
+
+        [Fact]
+        public void SatisKonsolu_AcilistaPlasiyerSatislariListelenir()
+        {
+            Satislar("S");
+            FormRaporlamaYoneticiKonsoluSatis form = Ekran.Ac<FormRaporlamaYoneticiKonsoluSatis>("Satış Yönetici Konsolu");
+            DataGridView g = Yansima.Alan<DataGridView>(form, "dataGridViewPlasiyerSatis");
+            Bekle(() => Satirlar(g, 0).Contains("Plasiyer S"));
+            DataGridViewRow r = g.Rows.Cast<DataGridViewRow>().First(x => Convert.ToString(x.Cells[0].Value) == "Plasiyer S");
+            Assert.Equal(30.0, Convert.ToDouble(r.Cells[1].Value));
+        }
+
+        [Fact]
+        public void FinansKonsolu_VadesiGecenAlacaklarPlasiyerBazinda()
+        {
+            fx.Sql("NETSIS", "INSERT INTO TBLCARIPLASIYER(PLASIYER_KODU,PLASIYER_ACIKLAMA) VALUES('PF1','Tahsilatci');" +
+                "INSERT INTO TBLCASABIT(CARI_KOD,CARI_ISIM,PLASIYER_KODU,SUBE_KODU) VALUES('FK1','Borclu','PF1',1);" +
+                "INSERT INTO TBLCAHAR(CARI_KOD,BORC,ALACAK,KAPATILMIS_TUTAR,TARIH,VADE_TARIHI,PLASIYER_KODU,SUBE_KODU) VALUES('FK1',500,0,100,'" + DateTime.Today.AddDays(-40).ToString("yyyy-MM-dd") + "','" + DateTime.Today.AddDays(-15).ToString("yyyy-MM-dd") + "','PF1',1)");
+            FormRaporlamaYoneticiKonsoluFinans form = Ekran.Ac<FormRaporlamaYoneticiKonsoluFinans>("Finans Yönetici Konsolu");
+            DataGridView g = Yansima.Alan<DataGridView>(form, "dataGridViewTahsilatAcik");
+            // The opening starts four reports at once on the library's one shared connection; the due-date report is run again alone.
+            Stopwatch s = Stopwatch.StartNew();
+            while (s.Elapsed.TotalSeconds < 3) Application.DoEvents();
+            Yansima.Cagir(form, "tahsilatraporla");
+            DataGridViewRow r = g.Rows.Cast<DataGridViewRow>().First(x => Convert.ToString(x.Cells[1].Value) == "Tahsilatci");
+            Assert.Equal(400.0, Convert.ToDouble(r.Cells[3].Value));
+        }
+    
+
+        /// <summary>Profitability with last-purchase costing: the sale of 3 at 10 costs 3 at the last purchase price (6) before it.</summary>
+        [Fact]
+        public void KarlilikAnalizi_SonAlisFiyatiylaMaliyetVeKar()
+        {
+            Satislar("K");
+            fx.Sql("NETSIS", "INSERT INTO TBLSTHAR(STOK_KODU,STHAR_FTIRSIP,STHAR_GCKOD,STHAR_GCMIK,STHAR_NF,STHAR_TARIH,STHAR_ACIKLAMA,FISNO,STHAR_HTUR,SUBE_KODU,DEPO_KODU) VALUES" +
+                "('KUK','2','G',10,5,'" + DateTime.Today.AddDays(-30).ToString("yyyy-MM-dd") + "','TD9','A1','J',1,1),('KUK','2','G',10,6,'" + DateTime.Today.AddDays(-3).ToString("yyyy-MM-dd") + "','TD9','A2','J',1,1)");
+            FormKarlilikAnalizi form = Ekran.Ac<FormKarlilikAnalizi>("Karlılık Analizi");
+            Yansima.Alan<DevExpress.XtraEditors.TextEdit>(form, "textEditAmbarNo").Text = "1";
+            Yansima.Alan<DevExpress.XtraEditors.ComboBoxEdit>(form, "comboBoxEditMaliyetTuru").SelectedIndex = 1;
+            using (ModalKapatici k = new ModalKapatici())
+            {
+                Yansima.Cagir(form, "backgroundWorker1_DoWork", null, null);
+                Assert.True(k.Basliklar.Count == 0, string.Join("\n", k.Basliklar));
+            }
+            DataTable t = (DataTable)Yansima.Alan<DevExpress.XtraGrid.GridControl>(form, "gridControlDetay").DataSource;
+            DataRow r = t.Rows.Cast<DataRow>().Single(x => (string)x["Malzeme Kodu"] == "KUK");
+            Assert.Equal(new[] { 30.0, 18.0, 12.0 }, new[] { "Net Tutar", "Maliyet", "Kar" }.Select(k => Convert.ToDouble(r[k])));
+        }
+    
+
+        /// <summary>The Samsung weekly sell-out report: the week's sold quantity of the code-1 group's items, by item and week.</summary>
+        [Fact]
+        public void SamsungHaftalikCikis_Kod1GrubununHaftalikSatisMiktari()
+        {
+            Satislar("M");
+            fx.Sql("NETSIS", "UPDATE TBLSTSABIT SET KOD_1='SAM',URETICI_KODU='U-M' WHERE STOK_KODU='KUM'");
+            FormMenu.AktifKullanici.NetsisSube = "1";
+            var form = Ekran.Ac<LanneDex.Raporlama_Sistemi.Allenor.FormAllenorOzelSamsungHaftalikCikisGirisStokRaporu>("Samsung Sellin-SellOut-Inventory Raporu");
+            Yansima.Alan<DevExpress.XtraEditors.TextEdit>(form, "textEdit1").Text = "SAM";
+            Yansima.Alan<DevExpress.XtraEditors.ComboBoxEdit>(form, "comboBoxEdit1").SelectedIndex = 1;
+            Yansima.Olay(form, "simpleButtonRaporla_Click");
+            DataTable t = (DataTable)Yansima.Alan<DevExpress.XtraPivotGrid.PivotGridControl>(form, "pivotGridControlRapor").DataSource;
+            DataRow r = t.Rows.Cast<DataRow>().Single();
+            Assert.Equal("U-M", r["UreticiKodu"]);
+            Assert.Equal(3.0, Convert.ToDouble(r["Miktar"]));
+        }
+    }
+}

@@ -1,0 +1,119 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using LanneDex.Raporlama_Sistemi;
+using LanneDex.Tests.ScreensSatis;
+using LanneDex.Tests.Start;
+using Xunit;
+
+namespace LanneDex.Tests.ScreensRaporlama
+{
+    /// <summary>Screens on the Logo company (the shipped settings): receivables aging and the stock console's saved filters.</summary>
+    [Collection("Start")]
+    public class LogoRaporlariTests : IDisposable
+    {
+        readonly BaslangicFixture fx;
+
+        public LogoRaporlariTests(BaslangicFixture fx)
+        {
+            this.fx = fx;
+            fx.Ayarla();
+            FormMenu.AktifKullanici = fx.Kullanici("ali");
+        }
+
+        public void Dispose()
+        {
+            foreach (Form f in Application.OpenForms.OfType<Form>().Where(f => f.GetType().Namespace == typeof(FormRaporlamaFiltre).Namespace).ToArray()) f.Close();
+        }
+
+        /// <summary>Open debts by due date: 0-30 days 100, 31-60 days 60 (80 less 20 paid), older than 180 days 30; offset against the balance newest first when asked.</summary>
+        [Theory]
+        [InlineData(false, 190, 100, 60, 30)]
+        [InlineData(true, 120, 100, 20, 0)]
+        public void Yaslandirma_VadeTarihineGoreGunDilimleri(bool bakiyeyeGoreKapat, double bakiye, double d30, double d60, double eski)
+        {
+            string kod = "YS" + (bakiyeyeGoreKapat ? 2 : 1);
+            fx.Sql("LOGO", "INSERT INTO LG_001_CLCARD(CODE,DEFINITION_,ACTIVE,CARDTYPE) VALUES('" + kod + "','Yaşlı Cari',0,3)");
+            int refNo = Convert.ToInt32(fx.Deger("LOGO", "SELECT LOGICALREF FROM LG_001_CLCARD WHERE CODE='" + kod + "'"));
+            Func<int, string> gun = g => DateTime.Today.AddDays(-g).ToString("yyyy-MM-dd");
+            fx.Sql("LOGO", "INSERT INTO LG_001_01_PAYTRANS(CARDREF,SIGN,CANCELLED,TOTAL,PAID,DATE_,PROCDATE) VALUES(" +
+                refNo + ",0,0,100,0,'" + gun(10) + "','" + gun(10) + "'),(" + refNo + ",0,0,80,20,'" + gun(45) + "','" + gun(45) + "'),(" + refNo + ",0,0,30,0,'" + gun(200) + "','" + gun(200) + "')," +
+                "(" + refNo + ",1,0,500,0,'" + gun(5) + "','" + gun(5) + "');" +
+                "INSERT INTO LV_001_01_GNTOTCL(CARDREF,TOTTYP,DEBIT,CREDIT) VALUES(" + refNo + ",1," + bakiye + ",0)");
+            FormYaslandirmaAnalizi form = Ekran.Ac<FormYaslandirmaAnalizi>("Cari Hesap Yaşlandırma Analizi");
+            Yansima.Alan<RadioButton>(form, "radioButtonvade").Checked = true;
+            Yansima.Alan<DevExpress.XtraEditors.CheckEdit>(form, "checkEditKapanmamisKapat").Checked = bakiyeyeGoreKapat;
+            Yansima.Olay(form, "simpleButtonRaporla_Click");
+            DataTable t = (DataTable)Yansima.Alan<DevExpress.XtraGrid.GridControl>(form, "gridControl1").DataSource;
+            DataRow r = t.Rows.Cast<DataRow>().Single(x => (string)x["CariKodu"] == kod);
+            Assert.Equal(new[] { d30, d60, 0, 0, 0, eski }, new[] { "0-30 Gün", "31-60 Gün", "61-90 Gün", "91-120 Gün", "121-180 Gün", "180 Günden Eski" }.Select(k => Convert.ToDouble(r[k])));
+            Assert.True(Yansima.Alan<DevExpress.XtraEditors.SimpleButton>(form, "simpleButtonRaporla").Enabled);
+        }
+
+        /// <summary>The stock console keeps its warehouse and item-code filters in the settings file, encrypted, and reads them back on opening.</summary>
+        [Fact]
+        public void StokKonsolu_FiltrelerAyarDosyasindaSifreliSaklanirVeGeriOkunur()
+        {
+            FormRaporlamaYoneticiKonsoluStokLogo form = Ekran.Ac<FormRaporlamaYoneticiKonsoluStokLogo>("Yönetici Konsolu Stok Durum Raporu");
+            Yansima.Alan<DevExpress.XtraEditors.TextEdit>(form, "textEditambarlar").Text = "3,5";
+            Yansima.Alan<DevExpress.XtraEditors.TextEdit>(form, "textEditKodbaslangici").Text = "M001";
+            form.Close();
+            string ayarlar = File.ReadAllText(fx.AyarDosyasi);
+            Assert.Contains("YoneticikonsStokAmbarlar=", ayarlar);
+            Assert.DoesNotContain("YoneticikonsStokAmbarlar=3,5", ayarlar);
+            form = Ekran.Ac<FormRaporlamaYoneticiKonsoluStokLogo>("Yönetici Konsolu Stok Durum Raporu");
+            Assert.Equal("3,5", Yansima.Alan<DevExpress.XtraEditors.TextEdit>(form, "textEditambarlar").Text);
+            Assert.Equal("M001", Yansima.Alan<DevExpress.XtraEditors.TextEdit>(form, "textEditKodbaslangici").Text);
+        }
+    
+
+        /// <summary>The finance balance with only the other payments and receivables chosen: both their rows come from the program's own table, in the date range.</summary>
+        [Fact]
+        public void FinansDenge_DigerOdemeVeAlacaklarSatirlari()
+        {
+            using (var c = new SeltaNo.OtomasyonSistemleriEntities())
+            {
+                c.DigerOdemeVeAlacaklar.Add(new SeltaNo.DigerOdemeVeAlacaklar { Tarih = DateTime.Today.AddDays(3), Aciklama = "Kira", Odeme = 100, Alacak = 0 });
+                c.DigerOdemeVeAlacaklar.Add(new SeltaNo.DigerOdemeVeAlacaklar { Tarih = DateTime.Today.AddDays(4), Aciklama = "Hibe", Odeme = 0, Alacak = 40 });
+                c.DigerOdemeVeAlacaklar.Add(new SeltaNo.DigerOdemeVeAlacaklar { Tarih = DateTime.Today.AddMonths(3), Aciklama = "Sonra", Odeme = 7, Alacak = 7 });
+                c.SaveChanges();
+            }
+            FormYoneticiKonsoluFinansDenge form = Ekran.Ac<FormYoneticiKonsoluFinansDenge>("Yönetici Konsolu Finans Denge Raporu");
+            foreach (var secim in form.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Where(a => a.FieldType == typeof(DevExpress.XtraEditors.CheckEdit)))
+                ((DevExpress.XtraEditors.CheckEdit)secim.GetValue(form)).Checked = secim.Name == "checkEditDigerOdemeler";
+            Yansima.Cagir(form, "Raporla");
+            DataTable t = (DataTable)Yansima.Alan<DevExpress.XtraGrid.GridControl>(form, "gridControl1").DataSource;
+            Assert.Equal(new[] { "Diğer Ödemeler", "Diğer Alacaklar" }, t.Rows.Cast<DataRow>().Select(r => (string)r["Turu"]));
+            Assert.Equal(new[] { -100.0, 40.0 }, t.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["Denge"])));
+        }
+    
+
+        /// <summary>A saved pivot layout of the dynamic report is listed and opened: the pivot takes its fields and the label its name.</summary>
+        [Fact]
+        public void DinamikRapor_KayitliDizaynListelenirVeAcilir()
+        {
+            var kaynak = new DevExpress.XtraPivotGrid.PivotGridControl();
+            kaynak.Fields.Add(new DevExpress.XtraPivotGrid.PivotGridField("Kategori", DevExpress.XtraPivotGrid.PivotArea.RowArea));
+            var akis = new MemoryStream();
+            kaynak.SaveLayoutToStream(akis, new DevExpress.XtraPivotGrid.PivotGridOptionsLayout());
+            using (var c = new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1," + fx.Sunucu.Port + ";Initial Catalog=OtomasyonSistemleri;User ID=sa;Password=x"))
+            {
+                var k = new System.Data.SqlClient.SqlCommand("INSERT INTO ReportsPivotLayout(Adi,Modul,Tur,Desing,KayitTarihi) VALUES('Kategori Satis',3,1,@d,@t)", c);
+                k.Parameters.AddWithValue("@d", akis.ToArray());
+                k.Parameters.AddWithValue("@t", DateTime.Now);
+                c.Open();
+                k.ExecuteNonQuery();
+            }
+            FormRaporlamaDinamikReport form = Ekran.Ac<FormRaporlamaDinamikReport>("Dinamik Satış-Alım Raporu");
+            ListView liste = Yansima.Alan<ListView>(form, "listView1");
+            ListViewItem oge = liste.Items.Cast<ListViewItem>().Single(i => i.Text == "Kategori Satis");
+            oge.Selected = true;
+            Yansima.Olay(form, "simpleButtonAc_Click");
+            Assert.Equal("Aktfi Rapor :Kategori Satis", Yansima.Alan<Label>(form, "labelAktifRapor").Text);
+            var alan = Yansima.Alan<DevExpress.XtraPivotGrid.PivotGridControl>(form, "pivotGridControl1").Fields["Kategori"];
+            Assert.Equal(DevExpress.XtraPivotGrid.PivotArea.RowArea, alan.Area);
+        }
+    }
+}

@@ -1,0 +1,47 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using LanneDex.SatisOtomasyonSistemi;
+using LanneDex.Tests.Start;
+using Xunit;
+using static LanneDex.Tests.Start.Yansima;
+
+namespace LanneDex.Tests.ScreensSatis
+{
+    [Collection("Start")]
+    public class HedefRaporTests
+    {
+        readonly BaslangicFixture fx;
+
+        public HedefRaporTests(BaslangicFixture fx)
+        {
+            this.fx = fx;
+            fx.Ayarla();
+            FormMenu.AktifKullanici = fx.Kullanici("ali");
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("tr-TR");
+        }
+
+        // Targets of the month against sales, as a table: one tab per target, one row per rep with target, sales and remainder.
+        [Fact]
+        public void HedeflerTabloyaRaporlanir()
+        {
+            FormMenu.TicariProgramTuru = 1;
+            DateTime bas = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+            int hedef = Convert.ToInt32(fx.Deger("OtomasyonSistemleri", "INSERT INTO REPORT_TBL_RAPORHEDEF (ADI,URUN_GRUP,HEDEF_TUR,TAKIPTE,ANA_HEDEF,TARIH_BAS,TARIH_BIT,SIRKETNO) VALUES ('H','GRUP','Net TL',1,1,'" +
+                bas.ToString("yyyy-MM-dd") + "','" + bas.AddMonths(1).AddDays(-1).ToString("yyyy-MM-dd") + "','001'); SELECT SCOPE_IDENTITY()"));
+            fx.Sql("OtomasyonSistemleri", "INSERT INTO REPORT_TBL_RAPORHEDEFDETAY (HEDEF_REF,ST_KOD,HEDEF) VALUES (" + hedef + ",'P1',1000)");
+            using (var m = new Mesajlar())
+            using (var f = Ekran.Ac<FormHedefRaporFiltresi>("Hedef Raporları"))
+            {
+                Olay(f, "Btn_raporla_Click");
+                var rapor = Application.OpenForms.OfType<FormHedefRaporGorDatagrid>().Last();
+                TabPage sayfa = rapor.TabControl1.TabPages.Cast<TabPage>().Single(p => p.Text == "GRUP-Net TL");
+                DataGridView grid = sayfa.Controls.OfType<DataGridView>().Single();
+                Assert.Equal(1000.0, Convert.ToDouble(grid.Rows[0].Cells[1].Value));
+                rapor.Close();
+            }
+        }
+    }
+}

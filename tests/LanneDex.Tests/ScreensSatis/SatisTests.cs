@@ -1,0 +1,99 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraGrid.Views.Grid;
+using LanneDex.SatisOtomasyonSistemi;
+using LanneDex.Tests.Start;
+using Xunit;
+using static LanneDex.Tests.Start.Yansima;
+
+namespace LanneDex.Tests.ScreensSatis
+{
+    [Collection("Start")]
+    public class SatisTests
+    {
+        readonly BaslangicFixture fx;
+
+        public SatisTests(BaslangicFixture fx)
+        {
+            this.fx = fx;
+            fx.Ayarla();
+            FormMenu.AktifKullanici = fx.Kullanici("ali");
+        }
+
+        // A rep's parameters edited in the grid are saved back to ST_TABLO_KULLANICI.
+        [Fact]
+        public void TemsilciParametresiKaydedilir()
+        {
+            fx.Sql("OtomasyonSistemleri", "INSERT INTO ST_TABLO_KULLANICI (KODU,KULLAD,AD,AKTARIMDEPO) VALUES ('T7','t7','Eski Ad','1')");
+            using (var f = Ekran.Ac<Form>("Satış Temsilcisi Taımları Ve Parametreler"))
+            {
+                var v = Alan<GridView>(f, "gridViewliste");
+                int satir = Enumerable.Range(0, v.DataRowCount).First(i => (string)v.GetRowCellValue(i, "KODU") == "T7");
+                v.SetRowCellValue(satir, "AD", "Yeni Ad");
+                v.SetRowCellValue(satir, "AKTARIMDEPO", "4");
+                Olay(f, "simpleButtonKaydet_Click");
+            }
+            var r = fx.Sql("OtomasyonSistemleri", "SELECT AD,AKTARIMDEPO FROM ST_TABLO_KULLANICI WHERE KODU='T7'").Rows[0];
+            Assert.Equal("Yeni Ad", r["AD"]);
+            Assert.Equal("4", r["AKTARIMDEPO"]);
+        }
+
+        // The recipient list ticks the message's recipients; closing it keeps the ticked users' codes.
+        [Fact]
+        public void MesajAlicilariSecilir()
+        {
+            fx.Sql("OtomasyonSistemleri", "INSERT INTO ST_TABLO_KULLANICI (KODU,KULLAD,AD) VALUES ('M5','m5','Mobil Beş')");
+            FormYeniMesaj.alicilar = new[] { "ali" };
+            using (var f = new FormMesajAlicilar())
+            {
+                f.Show();
+                var liste = Alan<CheckedListBox>(f, "checkedListBox1");
+                Assert.Contains(liste.CheckedItems.Cast<string>(), s => s.StartsWith("ali-"));
+                liste.SetItemChecked(liste.Items.Cast<string>().ToList().FindIndex(s => s.StartsWith("M5-")), true);
+                Olay(f, "buttonClose_Click");
+            }
+            Assert.Equal(new[] { "ali", "M5" }, FormYeniMesaj.alicilar.OrderBy(s => s));
+            Assert.True(FormYeniMesaj.guncellemevar);
+        }
+    
+        // A new discount condition opened from the list screen is saved.
+        [Fact]
+        public void YeniKosulKaydedilir()
+        {
+            FormMenu.TicariProgramTuru = 1;
+            using (var m = new Mesajlar())
+            using (var liste = Ekran.Ac<LanneDex.FormListe>("Satış Koşulları"))
+            {
+                liste.Ac(0);
+                var f = Application.OpenForms.OfType<FormKosulYeni>().Last();
+                Alan<TextBox>(f, "TextBoxkod").Text = "KSL9";
+                Alan<TextBox>(f, "textBoxadi").Text = "Yaz Kampanyası";
+                Olay(f, "buttonKaydet_Click");
+                f.Close();
+            }
+            int id = Convert.ToInt32(fx.Deger("OtomasyonSistemleri", "SELECT ID FROM ST_TABLO_SATISKOSUL WHERE KOD='KSL9'"));
+            Assert.Equal("Yaz Kampanyası", fx.Deger("OtomasyonSistemleri", "SELECT ADI FROM ST_TABLO_SATISKOSUL WHERE ID=" + id));
+        }
+    
+        // A bonus definition opened from "Prim Tanımları" is saved with its period and rates.
+        [Fact]
+        public void PrimTanimiKaydedilir()
+        {
+            FormMenu.TicariProgramTuru = 1;
+            using (var m = new Mesajlar())
+            using (var liste = Ekran.Ac<LanneDex.FormListe>("Prim Tanımları"))
+            {
+                liste.Ac(0);
+                var f = Application.OpenForms.OfType<LanneDex.SatisOtomasyonSistemi.PrimSistemi.FormPrimTanimYeni>().Last();
+                Alan<DevExpress.XtraEditors.MemoEdit>(f, "memoEditAciklama").Text = "Mart Primi";
+                Alan<DevExpress.XtraEditors.TextEdit>(f, "textEditOran1").Text = "2";
+                Olay(f, "simpleButton1_Click");
+                f.Close();
+            }
+            var r = fx.Sql("OtomasyonSistemleri", "SELECT ORAN,SIRKETKODU,PRIMTURU FROM ST_TABLO_PRIM WHERE ACIKLAMA='Mart Primi'").Rows[0];
+            Assert.Equal(2m, Convert.ToDecimal(r["ORAN"]));
+            Assert.Equal("001", r["SIRKETKODU"]);
+        }
+    }
+}

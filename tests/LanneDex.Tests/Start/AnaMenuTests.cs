@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using DevExpress.XtraEditors;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+using LanneDex;
+using SeltaNo;
+using Xunit;
+using static LanneDex.Tests.Start.Yansima;
+
+namespace LanneDex.Tests.Start
+{
+    [Collection("Start")]
+    public class AnaMenuTests
+    {
+        readonly BaslangicFixture fx;
+
+        public AnaMenuTests(BaslangicFixture fx)
+        {
+            this.fx = fx;
+            fx.Ayarla();
+        }
+
+        FormYeniAnaMenu Menu(string kullanici, bool yetkiModu = false)
+        {
+            FormMenu.AktifKullanici = fx.Kullanici("ali");
+            var f = new FormYeniAnaMenu { YetkiModu = yetkiModu, KullaniciAdi = kullanici };
+            if (!yetkiModu) FormMenu.AktifKullanici = fx.Kullanici(kullanici);
+            return f;
+        }
+
+        static TreeListNode Dugum(FormYeniAnaMenu f, string menuAdi) =>
+            Alan<TreeList>(f, "treeList1").GetNodeList().First(n => n.GetValue("MenuAdi").ToString() == menuAdi);
+
+        static string RaporNo(FormYeniAnaMenu f, TreeListNode n) => n[Alan<DevExpress.XtraTreeList.Columns.TreeListColumn>(f, "treeListColumnReportNo")].ToString();
+
+        // Module roots follow the Modul…Aktif flags and ProjeKodu; a node marked "0" for the ERP in use is hidden.
+        [Theory]
+        [InlineData(1, true)]
+        [InlineData(3, false)]
+        public void MenuModulVeTicariPaketeGoreSuzulur(int ticariProgramTuru, bool logoEkraniGorunur)
+        {
+            FormMenu.TicariProgramTuru = ticariProgramTuru;
+            FormMenu.ModulUretimAktif = false;
+            FormMenu.ProjeKodu = "Allenor";
+            using (var f = Menu("ali"))
+            {
+                Cagir(f, "TreeListele");
+                Assert.False(Dugum(f, "Üretim").Visible);
+                Assert.True(Dugum(f, "Raporlama Sistemi").Visible);
+                Assert.True(Dugum(f, "Allenor Özel Menü").Visible);
+                Assert.False(Dugum(f, "Sera Plastik Özel Menü").Visible);
+                Assert.Equal(logoEkraniGorunur, Dugum(f, "Yönetici Konsolu Stok Durum Raporu").Visible);
+                Assert.True(Dugum(f, "Karlılık Analizi").Visible);
+            }
+        }
+
+        // A user who is not an admin sees only the screens granted in REPORT_TBL_KULLANICIYETKI.
+        [Fact]
+        public void MenuKullaniciYetkisineGoreSuzulur()
+        {
+            using (var f = Menu("veli"))
+            {
+                var veli = fx.Kullanici("veli");
+                using (var c = new OtomasyonSistemleriEntities())
+                {
+                    c.REPORT_TBL_KULLANICIYETKI.Add(new REPORT_TBL_KULLANICIYETKI { KULID = veli.ID, RAPORNO = RaporNo(f, Dugum(f, "Gelen Siparişler")), YETKIVAR = true });
+                    c.SaveChanges();
+                }
+                Cagir(f, "TreeListele");
+                Assert.True(Dugum(f, "Gelen Siparişler").Visible);
+                Assert.False(Dugum(f, "Karlılık Analizi").Visible);
+                Assert.True(Dugum(f, "Satış Otomasyon Sistemi").Visible);
+            }
+        }
+
+        // A shortcut tile is added from a tree node, edited in the popup, and deleted after the confirmation.
+        [Fact]
+        public void KisayolEklenirDuzenlenirSilinir()
+        {
+            var ali = fx.Kullanici("ali");
+            using (var f = Menu("ali"))
+            {
+                var dugum = Dugum(f, "Karlılık Analizi");
+                Alan<TreeList>(f, "treeList1").FocusedNode = dugum;
+                Olay(f, "kısayollaraEkleToolStripMenuItem_Click");
+                Alan<TextEdit>(f, "textEdikisayoltIsmi").Text = "Karlılık";
+                Alan<ComboBoxEdit>(f, "comboBoxEditKisayolGrup").Text = "Raporlar";
+                Alan<ComboBoxEdit>(f, "comboBoxEditBoyut").SelectedIndex = 1;
+                Olay(f, "simpleButtonKisayolKaydet_Click_1");
+                Kisayollar k;
+                using (var c = new OtomasyonSistemleriEntities()) k = c.Kisayollar.Single(x => x.Name == "Karlılık");
+                Assert.Equal("Karlılık Analizi", k.NameProgram);
+                Assert.Equal(RaporNo(f, dugum), k.ModuleNo);
+                Assert.Equal(ali.ID, k.KullaniciId);
+                Assert.Equal(1, k.BoyutTuru);
+                Assert.Contains(Alan<TileControl>(f, "tileControl1").Groups.Cast<TileGroup>().SelectMany(g => g.Items.Cast<TileItem>()), t => t.Text == "Karlılık");
+
+                AlanYaz(f, "Kisayolid", k.Id);
+                Olay(f, "duzenleToolStripMenuItem_Click");
+                Assert.Equal("Karlılık", Alan<TextEdit>(f, "textEdikisayoltIsmi").Text);
+                Alan<TextEdit>(f, "textEdikisayoltIsmi").Text = "Karlılık 2";
+                Olay(f, "simpleButtonKisayolKaydet_Click_1");
+                using (var c = new OtomasyonSistemleriEntities()) Assert.Equal("Karlılık 2", c.Kisayollar.Single(x => x.Id == k.Id).Name);
+
+                AlanYaz(f, "Kisayolid", k.Id);
+                using (new Onaylayici()) Olay(f, "silToolStripMenuItem_Click");
+                using (var c = new OtomasyonSistemleriEntities()) Assert.False(c.Kisayollar.Any(x => x.Id == k.Id));
+            }
+        }
+
+        // Permission mode: the admin grants and revokes another user's screen; the node shows 19 (granted) / 20.
+        [Fact]
+        public void YetkiModundaYetkiVerilirVeGeriAlinir()
+        {
+            var veli = fx.Kullanici("veli");
+            using (var f = Menu("veli", yetkiModu: true))
+            {
+                var dugum = Dugum(f, "Hedef Raporları");
+                string no = RaporNo(f, dugum);
+                Alan<TreeList>(f, "treeList1").FocusedNode = dugum;
+                Func<bool?> yetki = () => { using (var c = new OtomasyonSistemleriEntities()) return c.REPORT_TBL_KULLANICIYETKI.Single(y => y.KULID == veli.ID && y.RAPORNO == no).YETKIVAR; };
+
+                Olay(f, "yetkiVarToolStripMenuItem_Click");
+                Assert.True(yetki());
+                Assert.Equal(19, dugum.ImageIndex);
+
+                Olay(f, "yetkiYokToolStripMenuItem_Click");
+                Assert.False(yetki());
+                Assert.Equal(20, dugum.ImageIndex);
+            }
+        }
+    }
+}
