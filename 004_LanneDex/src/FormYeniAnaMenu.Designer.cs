@@ -208,9 +208,12 @@ namespace LanneDex
             this.treeList1.AppendNode(new object[] { "Satış Temsilcisi Taımları Ve Parametreler", "1", "1", "1034", "0" }, modul4);
             this.treeList1.AppendNode(new object[] { "Prim Tanımları", "1", "1", "1035", "0" }, modul4);
             this.treeList1.AppendNode(new object[] { "Prim Raporu", "1", "1", "1036", "0" }, modul4);
+            this.treeList1.AppendNode(new object[] { "Müşteri İnceleme", "1", "1", "1062", "0" }, modul4);
+            this.treeList1.AppendNode(new object[] { "Müşteri Bilgi Ekranı", "1", "1", "1063", "0" }, modul4);
             DevExpress.XtraTreeList.Nodes.TreeListNode modul5 = this.treeList1.AppendNode(new object[] { "Depo İşleyiş Sistemi", "1", "1", null, "0" }, null);
             this.treeList1.AppendNode(new object[] { "Araçta Eksik Çıkan Ürün Tutanakları", "1", "1", "1037", "0" }, modul5);
             this.treeList1.AppendNode(new object[] { "Dönen Satış Faturaları", "1", "1", "1038", "0" }, modul5);
+            this.treeList1.AppendNode(new object[] { "Sevkiyat Raporlar", "1", "1", "1064", "0" }, modul5);
             DevExpress.XtraTreeList.Nodes.TreeListNode modul6 = this.treeList1.AppendNode(new object[] { "Online E-Mutabakat Sistemi", "1", "1", null, "0" }, null);
             DevExpress.XtraTreeList.Nodes.TreeListNode modul7 = this.treeList1.AppendNode(new object[] { "Email Report Engine", "1", "1", null, "0" }, null);
             this.treeList1.AppendNode(new object[] { "Email Rapor Görev Listesi", "1", "1", "1039", "0" }, modul7);
@@ -230,6 +233,7 @@ namespace LanneDex
             this.treeList1.AppendNode(new object[] { "Hugin Yeni Nesil Araçlar", "1", "1", "1049", "0" }, modul11);
             DevExpress.XtraTreeList.Nodes.TreeListNode modul12 = this.treeList1.AppendNode(new object[] { "Satış Sistemi", "1", "1", null, "0" }, null);
             this.treeList1.AppendNode(new object[] { "Sipariş Aktarım 2-Dorteria", "1", "1", "1050", "0" }, modul12);
+            this.treeList1.AppendNode(new object[] { "Malzeme Eşleştirme 1- Sincap", "1", "1", "1065", "0" }, modul12);
             this.treeList1.AppendNode(new object[] { "Görüşme Kayıtları", "1", "1", "1051", "0" }, modul12);
             this.treeList1.AppendNode(new object[] { "İhracat Üretim Siparişleri", "1", "1", "1052", "0" }, modul12);
             this.treeList1.AppendNode(new object[] { "Ihracat Nakliye Prim ve Genel Kontrol Onaylama", "1", "1", "1053", "0" }, modul12);
@@ -240,6 +244,7 @@ namespace LanneDex
             this.treeList1.AppendNode(new object[] { "Makine Üretim İş Emri Takip Raporu", "1", "1", "1057", "0" }, modul13);
             this.treeList1.AppendNode(new object[] { "Üretim Kapasite Makine Dağılım Raporu", "1", "1", "1058", "0" }, modul13);
             this.treeList1.AppendNode(new object[] { "Maliyet Reçeteleri", "1", "1", "1059", "0" }, modul13);
+            this.treeList1.AppendNode(new object[] { "Makineler", "1", "1", "1066", "0" }, modul13);
             DevExpress.XtraTreeList.Nodes.TreeListNode modul14 = this.treeList1.AppendNode(new object[] { "Güçbir Gıda Özel Menü", "1", "1", null, "0" }, null);
             DevExpress.XtraTreeList.Nodes.TreeListNode modul15 = this.treeList1.AppendNode(new object[] { "Allenor Özel Menü", "1", "1", null, "0" }, null);
             this.treeList1.AppendNode(new object[] { "Samsung Sellin-SellOut-Inventory Raporu", "1", "1", "1060", "0" }, modul15);

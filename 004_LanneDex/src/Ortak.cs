@@ -329,10 +329,12 @@ namespace LanneDex
                     var vd = new FormGelenFatura {MdiParent = menu};
                     vd.Show();
                     break;
+#endif
                 case "Müşteri İnceleme":
                     var xs = new FormMusteriIncele {MdiParent = menu};
                     xs.Show();
                     break;
+#if DERLENMEZ
                 case "Satıcı Rut Tanımları":
                     var add = new FormSaticiRutTanimlari {MdiParent = menu};
                     add.Show();
@@ -509,13 +511,11 @@ namespace LanneDex
                     var eoa = new FormSaticiIncele {MdiParent = menu};
                     eoa.Show();
                     break;
-#if DERLENMEZ
                 case "Müşteri Bilgi Ekranı":
                     // Same form as "Müşteri İnceleme"; both captions lead here.
                     var eob = new FormMusteriIncele {MdiParent = menu};
                     eob.Show();
                     break;
-#endif
                 case "Logo Cari Hesap Risk Onarımı":
                     var eoc = new FormLogoRiskOnarim {MdiParent = menu};
                     eoc.Show();
@@ -525,6 +525,7 @@ namespace LanneDex
                     var eod = new FormAktarimExcel {MdiParent = menu};
                     eod.Show();
                     break;
+#endif
                 case "Sevkiyat Raporlar":
                     // IsMdiContainer is cleared before MdiParent is assigned. Object initializer
                     // assignments run in the order written, so each of these forms is made a plain
@@ -533,6 +534,7 @@ namespace LanneDex
                     var eoe = new FormSevkiyatRaporlari {IsMdiContainer = false, MdiParent = menu};
                     eoe.Show();
                     break;
+#if DERLENMEZ
                 case "Şöför Hesapları":
                     var eof = new FormSoforHesaplari {IsMdiContainer = false, MdiParent = menu};
                     eof.Show();
@@ -992,10 +994,12 @@ namespace LanneDex
                     var erz = new FormSiparisHavuzu { MdiParent = Form.ActiveForm };
                     erz.Show();
                     break;
+#endif
                 case "Malzeme Eşleştirme 1- Sincap":
                     var esa = new Frm_malzeme_eslestirme { MdiParent = Form.ActiveForm };
                     esa.Show();
                     break;
+#if DERLENMEZ
                 case "Sipariş Aktarım 1- Sincap":
                     var esb = new Frm_aktarim { MdiParent = Form.ActiveForm };
                     esb.Show();
@@ -1055,11 +1059,11 @@ namespace LanneDex
                     var esn = new FormUretimSiparisleri { MdiParent = Form.ActiveForm };
                     esn.Show();
                     break;
-#if DERLENMEZ
                 case "Makineler":
                     var eso = new FormMakineler { MdiParent = Form.ActiveForm };
                     eso.Show();
                     break;
+#if DERLENMEZ
                 case "Personeller":
                     var esp = new FormPersoneller { MdiParent = Form.ActiveForm };
                     esp.Show();

@@ -170,12 +170,16 @@ namespace SqlServerStandIn
         {
             l = Uygula(l);
             foreach (var d in l) if (d.Ic != null) d.Ic = Seviye(d.Ic, b);
-            var r = new List<D>();
+            var r = new List<D>(); bool kimden = false;
             for (int i = 0; i < l.Count; i++)
             {
-                var d = l[i]; var sonraki = i + 1 < l.Count ? l[i + 1] : null;
+                var d = l[i]; var sonraki = i + 1 < l.Count ? l[i + 1] : null; var once = r.Count > 0 ? r[r.Count - 1] : null;
                 bool cagri = sonraki != null && sonraki.Tur == DTur.Parantez && d.Tur == DTur.Ad && !d.Tirnak;
-                if (d.Tur == DTur.Ad) Ad(d, b, r.Count > 0 ? r[r.Count - 1] : null, cagri);
+                // a table name: after FROM / JOIN / INTO / UPDATE, or after a comma of the FROM list; "T (NOLOCK)" and "INTO T (A, B)" are no calls
+                bool tabloYeri = once != null && (once.Kelime("FROM", "JOIN", "INTO", "UPDATE", "TABLE") || (kimden && once.Is(",")));
+                if (tabloYeri && cagri && (once.Kelime("INTO") || (sonraki.Ic.Count > 0 && sonraki.Ic[0].Tur == DTur.Ad && Ipucu.Contains(sonraki.Ic[0].Parca[0])))) cagri = false;
+                if (d.Kelime("FROM")) kimden = true; else if (d.Kelime("WHERE", "GROUP", "ORDER", "HAVING", "UNION", "EXCEPT", "INTERSECT", "ON", "SET", "SELECT", "LIMIT")) kimden = false;
+                if (d.Tur == DTur.Ad) Ad(d, b, tabloYeri, cagri);
                 // table hints: WITH (NOLOCK), (NOLOCK)
                 if (d.Kelime("WITH") && sonraki != null && sonraki.Tur == DTur.Parantez && sonraki.Ic.Count > 0 && sonraki.Ic[0].Tur == DTur.Ad && Ipucu.Contains(sonraki.Ic[0].Parca[0])) { i++; continue; }
                 if (d.Tur == DTur.Parantez && d.Ic.Count == 1 && d.Ic[0].Tur == DTur.Ad && Ipucu.Contains(d.Ic[0].Parca[0]) && r.Count > 0 && r[r.Count - 1].Tur == DTur.Ad) continue;
@@ -255,7 +259,7 @@ namespace SqlServerStandIn
                 l.RemoveRange(i, son + 1 - i); l.InsertRange(i, ek); i += ek.Count - 1;
                 Degistir(l, takma, sutun, yerine);
             }
-            if (kosullar.Count == 0) return l;
+            if (kosullar.Count == 0) return Duzle(l);
             // the EXISTS of the CROSS APPLYs joins the WHERE of this SELECT (made if missing)
             int wh = ilk; while (wh < l.Count && !l[wh].Kelime("WHERE", "GROUP", "ORDER", "HAVING", "UNION", "EXCEPT", "INTERSECT")) wh++;
             for (int k = kosullar.Count - 2; k > 0; k -= 2) kosullar.Insert(k, Ad1("AND"));
@@ -266,7 +270,52 @@ namespace SqlServerStandIn
                 l.RemoveRange(wh + 1, e - wh - 1); l.InsertRange(wh + 1, kosullar.Concat(new[] { Ad1("AND"), kosul }));
             }
             else l.InsertRange(wh, new[] { Ad1("WHERE") }.Concat(kosullar));
-            return l;
+            return Duzle(l);
+        }
+
+        static readonly string[] Toplama = { "SUM", "COUNT", "COUNT_BIG", "MIN", "MAX", "AVG", "STDEV", "VAR", "OVER" };
+
+        // SELECT ... FROM (SELECT x AS a, ... FROM ... [WHERE ...]) AS P [WHERE / ORDER BY ...] with P the only source:
+        // P.a becomes (x) and the inner FROM / WHERE move up, so that EF6's deep nesting stays within SQLite's parser depth.
+        static List<D> Duzle(List<D> l)
+        {
+            int f = l.FindIndex(x => x.Kelime("FROM"));
+            if (l.Count == 0 || !l[0].Kelime("SELECT") || f < 0 || f + 2 >= l.Count || l[f + 1].Tur != DTur.Parantez) return l;
+            int a = l[f + 2].Kelime("AS") ? f + 3 : f + 2;
+            if (a >= l.Count || l[a].Tur != DTur.Ad || l[a].Parca.Count != 1 || (a + 1 < l.Count && !l[a + 1].Kelime("WHERE", "ORDER", "GROUP", "HAVING"))) return l;
+            // only EF6's own nesting (ProjectN, FilterN ... whose columns it always names with the alias)
+            if (l.Any(x => x.Kelime("UNION", "EXCEPT", "INTERSECT") || x.Is("*")) || !System.Text.RegularExpressions.Regex.IsMatch(l[a].Ad, @"^(Project|Filter|Limit|Join|Element)\d+$")) return l;
+            var ic = Uygula(l[f + 1].Ic); l[f + 1].Ic = ic;
+            int f2 = ic.FindIndex(x => x.Kelime("FROM"));
+            if (f2 < 0 || !ic[0].Kelime("SELECT") || ic.Any(x => x.Kelime("TOP", "DISTINCT", "GROUP", "ORDER", "HAVING", "UNION", "EXCEPT", "INTERSECT", "OFFSET", "INTO") || x.Is("*"))) return l;
+            var sutun = new Dictionary<string, List<D>>(StringComparer.OrdinalIgnoreCase);
+            foreach (var o in Virgul(ic.Skip(1).Take(f2 - 1).ToList()))
+            {
+                if (o.Any(x => x.Kelime(Toplama) || (x.Tur == DTur.Ad && x.Parca.Count > 1 && x.Ad == "*"))) return l;
+                if (o.Count >= 3 && o[o.Count - 2].Kelime("AS")) sutun[o[o.Count - 1].Ad] = o.Take(o.Count - 2).ToList();
+                else if (o.Count == 1 && o[0].Tur == DTur.Ad) sutun[o[0].Ad] = o;
+                else return l;
+            }
+            int w2 = ic.FindIndex(x => x.Kelime("WHERE"));
+            var kaynak = ic.Skip(f2 + 1).Take((w2 < 0 ? ic.Count : w2) - f2 - 1);
+            var kosul = w2 < 0 ? null : new D { Tur = DTur.Parantez, Ic = ic.Skip(w2 + 1).ToList() };
+            string takma = l[a].Ad;
+            var dis = l.Take(f).ToList(); var kalan = l.Skip(a + 1).ToList();
+            if (Eksik(dis, takma, sutun) || Eksik(kalan, takma, sutun)) return l;
+            Degistir(dis, takma, sutun, e => e); Degistir(kalan, takma, sutun, e => e);
+            var r = dis.Concat(new[] { l[f] }).Concat(kaynak).ToList();
+            if (kosul != null && kalan.Count > 0 && kalan[0].Kelime("WHERE"))
+            {
+                int e = kalan.FindIndex(x => x.Kelime("ORDER", "GROUP", "HAVING")); if (e < 0) e = kalan.Count;
+                r.Add(kalan[0]); r.Add(kosul); r.Add(Ad1("AND")); r.Add(new D { Tur = DTur.Parantez, Ic = kalan.Skip(1).Take(e - 1).ToList() }); r.AddRange(kalan.Skip(e));
+            }
+            else { if (kosul != null) { r.Add(Ad1("WHERE")); r.Add(kosul); } r.AddRange(kalan); }
+            return r;
+        }
+
+        static bool Eksik(List<D> l, string takma, Dictionary<string, List<D>> sutun)
+        {
+            return l.Any(d => d.Tur == DTur.Ad && d.Parca.Count >= 2 && string.Equals(d.Parca[d.Parca.Count - 2], takma, StringComparison.OrdinalIgnoreCase) && !sutun.ContainsKey(d.Ad) || d.Ic != null && Eksik(d.Ic, takma, sutun));
         }
 
         // L.a (L: the APPLY's alias) -> a parenthesised copy of what stands for column a, in this SELECT and what it holds
@@ -282,7 +331,7 @@ namespace SqlServerStandIn
         }
 
         // names: drop dbo, keep DB.TABLE, map catalog views, temp tables.
-        static void Ad(D d, Baglam b, D once, bool cagri)
+        static void Ad(D d, Baglam b, bool tabloYeri, bool cagri)
         {
             var p = d.Parca;
             if (p.Count == 2 && p[0].Equals("INFORMATION_SCHEMA", StringComparison.OrdinalIgnoreCase)) { d.Parca = new List<string> { "INFORMATION_SCHEMA_" + p[1].ToUpperInvariant() }; d.Tirnak = false; return; }
@@ -292,7 +341,6 @@ namespace SqlServerStandIn
             for (int i = p.Count - 2; i >= 0; i--) if (p[i].Length == 0 || p[i].Equals("dbo", StringComparison.OrdinalIgnoreCase)) p.RemoveAt(i);
             if (cagri && p.Count > 1) { p.RemoveRange(0, p.Count - 1); return; }
             if (p.Count == 1 && p[0].StartsWith("#")) { d.Tirnak = true; return; }
-            bool tabloYeri = once != null && once.Kelime("FROM", "JOIN", "INTO", "UPDATE", "TABLE");
             if (p.Count == 1 && tabloYeri && !cagri)
             {
                 string v = b.TabloVeritabani(p[0]);

@@ -158,6 +158,7 @@ namespace SqlServerStandIn
                 case "CREATE":
                     if (k[1].Kelime("DATABASE")) { Olustur(k[2].Ad); y.Done(0, 0, 0, ic: rpc); return; }
                     if (k[1].Kelime("TABLE")) { Calistir(o, Sema.Tablo(k, o.Veritabani, Baglam(o)), p, y, rpc, null); var t = Sema.Tetikler(k, o.Veritabani); if (t != null) Sqlite.Calistir(t, null); Yenile(); return; }
+                    if (k[1].Kelime("VIEW")) { Calistir(o, "CREATE VIEW IF NOT EXISTS " + Sema.Ad(k[2], o.Veritabani) + " AS " + Cevirici.Yaz(Cevirici.Seviye(k.Skip(k.FindIndex(x => x.Kelime("AS")) + 1).ToList(), Baglam(o))), p, y, rpc, null); Yenile(); return; }
                     if (k.Any(x => x.Kelime("INDEX"))) { Calistir(o, Sema.Indeks(k, o.Veritabani), p, y, rpc, null); return; }
                     return;
                 case "ALTER":

@@ -246,6 +246,13 @@ namespace SqlServerStandIn
         public byte[] Baytlar(int n) { var r = new byte[n]; Buffer.BlockCopy(b, o, r, 0, n); o += n; return r; }
         public string Metin(int karakter) { o += karakter * 2; return Encoding.Unicode.GetString(b, o - karakter * 2, karakter * 2); }
 
+        // code page of a varchar parameter's collation: its Windows locale's, or (SQL_Latin1_General_CP1 sort ids) 1252
+        int KodSayfasi()
+        {
+            int lcid = BitConverter.ToInt32(b, o) & 0xFFFFF, sira = b[o + 4]; o += 5;
+            try { return sira != 0 ? 1252 : new CultureInfo(lcid).TextInfo.ANSICodePage; } catch (ArgumentException) { return 1254; }
+        }
+
         static readonly DateTime Taban = new DateTime(1900, 1, 1);
         byte[] Plp()
         {
@@ -259,7 +266,7 @@ namespace SqlServerStandIn
         // TYPE_INFO then the value of one RPC parameter.
         public object Deger()
         {
-            int t = U8(); int ml = 0, olcek = 0; bool uni = false, plp = false, ikili = false, metin = false;
+            int t = U8(); int ml = 0, olcek = 0, kod = 1254; bool uni = false, plp = false, ikili = false, metin = false;
             switch (t)
             {
                 case 0x30: return (byte)U8();
@@ -276,9 +283,9 @@ namespace SqlServerStandIn
                 case 0x28: break;
                 case 0x29: case 0x2A: case 0x2B: olcek = U8(); break;
                 case 0xA5: case 0xAD: ml = U16(); ikili = true; plp = ml == 0xFFFF; break;
-                case 0xA7: case 0xAF: ml = U16(); o += 5; metin = true; plp = ml == 0xFFFF; break;
+                case 0xA7: case 0xAF: ml = U16(); kod = KodSayfasi(); metin = true; plp = ml == 0xFFFF; break;
                 case 0xE7: case 0xEF: ml = U16(); o += 5; metin = uni = true; plp = ml == 0xFFFF; break;
-                case 0x23: case 0x63: I32(); o += 5; metin = true; uni = t == 0x63; break;
+                case 0x23: case 0x63: I32(); kod = KodSayfasi(); metin = true; uni = t == 0x63; break;
                 case 0x22: I32(); ikili = true; break;
                 case 0xF1: U8(); plp = metin = uni = true; break;
                 default: throw new NotSupportedException("Parametre tipi desteklenmiyor: 0x" + t.ToString("X2"));
@@ -291,7 +298,7 @@ namespace SqlServerStandIn
                 else { int n = U16(); d = n == 0xFFFF ? null : Baytlar(n); }
                 if (d == null) return null;
                 if (ikili) return d;
-                return uni ? Encoding.Unicode.GetString(d) : Encoding.GetEncoding(1254).GetString(d);
+                return uni ? Encoding.Unicode.GetString(d) : Encoding.GetEncoding(kod).GetString(d);
             }
             int len = U8();
             if (len == 0) return null;
@@ -347,7 +354,8 @@ namespace SqlServerStandIn
 
         void BVar(string s) { w.Write((byte)s.Length); w.Write(Encoding.Unicode.GetBytes(s)); }
         void UsVar(string s) { w.Write((ushort)s.Length); w.Write(Encoding.Unicode.GetBytes(s)); }
-        static readonly byte[] Harmanlama = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
+        // Turkish_CI_AS (LCID 0x041F, no SQL sort id): the client writes varchar parameters in its code page 1254, where 'ı', 'ş', 'ğ' exist
+        static readonly byte[] Harmanlama = { 0x1F, 0x04, 0xD0, 0x00, 0x00 };
 
         public void EnvChange(byte tur, string yeni, string eski)
         {

@@ -176,6 +176,7 @@ namespace LanneDex.Raporlama_Sistemi
             // ımageList2
             // 
             this.ımageList2.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("ımageList2.ImageStream")));
+            Tasarim.BosResimler(this.ımageList2, 14);
             this.ımageList2.TransparentColor = System.Drawing.Color.Transparent;
             this.ımageList2.Images.SetKeyName(0, "excel0.bmp");
             this.ımageList2.Images.SetKeyName(1, "excelFile.png");

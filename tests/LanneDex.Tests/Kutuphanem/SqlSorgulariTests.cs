@@ -7,14 +7,16 @@ using Xunit;
 
 namespace LanneDex.Tests.Yardimcilar
 {
-    /// <summary>The SQL Server stand-in with the shipped schemas, and Kutuphanem's connection on the Logo company database (as FormMenu sets it).</summary>
+    /// <summary>The SQL Server stand-in with the shipped schemas (the program's and the ERP's), and Kutuphanem's connection on the Logo company database (as FormMenu sets it).</summary>
     public sealed class SqlSunucu : IDisposable
     {
         readonly SqlServerStandIn.TdsServer sunucu = new SqlServerStandIn.TdsServer();
 
         public SqlSunucu()
         {
-            sunucu.LoadScripts(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql")); // the stand-in's scripts, copied beside it
+            string kok = AppDomain.CurrentDomain.BaseDirectory; // the repository, above the test output
+            while (!File.Exists(Path.Combine(kok, "LanneDex.sln"))) kok = Path.GetDirectoryName(kok.TrimEnd(Path.DirectorySeparatorChar));
+            sunucu.LoadScripts(Path.Combine(kok, "001_SeltaNo", "Sql"), Path.Combine(kok, "stubs", "SqlServer", "Sql"));
             sunucu.Start(0);
             mytype.sqlbaglantiayarla("127.0.0.1," + sunucu.Port, "sa", "LOGO", "x");
         }
@@ -25,7 +27,7 @@ namespace LanneDex.Tests.Yardimcilar
     /// <summary>The reads, commands and table fills the screens run through Kutuphanem on the program's connection.</summary>
     public class SqlSorgulariTests : IClassFixture<SqlSunucu>
     {
-        const string Palet = "DepoOtomasyon.DBO.TBL_DEPO_PALETTAKIP";
+        const string Palet = "OtomasyonSistemleri.DBO.TBL_DEPO_PALETTAKIP";
 
         public SqlSorgulariTests(SqlSunucu sunucu)
         {

@@ -40,7 +40,7 @@ namespace LanneDex.Tests.ScreensOzelRapor
                     c.FirmaKonsolMainSorguParametre.Add(new FirmaKonsolMainSorguParametre { Name = "bas", Type = "System.DateTime", Deger = "A1" });
                     c.FirmaKonsolMainSorguParametre.Add(new FirmaKonsolMainSorguParametre { Name = "bit", Type = "System.DateTime", Deger = "A2" });
                 }
-                var f = c.Firmalar.Add(new Firmalar { FirmaAdi = ad, AlanSorgu1 = AylikSorgu, StokKodSorgusu = "", SubeKoduNetsis = "", DepoKodu = "", DatabaseName = veritabani });
+                var f = c.Firmalar.Add(new Firmalar { FirmaAdi = ad, AlanSorgu1 = AylikSorgu, StokKodSorgusu = "", SubeKoduNetsis = "", DepoKodu = "", DatabaseName = veritabani, SubeId = 0 });
                 c.SaveChanges();
                 c.FirmaKarlilikTablosu.Add(new FirmaKarlilikTablosu { FirmaId = f.Id, Baslangic = aybasi, Bitis = aybasi.AddMonths(1).AddDays(-1), NetKar = 123, BrutKar = 200 });
                 c.FirmaKonsolDetay.Add(new FirmaKonsolDetay { FirmaId = f.Id, Adi1 = "Satışlar", Sorgu1 = AylikSorgu, RaporTuru1 = 0 });

@@ -42,7 +42,7 @@ namespace LanneDex.Tests.ScreensSatis
                 Assert.Equal(250.0, Convert.ToDouble(satir.Cells[8].Value));
                 satir.Cells[2].Value = "1";
                 Olay(f, "buttonSeciliYukle_Click");
-                var yuklenen = fx.Sql("LOGO", "SELECT FISNO,YUKLEME_DURUM,TUR,FIS_LOGREF FROM DepoOtomasyon.DBO.TBL_MOBIL_YUKLEMELER");
+                var yuklenen = fx.Sql("LOGO", "SELECT FISNO,YUKLEME_DURUM,TUR,FIS_LOGREF FROM OtomasyonSistemleri.DBO.TBL_MOBIL_YUKLEMELER");
                 Assert.True(yuklenen.Rows.Count == 1, string.Join(",", yuklenen.Rows.Cast<System.Data.DataRow>().Select(r => string.Join("/", r.ItemArray))));
                 Assert.DoesNotContain(liste.Rows.Cast<DataGridViewRow>(), r => r.Cells[1].Value?.ToString() == "YF1");
                 Assert.Contains(Alan<DataGridView>(f, "dataGridViewYuklenen").Rows.Cast<DataGridViewRow>(), r => r.Cells[0].Value.ToString() == "YF1");

@@ -116,6 +116,16 @@ namespace LanneDex.Tests.SqlServer
         [InlineData("SELECT SUM(X.ADET * L.A) FROM T AS X OUTER APPLY (SELECT Y.ADET AS A FROM T AS Y WHERE Y.ID = X.ID) AS L", "29")]
         public void ApplyBicimleri(string sql, string beklenen) { Assert.Equal(beklenen, Convert.ToString(Tek(sql), CultureInfo.InvariantCulture)); }
 
+        // EF6 nests one derived table per FirstOrDefault() (FormFirmalarMain: 14), deeper than SQLite's parser takes unnested.
+        [Fact]
+        public void DerinIcIceApplySorgusu()
+        {
+            string s = "SELECT [Extent1].[KOD] AS [KOD], [Extent1].[ID] AS [ID] FROM [dbo].[T] AS [Extent1] WHERE [Extent1].[ID] > 0";
+            for (int i = 1; i <= 16; i++)
+                s = "SELECT [Limit" + i + "].[KOD] AS [KOD], [Project" + i + "].[ID] AS [ID] FROM (" + s + ") AS [Project" + i + "] OUTER APPLY (SELECT TOP (1) [E].[KOD] AS [KOD] FROM [dbo].[T] AS [E] WHERE [E].[ID] = [Project" + i + "].[ID]) AS [Limit" + i + "]";
+            Assert.Equal("B", Tek(s + " WHERE [Project16].[ID] = 2"));
+        }
+
         // An APPLY's decimals in arithmetic and CASE: divided as decimals, typed as SQL Server types them (scale 4 over 0).
         [Fact]
         public void ApplyIleOndalikSonuclar()
@@ -141,6 +151,49 @@ namespace LanneDex.Tests.SqlServer
         [InlineData("SELECT COUNT(*) FROM dbo.T", "TEST")]
         [InlineData("USE TEST SELECT COUNT(*) FROM T", "master")]
         public void TabloAdlari(string sql, string veritabani) { Assert.Equal(2, Convert.ToInt32(Tek(sql, veritabani))); }
+
+        // LOGO holds a T of its own (one row): an unqualified name resolves in the session's database (also after a comma, before
+        // a hint, as an INSERT target), a three-part one in its own database, whatever the session's.
+        [Theory]
+        [InlineData("TEST", "SELECT COUNT(*) FROM T (NOLOCK)", 2)]
+        [InlineData("TEST", "SELECT COUNT(*) FROM T X, T Y", 4)]
+        [InlineData("TEST", "BEGIN TRANSACTION INSERT INTO T (KOD) VALUES ('C') SELECT COUNT(*) FROM T ROLLBACK", 3)]
+        [InlineData("LOGO", "SELECT COUNT(*) FROM T", 1)]
+        [InlineData("LOGO", "SELECT COUNT(*) FROM TEST.DBO.T (NOLOCK)", 2)]
+        public void TabloAdiOturumunVeritabanindaCozulur(string veritabani, string sql, int beklenen)
+        {
+            Tek("CREATE TABLE T (KOD nvarchar(20) NULL) IF NOT EXISTS (SELECT 1 FROM T) INSERT INTO T (KOD) VALUES ('L')", "LOGO");
+            Assert.Equal(beklenen, Convert.ToInt32(Tek(sql, veritabani)));
+        }
+
+        // Text written through a varchar parameter or a plain literal reads back with its Turkish letters.
+        [Fact]
+        public void VarcharMetinTurkceHarfleriKorur()
+        {
+            using (var c = new SqlConnection(f.Baglanti("TEST")))
+            {
+                c.Open();
+                var k = new SqlCommand("CREATE TABLE KAMPANYA (AD varchar(50) NULL) INSERT INTO KAMPANYA (AD) VALUES (@p) INSERT INTO KAMPANYA (AD) VALUES ('Kış İndirimi ğüşöç') " +
+                    "SELECT COUNT(*) FROM KAMPANYA WHERE AD = @p OR AD = 'Kış İndirimi ğüşöç'", c);
+                k.Parameters.Add("@p", SqlDbType.VarChar, 50).Value = "Yaz Kampanyası";
+                Assert.Equal(2, (int)k.ExecuteScalar());
+                using (var r = new SqlCommand("SELECT AD FROM KAMPANYA ORDER BY AD", c).ExecuteReader())
+                {
+                    r.Read(); Assert.Equal("Kış İndirimi ğüşöç", r.GetString(0));
+                    r.Read(); Assert.Equal("Yaz Kampanyası", r.GetString(0));
+                }
+            }
+        }
+
+        // Logo tables and columns the reports read: the LG_ names that the code reads in place of the LV_ views (same rows),
+        // service cards and the line price of the profit reports.
+        [Theory]
+        [InlineData("INSERT INTO LV_001_01_GNTOTCL (CARDREF, TOTTYP, DEBIT, CREDIT) VALUES (-7, 1, 500, 200) SELECT COUNT(*) FROM LG_001_01_GNTOTCL GNCLTOT WITH(NOLOCK) WHERE GNCLTOT.TOTTYP = 1 AND GNCLTOT.DEBIT - GNCLTOT.CREDIT = 300 AND GNCLTOT.CARDREF = -7", 1)]
+        [InlineData("SELECT COUNT(*) FROM LG_001_01_STINVTOT STITOTS WHERE STITOTS.INVENNO = 0 AND STITOTS.PURAMNT + STITOTS.AVGVALUE > STITOTS.STOCKREF", 0)]
+        [InlineData("SELECT COUNT(*) FROM LG_001_01_STLINE T JOIN LG_001_SRVCARD S ON S.LOGICALREF=T.STOCKREF WHERE S.CODE + S.DEFINITION_ + S.SPECODE <> '' AND T.PRICE + T.LINENET + T.DEPARTMENT + T.SOURCEINDEX > 0", 0)]
+        [InlineData("SELECT COUNT(*) FROM LG_001_01_INVOICE INVFC, LG_001_01_ORFICHE O, LG_001_01_BNFLINE B WHERE INVFC.FROMKASA = 0 AND O.STATUS = O.SOURCEINDEX AND B.BANKPROCTYPE = B.TRCODE", 0)]
+        [InlineData("SELECT COUNT(*) FROM LG_001_ITEMS I WHERE ISNULL(I.CAPIBLOCK_MODIFIEDDATE, I.CAPIBLOCK_CREADEDDATE) >= GETDATE()", 0)]
+        public void LogoSemasiRaporKolonlariniTutar(string sql, int beklenen) { Assert.Equal(beklenen, Convert.ToInt32(Tek(sql, "LOGO"))); }
 
         // Entity Framework's database-exists check.
         [Theory]

@@ -39,6 +39,9 @@ namespace LanneDex.Tests.Start
             File.WriteAllText(AyarDosyasi, File.ReadAllText(Path.Combine(kok, "004_LanneDex", "Ayarlar.ini"))
                 .Replace("TicariSqlName=127.0.0.1", "TicariSqlName=" + sunucu));
             Ayarla();
+            // The shipped program carries its log folders beside the exe: it writes into them and never makes them.
+            foreach (string klasor in new[] { "MailEngine", "OzelRapor", "MobilRapor" })
+                Directory.CreateDirectory(Path.Combine(Application.StartupPath, klasor, "LoglarGonderici"));
             using (var c = new OtomasyonSistemleriEntities())
             {
                 c.Kullanicilar.Add(new Kullanicilar { KullaniciAdi = "ali", AdiSoyadi = "Ali Yönetici", ParolaKey = "1234", AdminYetki = true, TumKullaniciKisayollariniGizle = false });
@@ -88,6 +91,7 @@ namespace LanneDex.Tests.Start
     sealed class Onaylayici : IDisposable
     {
         readonly Timer zamanlayici = new Timer { Interval = 100 };
+        static readonly FieldInfo Kapandi = typeof(Form).GetField("closed", BindingFlags.Instance | BindingFlags.NonPublic);
 
         public Onaylayici()
         {
@@ -95,6 +99,7 @@ namespace LanneDex.Tests.Start
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
                     if (f is Kutuphanem.FormMesaj && f.AcceptButton is Button b) b.PerformClick();
+                    else if (f.Modal && f.Visible && Kapandi?.GetValue(f) is true) f.Close(); // Mono let a Close() of a modal form go by
             };
             zamanlayici.Start();
         }
