@@ -106,11 +106,14 @@ namespace LanneDex.Tests.ScreensRaporlama
                 "INSERT INTO TBLCAHAR(CARI_KOD,BORC,ALACAK,KAPATILMIS_TUTAR,TARIH,VADE_TARIHI,PLASIYER_KODU,SUBE_KODU) VALUES('FK1',500,0,100,'" + DateTime.Today.AddDays(-40).ToString("yyyy-MM-dd") + "','" + DateTime.Today.AddDays(-15).ToString("yyyy-MM-dd") + "','PF1',1)");
             FormRaporlamaYoneticiKonsoluFinans form = Ekran.Ac<FormRaporlamaYoneticiKonsoluFinans>("Finans Yönetici Konsolu");
             DataGridView g = Yansima.Alan<DataGridView>(form, "dataGridViewTahsilatAcik");
-            // The opening starts four reports at once on the library's one shared connection; the due-date report is run again alone.
+            // The opening starts four reports at once on the library's one shared connection; when the due-date report
+            // has not filled the grid once the others are done, it is run again alone.
+            Func<DataGridViewRow> satir = () => g.Rows.Cast<DataGridViewRow>().FirstOrDefault(x => Convert.ToString(x.Cells[1].Value) == "Tahsilatci");
             Stopwatch s = Stopwatch.StartNew();
-            while (s.Elapsed.TotalSeconds < 3) Application.DoEvents();
-            Yansima.Cagir(form, "tahsilatraporla");
-            DataGridViewRow r = g.Rows.Cast<DataGridViewRow>().First(x => Convert.ToString(x.Cells[1].Value) == "Tahsilatci");
+            while (satir() == null && s.Elapsed.TotalSeconds < 15) Application.DoEvents();
+            if (satir() == null) Yansima.Cagir(form, "tahsilatraporla");
+            DataGridViewRow r = satir();
+            Assert.NotNull(r);
             Assert.Equal(400.0, Convert.ToDouble(r.Cells[3].Value));
         }
     
