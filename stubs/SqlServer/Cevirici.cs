@@ -68,6 +68,7 @@ namespace SqlServerStandIn
                     int b = i; i++;
                     while (i < n && (char.IsLetterOrDigit(s[i]) || s[i] == '_' || s[i] == '@' || s[i] == '#' || s[i] == '$')) i++;
                     string w = s.Substring(b, i - b);
+                    if (c != '@') w = w.Replace('ı', 'I').Replace('İ', 'i'); // the Turkish collation's names: 'ı' is 'I' and 'İ' is 'i'
                     if (c == '@') l.Add(new D { Tur = DTur.Param, Yazi = w });
                     else l.Add(new D { Tur = DTur.Ad, Tirnak = c == '#', Parca = new List<string> { w } });
                     continue;

@@ -69,6 +69,7 @@ namespace LanneDex.Tests.SqlServer
         [InlineData("SELECT CASE WHEN TUTAR > 20 THEN 'büyük' ELSE 'küçük' END FROM T WHERE ID=1", "küçük")]
         [InlineData("SELECT dbo.TRK(AD) FROM T WHERE ID=2", "Şeftali")]
         [InlineData("SELECT CAST(TUTAR AS INT) + CAST('3' AS INT) FROM T WHERE ID=1", "15")]
+        [InlineData("SELECT ıT.KOD FROM T IT WHERE ID=1", "A")]
         public void IfadeBicimleri(string sql, string beklenen) { Assert.Equal(beklenen, Convert.ToString(Tek(sql), CultureInfo.InvariantCulture)); }
 
         [Theory]
