@@ -196,9 +196,11 @@ namespace LanneDex
             this.treeList1.AppendNode(new object[] { "Excel Rapor Geliştirme", "1", "1", "1024", "0" }, modul2);
             this.treeList1.AppendNode(new object[] { "Özel Raporlar", "1", "1", "1025", "0" }, modul2);
             this.treeList1.AppendNode(new object[] { "Mobil Raporlar", "1", "1", "1026", "0" }, modul2);
+            this.treeList1.AppendNode(new object[] { "Brüt Karlılık Konsolu", "1", "1", "1070", "0" }, modul2);
             DevExpress.XtraTreeList.Nodes.TreeListNode modul3 = this.treeList1.AppendNode(new object[] { "Depo Otomasyon Sistemi", "1", "1", null, "0" }, null);
             this.treeList1.AppendNode(new object[] { "Dinamik Yükleme Raporu", "1", "1", "1027", "0" }, modul3);
             this.treeList1.AppendNode(new object[] { "Tüm Yüklenmemiş Durumda Olan Yüklemeleri Temizle", "1", "1", "1028", "0" }, modul3);
+            this.treeList1.AppendNode(new object[] { "Yükleme Emirleri", "1", "1", "1067", "0" }, modul3);
             DevExpress.XtraTreeList.Nodes.TreeListNode modul4 = this.treeList1.AppendNode(new object[] { "Satış Otomasyon Sistemi", "1", "1", null, "0" }, null);
             this.treeList1.AppendNode(new object[] { "Gelen Siparişler", "1", "1", "1029", "0" }, modul4);
             this.treeList1.AppendNode(new object[] { "Satış Koşulları", "1", "1", "1030", "0" }, modul4);
@@ -208,6 +210,7 @@ namespace LanneDex
             this.treeList1.AppendNode(new object[] { "Satış Temsilcisi Taımları Ve Parametreler", "1", "1", "1034", "0" }, modul4);
             this.treeList1.AppendNode(new object[] { "Prim Tanımları", "1", "1", "1035", "0" }, modul4);
             this.treeList1.AppendNode(new object[] { "Prim Raporu", "1", "1", "1036", "0" }, modul4);
+            this.treeList1.AppendNode(new object[] { "Prim Raporu Nokta", "1", "1", "1071", "0" }, modul4);
             this.treeList1.AppendNode(new object[] { "Müşteri İnceleme", "1", "1", "1062", "0" }, modul4);
             this.treeList1.AppendNode(new object[] { "Müşteri Bilgi Ekranı", "1", "1", "1063", "0" }, modul4);
             DevExpress.XtraTreeList.Nodes.TreeListNode modul5 = this.treeList1.AppendNode(new object[] { "Depo İşleyiş Sistemi", "1", "1", null, "0" }, null);
@@ -215,6 +218,7 @@ namespace LanneDex
             this.treeList1.AppendNode(new object[] { "Dönen Satış Faturaları", "1", "1", "1038", "0" }, modul5);
             this.treeList1.AppendNode(new object[] { "Sevkiyat Raporlar", "1", "1", "1064", "0" }, modul5);
             DevExpress.XtraTreeList.Nodes.TreeListNode modul6 = this.treeList1.AppendNode(new object[] { "Online E-Mutabakat Sistemi", "1", "1", null, "0" }, null);
+            this.treeList1.AppendNode(new object[] { "Online Mutabakat Parametreleri", "1", "1", "1072", "0" }, modul6);
             DevExpress.XtraTreeList.Nodes.TreeListNode modul7 = this.treeList1.AppendNode(new object[] { "Email Report Engine", "1", "1", null, "0" }, null);
             this.treeList1.AppendNode(new object[] { "Email Rapor Görev Listesi", "1", "1", "1039", "0" }, modul7);
             this.treeList1.AppendNode(new object[] { "Tetiklemeli Email Rapor Görev Listesi", "1", "1", "1040", "0" }, modul7);
@@ -231,12 +235,14 @@ namespace LanneDex
             this.treeList1.AppendNode(new object[] { "Wincor Kasa Aktarım", "1", "0", "1047", "0" }, modul11);
             this.treeList1.AppendNode(new object[] { "Ncr Kasa Aktarım", "1", "1", "1048", "0" }, modul11);
             this.treeList1.AppendNode(new object[] { "Hugin Yeni Nesil Araçlar", "1", "1", "1049", "0" }, modul11);
+            this.treeList1.AppendNode(new object[] { "Perakende Satış Fişleri", "1", "1", "1068", "0" }, modul11);
             DevExpress.XtraTreeList.Nodes.TreeListNode modul12 = this.treeList1.AppendNode(new object[] { "Satış Sistemi", "1", "1", null, "0" }, null);
             this.treeList1.AppendNode(new object[] { "Sipariş Aktarım 2-Dorteria", "1", "1", "1050", "0" }, modul12);
             this.treeList1.AppendNode(new object[] { "Malzeme Eşleştirme 1- Sincap", "1", "1", "1065", "0" }, modul12);
             this.treeList1.AppendNode(new object[] { "Görüşme Kayıtları", "1", "1", "1051", "0" }, modul12);
             this.treeList1.AppendNode(new object[] { "İhracat Üretim Siparişleri", "1", "1", "1052", "0" }, modul12);
             this.treeList1.AppendNode(new object[] { "Ihracat Nakliye Prim ve Genel Kontrol Onaylama", "1", "1", "1053", "0" }, modul12);
+            this.treeList1.AppendNode(new object[] { "Döküman Yönetim Sistemi", "1", "1", "1069", "0" }, modul12);
             DevExpress.XtraTreeList.Nodes.TreeListNode modul13 = this.treeList1.AppendNode(new object[] { "Üretim", "1", "1", null, "0" }, null);
             this.treeList1.AppendNode(new object[] { "Üretim Siparişleri", "1", "1", "1054", "0" }, modul13);
             this.treeList1.AppendNode(new object[] { "Uretim Makine İş Emirleri", "1", "1", "1055", "0" }, modul13);

@@ -676,10 +676,12 @@ namespace LanneDex
                     var epj = new FormKasaKontrol { MdiParent = Form.ActiveForm };
                     epj.Show();
                     break;
+#endif
                 case "Yükleme Emirleri":
                     var epk = new FormYuklemeEmirleri { MdiParent = Form.ActiveForm };
                     epk.Show();
                     break;
+#if DERLENMEZ
                 case "Lot Hareketleri":
                     var epl = new FormLotHareketleri { MdiParent = Form.ActiveForm };
                     epl.Show();
@@ -1416,6 +1418,26 @@ namespace LanneDex
                 case "Özel Raporlar":
                     var evh = new FormOzelRaporlar { MdiParent = menu };
                     evh.Show();
+                    break;
+                case "Perakende Satış Fişleri":
+                    var evn = new FormPerakendePosSatisFisleri { MdiParent = menu };
+                    evn.Show();
+                    break;
+                case "Döküman Yönetim Sistemi":
+                    var evo = new FormDokumanYonetimSistemi { MdiParent = menu };
+                    evo.Show();
+                    break;
+                case "Brüt Karlılık Konsolu":
+                    var evp = new FormBrutKarlilikRaporu { MdiParent = menu };
+                    evp.Show();
+                    break;
+                case "Prim Raporu Nokta":
+                    var evq = new FormPrimTanimYeniNokta { MdiParent = menu, gelenrapor = true };
+                    evq.Show();
+                    break;
+                case "Online Mutabakat Parametreleri":
+                    var evr = new FormOnlineMutabakatParametreleri { MdiParent = menu };
+                    evr.Show();
                     break;
             }
         }

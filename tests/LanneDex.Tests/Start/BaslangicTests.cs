@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using LanneDex;
+using LanneDex.DepoOtomasyonSistemi;
 using LanneDex.Raporlama_Sistemi;
 using SeltaNo;
 using Xunit;
@@ -80,6 +81,31 @@ namespace LanneDex.Tests.Start
                 object ortak = Activator.CreateInstance(typeof(FormMenu).Assembly.GetType("LanneDex.Ortak"), true);
                 ortak.GetType().GetMethod("MenuyeGit").Invoke(ortak, new object[] { "Yönetici Konsolu Cari Hesap Bakiye" });
                 Assert.Contains(menu.MdiChildren, f => f is FormRaporlamaFinansBakiyeKonsolu);
+                menu.Close();
+            }
+        }
+
+        // "Yükleme Emirleri" lists the loading orders; the chosen one opens FormAracYukleme for that order.
+        [Fact]
+        public void YuklemeEmirleriSecilenEmriAracYuklemedeAcar()
+        {
+            FormMenu.AktifKullanici = fx.Kullanici("ali");
+            FormMenu.inifile_path = fx.AyarDosyasi;
+            var emir = new TBL_MOBIL_YUKLEMEEMIRLERI { NO = "Y1", ACIKLAMA = "Sabah" };
+            using (var c = new OtomasyonSistemleriEntities()) { c.TBL_MOBIL_YUKLEMEEMIRLERI.Add(emir); c.SaveChanges(); }
+            using (var menu = new FormMenu())
+            {
+                menu.Show();
+                object ortak = Activator.CreateInstance(typeof(FormMenu).Assembly.GetType("LanneDex.Ortak"), true);
+                ortak.GetType().GetMethod("MenuyeGit").Invoke(ortak, new object[] { "Yükleme Emirleri" });
+                // The case opens it under Form.ActiveForm, which Xvfb (no window manager) leaves empty.
+                var liste = Application.OpenForms.OfType<FormYuklemeEmirleri>().Single();
+                Assert.Equal(emir.ID, liste.SeciliId);
+                liste.Ac(liste.SeciliId);
+                var yukleme = Application.OpenForms.OfType<FormAracYukleme>().Single();
+                Assert.Equal(emir.ID, yukleme.gelenemirid);
+                yukleme.Close();
+                liste.Close();
                 menu.Close();
             }
         }
