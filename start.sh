@@ -10,4 +10,5 @@ SQL=$!
 trap 'kill $SQL 2>/dev/null' EXIT
 sleep 3
 cd 004_LanneDex/bin/Debug/net48
-MONO_IOMAP=all mono LanneDex.exe
+# The program runs under the Turkish culture, as its users run it (its SQL writes dates through the culture).
+LANG=tr_TR.UTF-8 LC_ALL=tr_TR.UTF-8 MONO_IOMAP=all mono LanneDex.exe

@@ -25,6 +25,9 @@ namespace LanneDex.Tests.Start
         {
             public Yurutucu(AssemblyName derleme, ISourceInformationProvider kaynak, IMessageSink mesajlar) : base(derleme, kaynak, mesajlar) { }
 
+            /// <summary>The program's users run it under the Turkish culture (its SQL writes dates through it); so do the tests.</summary>
+            static readonly System.Globalization.CultureInfo Turkce = new System.Globalization.CultureInfo("tr-TR");
+
             protected override void RunTestCases(IEnumerable<IXunitTestCase> testler, IMessageSink sonuclar, ITestFrameworkExecutionOptions secenekler)
             {
                 var iplik = new Thread(() =>
@@ -34,7 +37,7 @@ namespace LanneDex.Tests.Start
                     Task calisma = Calistir(testler, sonuclar, secenekler);
                     calisma.ContinueWith(_ => dongu.ExitThread(), TaskScheduler.FromCurrentSynchronizationContext());
                     while (!calisma.IsCompleted) Application.Run(dongu); // again if a test's code called Application.Exit
-                }) { IsBackground = true, Name = "Arayüz" };
+                }) { IsBackground = true, Name = "Arayüz", CurrentCulture = Turkce, CurrentUICulture = Turkce };
                 iplik.SetApartmentState(ApartmentState.STA);
                 iplik.Start();
             }
