@@ -1,7 +1,5 @@
 using System;
-using System.Globalization;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using LanneDex.SatisOtomasyonSistemi;
 using LanneDex.Tests.Start;
@@ -20,7 +18,6 @@ namespace LanneDex.Tests.ScreensSatis
             this.fx = fx;
             fx.Ayarla();
             FormMenu.AktifKullanici = fx.Kullanici("ali");
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("tr-TR");
         }
 
         // Targets of the month against sales, as a table: one tab per target, one row per rep with target, sales and remainder.
