@@ -80,7 +80,8 @@ namespace UnityObjects
         internal int YeniLogicalRef() { return ++sonLogicalRef; }
     }
 
-    /// <summary>One business object. Post checks the fields of the table below and records the object.</summary>
+    /// <summary>One business object. Post checks the fields of the table below and records the object;
+    /// an object read back (Read) or posted before keeps its INTERNAL_REFERENCE, and its Post updates that record.</summary>
     public class Data
     {
         // Header fields that must hold a value, and "LINES.FIELD": at least one line with that field.
@@ -91,7 +92,7 @@ namespace UnityObjects
             { DataObjectType.doPurchInvoice, new[] { "ARP_CODE", "DATE", "TRANSACTIONS.MASTER_CODE" } },
             { DataObjectType.doSalesDispatch, new[] { "ARP_CODE", "DATE", "TRANSACTIONS.MASTER_CODE" } },
             { DataObjectType.doPurchDispatch, new[] { "ARP_CODE", "DATE", "TRANSACTIONS.MASTER_CODE" } },
-            { DataObjectType.doMaterialSlip, new[] { "DATE", "TRANSACTIONS.MASTER_CODE" } },
+            { DataObjectType.doMaterialSlip, new[] { "DATE", "TRANSACTIONS.ITEM_CODE" } },
             { DataObjectType.doMaterial, new[] { "CODE" } },
             { DataObjectType.doAccountsRP, new[] { "CODE" } },
             { DataObjectType.doSafeDepositTrans, new[] { "SD_CODE", "DATE", "AMOUNT" } },
@@ -149,10 +150,30 @@ namespace UnityObjects
                 alan.Value = uygulama.YeniNumara(Tur);
             Field no = DataFields.FieldByName("NUMBER");
             if (Bos(no.Value)) no.Value = uygulama.YeniNumara(Tur);
-            DataFields.FieldByName("INTERNAL_REFERENCE").Value = uygulama.YeniLogicalRef();
+            Field referans = DataFields.FieldByName("INTERNAL_REFERENCE");
+            int kayit = KayitSirasi(referans.Value);
+            if (kayit >= 0) { uygulama.Kayitlar[kayit] = this; return true; }
+            referans.Value = uygulama.YeniLogicalRef();
             uygulama.Kayitlar.Add(this);
             return true;
         }
+
+        /// <summary>Reads the posted object of this type with that reference (INTERNAL_REFERENCE) into a copy of its fields.</summary>
+        public bool Read(int DataReference)
+        {
+            New();
+            int kayit = KayitSirasi(DataReference);
+            if (!uygulama.FirmayaGirildi || kayit < 0)
+            {
+                ErrorDesc = "Kayıt okunamadı: " + DataReference;
+                return false;
+            }
+            DataFields = uygulama.Kayitlar[kayit].DataFields.Kopya();
+            return true;
+        }
+
+        int KayitSirasi(object referans) =>
+            uygulama.Kayitlar.FindIndex(k => k.Tur == Tur && Equals(k.DataFields.Bul("INTERNAL_REFERENCE")?.Value, referans));
 
         static bool Bos(object deger) { return deger == null || deger is DBNull || (deger is string s && s.Trim().Length == 0); }
 
@@ -207,6 +228,18 @@ namespace UnityObjects
         }
 
         internal Field Bul(string name) { alanlar.TryGetValue(name, out Field alan); return alan; }
+
+        internal DataFields Kopya()
+        {
+            var kopya = new DataFields();
+            foreach (Field alan in sira)
+            {
+                Field yeni = kopya.FieldByName(alan.Name);
+                yeni.Value = alan.Value;
+                foreach (DataFields satir in alan.Lines.Satirlar) yeni.Lines.Satirlar.Add(satir.Kopya());
+            }
+            return kopya;
+        }
     }
 
     public class Field
