@@ -567,6 +567,27 @@ namespace SellaRix
         {
             try
             {
+                FaturaKayıtEkleHatasi = "";
+                UnityObjects.Data objRef = unity.NewDataObject(UnityObjects.DataObjectType.doSalesInvoice);
+                if (objRef.Read(FaturaRef))
+                {
+                    objRef.DataFields.FieldByName("CANCELLED").Value = 1;
+                    if (objRef.Post())
+                    {
+                        FaturaKayıtEkleHatasi = FaturaRef + " Referanslı Fatura İptal Edildi";
+                        return true;
+                    }
+                }
+                FaturaKayıtEkleHatasi = FaturaKayıtEkleHatasi + " Ana Hata : " + objRef.ErrorDesc;
+                for (int i = 0; i < objRef.ValidateErrors.Count; i++)
+                {
+                    FaturaKayıtEkleHatasi = FaturaKayıtEkleHatasi + " Hata : " + FaturaRef + " Referanslı Fatura İptal Edilemedi.Hata Detayı =" +
+                                            objRef.ValidateErrors[i].Error + objRef.ValidateErrors[i].ID;
+                }
+                if (mesajgoster)
+                {
+                    MessageBox.Show("Hata Oluştu Fatura İptal Edilemedi. Teknik Hata Datayı : " + FaturaKayıtEkleHatasi);
+                }
                 return false;
             }
 

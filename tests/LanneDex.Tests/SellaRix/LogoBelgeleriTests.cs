@@ -235,6 +235,37 @@ namespace LanneDex.Tests.LogoNesneleri
             Assert.Empty(Uygulama(lobject).Kayitlar);
         }
 
+        [Fact]
+        public void FaturaIptalEt_KayitliFaturaIptalOlurBilinmeyenReferansHataVerir()
+        {
+            var lobject = BagliLobject();
+            Assert.True(lobject.FaturaKayitEkle(Fatura(), 0, 0, 8, false));
+            int referans = (int)Alan(Uygulama(lobject).Kayitlar.Single().DataFields, "INTERNAL_REFERENCE");
+
+            Assert.True(lobject.FaturaIptalEt(referans, false));
+            DataFields iptal = Uygulama(lobject).Kayitlar.Single().DataFields;
+            Assert.Equal(1, Alan(iptal, "CANCELLED"));
+            Assert.Equal("F001", Alan(iptal, "NUMBER"));
+            using (var kutular = new MesajKutulari())
+            {
+                Assert.False(lobject.FaturaIptalEt(referans + 1, true));
+                Assert.Equal(1, kutular.Sayi);
+            }
+            Assert.Contains("Ana Hata", lobject.FaturaKayıtEkleHatasi);
+        }
+
+        [Fact]
+        public void MalzemeFisiEkleme_MalzemeKoduluSatirlaKaydedilir()
+        {
+            var lobject = BagliLobject();
+            var kalemler = new System.Collections.Generic.List<LobjectYeni.MalzemeFisiKalem> { new LobjectYeni.MalzemeFisiKalem { MalzemeKodu = "M001", Miktar = 3, Fiyat = 10, Cevrim1 = 1, Cevrim2 = 1 } };
+            Assert.True(lobject.MalzemeFisiEkleme(11, 0, 0, new DateTime(2024, 3, 5), "B1", "", 0, "", kalemler, false, false));
+
+            Data fis = Uygulama(lobject).Kayitlar.Single();
+            Assert.Equal(fis.DataFields.FieldByName("NUMBER").Value, lobject.MalzemeFisiEklemeKayitNo);
+            Assert.Equal(30d, Alan(fis.DataFields.FieldByName("TRANSACTIONS").Lines[0], "TOTAL"));
+        }
+
         [Theory]
         [InlineData("M100", true)]
         [InlineData("", false)]
