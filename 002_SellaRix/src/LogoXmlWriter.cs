@@ -378,7 +378,7 @@ namespace SellaRix
                         writer.WriteElementString("VAT_INCL", "1");
                     }
                     writer.WriteElementString("DATE_STARTED", String.Format("{0:MM.dd.yyyy}", xFiyat.Baslangictarihi));
-                    writer.WriteElementString("DATE_ENDED", String.Format("{0:MM.dd.yyyy}", xFiyat.Bitistarihi.ToShortDateString()));
+                    writer.WriteElementString("DATE_ENDED", String.Format("{0:MM.dd.yyyy}", xFiyat.Bitistarihi));
                     writer.WriteElementString("CREATED_BY", "1");
                     writer.WriteElementString("END_TIME", "389757701");
 
@@ -432,7 +432,7 @@ namespace SellaRix
                         writer.WriteElementString("VAT_INCL", "1");
                     }
                     writer.WriteElementString("DATE_STARTED", String.Format("{0:MM.dd.yyyy}", xFiyat.Baslangictarihi));
-                    writer.WriteElementString("DATE_ENDED", String.Format("{0:MM.dd.yyyy}", xFiyat.Bitistarihi.ToShortDateString()));
+                    writer.WriteElementString("DATE_ENDED", String.Format("{0:MM.dd.yyyy}", xFiyat.Bitistarihi));
                     writer.WriteElementString("CREATED_BY", "1");
                     writer.WriteElementString("END_TIME", "389757701");
 

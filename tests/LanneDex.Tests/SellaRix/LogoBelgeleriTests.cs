@@ -266,6 +266,27 @@ namespace LanneDex.Tests.LogoNesneleri
             Assert.Equal(30d, Alan(fis.DataFields.FieldByName("TRANSACTIONS").Lines[0], "TOTAL"));
         }
 
+        [Fact]
+        public void SatisFiyatXml_BitisTarihiBaslangicGibiYazilir()
+        {
+            string klasor = Path.Combine(Path.GetTempPath(), "sellarix_fiyat_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(klasor);
+            var yazici = new LogoXmlWriter { Dosyayol = klasor };
+            yazici.Ekle_AktarilacakSatisFiyati(new TXmlFiyat { Kodu = "F1", MalzemeKodu = "M001", Fiyat = 10, Birimkodu = "AD", Baslangictarihi = new DateTime(2024, 1, 2), Bitistarihi = new DateTime(2024, 12, 31) });
+            try
+            {
+                yazici.writeXmlSatisFiyat();
+
+                XElement fiyat = XDocument.Load(Path.Combine(klasor, "SatisFiyat.xml")).Root.Element("PRICE_RECORD");
+                Assert.Equal("01.02.2024", (string)fiyat.Element("DATE_STARTED"));
+                Assert.Equal("12.31.2024", (string)fiyat.Element("DATE_ENDED"));
+            }
+            finally
+            {
+                Directory.Delete(klasor, true);
+            }
+        }
+
         [Theory]
         [InlineData("M100", true)]
         [InlineData("", false)]
