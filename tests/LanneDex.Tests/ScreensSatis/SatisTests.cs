@@ -95,5 +95,25 @@ namespace LanneDex.Tests.ScreensSatis
             Assert.Equal(2m, Convert.ToDecimal(r["ORAN"]));
             Assert.Equal("001", r["SIRKETKODU"]);
         }
+
+        // "Satış Koşulları" → Aç: the condition screen's Load (which joins the clipboard viewer chain through user32) shows the row.
+        [Fact]
+        public void KosulEkraniKaydiGosterir()
+        {
+            FormMenu.TicariProgramTuru = 1;
+            fx.Sql("OtomasyonSistemleri", "INSERT INTO ST_TABLO_SATISKOSUL (KOD,ADI,BASLANGICTARIHI,BITISTARIHI,UYGULAMASEKLI) VALUES ('KSL7','Kış İndirimi','2026-01-05','2026-02-28',2)");
+            int id = Convert.ToInt32(fx.Deger("OtomasyonSistemleri", "SELECT ID FROM ST_TABLO_SATISKOSUL WHERE KOD='KSL7'"));
+            using (var m = new Mesajlar())
+            using (var liste = Ekran.Ac<LanneDex.FormListe>("Satış Koşulları"))
+            {
+                liste.Ac(id);
+                var f = Application.OpenForms.OfType<FormKosulYeni>().Last();
+                Assert.True(f.Visible);
+                Assert.Equal("Kış İndirimi", Alan<TextBox>(f, "textBoxadi").Text);
+                Assert.Equal(new DateTime(2026, 2, 28), Alan<DateTimePicker>(f, "DateTimePick_bittarih").Value.Date);
+                Assert.Equal("Koşul Kaydı Güncelle Ve Kapat", Alan<Button>(f, "buttonKaydet").Text);
+                f.Close();
+            }
+        }
     }
 }
