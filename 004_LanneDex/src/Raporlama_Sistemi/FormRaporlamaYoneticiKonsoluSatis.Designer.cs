@@ -99,6 +99,7 @@ namespace LanneDex.Raporlama_Sistemi
             dataGridViewTop25.Columns.AddRange(new DataGridViewColumn[] { dataGridViewTextBoxColumn1, dataGridViewTextBoxColumn4, Column6 });
             dataGridViewPlasiyerSatis.Columns.AddRange(new DataGridViewColumn[] { Column1, Column5, Column9, Column2, Column3, Column8 });
             dataGridViewUrunSatis.Columns.AddRange(new DataGridViewColumn[] { dataGridViewTextBoxColumn7, dataGridViewTextBoxColumn8, Column10, dataGridViewTextBoxColumn9, Column4, Column7 });
+            dataGridViewPlasiyerSatis.RowTemplate.DefaultCellStyle.Font = dataGridViewUrunSatis.RowTemplate.DefaultCellStyle.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
             for (int i = dataGridViewPlasiyerSatis.Columns.Count; i < 9; i++) dataGridViewPlasiyerSatis.Columns.Add("K" + i, "");
             for (int i = dataGridViewUrunSatis.Columns.Count; i < 9; i++) dataGridViewUrunSatis.Columns.Add("K" + i, "");
             contextMenuStrip1.Items.AddRange(new ToolStripItem[] { plasiyerDetayıToolStripMenuItem, ürünDetayıToolStripMenuItem, cariHesapDetayiToolStripMenuItem, detaylarıGörToolStripMenuItem });

@@ -66,6 +66,7 @@ namespace LanneDex.Raporlama_Sistemi
             dataGridViewMusteriGrubu = Tablo(3, "Müşteri Grubu", "Tutar", "Nokta");
             dataGridViewTop25 = Tablo(3, "Ad", "Net Tutar", "Nokta/Ürün");
             dataGridViewUrunSatis = Tablo(6, "Ürün", "", "", "", "Tutar", "Kodu");
+            dataGridViewTop25.RowTemplate.DefaultCellStyle.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
             dateEdit1 = new DateEdit { DateTime = new DateTime(DateTime.Today.Year, 1, 1) };
             dateEdit2 = new DateEdit { DateTime = DateTime.Today };
             gridLookUpEdit1 = new GridLookUpEdit { Width = 200 };

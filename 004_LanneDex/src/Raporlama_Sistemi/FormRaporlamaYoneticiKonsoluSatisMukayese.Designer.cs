@@ -130,6 +130,7 @@ namespace LanneDex.Raporlama_Sistemi
             dataGridViewUrunSatis.Columns.AddRange(new DataGridViewColumn[] { Column19, dataGridViewTextBoxColumn9, Column11, Column20, Column4, Column7, dataGridViewTextBoxColumn1, dataGridViewTextBoxColumn4, Column13 });
             dataGridViewIlIlce.Columns.AddRange(new DataGridViewColumn[] { Column6, Column14, dataGridViewTextBoxColumn2, dataGridViewTextBoxColumn3, dataGridViewTextBoxColumn5, dataGridViewTextBoxColumn6, dataGridViewTextBoxColumn10, dataGridViewTextBoxColumn11, dataGridViewTextBoxColumn12 });
             for (int i = dataGridViewIlIlce.Columns.Count; i < 9; i++) dataGridViewIlIlce.Columns.Add("K" + i, "");
+            dataGridViewPlasiyerSatis.RowTemplate.DefaultCellStyle.Font = dataGridViewUrunSatis.RowTemplate.DefaultCellStyle.Font = dataGridViewIlIlce.RowTemplate.DefaultCellStyle.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
             contextMenuStrip1.Items.AddRange(new ToolStripItem[] { plasiyerDetayıToolStripMenuItem, ürünDetayıToolStripMenuItem, cariHesapDetayiToolStripMenuItem, detaylarıGörToolStripMenuItem });
             contextMenuStrip2.Items.AddRange(new ToolStripItem[] { toolStripMenuItem1, toolStripMenuItem2, toolStripMenuItem3, toolStripMenuItem4 });
             dataGridViewUrunSatis.ContextMenuStrip = contextMenuStrip1;

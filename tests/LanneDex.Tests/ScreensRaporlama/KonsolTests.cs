@@ -98,6 +98,20 @@ namespace LanneDex.Tests.ScreensRaporlama
             Assert.Equal(30.0, Convert.ToDouble(r.Cells[1].Value));
         }
 
+        /// <summary>After the salespeople the consoles fill the product groups and the top list, each closed by its bold total row.</summary>
+        [Theory]
+        [InlineData("Satış Yönetici Konsolu")]
+        [InlineData("Satış Geçen Yıl Mukayese Konsolu")]
+        public void SatisKonsollari_UrunGrubuVeIlk100Dolar(string baslik)
+        {
+            Satislar("U");
+            Form form = baslik == "Satış Yönetici Konsolu" ? (Form)Ekran.Ac<FormRaporlamaYoneticiKonsoluSatis>(baslik) : Ekran.Ac<FormRaporlamaYoneticiKonsoluSatisMukayese>(baslik);
+            DataGridView urun = Yansima.Alan<DataGridView>(form, "dataGridViewUrunSatis"), ilk = Yansima.Alan<DataGridView>(form, "dataGridViewTop25");
+            Bekle(() => Satirlar(urun, 0).Contains("Genel Toplam") && Satirlar(ilk, 0).Contains("Genel Toplam"));
+            Assert.Contains("Genel Toplam", Satirlar(urun, 0));
+            Assert.Contains("Genel Toplam", Satirlar(ilk, 0));
+        }
+
         [Fact(Skip = "The console starts four report threads on the library's one shared connection (first-commit design); the due-date report comes out empty in some runs")]
         public void FinansKonsolu_VadesiGecenAlacaklarPlasiyerBazinda()
         {
