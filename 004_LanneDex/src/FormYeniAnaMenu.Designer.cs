@@ -290,6 +290,7 @@ namespace LanneDex
             this.checkEditTumKullanicilarinkisayolunugizle.Dock = System.Windows.Forms.DockStyle.Top;
             this.checkEditTumKullanicilarinkisayolunugizle.Name = "checkEditTumKullanicilarinkisayolunugizle";
             this.checkEditTumKullanicilarinkisayolunugizle.Properties.Caption = "Tüm Kullanıcıların Kısayollarını Gizle";
+            this.checkEditTumKullanicilarinkisayolunugizle.CheckedChanged += (s, e) => this.MenuListele();
             // popupContainerControl1: kısayol ekleme/düzenleme penceresi.
             this.labelControl1.Location = new System.Drawing.Point(10, 33);
             this.labelControl1.Name = "labelControl1";
@@ -401,6 +402,7 @@ namespace LanneDex
             this.simpleButtonYenile.Location = new System.Drawing.Point(340, 28);
             this.simpleButtonYenile.Name = "simpleButtonYenile";
             this.simpleButtonYenile.Text = "Yenile";
+            this.simpleButtonYenile.Click += (s, e) => { this.simpleButtonYenile.Enabled = false; this.backgroundWorker1.RunWorkerAsync(); };
             this.simpleButtonKonsoleski.Location = new System.Drawing.Point(425, 28);
             this.simpleButtonKonsoleski.Name = "simpleButtonKonsoleski";
             this.simpleButtonKonsoleski.Text = "Konsol";

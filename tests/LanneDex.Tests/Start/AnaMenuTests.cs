@@ -110,6 +110,57 @@ namespace LanneDex.Tests.Start
             }
         }
 
+        // "Yenile" runs the summary again with the chosen period (Dönem) and gauge scale (Ölçek).
+        [Fact]
+        public void YenileDonemVeOlcegiUygular()
+        {
+            FormMenu.TicariProgramTuru = 3;
+            FormMenu.SirketNo = FormMenu.TicariSqlDatabaseName = "NETSIS";
+            FormMenu.BolumNo = "1";
+            FormMenu.BaglantilariAyarla();
+            using (var f = Menu("ali"))
+            {
+                var yenile = Alan<SimpleButton>(f, "simpleButtonYenile");
+                var gosterge = Alan<DevExpress.XtraGauges.Win.Gauges.Circular.ArcScaleComponent>(f, "arcScaleComponentSatis");
+                Func<float> tazele = () =>
+                {
+                    yenile.PerformClick();
+                    var s = System.Diagnostics.Stopwatch.StartNew();
+                    while (!yenile.Enabled && s.Elapsed.TotalSeconds < 20) System.Windows.Forms.Application.DoEvents();
+                    return gosterge.Value;
+                };
+                f.Show();
+                tazele();
+                Alan<ComboBoxEdit>(f, "comboBoxEditZaman").SelectedIndex = 4;
+                Alan<ComboBoxEdit>(f, "comboBoxEditBuyukluk").Text = "1";
+                float once = tazele();
+                LanneDex.Tests.ScreensSatis.Ekran.Sql(fx, "NETSIS", "INSERT INTO TBLCASABIT(CARI_KOD,CARI_ISIM,SUBE_KODU) VALUES('AM1','Menu Cari',1);" +
+                    "INSERT INTO TBLSTSABIT(STOK_KODU,STOK_ADI,GRUP_KODU) VALUES('AMU','Menu Urun','G1');" +
+                    "INSERT INTO TBLFATUIRS(CARI_KODU,FTIRSIP,TIPI,FATIRS_NO,SUBE_KODU,TARIH) VALUES('AM1',1,2,'FAM',1,'2001-01-05');" +
+                    "INSERT INTO TBLSTHAR(STOK_KODU,STHAR_FTIRSIP,STHAR_GCKOD,STHAR_GCMIK,STHAR_NF,STHAR_TARIH,STHAR_ACIKLAMA,FISNO,STHAR_HTUR,SUBE_KODU) VALUES('AMU','1','C',2,500,'2001-01-05','AM1','FAM','J',1)");
+                Assert.Equal(1000f, tazele() - once);
+            }
+        }
+
+        // Ticking "Tüm Kullanıcıların Kısayollarını Gizle" lists the tiles again without the shortcuts shared with all users.
+        [Fact]
+        public void TumKullanicilarinKisayollariGizlenir()
+        {
+            using (var c = new OtomasyonSistemleriEntities())
+            {
+                c.Kisayollar.Add(new Kisayollar { Name = "Ortak Kısayol", GrupAdi = "Ortak", KullaniciId = -1 });
+                c.SaveChanges();
+            }
+            using (var f = Menu("ali"))
+            {
+                Cagir(f, "MenuListele");
+                Func<bool> ortakVar = () => Alan<TileControl>(f, "tileControl1").Groups.Cast<TileGroup>().SelectMany(g => g.Items.Cast<TileItem>()).Any(t => t.Text == "Ortak Kısayol");
+                Assert.True(ortakVar());
+                Alan<CheckEdit>(f, "checkEditTumKullanicilarinkisayolunugizle").Checked = true;
+                Assert.False(ortakVar());
+            }
+        }
+
         // Permission mode: the admin grants and revokes another user's screen; the node shows 19 (granted) / 20.
         [Fact]
         public void YetkiModundaYetkiVerilirVeGeriAlinir()
