@@ -155,9 +155,29 @@ namespace DevExpress.XtraBars.Navigation
 {
     public class NavElement : Component
     {
-        public string Caption { get; set; }
+        string caption;
+        internal Action CaptionChanged;
+        public string Caption { get => caption; set { caption = value; CaptionChanged?.Invoke(); } }
         public event NavElementClickEventHandler ElementClick;
         public void PerformClick() => ElementClick?.Invoke(this, new NavElementEventArgs(this));
+    }
+    /// <summary>The pane's buttons as a ToolStrip; a button shows its element's caption and a click raises its ElementClick.</summary>
+    public class TileNavPane : ToolStrip
+    {
+        public TileNavPane() { GripStyle = ToolStripGripStyle.Hidden; Buttons = new NavElementCollection { Pane = this }; }
+        public NavElementCollection Buttons { get; }
+        internal void Add(NavElement e)
+        {
+            var b = new ToolStripButton(e.Caption, null, (s, a) => e.PerformClick());
+            e.CaptionChanged = () => b.Text = e.Caption;
+            Items.Add(b);
+        }
+    }
+    public class NavElementCollection : Collection<NavElement>
+    {
+        internal TileNavPane Pane;
+        protected override void InsertItem(int i, NavElement e) { base.InsertItem(i, e); Pane.Add(e); }
+        public void AddRange(NavElement[] e) { foreach (var x in e) Add(x); }
     }
     public class NavElementEventArgs : EventArgs { public NavElementEventArgs(NavElement e) { Element = e; } public NavElement Element { get; } }
     public delegate void NavElementClickEventHandler(object sender, NavElementEventArgs e);
