@@ -10,6 +10,7 @@ namespace LanneDex.GiderTakipleriFirmaKonsolu
         /// <summary>Kartı odaklanan firmanın Id'si; detay rapor düğmeleri bu firmayı çalıştırır.</summary>
         public int AktifMainId;
         private DevExpress.XtraBars.Navigation.NavButton navButton1, navButton2, navButton3, navButton4, navButton5, navButton6, navButton7;
+        private DevExpress.XtraBars.Navigation.TileNavPane tileNavPane1;
         private DevExpress.XtraEditors.ComboBoxEdit comboBoxEdit1;
         private DevExpress.XtraEditors.GridLookUpEdit gridLookUpEditSube;
         private DevExpress.XtraGrid.GridControl gridControl1;
@@ -43,6 +44,8 @@ namespace LanneDex.GiderTakipleriFirmaKonsolu
             this.navButton5 = new DevExpress.XtraBars.Navigation.NavButton();
             this.navButton6 = new DevExpress.XtraBars.Navigation.NavButton();
             this.navButton7 = new DevExpress.XtraBars.Navigation.NavButton();
+            this.tileNavPane1 = new DevExpress.XtraBars.Navigation.TileNavPane { Name = "tileNavPane1", Dock = DockStyle.Top };
+            this.tileNavPane1.Buttons.AddRange(new DevExpress.XtraBars.Navigation.NavElement[] { this.navButton1, this.navButton2, this.navButton3, this.navButton4, this.navButton5, this.navButton6, this.navButton7 });
             this.navBarControl1 = new DevExpress.XtraNavBar.NavBarControl { Name = "navBarControl1", Dock = DockStyle.Left, Width = 200 };
             this.navBarItemstokMaliyetServisi = new DevExpress.XtraNavBar.NavBarItem { Caption = "Stok Maliyet Servisi", Name = "navBarItemstokMaliyetServisi" };
             this.navBarItemKarlilikAnalizi = new DevExpress.XtraNavBar.NavBarItem { Caption = "Karlılık Analizi", Name = "navBarItemKarlilikAnalizi" };
@@ -69,6 +72,7 @@ namespace LanneDex.GiderTakipleriFirmaKonsolu
             this.Controls.Add(this.gridControl1);
             this.Controls.Add(this.navBarControl1);
             this.Controls.Add(ust);
+            this.Controls.Add(this.tileNavPane1);
             this.Name = "FormFirmalarMain";
             this.Text = "Firma Konsolu";
             this.Size = new System.Drawing.Size(1100, 700);

@@ -50,7 +50,7 @@ namespace LanneDex.Tests.ScreensOzelRapor
         }
 
         // The console shows each firm's stored monthly profit and its field query's total for the month; the first
-        // detail button runs the firm's detail query in a report window.
+        // detail button, clicked on the form, runs the firm's detail query in a report window.
         [Fact]
         public void KonsolFirmaninAyliklariniGosterirVeDetayRaporunuAcar()
         {
@@ -63,9 +63,8 @@ namespace LanneDex.Tests.ScreensOzelRapor
             Assert.Equal(123m, t.Rows[satir]["NetKar"]);
 
             Alan<DevExpress.XtraGrid.Views.Layout.LayoutView>(f, "layoutView").FocusedRowHandle = satir;
-            var dugme = Alan<DevExpress.XtraBars.Navigation.NavButton>(f, "navButton1");
-            Assert.Equal("Satışlar", dugme.Caption);
-            dugme.PerformClick();
+            // The detail buttons sit in a strip on the form, captioned after the focused firm's details.
+            f.Controls.OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).Single(b => b.Text == "Satışlar").PerformClick();
             var rapor = Application.OpenForms.OfType<RaporlamaSistemi.FormReporDataView>().Last();
             Assert.Equal(2, ((DataTable)Alan<DevExpress.XtraGrid.GridControl>(rapor, "gridControl1").DataSource).Rows.Count);
         }
