@@ -920,9 +920,9 @@ namespace LanneDex.MailEngine
                 avgkapanmamisgoster = 0;
             }
 
-            // The result is today shifted by the weighted average of (today − due date). When
-            // nothing is allocated, it returns today.
-            return dateislem.AddDays(avgkapanmamisgoster);
+            // The result is today moved back by the weighted average of (today − due date), the
+            // weighted average due date. When nothing is allocated, it returns today.
+            return dateislem.AddDays(-avgkapanmamisgoster);
 
         }
 

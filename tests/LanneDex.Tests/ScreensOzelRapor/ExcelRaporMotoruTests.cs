@@ -18,7 +18,8 @@ namespace LanneDex.Tests.ScreensOzelRapor
             FormMenu.SirketNo = "NETSIS";
         }
 
-        // Customers in the code range get their balance and the overdue part of it; a customer outside the range is left out.
+        // Customers in the code range get their balance, the overdue part of it and the balance's average due date; a customer
+        // outside the range is left out.
         [Fact]
         public void RiskAnaliziAraliktakiCarilerinBakiyeVeGecikmesiniYazar()
         {
@@ -39,6 +40,7 @@ namespace LanneDex.Tests.ScreensOzelRapor
                 Assert.Equal(70.0, t.Rows[0]["Bakiye"]);
                 Assert.Equal(70.0, t.Rows[0]["Vadesi Geçen Tutar"]);
                 Assert.Equal(0.0, t.Rows[1]["Vadesi Geçen Tutar"]);
+                Assert.Equal(DateTime.Today.AddDays(20), t.Rows[1]["Bakiye Ortalama Vade"]);
             }
         }
     }
