@@ -188,6 +188,7 @@ namespace LanneDex
             this.treeList1.AppendNode(new object[] { "Satış Geçen Yıl Mukayese Konsolu", "1", "1", "1016", "0" }, modul2);
             this.treeList1.AppendNode(new object[] { "Yönetici Konsolu Cari Hesap Bakiye", "1", "1", "1017", "0" }, modul2);
             this.treeList1.AppendNode(new object[] { "Yönetici Konsolu Stok Durum Raporu", "1", "0", "1018", "0" }, modul2);
+            this.treeList1.AppendNode(new object[] { "Yönetici Konsolu Banka Durum Raporu", "1", "0", "1073", "0" }, modul2);
             this.treeList1.AppendNode(new object[] { "Yönetici Konsolu Finans Denge Raporu", "1", "1", "1019", "0" }, modul2);
             this.treeList1.AppendNode(new object[] { "Karlılık Analizi", "1", "1", "1020", "0" }, modul2);
             this.treeList1.AppendNode(new object[] { "Cari Hesap Yaşlandırma Analizi", "1", "1", "1021", "0" }, modul2);

@@ -250,11 +250,11 @@ namespace LanneDex
                     };
                     @do.Show();
                     break;
-#if DERLENMEZ
                 case "Yönetici Konsolu Banka Durum Raporu":
                     var ex = new FormRaporlamaYoneticiFinansBankaKonsolu {MdiParent = menu};
                     ex.Show();
                     break;
+#if DERLENMEZ
                 case "Yönetici Konsolu Kasa Durum Raporu":
                     var id = new FormRaporlamaYoneticiFinansKasaKonsolu {MdiParent = menu};
                     id.Show();
