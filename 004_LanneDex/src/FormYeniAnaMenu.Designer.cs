@@ -188,6 +188,7 @@ namespace LanneDex
             this.treeList1.AppendNode(new object[] { "Satış Geçen Yıl Mukayese Konsolu", "1", "1", "1016", "0" }, modul2);
             this.treeList1.AppendNode(new object[] { "Yönetici Konsolu Cari Hesap Bakiye", "1", "1", "1017", "0" }, modul2);
             this.treeList1.AppendNode(new object[] { "Yönetici Konsolu Stok Durum Raporu", "1", "0", "1018", "0" }, modul2);
+            this.treeList1.AppendNode(new object[] { "Yönetici Konsolu Banka Durum Raporu", "1", "0", "1073", "0" }, modul2);
             this.treeList1.AppendNode(new object[] { "Yönetici Konsolu Finans Denge Raporu", "1", "1", "1019", "0" }, modul2);
             this.treeList1.AppendNode(new object[] { "Karlılık Analizi", "1", "1", "1020", "0" }, modul2);
             this.treeList1.AppendNode(new object[] { "Cari Hesap Yaşlandırma Analizi", "1", "1", "1021", "0" }, modul2);
@@ -290,6 +291,7 @@ namespace LanneDex
             this.checkEditTumKullanicilarinkisayolunugizle.Dock = System.Windows.Forms.DockStyle.Top;
             this.checkEditTumKullanicilarinkisayolunugizle.Name = "checkEditTumKullanicilarinkisayolunugizle";
             this.checkEditTumKullanicilarinkisayolunugizle.Properties.Caption = "Tüm Kullanıcıların Kısayollarını Gizle";
+            this.checkEditTumKullanicilarinkisayolunugizle.CheckedChanged += (s, e) => this.MenuListele();
             // popupContainerControl1: kısayol ekleme/düzenleme penceresi.
             this.labelControl1.Location = new System.Drawing.Point(10, 33);
             this.labelControl1.Name = "labelControl1";
@@ -401,6 +403,7 @@ namespace LanneDex
             this.simpleButtonYenile.Location = new System.Drawing.Point(340, 28);
             this.simpleButtonYenile.Name = "simpleButtonYenile";
             this.simpleButtonYenile.Text = "Yenile";
+            this.simpleButtonYenile.Click += (s, e) => { this.simpleButtonYenile.Enabled = false; this.backgroundWorker1.RunWorkerAsync(); };
             this.simpleButtonKonsoleski.Location = new System.Drawing.Point(425, 28);
             this.simpleButtonKonsoleski.Name = "simpleButtonKonsoleski";
             this.simpleButtonKonsoleski.Text = "Konsol";
