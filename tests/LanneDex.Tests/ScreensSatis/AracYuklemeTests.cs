@@ -48,5 +48,33 @@ namespace LanneDex.Tests.ScreensSatis
                 Assert.Contains(Alan<DataGridView>(f, "dataGridViewYuklenen").Rows.Cast<DataGridViewRow>(), r => r.Cells[0].Value.ToString() == "YF1");
             }
         }
+
+        // An order waiting for loading (STATUS 4, part shipped) is found by the filter; loaded, its open line goes to the loading with the open quantity.
+        [Fact]
+        public void SiparisFiltreyleListelenirVeYuklemeyeEklenir()
+        {
+            string bugun = DateTime.Today.ToString("yyyy-MM-dd");
+            fx.Sql("LOGO", "INSERT INTO LG_001_CLCARD (CODE,DEFINITION_,CITY,TOWN,ADDR1,ADDR2) VALUES ('S1','Sipariş Cari','İzmir','Bornova','B1','B2')");
+            int cari = Convert.ToInt32(fx.Deger("LOGO", "SELECT MAX(LOGICALREF) FROM LG_001_CLCARD"));
+            int fis = Convert.ToInt32(fx.Deger("LOGO", "INSERT INTO LG_001_01_ORFICHE (CLIENTREF,CANCELLED,DATE_,FICHENO,GENEXP1,GENEXP2,GENEXP3,GENEXP4,TRNET,TRCODE,SHIPINFOREF,STATUS) VALUES (" + cari +
+                ",0,'" + bugun + "','YS1','','','','',300,1,0,4); SELECT SCOPE_IDENTITY()"));
+            fx.Sql("LOGO", "INSERT INTO LG_001_ITEMS (CODE,NAME,CARDTYPE) VALUES ('YM2','Sipariş Malı',1)");
+            int stok = Convert.ToInt32(fx.Deger("LOGO", "SELECT MAX(LOGICALREF) FROM LG_001_ITEMS"));
+            fx.Sql("LOGO", "INSERT INTO LG_001_01_ORFLINE (ORDFICHEREF,STOCKREF,CLIENTREF,LINETYPE,LINENO_,TRCODE,CANCELLED,AMOUNT,SHIPPEDAMOUNT,TOTAL,UINFO1,UINFO2,VATAMNT,VATMATRAH) VALUES (" + fis + "," + stok + "," + cari + ",0,1,1,0,10,4,300,1,1,54,300)");
+            using (var m = new Mesajlar())
+            using (var f = new FormAracYukleme { gelenemirid = 8 })
+            {
+                Alan<TextBox>(f, "textBoxFiltre").Text = "YS1";
+                f.Show();
+                Alan<RadioButton>(f, "radioButtonSiparis").Checked = true;
+                var liste = Alan<DataGridView>(f, "dataGridViewYuklenmemis");
+                DataGridViewRow satir = liste.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[1].Value.ToString() == "YS1");
+                satir.Cells[2].Value = "1";
+                Olay(f, "buttonSeciliYukle_Click");
+                var yuklenen = fx.Sql("LOGO", "SELECT FISNO,MIKTAR,TUR FROM OtomasyonSistemleri.DBO.TBL_MOBIL_YUKLEMELER WHERE FIS_LOGREF=" + fis);
+                Assert.True(yuklenen.Rows.Count == 1, string.Join("", m.Metinler));
+                Assert.Equal(6.0, Convert.ToDouble(yuklenen.Rows[0]["MIKTAR"]));
+            }
+        }
     }
 }

@@ -131,5 +131,25 @@ namespace LanneDex.Tests.Start
                 Assert.Equal(20, dugum.ImageIndex);
             }
         }
+
+        // Logo mode: the summary shows today's sales (returns subtracted) and purchases, without and with VAT, from the invoices.
+        [Fact]
+        public void LogoOzetiSatisVeAlisToplamlariniGosterir()
+        {
+            FormMenu.TicariProgramTuru = 1;
+            string bugun = "'" + DateTime.Today.ToString("yyyy-MM-dd") + "'";
+            foreach (string deger in new[] { "8,1180,180", "3,236,36", "1,590,90" })
+                ScreensSatis.Ekran.Sql(fx, "LOGO", "INSERT INTO LG_001_01_INVOICE (CLIENTREF,CANCELLED,DATE_,TRCODE,NETTOTAL,TOTALVAT) VALUES (900,0," + bugun + "," + deger + ")");
+            using (var f = Menu("ali"))
+            {
+                f.Show();
+                var yenile = Alan<SimpleButton>(f, "simpleButtonYenile");
+                for (int i = 0; i < 200 && !yenile.Enabled; i++) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+                Assert.Equal("Kdv Hariç: 800", Alan<LabelControl>(f, "labelControlToplamsatis").Text);
+                Assert.Equal("Kdv Dahil: 944", Alan<LabelControl>(f, "labelControlSatisKdvDahil").Text);
+                Assert.Equal("Kdv Hariç: 500", Alan<LabelControl>(f, "labelControlAlisKdvHaric").Text);
+                Assert.Equal("Kdv Dahil: 590", Alan<LabelControl>(f, "labelControlAlisKdvdahil").Text);
+            }
+        }
     }
 }
