@@ -60,16 +60,12 @@ namespace LanneDex.Tests.ScreensSatis
         [Fact]
         public void WincorSatislariLogoyaAktarilir()
         {
-            fx.Sunucu.LoadScript("WINCORPOS", "CREATE TABLE [dbo].[POS_TRAN_HEADERS] ([BRANCH_CODE] int NULL, [TRANSACTION_DATE] datetime NULL, [POS_ID] int NULL, [DOC_PTR] int NULL)\nGO\n" +
-                "CREATE TABLE [dbo].[POS_TRAN_ITEMS] ([BRANCH_CODE] int NULL, [TRANSACTION_DATE] datetime NULL, [POS_ID] int NULL, [DOC_PTR] int NULL, [ITEM_CODE] nvarchar(50) NULL, [QUANTITY] float NULL, [NET_VALUE_VAT] float NULL)");
             string gun = System.DateTime.Today.ToString("yyyy-MM-dd");
-            fx.Sql("WINCORPOS", "INSERT INTO POS_TRAN_HEADERS VALUES (1,'" + gun + "',9,1); INSERT INTO POS_TRAN_ITEMS VALUES (1,'" + gun + "',9,1,'869W',3,30)");
-            if (fx.Sql("OtomasyonSistemleri", "SELECT Id FROM PerakendeParametre WHERE Turu=1").Rows.Count == 0)
-                fx.Sql("OtomasyonSistemleri", "INSERT INTO PerakendeParametre (Turu,SqlName,SqlDatabase1,SqlDatabase2,SqlUserName,SqlUserPass) VALUES (1,'127.0.0.1," + fx.Sunucu.Port + "','WINCOR','WINCORPOS','sa','x')");
+            fx.Sql("WINCORPOS", "INSERT INTO POS_TRAN_HEADERS (BRANCH_CODE,TRANSACTION_DATE,POS_ID,DOC_PTR) VALUES (1,'" + gun + "',9,1); INSERT INTO POS_TRAN_ITEMS (BRANCH_CODE,TRANSACTION_DATE,POS_ID,DOC_PTR,ITEM_CODE,QUANTITY,NET_VALUE_VAT) VALUES (1,'" + gun + "',9,1,'869W',3,30)");
+            WincorParametresi();
             fx.Sql("OtomasyonSistemleri", "INSERT INTO PerakendeKasalar (No,Adi,Kodu,CariKodu,AmbarKodu) VALUES (9,'Kasa 9','K9','120.9','0')");
             fx.Sql("LOGO", "INSERT INTO LG_001_ITEMS (CODE,NAME,CARDTYPE) VALUES ('WM1','Kasa Malzeme',1)");
             fx.Sql("LOGO", "INSERT INTO LG_001_UNITBARCODE (BARCODE,ITEMREF) VALUES ('869W',(SELECT MAX(LOGICALREF) FROM LG_001_ITEMS))");
-            fx.Sunucu.LoadScript("WINCOR", "CREATE TABLE [dbo].[STOCK_CARDS] ([ID] int NULL, [CODE] nvarchar(50) NULL)");
             using (var m = new Mesajlar())
             using (var f = Ekran.Ac<FormWincorAktarim>("Wincor Kasa Aktarım"))
             {
@@ -80,6 +76,50 @@ namespace LanneDex.Tests.ScreensSatis
                 Assert.Contains("W9" + System.DateTime.Today.ToString("yyyyMMdd") + " Logoya aktarıldı.", sonuc);
                 var satis = (System.Data.DataTable)Alan<DevExpress.XtraGrid.GridControl>(f, "gridControlKasa").DataSource;
                 Assert.Equal("WM1", satis.Rows[0]["MalzemeKodu"]);
+            }
+        }
+
+        // The Wincor parameters name the stand-in's WINCOR (main) and WINCORPOS (transactions) databases.
+        void WincorParametresi()
+        {
+            if (fx.Sql("OtomasyonSistemleri", "SELECT Id FROM PerakendeParametre WHERE Turu=1").Rows.Count == 0)
+                fx.Sql("OtomasyonSistemleri", "INSERT INTO PerakendeParametre (Turu,SqlName,SqlDatabase1,SqlDatabase2,SqlUserName,SqlUserPass) VALUES (1,'127.0.0.1," + fx.Sunucu.Port + "','WINCOR','WINCORPOS','sa','x')");
+        }
+
+        // Wincor: a Logo item changed since the last transfer becomes a POS stock card (VAT group from OPERATION_PARAMS, price ×100);
+        // the day's POS payments are summed per register and pay type, and the POS report sums the day's receipts.
+        [Fact]
+        public void WincorMalzemeTahsilatVeKasaRaporu()
+        {
+            string gun = "'" + System.DateTime.Today.ToString("yyyy-MM-dd") + "'";
+            fx.Sql("LOGO", "INSERT INTO LG_001_ITEMS (CODE,NAME,CARDTYPE,VAT,ACTIVE,CAPIBLOCK_CREADEDDATE) VALUES ('WM2','Kasa Malı 2',1,18,0,'" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "')");
+            fx.Sql("LOGO", "INSERT INTO LG_001_UNITBARCODE (BARCODE,ITEMREF,LINENR) VALUES ('869M',(SELECT MAX(LOGICALREF) FROM LG_001_ITEMS),1)");
+            fx.Sql("LOGO", "INSERT INTO LG_001_PRCLIST (CARDREF,PTYPE,PRICE,INCVAT) VALUES ((SELECT MAX(LOGICALREF) FROM LG_001_ITEMS),2,12.5,1)");
+            fx.Sql("WINCOR", "INSERT INTO OPERATION_PARAMS (VAT_0,VAT_1,VAT_2) VALUES (0,8,18); INSERT INTO CODE_CASHTRAN_CATEGORY (TYPE,EXPLAIN) VALUES (0,'Nakit')");
+            fx.Sql("WINCORPOS", "INSERT INTO POS_TRAN_HEADERS (BRANCH_CODE,TRANSACTION_DATE,POS_ID,DOC_PTR,CASHIER_ID,TOT_NET_VALUE,TOTAL_VAT,TOT_GROSS_VALUE_VAT,LINE_DISCOUNTS_VAT) VALUES (1," + gun + ",7,1,3,100,18,120,2);" +
+                "INSERT INTO POS_TRAN_PAYMENTS (BRANCH_CODE,TRANSACTION_DATE,POS_ID,DOC_PTR,PAY_TYPE,PAY_AMOUNT) VALUES (1," + gun + ",7,1,0,118)");
+            WincorParametresi();
+            using (var m = new Mesajlar())
+            using (var f = Ekran.Ac<FormWincorAktarim>("Wincor Kasa Aktarım"))
+            {
+                var sonuc = Alan<ListBox>(f, "listBoxSonuc");
+                Olay(f, "simpleButtonListele_Click");
+                for (int i = 0; i < 200 && !sonuc.Items.Cast<string>().Any(s => s.EndsWith("malzeme kartı kasaya aktarıldı.")); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                var kart = fx.Sql("WINCOR", "SELECT EXPLAIN,SELL_VAT_GRP,CURRENCY_SELL_PRICE,VAT_INCLUDED_FLAGS FROM STOCK_CARDS WHERE CODE='869M'");
+                Assert.True(kart.Rows.Count == 1, string.Join(" ", m.Metinler));
+                Assert.Equal("Kasa Malı 2", kart.Rows[0]["EXPLAIN"]);
+                Assert.Equal(2, System.Convert.ToInt32(kart.Rows[0]["SELL_VAT_GRP"]));
+                Assert.Equal(1250.0, System.Convert.ToDouble(kart.Rows[0]["CURRENCY_SELL_PRICE"]));
+
+                Olay(f, "simpleButtonTahsilatListele_Click");
+                var tahsilat = ((System.Data.DataTable)Alan<DevExpress.XtraGrid.GridControl>(f, "gridControlKasaTahsilatlari").DataSource).Select("PosId=7").Single();
+                Assert.Equal("Nakit", tahsilat["Ödeme Türü Yazı"]);
+                Assert.Equal(118.0, System.Convert.ToDouble(tahsilat["Tutar"]));
+
+                Olay(f, "simpleButtonRaporla_Click");
+                var rapor = ((System.Data.DataTable)Alan<DevExpress.XtraGrid.GridControl>(f, "gridControlKasaRAporwincor").DataSource).Select("Pos='7'").Single();
+                Assert.Equal(100.0, System.Convert.ToDouble(rapor["Net Toplam"]));
+                Assert.Equal(118.0, System.Convert.ToDouble(rapor["Genel Toplam"]));
             }
         }
     }
