@@ -115,5 +115,26 @@ namespace LanneDex.Tests.ScreensRaporlama
             var alan = Yansima.Alan<DevExpress.XtraPivotGrid.PivotGridControl>(form, "pivotGridControl1").Fields["Kategori"];
             Assert.Equal(DevExpress.XtraPivotGrid.PivotArea.RowArea, alan.Area);
         }
+
+        /// <summary>A user made with plain SQL (as the README shows) runs the gross profit console: today's sales line is listed with its net amount.</summary>
+        [Fact]
+        public void BrutKarlilik_SqlIleEklenenKullaniciylaRaporlanir()
+        {
+            fx.Sql("OtomasyonSistemleri", "INSERT INTO Kullanicilar(KullaniciAdi, AdiSoyadi, ParolaKey, AdminYetki) VALUES('brut','Brüt Kullanıcı','1',1)");
+            FormMenu.AktifKullanici = fx.Kullanici("brut");
+            fx.Sql("LOGO", "INSERT INTO LG_001_ITEMS(CODE,NAME,CARDTYPE) VALUES('BK1','Brüt Malı',1)");
+            fx.Sql("LOGO", "INSERT INTO LG_001_01_STLINE(STOCKREF,TRCODE,CANCELLED,LINETYPE,DATE_,AMOUNT,TOTAL,VATMATRAH,VATAMNT,UINFO1,UINFO2) VALUES((SELECT MAX(LOGICALREF) FROM LG_001_ITEMS),8,0,0,'" +
+                DateTime.Today.ToString("yyyy-MM-dd") + "',4,100,100,18,1,1)");
+            using (var m = new Mesajlar())
+            {
+                var form = Ekran.Ac<Raporlama_Sistemi.Konsollar.FormBrutKarlilikRaporu>("Brüt Karlılık Konsolu");
+                var raporla = Yansima.Alan<DevExpress.XtraEditors.SimpleButton>(form, "simpleButtonRaporla");
+                Yansima.Olay(form, "simpleButtonRaporla_Click");
+                for (int i = 0; i < 400 && !raporla.Enabled; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                Assert.Empty(m.Metinler);
+                DataTable t = (DataTable)Yansima.Alan<DevExpress.XtraPivotGrid.PivotGridControl>(form, "pivotGridControlMalzemeOzet").DataSource;
+                Assert.Equal(100.0, Convert.ToDouble(t.Rows.Cast<DataRow>().Single(x => (string)x["Malzeme Kodu"] == "BK1")["Net Tutar"]));
+            }
+        }
     }
 }
