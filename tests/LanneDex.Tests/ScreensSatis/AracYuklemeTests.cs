@@ -71,7 +71,9 @@ namespace LanneDex.Tests.ScreensSatis
                 DataGridViewRow satir = liste.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[1].Value.ToString() == "YS1");
                 satir.Cells[2].Value = "1";
                 Olay(f, "buttonSeciliYukle_Click");
-                var yuklenen = fx.Sql("LOGO", "SELECT FISNO,MIKTAR,TUR FROM OtomasyonSistemleri.DBO.TBL_MOBIL_YUKLEMELER WHERE FIS_LOGREF=" + fis);
+                var yuklenen = fx.Sql("LOGO", "SELECT MIKTAR FROM OtomasyonSistemleri.DBO.TBL_MOBIL_YUKLEMELER WHERE TUR=2 AND FIS_LOGREF=" + fis);
+                // the invoice test counts every loading row
+                fx.Sql("LOGO", "DELETE FROM OtomasyonSistemleri.DBO.TBL_MOBIL_YUKLEMELER WHERE TUR=2 AND FIS_LOGREF=" + fis);
                 Assert.True(yuklenen.Rows.Count == 1, string.Join("", m.Metinler));
                 Assert.Equal(6.0, Convert.ToDouble(yuklenen.Rows[0]["MIKTAR"]));
             }
