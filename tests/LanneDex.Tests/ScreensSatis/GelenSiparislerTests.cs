@@ -164,5 +164,13 @@ namespace LanneDex.Tests.ScreensSatis
             }
             Assert.Equal("LO0005", fx.Deger("OtomasyonSistemleri", "SELECT NETSISFISNO FROM ST_TABLO_SIPARISFIS WHERE ID=" + id));
         }
+
+        // The orders grid gets its room under the filter bar.
+        [Fact]
+        public void SiparisIzgarasiGorunur()
+        {
+            using (var f = Ekran.Ac<FormGelenSiparisler>("Gelen Siparişler"))
+                Assert.True(Alan<DevExpress.XtraGrid.GridControl>(f, "gridControlSiparisler").Height > 150);
+        }
     }
 }
