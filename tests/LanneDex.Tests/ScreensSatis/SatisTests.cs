@@ -95,5 +95,19 @@ namespace LanneDex.Tests.ScreensSatis
             Assert.Equal(2m, Convert.ToDecimal(r["ORAN"]));
             Assert.Equal("001", r["SIRKETKODU"]);
         }
+
+        // "Müşteri İnceleme" opens without a customer: the code entered shows that customer's orders.
+        [Fact]
+        public void MusteriKoduGirilinceSiparisleriGosterilir()
+        {
+            fx.Sql("OtomasyonSistemleri", "INSERT INTO ST_TABLO_SIPARISFIS (TARIH,FISNO,STKOD,CARIKOD,NET,DURUMU) VALUES (GETDATE(),'MI-1','10','120.MI',50,1)");
+            using (var f = Ekran.Ac<FormMusteriIncele>("Müşteri İnceleme"))
+            {
+                Alan<TextBox>(f, "textBoxCariKodu").Text = "120.MI";
+                Alan<Button>(f, "buttonGoster").PerformClick();
+                var v = Alan<DataGridView>(f, "dataGridViewSiparisler");
+                Assert.Equal(new[] { "MI-1" }, v.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["FISNO"].Value.ToString()));
+            }
+        }
     }
 }
