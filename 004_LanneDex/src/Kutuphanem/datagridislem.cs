@@ -33,7 +33,7 @@ namespace Kutuphanem
                 toplamSatir.Cells[sutun].Style.Font = new Font(grid.Font, FontStyle.Bold);
         }
 
-        /// <summary>Runs the query on the program's connection and lists its first kolonsayisi columns in the grid's own columns.</summary>
+        /// <summary>Runs the query on the program's connection and lists its columns 0 to kolonsayisi (as many as it has) in the grid's own columns.</summary>
         public static void datagriddoldur2_sql_manual_liste_met(DataGridView grid, string sqlcumle, int kolonsayisi)
         {
             DataTable tablo = new DataTable();
@@ -41,14 +41,14 @@ namespace Kutuphanem
             datagriddoldur2_datatable_manual_liste_met(grid, tablo, kolonsayisi);
         }
 
-        /// <summary>Clears the grid's rows and adds the table's rows, their first kolonsayisi values into the grid's columns by position.</summary>
+        /// <summary>Clears the grid's rows and adds the table's rows, their values 0 to kolonsayisi (as many as the row has) into the grid's columns by position.</summary>
         public static void datagriddoldur2_datatable_manual_liste_met(DataGridView grid, DataTable tablo, int kolonsayisi)
         {
             grid.Rows.Clear();
             foreach (DataRow satir in tablo.Rows)
             {
-                object[] degerler = new object[kolonsayisi];
-                Array.Copy(satir.ItemArray, degerler, Math.Min(kolonsayisi, satir.ItemArray.Length));
+                object[] degerler = new object[Math.Min(kolonsayisi + 1, satir.ItemArray.Length)];
+                Array.Copy(satir.ItemArray, degerler, degerler.Length);
                 grid.Rows.Add(degerler);
             }
         }

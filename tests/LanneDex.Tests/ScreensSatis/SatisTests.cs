@@ -109,5 +109,19 @@ namespace LanneDex.Tests.ScreensSatis
                 Assert.Equal(new[] { "MI-1" }, v.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["FISNO"].Value.ToString()));
             }
         }
+
+        // "Satıcı Bilgi Ekranı": "Detay Göster" on a rep's row shows that rep.
+        [Fact]
+        public void SaticiSatirindanDetayGosterilir()
+        {
+            fx.Sql("OtomasyonSistemleri", "INSERT INTO ST_TABLO_KULLANICI (KODU,KULLAD,AD,AKTARIMDEPO) VALUES ('SB9','sb9','Detay Satıcı','1')");
+            using (var f = Ekran.Ac<Form>("Satıcı Bilgi Ekranı"))
+            {
+                var v = Alan<DataGridView>(f, "dataGridView_Plasiyerliste");
+                v.CurrentCell = v.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].Value.ToString() == "Detay Satıcı").Cells[0];
+                Olay(f, "detayGosterToolStripMenuItem_Click");
+                Assert.Equal("Detay Satıcı", Alan<TextBox>(f, "textBoxstad").Text);
+            }
+        }
     }
 }
