@@ -114,6 +114,7 @@ namespace LanneDex.DisTicaret
             labelControl6 = new LabelControl();
             labelControlprimOdenenDovizTutar = new LabelControl();
             popupContainerControlnakliye = new PopupContainerControl();
+            userControlNakliyeGiderleri1 = new DisTicaret.Yeni.UserControlNakliyeGiderleri();
             simpleButtonNakliyeKapat = new SimpleButton();
             simpleButtonNakliyegiderKaydet = new SimpleButton();
             gridColumn17 = new GridColumn();
@@ -126,6 +127,11 @@ namespace LanneDex.DisTicaret
             Load += FormFirmaKrediKarti_Load;
             Text = "FormihracatFisleriPrimNakliye";
             ClientSize = new System.Drawing.Size(1000, 600);
+            // Nakliye giderleri paneli formun altında durur.
+            userControlNakliyeGiderleri1.Name = "userControlNakliyeGiderleri1";
+            userControlNakliyeGiderleri1.Dock = DockStyle.Bottom;
+            userControlNakliyeGiderleri1.Height = 200;
+            Controls.Add(userControlNakliyeGiderleri1);
             Tasarim.Yerlestir(this);
         }
     }

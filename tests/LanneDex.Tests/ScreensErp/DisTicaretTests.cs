@@ -133,5 +133,15 @@ namespace LanneDex.Tests.ScreensErp
             var tablo = (System.Data.DataTable)onizleme.Controls.OfType<DataGridView>().Single().DataSource;
             Assert.Equal(("B-77", "PL-U"), (tablo.Rows[0]["BatchNo"].ToString(), tablo.Rows[0]["MalzemeKodu"].ToString()));
         }
+
+        // The freight costs panel stands on the export approval screen.
+        [Fact]
+        public void NakliyeGiderleriPaneliEkrandaDurur()
+        {
+            FormMenu.AktifKullanici = fx.Kullanici("ali");
+            var f = ErpEkran.Ac<FormihracatFisleriPrimNakliye>("Ihracat Nakliye Prim ve Genel Kontrol Onaylama");
+            var panel = Alan<LanneDex.DisTicaret.Yeni.UserControlNakliyeGiderleri>(f, "userControlNakliyeGiderleri1");
+            Assert.True(panel.Visible && panel.FindForm() == f && panel.Height > 0);
+        }
     }
 }
