@@ -30,6 +30,7 @@ namespace LanneDex.MalzemeYonetimi
                 var m = gelenid > 0 ? db.Malzemeler.FirstOrDefault(x => x.MalzemeId == gelenid) : null;
                 if (m != null)
                 {
+                    if (m.Turu < comboBoxTuru.Items.Count) comboBoxTuru.SelectedIndex = m.Turu;
                     textEditKodu.Text = m.Kodu; textEditAdi.Text = m.Adi; memoEditAciklama1.Text = m.Aciklama1; memoEditAciklama2.Text = m.Aciklama2;
                     currencyBoxKdv.Text = (m.Kdv ?? 0).ToString(); currencyBoxKdvAlis.Text = (m.AlisKdv ?? 0).ToString();
                     buttonEditKategori.Text = m.Kategorikodu; buttonEditAltKategori.Text = m.AltKategorikodu; buttonEditGrup.Text = m.GrupKodu; buttonEditSatisOdemeKodu.Text = m.OdemeKodu;

@@ -64,6 +64,8 @@ namespace LanneDex.MalzemeYonetimi
             simpleButtonKaydet = new DevExpress.XtraEditors.SimpleButton();
             xtraTabPage2 = new DevExpress.XtraTab.XtraTabPage();
             comboBoxTuru = new System.Windows.Forms.ComboBox();
+            comboBoxTuru.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            comboBoxTuru.Items.AddRange(new object[] { "Ticari Malzeme", "Hammadde", "Yarı Mamül", "Mamül", "Hizmet Kartı", "Malzeme Sınıfı" });
             labelControl21 = new DevExpress.XtraEditors.LabelControl();
             save_resim = new System.Windows.Forms.SaveFileDialog();
             resimacfiledylg = new System.Windows.Forms.OpenFileDialog();

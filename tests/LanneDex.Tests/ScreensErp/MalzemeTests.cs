@@ -108,5 +108,31 @@ namespace LanneDex.Tests.ScreensErp
                 Assert.Equal(("DP-1", "Dış Program Malı"), (m.Kodu, m.Adi));
             }
         }
+
+        // The card lists the item types: a new card saved as "Hammadde" shows in "Malzemeler" as one, and saving an
+        // edited card keeps its type.
+        [Fact]
+        public void KartTuruKaydedilirDuzenlemedeKorunur()
+        {
+            var mamul = ErpEkran.Malzeme("MLZ-MAMUL", turu: 3);
+            var f = ErpEkran.Ac<FormMalzemeler>("Malzemeler");
+            var v = Alan<GridView>(f, "gridViewliste");
+            using (new Mesajlar())
+            {
+                Olay(f, "yeniToolStripMenuItem_Click");
+                var kart = ErpEkran.Acik<FormMalzemeYeni>();
+                Alan<TextEdit>(kart, "textEditKodu").Text = "MLZ-HAM";
+                Alan<ComboBox>(kart, "comboBoxTuru").SelectedIndex = 1;
+                Olay(kart, "simpleButtonKaydet_Click");
+                v.FocusedRowHandle = Enumerable.Range(0, v.DataRowCount).Single(i => v.GetRowCellValue(i, "Kodu").ToString() == "MLZ-MAMUL");
+                Olay(f, "düzenleToolStripMenuItem_Click");
+                Olay(ErpEkran.Acik<FormMalzemeYeni>(), "simpleButtonKaydet_Click");
+                Application.DoEvents();
+            }
+            Olay(f, "yenileToolStripMenuItem_Click");
+            Assert.Contains(Enumerable.Range(0, v.DataRowCount), i => v.GetRowCellValue(i, "Kodu").ToString() == "MLZ-HAM" && v.GetRowCellValue(i, "TurAdi").ToString() == "Hammadde");
+            using (var c = new OtomasyonSistemleriEntities())
+                Assert.Equal(3, c.Malzemeler.Single(x => x.MalzemeId == mamul.MalzemeId).Turu);
+        }
     }
 }
