@@ -7,7 +7,9 @@ namespace LanneDex
 {
     /// <summary>
     /// What the callers set (the module and document type asked for, the document's record id, quick print) and the
-    /// screen's buttons: each builds the chosen document of the production order into a fresh report.
+    /// screen's buttons: each builds the chosen document of the production order into a fresh report. The project
+    /// holds the production order's documents only (no module named, Gelenmodul 0); for another module (1 item
+    /// labels, 3 and 9 recipes) the screen offers no document.
     /// </summary>
     public partial class FormYazdirDizayn
     {
@@ -32,6 +34,12 @@ namespace LanneDex
 
         private void FormYazdirDizayn_Load(object sender, EventArgs e)
         {
+            if (Gelenmodul != 0)
+            {
+                comboBoxBelge.Items.Clear();
+                comboBoxBelge.Parent.Enabled = false;
+                return;
+            }
             if (hizliyazdir)
             {
                 BeginInvoke(new MethodInvoker(() => { buttonYazdir.PerformClick(); Close(); }));

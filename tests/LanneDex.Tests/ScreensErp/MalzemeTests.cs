@@ -134,5 +134,19 @@ namespace LanneDex.Tests.ScreensErp
             using (var c = new OtomasyonSistemleriEntities())
                 Assert.Equal(3, c.Malzemeler.Single(x => x.MalzemeId == mamul.MalzemeId).Turu);
         }
+
+        // The item label print ("Etiket Yazdırma") is not in the project: the print screen offers no document for it.
+        [Fact]
+        public void EtiketYazdirmaBelgeSunmaz()
+        {
+            ErpEkran.Malzeme("MLZ-ETK");
+            var f = ErpEkran.Ac<FormMalzemeler>("Malzemeler");
+            var v = Alan<GridView>(f, "gridViewliste");
+            v.FocusedRowHandle = Enumerable.Range(0, v.DataRowCount).Single(i => v.GetRowCellValue(i, "Kodu").ToString() == "MLZ-ETK");
+            Olay(f, "etiketYazdırmaToolStripMenuItem_Click");
+            var yazdir = ErpEkran.Acik<FormYazdirDizayn>();
+            Assert.Empty(Alan<ComboBox>(yazdir, "comboBoxBelge").Items);
+            Assert.False(Alan<Button>(yazdir, "buttonOnizle").Enabled);
+        }
     }
 }
