@@ -37,9 +37,13 @@ namespace LanneDex.ModulErp
 
     /// <summary>
     /// The recipe editor the lists open when advanced recipes (FormMenu.ReceteGelismisAktif) are off: the same
-    /// recipes in the same editor.
+    /// recipes in the same editor; a new one is a cost recipe (ReceteTuru 2), the type the list shows.
     /// </summary>
     public class FormUretimRecetesiYeni : FormUretimRecetesiKg
     {
+        public FormUretimRecetesiYeni()
+        {
+            gelenTur = 2;
+        }
     }
 }

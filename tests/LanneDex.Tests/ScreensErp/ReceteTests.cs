@@ -25,43 +25,52 @@ namespace LanneDex.Tests.ScreensErp
 
         public void Dispose() => ErpEkran.Kapat();
 
+        // The plain editor (FormUretimRecetesiYeni) keeps its members in the recipe editor it derives from.
+        const System.Reflection.BindingFlags Her = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
+        static Type Tur(object o) => o is FormUretimRecetesiKg ? typeof(FormUretimRecetesiKg) : o.GetType();
+        static T Alan<T>(object o, string ad) => (T)Tur(o).GetField(ad, Her).GetValue(o);
+        static void Olay(object o, string ad) => Tur(o).GetMethod(ad, Her).Invoke(o, new object[] { null, EventArgs.Empty });
+
         static UretimReceteleri Recete(string no) { using (var c = new OtomasyonSistemleriEntities()) return c.UretimReceteleri.Single(r => r.No == no); }
 
         static decimal[] Fiyatlar(int receteId) { using (var c = new OtomasyonSistemleriEntities()) return c.UretimReceteDetaylari.Where(d => d.ReceteId == receteId).Select(d => d.BrmFiyati ?? 0).ToArray(); }
 
-        // A new cost recipe from the list ("Yeni"): the line takes the item's purchase price, the save writes the
-        // header with its totals and the line, and the list shows the recipe.
-        [Fact]
-        public void YeniMaliyetRecetesiKaydedilirVeListelenir()
+        // A new cost recipe from the list ("Yeni"), in the advanced editor or the plain one: the line takes the item's
+        // purchase price, the save writes the header with its totals and the line, and the list shows the recipe.
+        [Theory]
+        [InlineData("")]
+        [InlineData("Y")]
+        public void YeniMaliyetRecetesiKaydedilirVeListelenir(string ek)
         {
-            var urun = ErpEkran.Malzeme("RCP-URUN");
-            var hammadde = ErpEkran.Malzeme("RCP-HAM", alisFiyati: 10);
-            int ambar = ErpEkran.Ambar("RCP-A");
+            FormMenu.ReceteGelismisAktif = ek == "";
+            var urun = ErpEkran.Malzeme("RCP-URUN" + ek);
+            var hammadde = ErpEkran.Malzeme("RCP-HAM" + ek, alisFiyati: 10);
+            int ambar = ErpEkran.Ambar("RCP-A" + ek);
             var liste = ErpEkran.Ac<FormUretimReceteleriFiyat>("Maliyet Reçeteleri");
             using (var m = new Mesajlar())
             {
                 Olay(liste, "yeniToolStripMenuItem_Click");
                 var kg = ErpEkran.Acik<FormUretimRecetesiKg>();
-                Alan<TextEdit>(kg, "textEditFisno").Text = "RCP-001";
+                Alan<TextEdit>(kg, "textEditFisno").Text = "RCP-001" + ek;
                 Alan<GridLookUpEdit>(kg, "gridLookUpEditUretilecekMalzeme").EditValue = urun.MalzemeId;
                 Alan<GridLookUpEdit>(kg, "gridLookUpEditAmbar").EditValue = ambar;
                 Alan<GridLookUpEdit>(kg, "gridLookUpEditAmbarCikti").EditValue = ambar;
                 var satirlar = (DataTable)Alan<DevExpress.XtraGrid.GridControl>(kg, "gridControlKalemler").DataSource;
                 var v = Alan<GridView>(kg, "gridViewKalemler");
                 v.AddNewRow();
-                v.SetRowCellValue(0, "Kodu", "RCP-HAM");
+                v.SetRowCellValue(0, "Kodu", "RCP-HAM" + ek);
                 v.SetRowCellValue(0, "Miktar", 100m);
                 Olay(kg, "simpleButtonKaydet_Click");
                 Application.DoEvents();
-                Assert.Contains(m.Liste, x => x.Contains("RCP-001 Numaralı Üretim Reçetesi Kayıt Edildi"));
+                Assert.Contains(m.Liste, x => x.Contains("RCP-001" + ek + " Numaralı Üretim Reçetesi Kayıt Edildi"));
             }
-            var r = Recete("RCP-001");
+            var r = Recete("RCP-001" + ek);
             Assert.Equal(2, r.ReceteTuru);
             Assert.Equal(urun.MalzemeId, r.MalzemeId);
             Assert.Equal(1000m, r.ToplamTutar);
             Assert.Equal(new[] { 10m }, Fiyatlar(r.ReceteId));
             var lv = Alan<GridView>(liste, "gridViewliste");
-            Assert.Contains(Enumerable.Range(0, lv.DataRowCount), i => lv.GetRowCellValue(i, "No").ToString() == "RCP-001" && lv.GetRowCellValue(i, "MKodu").ToString() == "RCP-URUN");
+            Assert.Contains(Enumerable.Range(0, lv.DataRowCount), i => lv.GetRowCellValue(i, "No").ToString() == "RCP-001" + ek && lv.GetRowCellValue(i, "MKodu").ToString() == "RCP-URUN" + ek);
         }
 
         // The bulk price update (admin) opens each free recipe of the list, takes the new purchase prices and saves
