@@ -33,7 +33,7 @@ namespace LanneDex
         /// <summary>Listelenecek satırlar (DataTable ya da liste).</summary>
         protected abstract object Kayitlar();
 
-        /// <summary>Seçilen kaydı (yeni kayıt için 0) gösterecek ekran.</summary>
+        /// <summary>Seçilen kaydı (yeni kayıt için 0) gösterecek ekran; böyle bir ekran yoksa null.</summary>
         protected abstract Form Ekran(int id);
 
         public void listele()
@@ -58,6 +58,7 @@ namespace LanneDex
         public void Ac(int id)
         {
             Form ekran = Ekran(id);
+            if (ekran == null) return;
             ekran.MdiParent = MdiParent;
             ekran.FormClosed += (s, e) => listele();
             ekran.Show();

@@ -3,7 +3,7 @@ using SeltaNo;
 
 namespace LanneDex.Uretim
 {
-    /// <summary>FormMakineler: the machine list ("Makineler"); as a picker (ShowBox) it returns the chosen machine's Id.</summary>
+    /// <summary>FormMakineler: the machine list ("Makineler"; the project holds no machine screen for a row); as a picker (ShowBox) it returns the chosen machine's Id.</summary>
     public class FormMakineler : FormListe
     {
         public FormMakineler() : base("Makineler", false) { }
@@ -16,7 +16,7 @@ namespace LanneDex.Uretim
 
         protected override System.Windows.Forms.Form Ekran(int id)
         {
-            return new System.Windows.Forms.Form { Text = "Makine " + id };
+            return null;
         }
 
         /// <summary>Picks a machine; 0 when none was chosen. Secmekicinac is kept for the callers' form of the call.</summary>

@@ -167,5 +167,22 @@ namespace LanneDex.Tests.ScreensErp
                 Assert.Equal((true, "Tamamlandı-Kapandı."), (ie.Tamamlandi == true, ie.DurumYazi));
             }
         }
+
+        // "Makineler": the project holds no machine screen, so "Aç" on a row opens no window.
+        [Fact]
+        public void MakineSatiriPencereAcmaz()
+        {
+            using (var c = new OtomasyonSistemleriEntities())
+            {
+                c.Makineler.Add(new Makineler { Kodu = "MKN-1", Adi = "Liste Makinesi", KapasiteDegeriGunluk = 240, GuncelDurum = 1 });
+                c.SaveChanges();
+            }
+            var f = ErpEkran.Ac<FormMakineler>("Makineler");
+            var v = Alan<DataGridView>(f, "dataGridViewListe");
+            v.CurrentCell = v.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Kodu"].Value.ToString() == "MKN-1").Cells["Kodu"];
+            int acik = Application.OpenForms.Count;
+            f.Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().Single(i => i.Text == "Aç").PerformClick();
+            Assert.Equal(acik, Application.OpenForms.Count);
+        }
     }
 }
