@@ -1015,6 +1015,7 @@ namespace LanneDex.SatisOtomasyonSistemi
 			dataGridViewCellStyle.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
 			dataGridView_Plasiyerliste.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle;
 			dataGridView_Plasiyerliste.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+			dataGridView_Plasiyerliste.ContextMenuStrip = contextMenuStrip1;
 			dataGridView_Plasiyerliste.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[]
 			{
 				dataGridViewTextBoxColumn5,

@@ -110,7 +110,7 @@ namespace LanneDex.Tests.ScreensSatis
             }
         }
 
-        // "Satıcı Bilgi Ekranı": "Detay Göster" on a rep's row shows that rep.
+        // "Satıcı Bilgi Ekranı": "Detay Göster" in the menu of a rep's row shows that rep.
         [Fact]
         public void SaticiSatirindanDetayGosterilir()
         {
@@ -119,7 +119,7 @@ namespace LanneDex.Tests.ScreensSatis
             {
                 var v = Alan<DataGridView>(f, "dataGridView_Plasiyerliste");
                 v.CurrentCell = v.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].Value.ToString() == "Detay Satıcı").Cells[0];
-                Olay(f, "detayGosterToolStripMenuItem_Click");
+                v.ContextMenuStrip.Items["detayGosterToolStripMenuItem"].PerformClick();
                 Assert.Equal("Detay Satıcı", Alan<TextBox>(f, "textBoxstad").Text);
             }
         }
