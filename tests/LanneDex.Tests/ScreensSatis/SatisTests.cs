@@ -115,5 +115,33 @@ namespace LanneDex.Tests.ScreensSatis
                 f.Close();
             }
         }
+
+        // "Müşteri İnceleme" opens without a customer: the code entered shows that customer's orders.
+        [Fact]
+        public void MusteriKoduGirilinceSiparisleriGosterilir()
+        {
+            fx.Sql("OtomasyonSistemleri", "INSERT INTO ST_TABLO_SIPARISFIS (TARIH,FISNO,STKOD,CARIKOD,NET,DURUMU) VALUES (GETDATE(),'MI-1','10','120.MI',50,1)");
+            using (var f = Ekran.Ac<FormMusteriIncele>("Müşteri İnceleme"))
+            {
+                Alan<TextBox>(f, "textBoxCariKodu").Text = "120.MI";
+                Alan<Button>(f, "buttonGoster").PerformClick();
+                var v = Alan<DataGridView>(f, "dataGridViewSiparisler");
+                Assert.Equal(new[] { "MI-1" }, v.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["FISNO"].Value.ToString()));
+            }
+        }
+
+        // "Satıcı Bilgi Ekranı": "Detay Göster" in the menu of a rep's row shows that rep.
+        [Fact]
+        public void SaticiSatirindanDetayGosterilir()
+        {
+            fx.Sql("OtomasyonSistemleri", "INSERT INTO ST_TABLO_KULLANICI (KODU,KULLAD,AD,AKTARIMDEPO) VALUES ('SB9','sb9','Detay Satıcı','1')");
+            using (var f = Ekran.Ac<Form>("Satıcı Bilgi Ekranı"))
+            {
+                var v = Alan<DataGridView>(f, "dataGridView_Plasiyerliste");
+                v.CurrentCell = v.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].Value.ToString() == "Detay Satıcı").Cells[0];
+                v.ContextMenuStrip.Items["detayGosterToolStripMenuItem"].PerformClick();
+                Assert.Equal("Detay Satıcı", Alan<TextBox>(f, "textBoxstad").Text);
+            }
+        }
     }
 }
