@@ -144,6 +144,8 @@ namespace DevExpress.Spreadsheet
         public Worksheet this[string name] => Find(w => w.Name == name);
         internal Calisma Kitap;
         internal Worksheet Add(string name) { var w = new Worksheet(name) { Kitap = Kitap }; Add(w); return w; }
+        /// <summary>A workbook keeps at least one worksheet: removing the last one is refused.</summary>
+        public new void RemoveAt(int index) { if (Count == 1) throw new InvalidOperationException("The workbook must keep at least one worksheet."); base.RemoveAt(index); }
     }
 
     public interface IWorkbook

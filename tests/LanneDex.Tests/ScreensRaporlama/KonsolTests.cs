@@ -155,5 +155,26 @@ namespace LanneDex.Tests.ScreensRaporlama
             Assert.Equal("U-M", r["UreticiKodu"]);
             Assert.Equal(3.0, Convert.ToDouble(r["Miktar"]));
         }
-    }
+
+        /// <summary>The finance balance calendar on the first sheet: an outflow of 100 on day 2 and an inflow of 40 on day 3 give running balances 0, -100, -60.</summary>
+        [Fact]
+        public void FinansDenge_TakvimSayfasindaGunlukDenge()
+        {
+            DateTime gun = DateTime.Today.AddYears(2).AddDays(17);
+            using (var c = new SeltaNo.OtomasyonSistemleriEntities())
+            {
+                c.DigerOdemeVeAlacaklar.Add(new SeltaNo.DigerOdemeVeAlacaklar { Tarih = gun.AddDays(1), Aciklama = "Kira", Odeme = 100, Alacak = 0 });
+                c.DigerOdemeVeAlacaklar.Add(new SeltaNo.DigerOdemeVeAlacaklar { Tarih = gun.AddDays(2), Aciklama = "Hibe", Odeme = 0, Alacak = 40 });
+                c.SaveChanges();
+            }
+            FormYoneticiKonsoluFinansDenge form = Ekran.Ac<FormYoneticiKonsoluFinansDenge>("Yönetici Konsolu Finans Denge Raporu");
+            foreach (var secim in form.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Where(a => a.FieldType == typeof(DevExpress.XtraEditors.CheckEdit)))
+                ((DevExpress.XtraEditors.CheckEdit)secim.GetValue(form)).Checked = secim.Name == "checkEditDigerOdemeler";
+            Yansima.Alan<DevExpress.XtraEditors.DateEdit>(form, "dateEdit1").DateTime = gun;
+            Yansima.Alan<DevExpress.XtraEditors.DateEdit>(form, "dateEdit2").DateTime = gun.AddDays(3);
+            Yansima.Olay(form, "simpleButtonRaporla_Click");
+            DevExpress.Spreadsheet.Worksheet sayfa = Yansima.Alan<DevExpress.XtraSpreadsheet.SpreadsheetControl>(form, "spreadsheetControl1").Document.Worksheets[0];
+            Assert.Equal(new[] { 0.0, -100.0, -60.0 }, new[] { "Q3", "Q4", "Q5" }.Select(h => sayfa.Cells[h].Value.NumericValue));
+        }
+}
 }
