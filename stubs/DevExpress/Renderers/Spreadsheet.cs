@@ -131,7 +131,8 @@ namespace DevExpress.Spreadsheet
         internal DataTable Tablo()
         {
             var dolu = DoluHucreler.ToList(); var t = new DataTable(Name);
-            int sonKolon = dolu.Count == 0 ? 0 : dolu.Max(h => h.Kolon1), sonSatir = dolu.Count == 0 ? 0 : dolu.Max(h => h.Satir1);
+            // One empty row and column past the filled cells, to type into.
+            int sonKolon = dolu.Count == 0 ? 0 : dolu.Max(h => h.Kolon1) + 1, sonSatir = dolu.Count == 0 ? 0 : dolu.Max(h => h.Satir1) + 1;
             for (int c = 0; c <= sonKolon; c++) t.Columns.Add(KolonAdi(c));
             for (int r = 0; r <= sonSatir; r++) t.Rows.Add(new object[sonKolon + 1]);
             foreach (var h in dolu) { var v = h.Value; var nf = Kolon(h.Kolon1).NumberFormat; t.Rows[h.Satir1][h.Kolon1] = v.IsNumeric && !string.IsNullOrEmpty(nf) && nf.Contains("0") ? v.NumericValue.ToString(nf.Contains(".") ? "N2" : "N0") : v.TextValue; }
@@ -240,17 +241,39 @@ namespace DevExpress.Spreadsheet.Functions
 
 namespace DevExpress.XtraSpreadsheet
 {
-    /// <summary>Shows the first worksheet's cells in a plain grid.</summary>
+    /// <summary>Shows the first worksheet's cells in a plain grid; what the user types in it goes into the cell (a value, or a formula when it starts with =).</summary>
     public class SpreadsheetControl : UserControl, System.ComponentModel.ISupportInitialize
     {
-        readonly DataGridView grid = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false };
+        readonly DataGridView grid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false };
         readonly DevExpress.Spreadsheet.IWorkbook belge = new DevExpress.Spreadsheet.Calisma(); readonly DevExpress.Renderers.Bosta yenileme;
-        public SpreadsheetControl() { Controls.Add(grid); yenileme = new DevExpress.Renderers.Bosta(Yenile); }
+        object onceki; bool duzenleniyor;
+        public SpreadsheetControl()
+        {
+            Controls.Add(grid); yenileme = new DevExpress.Renderers.Bosta(Yenile);
+            grid.CellBeginEdit += (s, e) => { duzenleniyor = true; onceki = grid[e.ColumnIndex, e.RowIndex].Value; };
+            grid.CellEndEdit += (s, e) => { if (duzenleniyor) { duzenleniyor = false; Yaz(e.RowIndex, e.ColumnIndex); } };
+        }
         /// <summary>The workbook; the grid shows its first sheet again once the code that used it is done.</summary>
         public DevExpress.Spreadsheet.IWorkbook Document { get { yenileme.Planla(); return belge; } }
         public void BeginInit() { }
         public void EndInit() { }
         protected override void OnVisibleChanged(EventArgs e) { base.OnVisibleChanged(e); Yenile(); }
-        void Yenile() { if (!IsDisposed && belge.Worksheets.Count > 0) grid.DataSource = belge.Worksheets[0].Tablo(); }
+        void Yenile()
+        {
+            if (IsDisposed || belge.Worksheets.Count == 0) return;
+            var yer = grid.CurrentCellAddress;
+            grid.DataSource = belge.Worksheets[0].Tablo();
+            if (yer.Y >= 0 && yer.Y < grid.RowCount && yer.X >= 0 && yer.X < grid.ColumnCount) grid.CurrentCell = grid[yer.X, yer.Y];
+        }
+
+        void Yaz(int satir, int kolon)
+        {
+            object yeni = grid[kolon, satir].Value;
+            if (Equals(yeni, onceki)) return;
+            var h = belge.Worksheets[0].Hucre(satir, kolon); string y = Convert.ToString(yeni);
+            if (y.StartsWith("=")) h.Formula = y;
+            else h.Value = y == "" ? DevExpress.Spreadsheet.CellValue.FromObject(null) : double.TryParse(y, NumberStyles.Any, CultureInfo.CurrentCulture, out var d) ? d : (DevExpress.Spreadsheet.CellValue)y;
+            BeginInvoke((Action)Yenile);
+        }
     }
 }

@@ -1,7 +1,9 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Windows.Forms;
 using LanneDex.ExcelReportEngine;
+using LanneDex.Tests.ScreensSatis;
 using LanneDex.Tests.Start;
 using Xunit;
 
@@ -39,6 +41,31 @@ namespace LanneDex.Tests.ScreensOzelRapor
                 Assert.Equal(70.0, t.Rows[0]["Bakiye"]);
                 Assert.Equal(70.0, t.Rows[0]["Vadesi Geçen Tutar"]);
                 Assert.Equal(0.0, t.Rows[1]["Vadesi Geçen Tutar"]);
+            }
+        }
+
+        /// <summary>Types the text into the engine's grid cell as a user does and lets the grid show the sheet again.</summary>
+        static DataGridView Yaz(FormExcelReportEngine form, int satir, int kolon, string metin)
+        {
+            DataGridView grid = Yansima.Alan<DevExpress.XtraSpreadsheet.SpreadsheetControl>(form, "spreadsheetControl1").Controls.OfType<DataGridView>().Single();
+            grid.CurrentCell = grid[kolon, satir];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = metin;
+            grid.EndEdit();
+            Application.DoEvents();
+            return grid;
+        }
+
+        // A bank-line sum typed as an ENGINE_ formula is calculated: the uncancelled lines of March.
+        [Fact]
+        public void YazilanEngineFormuluHesaplanir()
+        {
+            Kutuphanem.sqlsorgularım.sqlkomutcalistir("INSERT INTO LG_001_01_BNFLINE (TRNET, CANCELLED, DATE_) VALUES (150, 0, '2031-03-05'), (25, 0, '2031-03-20'), (99, 1, '2031-03-06'), (7, 0, '2031-04-01')");
+            using (var form = Ekran.Ac<FormExcelReportEngine>("Excel Rapor Geliştirme"))
+            {
+                DataGridView grid = Yaz(form, 0, 0, "=ENGINE_LOGOBANKAHAREKETGETIR(\"01.03.2031\";\"31.03.2031\";1;1;1)");
+                Assert.Equal(175.0, Yansima.Alan<DevExpress.XtraSpreadsheet.SpreadsheetControl>(form, "spreadsheetControl1").Document.Worksheets[0].Cells["A1"].Value.NumericValue);
+                Assert.Equal("175", grid[0, 0].Value);
             }
         }
     }
