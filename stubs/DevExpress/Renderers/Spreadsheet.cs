@@ -113,7 +113,8 @@ namespace DevExpress.Spreadsheet
                     arglar.Add(a.Groups[1].Success ? a.Groups[1].Value : a.Groups[2].Success ? DevExpress.Spreadsheet.Functions.ParameterValue.Aralik(Aralik(a.Groups[2].Value))
                         : a.Groups[3].Success ? (DevExpress.Spreadsheet.Functions.ParameterValue)(((Cell)Aralik(a.Groups[3].Value)).Formula != null ? Hesapla((Cell)Aralik(a.Groups[3].Value), yol) : ((Cell)Aralik(a.Groups[3].Value)).HamDeger)
                         : double.Parse(a.Groups[4].Value.Replace(',', '.'), CultureInfo.InvariantCulture));
-                var sonuc = f.Evaluate(arglar, new DevExpress.Spreadsheet.Functions.EvaluationContext());
+                DevExpress.Spreadsheet.Functions.ParameterValue sonuc;
+                try { sonuc = f.Evaluate(arglar, new DevExpress.Spreadsheet.Functions.EvaluationContext()); } catch { sonuc = "#VALUE!"; }
                 yol.Remove(h);
                 return sonuc.IsNumeric ? (CellValue)sonuc.NumericValue : sonuc.TextValue;
             }

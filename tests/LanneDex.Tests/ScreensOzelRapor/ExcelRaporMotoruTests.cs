@@ -68,5 +68,16 @@ namespace LanneDex.Tests.ScreensOzelRapor
                 Assert.Equal("175", grid[0, 0].Value);
             }
         }
-    }
+
+        // A custom function that throws (here called without its required arguments) leaves an error value in its cell.
+        [Fact]
+        public void HataVerenFonksiyonHucreyeHataDegeriYazar()
+        {
+            using (var form = Ekran.Ac<FormExcelReportEngine>("Excel Rapor Geliştirme"))
+            {
+                DataGridView grid = Yaz(form, 0, 0, "=ENGINE_LOGOBANKAHAREKETGETIR()");
+                Assert.Equal("#VALUE!", grid[0, 0].Value);
+            }
+        }
+}
 }
