@@ -155,8 +155,6 @@ namespace LanneDex.Raporlama_Sistemi
             Text = "Satış Geçen Yıl Mukayese Konsolu";
             Load += FormRaporlamaYoneticiKonsoluSatisMukayese_Load;
             simpleButtonYeniRaporla.Click += simpleButtonYeniRaporla_Click;
-            Load += FormRaporlamaYoneticiKonsoluSatisMukayese_Load;
-            simpleButtonYeniRaporla.Click += simpleButtonYeniRaporla_Click;
         }
 
         static FlowLayoutPanel Grup(params Control[] kontroller)
