@@ -21,7 +21,7 @@ namespace UnityObjects
 
     /// <summary>
     /// The host session: Connect, then UserLogin, then CompanyLogin. Posted objects are kept in Kayitlar
-    /// for the life of the application object.
+    /// for the life of the application object, and in Defter, the host's book that every session reads (Read).
     /// </summary>
     public class UnityApplication : IUnityApplication
     {
@@ -30,7 +30,8 @@ namespace UnityObjects
         int firmaNo;
         string sonHata = "";
         readonly Dictionary<DataObjectType, int> sayaclar = new Dictionary<DataObjectType, int>();
-        int sonLogicalRef;
+        static int sonLogicalRef;
+        internal static readonly List<Data> Defter = new List<Data>();
         public List<Data> Kayitlar { get; } = new List<Data>();
         public bool ForWebUse { get; set; }
         internal bool FirmayaGirildi => firmaNo > 0;
@@ -77,7 +78,7 @@ namespace UnityObjects
             return n.ToString("D8");
         }
 
-        internal int YeniLogicalRef() { return ++sonLogicalRef; }
+        internal int YeniLogicalRef() { return System.Threading.Interlocked.Increment(ref sonLogicalRef); }
     }
 
     /// <summary>One business object. Post checks the fields of the table below and records the object;
@@ -151,10 +152,20 @@ namespace UnityObjects
             Field no = DataFields.FieldByName("NUMBER");
             if (Bos(no.Value)) no.Value = uygulama.YeniNumara(Tur);
             Field referans = DataFields.FieldByName("INTERNAL_REFERENCE");
-            int kayit = KayitSirasi(referans.Value);
-            if (kayit >= 0) { uygulama.Kayitlar[kayit] = this; return true; }
-            referans.Value = uygulama.YeniLogicalRef();
-            uygulama.Kayitlar.Add(this);
+            lock (UnityApplication.Defter)
+            {
+                int kayit = KayitSirasi(UnityApplication.Defter, referans.Value);
+                if (kayit >= 0)
+                {
+                    UnityApplication.Defter[kayit] = this;
+                    int oturumda = KayitSirasi(uygulama.Kayitlar, referans.Value);
+                    if (oturumda >= 0) uygulama.Kayitlar[oturumda] = this;
+                    return true;
+                }
+                referans.Value = uygulama.YeniLogicalRef();
+                uygulama.Kayitlar.Add(this);
+                UnityApplication.Defter.Add(this);
+            }
             return true;
         }
 
@@ -162,18 +173,21 @@ namespace UnityObjects
         public bool Read(int DataReference)
         {
             New();
-            int kayit = KayitSirasi(DataReference);
-            if (!uygulama.FirmayaGirildi || kayit < 0)
+            lock (UnityApplication.Defter)
             {
-                ErrorDesc = "Kayıt okunamadı: " + DataReference;
-                return false;
+                int kayit = KayitSirasi(UnityApplication.Defter, DataReference);
+                if (!uygulama.FirmayaGirildi || kayit < 0)
+                {
+                    ErrorDesc = "Kayıt okunamadı: " + DataReference;
+                    return false;
+                }
+                DataFields = UnityApplication.Defter[kayit].DataFields.Kopya();
             }
-            DataFields = uygulama.Kayitlar[kayit].DataFields.Kopya();
             return true;
         }
 
-        int KayitSirasi(object referans) =>
-            uygulama.Kayitlar.FindIndex(k => k.Tur == Tur && Equals(k.DataFields.Bul("INTERNAL_REFERENCE")?.Value, referans));
+        int KayitSirasi(List<Data> kayitlar, object referans) =>
+            kayitlar.FindIndex(k => k.Tur == Tur && Equals(k.DataFields.Bul("INTERNAL_REFERENCE")?.Value, referans));
 
         static bool Bos(object deger) { return deger == null || deger is DBNull || (deger is string s && s.Trim().Length == 0); }
 

@@ -56,7 +56,8 @@ namespace LanneDex.Tests.ScreensSatis
             Assert.Equal("B3", ini.IniReadValue("Siparisparam2", "magaza"));
         }
     
-        // Wincor: the day's POS sales of a register are posted to Logo as one retail invoice of the register's customer.
+        // Wincor: the day's POS sales of a register are posted to Logo as one retail invoice of the register's customer; when the
+        // day's invoice stands twice in Logo, "Mükerrerleri Sil" cancels the later one.
         [Fact]
         public void WincorSatislariLogoyaAktarilir()
         {
@@ -76,8 +77,28 @@ namespace LanneDex.Tests.ScreensSatis
                 Assert.Contains("W9" + System.DateTime.Today.ToString("yyyyMMdd") + " Logoya aktarıldı.", sonuc);
                 var satis = (System.Data.DataTable)Alan<DevExpress.XtraGrid.GridControl>(f, "gridControlKasa").DataSource;
                 Assert.Equal("WM1", satis.Rows[0]["MalzemeKodu"]);
+
+                // The transfer again (Logo's invoice table had no row for it yet), then both invoices as Logo lists them.
+                int ilk = Referans(f);
+                Olay(f, "simpleButtonAktar_Click");
+                for (int i = 0; i < 200 && !aktar.Enabled; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                int ikinci = Referans(f);
+                string belge = "W9" + System.DateTime.Today.ToString("yyyyMMdd");
+                fx.Sql("LOGO", "INSERT INTO LG_001_01_INVOICE (LOGICALREF,CANCELLED,DATE_,DOCODE) VALUES (" + ilk + ",0,'" + gun + "','" + belge + "'),(" + ikinci + ",0,'" + gun + "','" + belge + "')");
+                var sil = Alan<DevExpress.XtraEditors.SimpleButton>(f, "simpleButtonsil");
+                Olay(f, "simpleButtonsil_Click");
+                for (int i = 0; i < 200 && !sil.Enabled; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                Assert.Contains(belge + " mükerrer fatura iptal edildi.", Alan<ListBox>(f, "listBoxSonuc").Items.Cast<string>());
+                var iptal = Unity(f).NewDataObject(UnityObjects.DataObjectType.doSalesInvoice);
+                Assert.True(iptal.Read(ikinci));
+                Assert.Equal(1, iptal.DataFields.FieldByName("CANCELLED").Value);
             }
         }
+
+        // The form's last Logo session, and the reference of the invoice it posted.
+        static UnityObjects.UnityApplication Unity(FormWincorAktarim f) => Alan<UnityObjects.UnityApplication>(Alan<SellaRix.LobjectYeni>(f, "lobject"), "unity");
+
+        static int Referans(FormWincorAktarim f) => (int)Unity(f).Kayitlar.Last().DataFields.FieldByName("INTERNAL_REFERENCE").Value;
 
         // The Wincor parameters name the stand-in's WINCOR (main) and WINCORPOS (transactions) databases.
         void WincorParametresi()
