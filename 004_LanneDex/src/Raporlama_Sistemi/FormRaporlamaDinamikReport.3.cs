@@ -25,24 +25,6 @@ namespace LanneDex.Raporlama_Sistemi
             gridLookUpCariler.Enabled = listBoxControlCariler.Enabled = checkBoxCariHesapFiltre.Checked;
         }
 
-        /// <summary>Seçilen cari "Kodu;Adı" olarak listeye eklenir; raporla ';' öncesini okur.</summary>
-        private void simpleButtonEkle_Click(object sender, EventArgs e)
-        {
-            if (Convert.ToString(gridLookUpCariler.EditValue) == "") return;
-            string kod = gridLookUpCariler.EditValue.ToString();
-            DataTable cariler = gridLookUpCariler.Properties.DataSource as DataTable;
-            DataRow[] satir = cariler == null ? new DataRow[0] : cariler.Select("Kodu='" + kod.Replace("'", "''") + "'");
-            string oge = kod + ";" + (satir.Length > 0 ? satir[0]["Adi"].ToString() : "");
-            if (!listBoxControlCariler.Items.Contains(oge))
-                listBoxControlCariler.Items.Add(oge);
-        }
-
-        private void simpleButtonCikar_Click(object sender, EventArgs e)
-        {
-            if (listBoxControlCariler.SelectedIndex >= 0)
-                listBoxControlCariler.Items.RemoveAt(listBoxControlCariler.SelectedIndex);
-        }
-
         MemoryStream Dizayn()
         {
             MemoryStream akis = new MemoryStream();

@@ -90,7 +90,8 @@ namespace LanneDex.Raporlama_Sistemi
             simpleButtonRapor.Click += simpleButtonRapor_Click;
             checkBox1.CheckedChanged += checkBox1_CheckedChanged;
             checkBoxCariHesapFiltre.CheckedChanged += checkBoxCariHesapFiltre_CheckedChanged;
-            simpleButtonEkle.Click += simpleButtonEkle_Click; simpleButtonCikar.Click += simpleButtonCikar_Click;
+            simpleButtonEkle.Click += (s, e) => DinamikRaporOrtak.CariEkle(gridLookUpCariler, listBoxControlCariler);
+            simpleButtonCikar.Click += (s, e) => DinamikRaporOrtak.CariCikar(listBoxControlCariler);
             simpleButtonKaydet.Click += simpleButtonKaydet_Click; simpleButton1.Click += simpleButton1_Click;
             simpleButtonAc.Click += simpleButtonAc_Click; listView1.DoubleClick += simpleButtonAc_Click; simpleButtonSil.Click += simpleButtonSil_Click;
         }

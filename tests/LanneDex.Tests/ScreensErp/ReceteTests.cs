@@ -25,12 +25,6 @@ namespace LanneDex.Tests.ScreensErp
 
         public void Dispose() => ErpEkran.Kapat();
 
-        // The plain editor (FormUretimRecetesiYeni) keeps its members in the recipe editor it derives from.
-        const System.Reflection.BindingFlags Her = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
-        static Type Tur(object o) => o is FormUretimRecetesiKg ? typeof(FormUretimRecetesiKg) : o.GetType();
-        static T Alan<T>(object o, string ad) => (T)Tur(o).GetField(ad, Her).GetValue(o);
-        static void Olay(object o, string ad) => Tur(o).GetMethod(ad, Her).Invoke(o, new object[] { null, EventArgs.Empty });
-
         static UretimReceteleri Recete(string no) { using (var c = new OtomasyonSistemleriEntities()) return c.UretimReceteleri.Single(r => r.No == no); }
 
         static decimal[] Fiyatlar(int receteId) { using (var c = new OtomasyonSistemleriEntities()) return c.UretimReceteDetaylari.Where(d => d.ReceteId == receteId).Select(d => d.BrmFiyati ?? 0).ToArray(); }

@@ -78,11 +78,18 @@ namespace LanneDex.Tests.Start
     {
         const BindingFlags Her = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
-        public static T Alan<T>(object o, string ad) => (T)o.GetType().GetField(ad, Her).GetValue(o);
+        /// <summary>The member in the object's own type or, failing that, in the types it derives from.</summary>
+        static T Bul<T>(object o, Func<Type, T> uye) where T : class
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType) if (uye(t) is T m) return m;
+            return null;
+        }
 
-        public static void AlanYaz(object o, string ad, object deger) => o.GetType().GetField(ad, Her).SetValue(o, deger);
+        public static T Alan<T>(object o, string ad) => (T)Bul(o, t => t.GetField(ad, Her)).GetValue(o);
 
-        public static object Cagir(object o, string ad, params object[] a) => o.GetType().GetMethod(ad, Her).Invoke(o, a);
+        public static void AlanYaz(object o, string ad, object deger) => Bul(o, t => t.GetField(ad, Her)).SetValue(o, deger);
+
+        public static object Cagir(object o, string ad, params object[] a) => Bul(o, t => t.GetMethod(ad, Her)).Invoke(o, a);
 
         public static object Olay(object o, string ad) => Cagir(o, ad, null, EventArgs.Empty);
     }
