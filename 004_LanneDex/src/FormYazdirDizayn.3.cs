@@ -8,7 +8,8 @@ namespace LanneDex
     /// <summary>
     /// What the callers set (the module and document type asked for, the document's record id, quick print) and the
     /// screen's buttons: each builds the chosen document of the production order into a fresh report. The project
-    /// holds the production order's documents only (no module named, Gelenmodul 0); for another module (1 item
+    /// holds the production order's documents only (no module named, Gelenmodul 0; GelenTur picks the document in the
+    /// list, as the order's Yazdır and Packing List buttons ask); for another module (1 item
     /// labels, 3 and 9 recipes) the screen offers no document.
     /// </summary>
     public partial class FormYazdirDizayn
@@ -40,6 +41,8 @@ namespace LanneDex
                 comboBoxBelge.Parent.Enabled = false;
                 return;
             }
+            if (GelenTur > 0 && GelenTur < comboBoxBelge.Items.Count)
+                comboBoxBelge.SelectedIndex = GelenTur;
             if (hizliyazdir)
             {
                 BeginInvoke(new MethodInvoker(() => { buttonYazdir.PerformClick(); Close(); }));

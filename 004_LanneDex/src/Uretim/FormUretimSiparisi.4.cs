@@ -22,6 +22,18 @@ namespace LanneDex.Uretim
             textEditDovizliGenelTutar.Text = Topla("DovizliGenel").ToString();
         }
 
+        /// <summary>Opens the print screen on this order with the document its button names: 0 packing list, 1 proforma and commercial invoice.</summary>
+        private void BelgeYazdir(int belge)
+        {
+            FormYazdirDizayn yazdirmaDizayn = new FormYazdirDizayn();
+            yazdirmaDizayn.Gelenmodul = 0;
+            yazdirmaDizayn.GelenTur = belge;
+            yazdirmaDizayn.GelenYazdırilacakBelgeFisId = gelenid;
+            yazdirmaDizayn.hizliyazdir = false;
+            yazdirmaDizayn.MdiParent = MdiParent;
+            yazdirmaDizayn.Show();
+        }
+
         /// <summary>Shows the requested documents (Evraklistesi) in their grid.</summary>
         private void EvraktipiListele()
         {

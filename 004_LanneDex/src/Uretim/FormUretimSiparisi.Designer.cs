@@ -277,6 +277,10 @@ namespace LanneDex.Uretim
             gridColumn64 = new GridColumn();
             Load += FormUretimSiparisi_Load;
             simpleButtonKaydet.Click += simpleButtonKaydet_Click;
+            simpleButtonYazdir.Text = "Yazdır";
+            simpleButtonYazdir.Click += (s, e) => BelgeYazdir(1);
+            simpleButtonPackingList.Text = "Packing List";
+            simpleButtonPackingList.Click += (s, e) => BelgeYazdir(0);
             Text = "FormUretimSiparisi";
             ClientSize = new System.Drawing.Size(1000, 600);
             Tasarim.Yerlestir(this);

@@ -107,9 +107,10 @@ namespace LanneDex.Tests.ScreensErp
                 Assert.Equal(7, c.DisTicaretSevkGiderKalemleri.Single(k => k.Kodu == "NAV-1").Sira);
         }
 
-        // The packing list of an export order: the preview shows the order's packing rows with their item.
+        // An order's Packing List and Yazdır buttons open the print screen on that order: the packing list preview shows
+        // the order's packing rows with their item, the proforma its lines.
         [Fact]
-        public void PackingListOnizlemesiPaketSatirlariniGosterir()
+        public void SiparisBelgeleriSiparisEkranindanOnizlenir()
         {
             FormMenu.AktifKullanici = fx.Kullanici("ali");
             int siparisId;
@@ -118,20 +119,30 @@ namespace LanneDex.Tests.ScreensErp
                 var s = new UretimSiparisi { FisNo = "PL-1", CariAdi = "Packing Alıcı", Tarih = DateTime.Today };
                 c.UretimSiparisi.Add(s);
                 c.SaveChanges();
-                var d = new UretimSiparisDetaylari { UretimSiparisId = s.Id, MalzemeKodu = "PL-U", MalzemeAdi = "Paketli Mal", Miktar = 5 };
-                c.UretimSiparisDetaylari.Add(d);
-                c.SaveChanges();
-                c.DisTicaretPackingDetails.Add(new DisTicaretPackingDetails { UretimSiparisId = s.Id, DetayId = d.Id, BatchNo = "B-77", PaletSayisi = 2, NetAgirlik = 100, BrutAgirlik = 110 });
+                foreach (var (kodu, batch, fiyat) in new[] { ("PL-U", "B-77", 12m), ("PL-V", "B-78", 15m) })
+                {
+                    var d = new UretimSiparisDetaylari { UretimSiparisId = s.Id, MalzemeKodu = kodu, MalzemeAdi = "Paketli Mal", Miktar = 5, BirimFiyat = fiyat };
+                    c.UretimSiparisDetaylari.Add(d);
+                    c.SaveChanges();
+                    c.DisTicaretPackingDetails.Add(new DisTicaretPackingDetails { UretimSiparisId = s.Id, DetayId = d.Id, BatchNo = batch, PaletSayisi = 2, NetAgirlik = 100, BrutAgirlik = 110 });
+                }
                 c.SaveChanges();
                 siparisId = s.Id;
             }
-            var f = new FormYazdirDizayn { GelenYazdırilacakBelgeFisId = siparisId };
-            f.Show();
-            using (new Mesajlar())
-                Olay(f, "buttonOnizle_Click");
-            var onizleme = Application.OpenForms.Cast<Form>().Last(x => x.GetType().Name == "OnizlemeFormu");
-            var tablo = (System.Data.DataTable)onizleme.Controls.OfType<DataGridView>().Single().DataSource;
-            Assert.Equal(("B-77", "PL-U"), (tablo.Rows[0]["BatchNo"].ToString(), tablo.Rows[0]["MalzemeKodu"].ToString()));
+            ErpEkran.Ac<LanneDex.Uretim.FormUretimSiparisleri>("Üretim Siparişleri").Ac(siparisId);
+            var siparis = ErpEkran.Acik<LanneDex.Uretim.FormUretimSiparisi>();
+            string[] Onizle(string dugme, string alan)
+            {
+                Alan<DevExpress.XtraEditors.SimpleButton>(siparis, dugme).PerformClick();
+                var f = ErpEkran.Acik<FormYazdirDizayn>();
+                using (new Mesajlar())
+                    Olay(f, "buttonOnizle_Click");
+                var onizleme = Application.OpenForms.Cast<Form>().Last(x => x.GetType().Name == "OnizlemeFormu");
+                var tablo = (System.Data.DataTable)onizleme.Controls.OfType<DataGridView>().Single().DataSource;
+                return tablo.Rows.Cast<System.Data.DataRow>().Select(r => r[alan] + " " + r["MalzemeKodu"]).OrderBy(x => x).ToArray();
+            }
+            Assert.Equal(new[] { "B-77 PL-U", "B-78 PL-V" }, Onizle("simpleButtonPackingList", "BatchNo"));
+            Assert.Equal(new[] { "12,0000 PL-U", "15,0000 PL-V" }, Onizle("simpleButtonYazdir", "BirimFiyat"));
         }
 
         // The freight costs panel stands on the export approval screen.
