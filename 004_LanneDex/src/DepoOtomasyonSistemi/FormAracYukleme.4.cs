@@ -7,13 +7,13 @@ namespace LanneDex.DepoOtomasyonSistemi
     public partial class FormAracYukleme
     {
         /// <summary>
-        /// Yüklemeye verilmiş, henüz araca yüklenmemiş (YUKLEME_DURUM=0) belgeleri belge başına kg ve tutar toplamlarıyla
+        /// Yüklemeye verilmiş, henüz araca yüklenmemiş (YUKLEME_DURUM=0) belgeleri, her satırda yazılı belge kg ve tutarını bir kez alarak,
         /// listeler; YuklemeSekli 1 iken yalnız bu yükleme emrininkileri.
         /// </summary>
         void listeleYukleneyeVerilen()
         {
             SqlCommand komut = new SqlCommand("SELECT [Fiş No]=FISNO,[Tarih]=MIN(TARIH),[Tür]=TUR,[Cari Kodu]=CARIKOD,[Cari Adı]=MIN(CARIAD),[İl]=MIN(IL),[İlçe]=MIN(ILCE)," +
-                "[Bölge]=MIN(BOLGE),[Kg]=SUM(KG),[Tutar]=SUM(TL),[Sıra]=MIN(YUKLEMESIRASI) FROM " + FormMenu.DepoOtomasyonSistemiSqlDatabase +
+                "[Bölge]=MIN(BOLGE),[Kg]=MIN(KG),[Tutar]=MIN(TL),[Sıra]=MIN(YUKLEMESIRASI) FROM " + FormMenu.DepoOtomasyonSistemiSqlDatabase +
                 ".DBO.TBL_MOBIL_YUKLEMELER WHERE FIRMANO=@P1 AND YUKLEME_DURUM=0" + (FormMenu.YuklemeSekli == 1 ? " AND YUKLEMEEMIRID=@P2" : "") +
                 " GROUP BY FIS_LOGREF,FISNO,TUR,CARIKOD ORDER BY MIN(YUKLEMESIRASI)");
             komut.Parameters.Add("@P1", SqlDbType.VarChar).Value = FormMenu.SirketNo;

@@ -21,7 +21,8 @@ namespace LanneDex.Tests.ScreensSatis
             FormMenu.TicariProgramTuru = 1;
         }
 
-        // A not yet loaded invoice is listed with its amount; ticked and loaded, its lines go to the loading and the invoice leaves the list.
+        // A not yet loaded invoice is listed with its amount; ticked and loaded, its lines go to the loading, the invoice leaves the list
+        // and the loaded list shows it once with its amount.
         [Fact]
         public void FaturaListelenirVeYuklemeyeEklenir()
         {
@@ -31,7 +32,8 @@ namespace LanneDex.Tests.ScreensSatis
                 ",0,'" + DateTime.Today.ToString("yyyy-MM-dd") + "','YF1','','','','',250,8,0); SELECT SCOPE_IDENTITY()"));
             fx.Sql("LOGO", "INSERT INTO LG_001_ITEMS (CODE,NAME,CARDTYPE) VALUES ('YM1','Yüklenen',1)");
             int stok = Convert.ToInt32(fx.Deger("LOGO", "SELECT MAX(LOGICALREF) FROM LG_001_ITEMS"));
-            fx.Sql("LOGO", "INSERT INTO LG_001_01_STLINE (INVOICEREF,STOCKREF,CLIENTREF,LINETYPE,TRCODE,CANCELLED,AMOUNT,TOTAL,UINFO1,UINFO2,DATE_) VALUES (" + fat + "," + stok + "," + cari + ",0,8,0,5,250,1,1,'" + DateTime.Today.ToString("yyyy-MM-dd") + "')");
+            foreach (string tutar in new[] { "100", "150" })
+                fx.Sql("LOGO", "INSERT INTO LG_001_01_STLINE (INVOICEREF,STOCKREF,CLIENTREF,LINETYPE,TRCODE,CANCELLED,AMOUNT,TOTAL,UINFO1,UINFO2,DATE_) VALUES (" + fat + "," + stok + "," + cari + ",0,8,0,5," + tutar + ",1,1,'" + DateTime.Today.ToString("yyyy-MM-dd") + "')");
             using (var m = new Mesajlar())
             using (var f = new FormAracYukleme { gelenemirid = 7 })
             {
@@ -43,9 +45,10 @@ namespace LanneDex.Tests.ScreensSatis
                 satir.Cells[2].Value = "1";
                 Olay(f, "buttonSeciliYukle_Click");
                 var yuklenen = fx.Sql("LOGO", "SELECT FISNO,YUKLEME_DURUM,TUR,FIS_LOGREF FROM OtomasyonSistemleri.DBO.TBL_MOBIL_YUKLEMELER");
-                Assert.True(yuklenen.Rows.Count == 1, string.Join(",", yuklenen.Rows.Cast<System.Data.DataRow>().Select(r => string.Join("/", r.ItemArray))));
+                Assert.True(yuklenen.Rows.Count == 2, string.Join(",", yuklenen.Rows.Cast<System.Data.DataRow>().Select(r => string.Join("/", r.ItemArray))));
                 Assert.DoesNotContain(liste.Rows.Cast<DataGridViewRow>(), r => r.Cells[1].Value?.ToString() == "YF1");
-                Assert.Contains(Alan<DataGridView>(f, "dataGridViewYuklenen").Rows.Cast<DataGridViewRow>(), r => r.Cells[0].Value.ToString() == "YF1");
+                DataGridViewRow yuklenenSatir = Alan<DataGridView>(f, "dataGridViewYuklenen").Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].Value.ToString() == "YF1");
+                Assert.Equal(250.0, Convert.ToDouble(yuklenenSatir.Cells["Tutar"].Value));
             }
         }
 
