@@ -205,7 +205,6 @@ namespace LanneDex.Raporlama_Sistemi
                 try { KrediBakiye += Convert.ToDouble(item["KrediBakiye1"].ToString()); } catch { }
                 try { KrediBakiye += Convert.ToDouble(item["KrediBakiye2"].ToString()); } catch { }
                 try { KrediBakiye += Convert.ToDouble(item["KrediBakiye3"].ToString()); } catch { }
-                try { KrediBakiye += Convert.ToDouble(item["KrediBakiye3"].ToString()); } catch { }
                 try { DovizliBakiyeToplam += Convert.ToDouble(item["DövizliTicariBakiyeToplami"].ToString()); } catch { }
                 try { DovizliBakiyeUsd += Convert.ToDouble(item["DövizliTicariBakiyeUSD"].ToString()); } catch { }
                 try { DovizliBakiyeEuro += Convert.ToDouble(item["DövizliTicariBakiyeEURO"].ToString()); } catch { }

@@ -52,7 +52,8 @@ namespace LanneDex.Tests.ScreensRaporlama
             Assert.True(Yansima.Alan<DevExpress.XtraEditors.SimpleButton>(form, "simpleButtonRaporla").Enabled);
         }
 
-        /// <summary>The bank console's three panels, each set to firm 1 period 1 on its settings tab, show a bank's balance: 500 in less 200 out.</summary>
+        /// <summary>The bank console's three panels, each set to firm 1 period 1 on its settings tab, show a bank's balance (500 in less
+        /// 200 out) and its credit (10,000 drawn less 2,500 repaid).</summary>
         [Fact]
         public void BankaKonsolu_PanellerBankaBakiyesiniGosterir()
         {
@@ -64,6 +65,10 @@ namespace LanneDex.Tests.ScreensRaporlama
             object hesap = fx.Deger("LOGO", "SELECT LOGICALREF FROM LG_001_BANKACC WHERE CODE='BNK1-H'");
             fx.Sql("LOGO", "INSERT INTO LG_001_01_BNFLINE(AMOUNT,SIGN,TRANSTYPE,CANCELLED,DATE_,CAPIBLOCK_CREADEDDATE,BNACCREF) VALUES" +
                 "(500,0,1,0," + bugun + "," + bugun + "," + hesap + "),(200,1,1,0," + bugun + "," + bugun + "," + hesap + ")");
+            fx.Sql("LOGO", "INSERT INTO LG_001_BANKACC(CODE,CARDTYPE,BANKREF) VALUES('BNK1-K',2," + banka + ")");
+            object kredi = fx.Deger("LOGO", "SELECT LOGICALREF FROM LG_001_BANKACC WHERE CODE='BNK1-K'");
+            fx.Sql("LOGO", "INSERT INTO LG_001_01_BNFLINE(AMOUNT,SIGN,TRANSTYPE,CANCELLED,DATE_,CAPIBLOCK_CREADEDDATE,BNACCREF) VALUES" +
+                "(10000,0,2,0," + bugun + "," + bugun + "," + kredi + "),(2500,1,1,0," + bugun + "," + bugun + "," + kredi + ")");
             FormRaporlamaYoneticiFinansBankaKonsolu form = Ekran.Ac<FormRaporlamaYoneticiFinansBankaKonsolu>("Yönetici Konsolu Banka Durum Raporu");
             foreach (string panel in new[] { "userControlFinansBankaDurumu1", "userControlFinansBankaDurumu2", "userControlFinansBankaDurumu3" })
             {
@@ -72,7 +77,8 @@ namespace LanneDex.Tests.ScreensRaporlama
                 Yansima.Alan<DevExpress.XtraEditors.GridLookUpEdit>(p, "gridLookUpEditAktifBolum").EditValue = 1;
                 Yansima.Olay(p, "simpleButtonKaydet_Click");
                 DataTable t = (DataTable)Yansima.Alan<DevExpress.XtraGrid.GridControl>(p, "gridControl1").DataSource;
-                Assert.Equal(300.0, t.Rows.Cast<DataRow>().Single(r => (string)r["Banka Kodu"] == "BNK1")["Bakiye"]);
+                DataRow satir = t.Rows.Cast<DataRow>().Single(r => (string)r["Banka Kodu"] == "BNK1");
+                Assert.Equal((300.0, 7500.0), ((double)satir["Bakiye"], (double)satir["Kredi Bakiye"]));
             }
         }
 
