@@ -299,7 +299,7 @@ namespace LanneDex.Raporlama_Sistemi
             double returnedValue;
             string komSrg = "SELECT SUM(CHQPN.AMOUNT) FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_CSCARD CHQPN WITH(NOLOCK) WHERE ";
             komSrg += "((CHQPN.DUEDATE >= CONVERT(dateTime, '" + baslKunValue + "', 103)) AND ";
-            komSrg += "(CHQPN.DUEDATE < CONVERT(dateTime, '" + bitisKunValue + "', 103))) AND (CHQPN.DOC = 1) AND (CHQPN.CURRSTAT IN (4, 5))";
+            komSrg += "(CHQPN.DUEDATE <= CONVERT(dateTime, '" + bitisKunValue + "', 103))) AND (CHQPN.DOC = 1) AND (CHQPN.CURRSTAT IN (4, 5))";
             try
             {
                 returnedValue = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu(komSrg, false));
@@ -318,7 +318,7 @@ namespace LanneDex.Raporlama_Sistemi
             double returnedValue;
             string komSrg = "SELECT SUM(CHQPN.AMOUNT) FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_CSCARD CHQPN WITH(NOLOCK)  WHERE  ";
             komSrg += "((CHQPN.DUEDATE >= CONVERT(dateTime, '" + baslKunValue + "', 103)) AND ";
-            komSrg += "(CHQPN.DUEDATE < CONVERT(dateTime, '" + bitisKunValue + "', 103))) AND (CHQPN.DOC = 1) AND (CHQPN.CURRSTAT IN (1))";
+            komSrg += "(CHQPN.DUEDATE <= CONVERT(dateTime, '" + bitisKunValue + "', 103))) AND (CHQPN.DOC = 1) AND (CHQPN.CURRSTAT IN (1))";
             try
             {
                 returnedValue = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu(komSrg, false));

@@ -190,5 +190,22 @@ namespace LanneDex.Tests.ScreensRaporlama
             DevExpress.Spreadsheet.Worksheet sayfa = Yansima.Alan<DevExpress.XtraSpreadsheet.SpreadsheetControl>(form, "spreadsheetControl1").Document.Worksheets[0];
             Assert.Equal(new[] { 0.0, -100.0, -60.0 }, new[] { "Q3", "Q4", "Q5" }.Select(h => sayfa.Cells[h].Value.NumericValue));
         }
+
+        /// <summary>A portfolio cheque of 750 due tomorrow stands on tomorrow's row of the calendar and in the running balance after it.</summary>
+        [Fact]
+        public void FinansDenge_PortfoyCekiVadesiGunundeGorunur()
+        {
+            fx.Ayarla();
+            fx.Sql("LOGO", "INSERT INTO LG_001_01_CSCARD(AMOUNT,DOC,CURRSTAT,DUEDATE) VALUES(750,'1','1','" + DateTime.Today.AddDays(1).ToString("yyyy-MM-dd") + "')");
+            FormYoneticiKonsoluFinansDenge form = Ekran.Ac<FormYoneticiKonsoluFinansDenge>("Yönetici Konsolu Finans Denge Raporu");
+            foreach (var secim in form.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Where(a => a.FieldType == typeof(DevExpress.XtraEditors.CheckEdit)))
+                ((DevExpress.XtraEditors.CheckEdit)secim.GetValue(form)).Checked = secim.Name == "checkEditElimizdekiCekler";
+            Yansima.Alan<DevExpress.XtraEditors.DateEdit>(form, "dateEdit1").DateTime = DateTime.Today;
+            Yansima.Alan<DevExpress.XtraEditors.DateEdit>(form, "dateEdit2").DateTime = DateTime.Today.AddDays(3);
+            Yansima.Olay(form, "simpleButtonRaporla_Click");
+            fx.Sql("LOGO", "DELETE FROM LG_001_01_CSCARD WHERE AMOUNT=750");
+            DevExpress.Spreadsheet.Worksheet sayfa = Yansima.Alan<DevExpress.XtraSpreadsheet.SpreadsheetControl>(form, "spreadsheetControl1").Document.Worksheets[0];
+            Assert.Equal(new[] { 0.0, 750.0, 0.0, 750.0, 750.0 }, new[] { "G3", "G4", "G5", "Q4", "Q5" }.Select(h => sayfa.Cells[h].Value.NumericValue));
+        }
 }
 }
