@@ -165,12 +165,15 @@ namespace LanneDex.Tests.ScreensSatis
             Assert.Equal("LO0005", fx.Deger("OtomasyonSistemleri", "SELECT NETSISFISNO FROM ST_TABLO_SIPARISFIS WHERE ID=" + id));
         }
 
-        // The orders grid gets its room under the filter bar.
+        // The orders grid gets its room under the filter bar, the lines grid the larger part beside the results box.
         [Fact]
         public void SiparisIzgarasiGorunur()
         {
             using (var f = Ekran.Ac<FormGelenSiparisler>("Gelen Siparişler"))
+            {
                 Assert.True(Alan<DevExpress.XtraGrid.GridControl>(f, "gridControlSiparisler").Height > 150);
+                Assert.True(Alan<DevExpress.XtraGrid.GridControl>(f, "gridControlKalemler").Width > 2 * Alan<System.Windows.Forms.Control>(f, "groupControl1").Width);
+            }
         }
     }
 }
