@@ -16,7 +16,7 @@ namespace LanneDex.SatisOtomasyonSistemi
             splitContainerControl1.Dock = splitContainerControl2.Dock = splitContainerControl3.Dock = DockStyle.Fill;
             splitContainerControl2.Horizontal = false;
             splitContainerControl2.SplitterPosition = 400;
-            splitContainerControl3.SplitterPosition = 560;
+            splitContainerControl3.SplitterPosition = 650;
             navBarControl1.Dock = gridControlSiparisler.Dock = gridControlKalemler.Dock = listBoxControl1.Dock = DockStyle.Fill;
             splitContainerControl1.Panel1.Controls.Add(navBarControl1);
             splitContainerControl1.Panel2.Controls.Add(splitContainerControl2);

@@ -116,7 +116,7 @@ namespace LanneDex.Tests.ScreensErp
             int siparisId;
             using (var c = new OtomasyonSistemleriEntities())
             {
-                var s = new UretimSiparisi { FisNo = "PL-1", CariAdi = "Packing Alıcı", Tarih = DateTime.Today };
+                var s = new UretimSiparisi { FisNo = "PL-1", CariAdi = "Packing Alıcı", Tarih = DateTime.Today, TerminTarihi = DateTime.Today };
                 c.UretimSiparisi.Add(s);
                 c.SaveChanges();
                 foreach (var (kodu, batch, fiyat) in new[] { ("PL-U", "B-77", 12m), ("PL-V", "B-78", 15m) })
