@@ -44,6 +44,8 @@ namespace LanneDex.DepoOtomasyonSistemi
             for (int i = 0; i < basliklar.Length; i++)
                 dataGridViewYuklenmemis.Columns.Add(i == 2 ? new DataGridViewCheckBoxColumn { TrueValue = "1", FalseValue = "0" } : new DataGridViewTextBoxColumn { ReadOnly = true });
             for (int i = 0; i < basliklar.Length; i++) dataGridViewYuklenmemis.Columns[i].HeaderText = basliklar[i];
+            // Mono's check box cell keeps true/false when ticked, not the column's TrueValue/FalseValue ("1"/"0") that the load reads.
+            dataGridViewYuklenmemis.CellValueChanged += (s, e) => { if (e.ColumnIndex == 2 && e.RowIndex >= 0 && dataGridViewYuklenmemis[2, e.RowIndex].Value is bool b) dataGridViewYuklenmemis[2, e.RowIndex].Value = b ? "1" : "0"; };
             dataGridViewYuklenmemis.AllowUserToAddRows = dataGridViewYuklenen.AllowUserToAddRows = false;
             dataGridViewYuklenen.ReadOnly = true;
             SplitContainer bolme = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal };

@@ -21,7 +21,7 @@ namespace LanneDex.Tests.ScreensSatis
             FormMenu.TicariProgramTuru = 1;
         }
 
-        // A not yet loaded invoice is listed with its amount; ticked and loaded, its lines go to the loading, the invoice leaves the list
+        // A not yet loaded invoice is listed with its amount; ticked by hand and loaded, its lines go to the loading, the invoice leaves the list
         // and the loaded list shows it once with its amount.
         [Fact]
         public void FaturaListelenirVeYuklemeyeEklenir()
@@ -42,7 +42,12 @@ namespace LanneDex.Tests.ScreensSatis
                 var liste = Alan<DataGridView>(f, "dataGridViewYuklenmemis");
                 DataGridViewRow satir = liste.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[1].Value.ToString() == "YF1");
                 Assert.Equal(250.0, Convert.ToDouble(satir.Cells[8].Value));
-                satir.Cells[2].Value = "1";
+                // ticked as a click does: the check box's edit is committed
+                liste.CurrentCell = satir.Cells[2];
+                liste.BeginEdit(true);
+                ((IDataGridViewEditingCell)satir.Cells[2]).EditingCellFormattedValue = true;
+                liste.NotifyCurrentCellDirty(true);
+                liste.EndEdit();
                 Olay(f, "buttonSeciliYukle_Click");
                 var yuklenen = fx.Sql("LOGO", "SELECT FISNO,YUKLEME_DURUM,TUR,FIS_LOGREF FROM OtomasyonSistemleri.DBO.TBL_MOBIL_YUKLEMELER");
                 Assert.True(yuklenen.Rows.Count == 2, string.Join(",", yuklenen.Rows.Cast<System.Data.DataRow>().Select(r => string.Join("/", r.ItemArray))));
