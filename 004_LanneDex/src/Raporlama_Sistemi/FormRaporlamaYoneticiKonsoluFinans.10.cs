@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Drawing;
+using System.Windows.Forms;
 using DevExpress.XtraCharts;
 using Kutuphanem;
 
@@ -27,10 +28,64 @@ namespace LanneDex.Raporlama_Sistemi
             GunuGecCariToplamEkle();
         }
 
-        /// <summary>Netsis işlem tarihine göre tahsilat: cari grubu bazlı olan tek Netsis işlem tarihi raporu.</summary>
+        /// <summary>
+        /// Netsis işlem tarihine göre açık alacaklar, plasiyer bazında (tahsilatraporlaIslemLogo'nun Netsis karşılığı; hareket
+        /// ya da cari kart plasiyeri tahsilatraporla'daki gibi CariPlasiyerBazli'ya göre): 0-15 ... 90+ gün dilimleri, 30 günü
+        /// geçen, toplam bakiye; 9. hücre detay menüsünün okuduğu plasiyer kodu.
+        /// </summary>
         private void tahsilatraporlaIslem()
         {
-            tahsilatraporlaIslemCarigrup();
+            tablografik.Columns.Clear();
+            tablografik.Columns.Add("Plasiyer");
+            tablografik.Columns.Add("Tutar", typeof(double));
+            tablografik.Rows.Clear();
+            string tip = checkBoxAlicilar.Checked == checkBoxSaticilar.Checked ? "" : checkBoxAlicilar.Checked ? "'A'" : "'S','D'";
+            string cari = CariPlasiyerBazli
+                ? "CARI_KOD IN(SELECT CARI_KOD FROM TBLCASABIT WHERE PLASIYER_KODU=PLA.PLASIYER_KODU" + (tip == "" ? "" : " AND CARI_TIP IN(" + tip + ")") + ")"
+                : "PLASIYER_KODU=PLA.PLASIYER_KODU" + (tip == "" ? "" : " AND CARI_KOD IN(SELECT CARI_KOD FROM TBLCASABIT WHERE CARI_TIP IN(" + tip + "))");
+            int[] sinir = { 0, 15, 30, 45, 90 };
+            string sorgu = "SELECT [Kodu]=PLASIYER_KODU,[Adi]=DBO.TRK(PLASIYER_ACIKLAMA)";
+            for (int d = 0; d < sinir.Length; d++)
+                sorgu += ",[D" + d + "]=(SELECT SUM(BORC-KAPATILMIS_TUTAR) FROM TBLCAHAR WHERE " + cari + " AND BORC>0 AND DATEDIFF(dd,TARIH,@tarih)>" + sinir[d] +
+                    (d < sinir.Length - 1 ? " AND DATEDIFF(dd,TARIH,@tarih)<" + (sinir[d + 1] + 1) : "") + ")";
+            sorgu += ",[Total]=(SELECT SUM(BORC-ALACAK) FROM TBLCAHAR WHERE " + cari + ")";
+            sorgu += ",[Grup]=DBO.TRK(GRUPKODU) FROM TBLCARIPLASIYER PLA ORDER BY GRUPKODU,PLASIYER_KODU";
+            SqlCommand komut = new SqlCommand(sorgu);
+            komut.Parameters.AddWithValue("@tarih", dateTimePicker1.Value.Date);
+            DataTable tablo = new DataTable();
+            Datatable_islem.data_tablo_doldur_sql_d_source_met_Command_Nesne(tablo, komut, false);
+            Invoke(new EmptyDelegate(delegate
+            {
+                dataGridViewTahsilatAcik.Visible = false;
+                dataGridViewTahsilatIslemTarih.Visible = true;
+                dataGridViewTahsilatIslemTarih.Rows.Clear();
+                string grupadi = null;
+                foreach (DataRow satir in tablo.Rows)
+                {
+                    if (grupadi != satir["Grup"].ToString())
+                    {
+                        grupadi = satir["Grup"].ToString();
+                        dataGridViewTahsilatIslemTarih.Rows[dataGridViewTahsilatIslemTarih.Rows.Add()].Cells[0].Value = grupadi;
+                    }
+                    DataGridViewRow r = dataGridViewTahsilatIslemTarih.Rows[dataGridViewTahsilatIslemTarih.Rows.Add()];
+                    r.Cells[1].Value = satir["Adi"].ToString();
+                    r.Cells[9].Value = satir["Kodu"].ToString();
+                    r.Cells[10].Value = grupadi;
+                    double[] tutar = new double[sinir.Length];
+                    for (int d = 0; d < sinir.Length; d++)
+                    {
+                        tutar[d] = satir["D" + d] == DBNull.Value ? 0 : Convert.ToDouble(satir["D" + d]);
+                        if (tutar[d] != 0) r.Cells[2 + d].Value = tutar[d];
+                    }
+                    r.Cells[7].Value = tutar[2] + tutar[3] + tutar[4];
+                    r.Cells[8].Value = satir["Total"] == DBNull.Value ? 0 : Convert.ToDouble(satir["Total"]);
+                    tablografik.Rows.Add(satir["Adi"].ToString(), tutar[2] + tutar[3] + tutar[4]);
+                }
+                dataGridViewTahsilatIslemTarih.Rows[dataGridViewTahsilatIslemTarih.Rows.Add()].Cells[1].Value = "Genel Toplam";
+                for (int k = 2; k <= 8; k++)
+                    datagridislem.datagrid_sutun_alttopla(dataGridViewTahsilatIslemTarih, k, Color.GreenYellow, Color.Black, false);
+                grafikyap_datatableden(chartControl1, tablografik, ViewType.Bar);
+            }));
         }
 
         private void grafikyap_datatableden(ChartControl grafik, DataTable tablo, ViewType tur)

@@ -112,7 +112,25 @@ namespace LanneDex.Tests.ScreensRaporlama
             Assert.Contains("Genel Toplam", Satirlar(ilk, 0));
         }
 
-        [Fact(Skip = "The console starts four report threads on the library's one shared connection (first-commit design); the due-date report comes out empty in some runs")]
+        /// <summary>
+        /// Pumps the UI until the finance console's four report grids have not changed for 2 s (max 20 s): the reports that
+        /// its opening, Yenile or a filter start at once have then ended, whether they wrote their rows or failed on the
+        /// library's one shared connection.
+        /// </summary>
+        static void FinansRaporlariBitti(FormRaporlamaYoneticiKonsoluFinans form)
+        {
+            Func<string> durum = () => string.Join("|", new[] { "dataGridViewSenet", "dataGridViewGunuGecCariTop100", "dataGridViewTahsilatAcik", "dataGridViewTahsilatIslemTarih" }
+                .Select(g => string.Join(",", Satirlar(Yansima.Alan<DataGridView>(form, g), 0).Concat(Satirlar(Yansima.Alan<DataGridView>(form, g), 1)))));
+            string once = durum();
+            Stopwatch s = Stopwatch.StartNew(), sabit = Stopwatch.StartNew();
+            while (sabit.Elapsed.TotalSeconds < 2 && s.Elapsed.TotalSeconds < 20)
+            {
+                Application.DoEvents();
+                if (durum() != once) { once = durum(); sabit.Restart(); }
+            }
+        }
+
+        [Fact]
         public void FinansKonsolu_VadesiGecenAlacaklarPlasiyerBazinda()
         {
             fx.Sql("NETSIS", "INSERT INTO TBLCARIPLASIYER(PLASIYER_KODU,PLASIYER_ACIKLAMA) VALUES('PF1','Tahsilatci');" +
@@ -120,17 +138,50 @@ namespace LanneDex.Tests.ScreensRaporlama
                 "INSERT INTO TBLCAHAR(CARI_KOD,BORC,ALACAK,KAPATILMIS_TUTAR,TARIH,VADE_TARIHI,PLASIYER_KODU,SUBE_KODU) VALUES('FK1',500,0,100,'" + DateTime.Today.AddDays(-40).ToString("yyyy-MM-dd") + "','" + DateTime.Today.AddDays(-15).ToString("yyyy-MM-dd") + "','PF1',1)");
             FormRaporlamaYoneticiKonsoluFinans form = Ekran.Ac<FormRaporlamaYoneticiKonsoluFinans>("Finans Yönetici Konsolu");
             DataGridView g = Yansima.Alan<DataGridView>(form, "dataGridViewTahsilatAcik");
-            // The opening starts four reports at once on the library's one shared connection; when the due-date report
-            // has not filled the grid once the others are done, it is run again alone.
             Func<DataGridViewRow> satir = () => g.Rows.Cast<DataGridViewRow>().FirstOrDefault(x => Convert.ToString(x.Cells[1].Value) == "Tahsilatci");
-            Stopwatch s = Stopwatch.StartNew();
-            while (satir() == null && s.Elapsed.TotalSeconds < 15) Application.DoEvents();
+            FinansRaporlariBitti(form);
+            // Where the due-date report came out empty beside the others, it is run again alone.
             if (satir() == null) Yansima.Cagir(form, "tahsilatraporla");
-            DataGridViewRow r = satir();
-            Assert.NotNull(r);
-            Assert.Equal(400.0, Convert.ToDouble(r.Cells[3].Value));
+            Assert.Equal(400.0, Convert.ToDouble(satir().Cells[3].Value));
         }
-    
+
+        /// <summary>Netsis, "İşlem Tarihi" + Yenile: open debt per movement salesperson aged by transaction date, the Alıcılar filter and the detail of a row.</summary>
+        [Fact]
+        public void FinansKonsolu_IslemTarihinePlasiyerBazinda()
+        {
+            Func<int, string> gun = n => "'" + DateTime.Today.AddDays(-n).ToString("yyyy-MM-dd") + "'";
+            fx.Sql("NETSIS", "INSERT INTO TBLCARIPLASIYER(PLASIYER_KODU,PLASIYER_ACIKLAMA,GRUPKODU) VALUES('PI1','Tahsilatçı Bir',NULL),('PI2','Tahsilatçı İki','G1');" +
+                "INSERT INTO TBLCASABIT(CARI_KOD,CARI_ISIM,PLASIYER_KODU,CARI_TIP,SUBE_KODU) VALUES('IK1','Borçlu Bir','PI1','A',1),('IK2','Borçlu İki','PI2','A',1),('IK3','Satıcı','PI2','S',1);" +
+                "INSERT INTO TBLCAHAR(CARI_KOD,BORC,ALACAK,KAPATILMIS_TUTAR,TARIH,VADE_TARIHI,PLASIYER_KODU,SUBE_KODU) VALUES" +
+                "('IK1',500,0,100," + gun(45) + "," + gun(45) + ",'PI1',1),('IK1',300,0,0," + gun(35) + "," + gun(35) + ",'PI1',1)," +
+                "('IK2',1000,0,0," + gun(75) + "," + gun(75) + ",'PI2',1),('IK2',200,0,0," + gun(20) + "," + gun(20) + ",'PI2',1),('IK3',700,0,0," + gun(55) + "," + gun(55) + ",'PI2',1)");
+            FormRaporlamaYoneticiKonsoluFinans form = Ekran.Ac<FormRaporlamaYoneticiKonsoluFinans>("Finans Yönetici Konsolu");
+            DataGridView g = Yansima.Alan<DataGridView>(form, "dataGridViewTahsilatIslemTarih");
+            Func<string, DataGridViewRow> satir = ad => g.Rows.Cast<DataGridViewRow>().FirstOrDefault(x => Convert.ToString(x.Cells[1].Value) == ad);
+            FinansRaporlariBitti(form);
+            using (new ModalKapatici())
+            {
+                Yansima.Alan<RadioButton>(form, "radioButtonIslemTarihi").Checked = true;
+                Yansima.Cagir(form, "navBarItem4_LinkClicked", null, null);
+                Bekle(() => satir("Tahsilatçı İki") != null);
+                Assert.Equal(700.0, Convert.ToDouble(satir("Tahsilatçı Bir").Cells[4].Value));
+                Assert.Equal(new object[] { 200.0, 1700.0 }, new[] { satir("Tahsilatçı İki").Cells[3].Value, satir("Tahsilatçı İki").Cells[5].Value });
+                FinansRaporlariBitti(form);
+
+                // A report that collided on the library's one shared connection may still hold it; the detail gets a new
+                // one, as the program's start sets it.
+                FormMenu.BaglantilariAyarla();
+                g.CurrentCell = satir("Tahsilatçı Bir").Cells[1];
+                Yansima.Olay(form, "detayGösterToolStripMenuItem_Click");
+                DataTable detay = Application.OpenForms.OfType<FormRaporlamaYoneticiDetayGoster>().Last().GelenTablo;
+                Assert.Equal(700.0, Convert.ToDouble(detay.Select("Kodu='IK1'").Single()["31-45 Gün Açık"]));
+
+                Yansima.Alan<CheckBox>(form, "checkBoxAlicilar").Checked = true;
+                Bekle(() => Convert.ToDouble(satir("Tahsilatçı İki")?.Cells[5].Value) == 1000.0);
+                Assert.Equal(1000.0, Convert.ToDouble(satir("Tahsilatçı İki").Cells[5].Value));
+                FinansRaporlariBitti(form);
+            }
+        }
 
         /// <summary>Profitability with last-purchase costing: the sale of 3 at 10 costs 3 at the last purchase price (6) before it.</summary>
         [Fact]
