@@ -8,7 +8,7 @@ namespace Kutuphanem
     public class datagridislem
     {
         /// <summary>
-        /// Writes the sum of the column's rows above the grid's last row (the total row the caller has just added)
+        /// Writes the sum of the column's shown rows above the grid's last row (the total row the caller has just added)
         /// into that last row's cell, painted with the two colours (back, fore); kalin makes it bold.
         /// Cells that are not numbers are skipped.
         /// </summary>
@@ -20,7 +20,7 @@ namespace Kutuphanem
             double toplam = 0;
             foreach (DataGridViewRow satir in grid.Rows)
             {
-                if (satir == toplamSatir || satir.IsNewRow)
+                if (satir == toplamSatir || satir.IsNewRow || !satir.Visible)
                     continue;
                 double deger;
                 if (satir.Cells[sutun].Value != null && double.TryParse(satir.Cells[sutun].Value.ToString(), out deger))

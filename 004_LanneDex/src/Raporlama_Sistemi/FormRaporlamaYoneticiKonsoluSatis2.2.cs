@@ -59,7 +59,7 @@ namespace LanneDex.Raporlama_Sistemi
                     Squery += "and (TBLSTSABIT.GRUP_KODU NOT IN(" + FormMenu.YoneticiKonsHizmetbedelFfGrubu + ")  OR TBLSTSABIT.GRUP_KODU IS NULL)";
                 }
                 Squery += "AND (TBLSTHAR.SUBE_KODU IN (" + FormMenu.BolumNo + ")) ";
-                if (comboBoxEditNetsisSubeler.SelectedIndex != 0)
+                if (comboBoxEditNetsisSubeler.SelectedIndex > 0)
                 {
                     Squery += "AND (TBLSTHAR.SUBE_KODU IN (" + tablosube.Rows[comboBoxEditNetsisSubeler.SelectedIndex - 1][0].ToString() + ")) ";
                 }

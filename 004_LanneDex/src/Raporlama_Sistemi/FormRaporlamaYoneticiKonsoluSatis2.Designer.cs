@@ -62,10 +62,10 @@ namespace LanneDex.Raporlama_Sistemi
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
-            dataGridViewAysatis = Tablo(7, "Ay", "Bu Yıl Tutar", "Bu Yıl Miktar", "Geçen Yıl Tutar", "Geçen Yıl Miktar", "Tutar Değişim %", "Miktar Değişim %");
+            dataGridViewAysatis = Tablo(7, "Ay", "Bu Yıl Tutar", "Bu Yıl Kg", "Geçen Yıl Tutar", "Geçen Yıl Kg", "Tutar Değişim %", "Kg Değişim %");
             dataGridViewMusteriGrubu = Tablo(3, "Müşteri Grubu", "Tutar", "Nokta");
             dataGridViewTop25 = Tablo(3, "Ad", "Net Tutar", "Nokta/Ürün");
-            dataGridViewUrunSatis = Tablo(6, "Ürün", "", "", "", "Tutar", "Kodu");
+            dataGridViewUrunSatis = Tablo(6, "Ürün", "Net Tutar", "KDV Dahil", "Nokta", "Tutar", "Kodu");
             dataGridViewTop25.RowTemplate.DefaultCellStyle.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
             dateEdit1 = new DateEdit { DateTime = new DateTime(DateTime.Today.Year, 1, 1) };
             dateEdit2 = new DateEdit { DateTime = DateTime.Today };

@@ -116,9 +116,9 @@ namespace LanneDex.Raporlama_Sistemi
                 // The current-year query also accepts branch code -1. The prior-year query below
                 // accepts only FormMenu.BolumNo, so the two sides can cover different branches.
                 sorgu += "AND (TBLSTHAR.SUBE_KODU IN (" + FormMenu.BolumNo + ",-1)) ";
-                // Combo entry 0 means no extra branch filter. Entry n maps to tablosube row n-1,
+                // Combo entry 0, or none chosen (-1), means no extra branch filter. Entry n maps to tablosube row n-1,
                 // and this condition narrows the BolumNo filter above rather than replacing it.
-                if (comboBoxEditNetsisSubeler.SelectedIndex!=0)
+                if (comboBoxEditNetsisSubeler.SelectedIndex>0)
                     sorgu += "AND (TBLSTHAR.SUBE_KODU IN (" +tablosube.Rows[comboBoxEditNetsisSubeler.SelectedIndex-1][0] + ")) ";
 
                 // Only these invoice kinds pass: FTIRSIP '1' with TIPI other than 4 or 5, '2' with
@@ -241,7 +241,7 @@ namespace LanneDex.Raporlama_Sistemi
                     sorgu2 += " and (TBLSTSABIT.GRUP_KODU NOT IN(" + FormMenu.YoneticiKonsHizmetbedelFfGrubu + ")  OR TBLSTSABIT.GRUP_KODU IS NULL)";
                 }
                 sorgu2 += "AND (TBLSTHAR.SUBE_KODU IN (" + FormMenu.BolumNo + ")) ";
-                if (comboBoxEditNetsisSubeler.SelectedIndex != 0)
+                if (comboBoxEditNetsisSubeler.SelectedIndex > 0)
                     sorgu2 += "AND (TBLSTHAR.SUBE_KODU IN (" + tablosube.Rows[comboBoxEditNetsisSubeler.SelectedIndex - 1][0] + ")) ";
 
                 sorgu2 += "AND (CASE WHEN TBLFATUIRS.FTIRSIP='1' THEN (CASE  WHEN TBLFATUIRS.TIPI IN(4,5)  THEN 0 ELSE 1 END)  ";
@@ -420,7 +420,7 @@ namespace LanneDex.Raporlama_Sistemi
                 }
                 
                 sorgu1 += "AND (TBLSTHAR.SUBE_KODU IN (" + FormMenu.BolumNo + ")) ";
-                if (comboBoxEditNetsisSubeler.SelectedIndex != 0)
+                if (comboBoxEditNetsisSubeler.SelectedIndex > 0)
                     sorgu1 += "AND (TBLSTHAR.SUBE_KODU IN (" + tablosube.Rows[comboBoxEditNetsisSubeler.SelectedIndex - 1][0] + ")) ";
 
                 sorgu1 += "AND (CASE WHEN TBLFATUIRS.FTIRSIP='1' THEN (CASE  WHEN TBLFATUIRS.TIPI IN(4,5)  THEN 0 ELSE 1 END)  ";

@@ -347,7 +347,7 @@ namespace LanneDex.Raporlama_Sistemi
                 string urunnumara = dataGridViewUrunStogu.CurrentRow.Cells[0].Value.ToString();
                 // Cleared first so rows from a previously selected item do not build up.
                 tablofiltreligrup.Rows.Clear();
-                for (int i = 0; i < tablotumgrup.Rows.Count - 1; i++)
+                for (int i = 0; i < tablotumgrup.Rows.Count; i++)
                 {
                     if (tablotumgrup.Rows[i][0].ToString() == urunnumara)
                     {

@@ -13,6 +13,7 @@ namespace LanneDex.Raporlama_Sistemi
         private void tumunuraporla()
         {
             tablografikurungrubu.Rows.Clear();
+            tablotumgrup.Rows.Clear();
             dataGridViewUrunStogu.Rows.Clear();
             marqueeProgressBarControl1.Properties.Stopped = false;
             new Thread(StokDurumhesaplaLogo).Start();

@@ -43,7 +43,7 @@ namespace LanneDex.Raporlama_Sistemi
         {
             components = new System.ComponentModel.Container();
             dataGridViewUrunStogu = Tablo("Malzeme Grubu", "Brüt Stok Tutarı", "Net Stok Tutarı", "Stok Günü");
-            dataGridViewhareketgormeyenler = Tablo("Malzeme Adı", "Miktar", "Net Tutar", "Birim", "Son Satış Tarihi", "Gün", "Malzeme Kodu", "", "Malzeme Grubu");
+            dataGridViewhareketgormeyenler = Tablo("Malzeme Adı", "Miktar", "Net Tutar", "Birim", "Son Satış Tarihi", "Gün", "Malzeme Kodu", "Açıklama", "Malzeme Grubu");
             dataGridViewtop100 = Tablo("Malzeme Adı", "Net Tutar", "Brüt Tutar", "Stok Günü", "Son Satış Tarihi", "Malzeme Kodu", "Malzeme Grubu");
             dataGridViewUrunStogu.RowTemplate.DefaultCellStyle.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
             chartControl1 = new ChartControl { Dock = DockStyle.Fill };

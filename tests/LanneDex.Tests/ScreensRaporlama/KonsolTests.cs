@@ -110,6 +110,19 @@ namespace LanneDex.Tests.ScreensRaporlama
             Bekle(() => Satirlar(urun, 0).Contains("Genel Toplam") && Satirlar(ilk, 0).Contains("Genel Toplam"));
             Assert.Contains("Genel Toplam", Satirlar(urun, 0));
             Assert.Contains("Genel Toplam", Satirlar(ilk, 0));
+            if (form is FormRaporlamaYoneticiKonsoluSatisMukayese)
+                Assert.DoesNotContain(new[] { "dataGridViewTop25", "dataGridViewPlasiyerSatis", "dataGridViewUrunSatis", "dataGridViewIlIlce" }.SelectMany(a => Yansima.Alan<DataGridView>(form, a).Columns.Cast<DataGridViewColumn>()), c => c.HeaderText == "");
+        }
+
+        /// <summary>Sales console 2's monthly grid names the weight it shows this year and last year (Kg) apart.</summary>
+        [Fact]
+        public void SatisKonsolu2_AylikKgKolonlariAyri()
+        {
+            DataGridView ay = Yansima.Alan<DataGridView>(Ekran.Ac<FormRaporlamaYoneticiKonsoluSatis2>("Satış Yönetici Konsolu 2"), "dataGridViewAysatis");
+            Bekle(() => ay.Rows.Count == 12);
+            Assert.Contains("Kg", ay.Columns[2].HeaderText);
+            Assert.Contains("Kg", ay.Columns[4].HeaderText);
+            Assert.NotEqual(ay.Columns[2].HeaderText, ay.Columns[4].HeaderText);
         }
 
         /// <summary>
@@ -257,6 +270,19 @@ namespace LanneDex.Tests.ScreensRaporlama
             fx.Sql("LOGO", "DELETE FROM LG_001_01_CSCARD WHERE AMOUNT=750");
             DevExpress.Spreadsheet.Worksheet sayfa = Yansima.Alan<DevExpress.XtraSpreadsheet.SpreadsheetControl>(form, "spreadsheetControl1").Document.Worksheets[0];
             Assert.Equal(new[] { 0.0, 750.0, 0.0, 750.0, 750.0 }, new[] { "G3", "G4", "G5", "Q4", "Q5" }.Select(h => sayfa.Cells[h].Value.NumericValue));
+        }
+
+        /// <summary>A user without admin and company-change rights: the screen empties the company and branch choices, and its month report runs with no branch filter (and, as before, no comparison) instead of ending the program.</summary>
+        [Fact]
+        public void SatisKonsolu2_YetkisizKullaniciAcincaProgramSurer()
+        {
+            FormMenu.AktifKullanici = fx.Kullanici("veli");
+            FormMenu.AktifKullanici.SirketDegistirmeYetkisi = false;
+            FormRaporlamaYoneticiKonsoluSatis2 form = Ekran.Ac<FormRaporlamaYoneticiKonsoluSatis2>("Satış Yönetici Konsolu 2");
+            Assert.Equal(-1, Yansima.Alan<DevExpress.XtraEditors.ComboBoxEdit>(form, "comboBoxEditNetsisSubeler").SelectedIndex);
+            // The opening runs the month report on a thread of its own, whose exception ends the program; the test host
+            // keeps such an exception silent, so the report is run here on the test's thread, where it would show.
+            Yansima.Cagir(form, "AySatishesapla");
         }
 }
 }

@@ -97,6 +97,54 @@ namespace LanneDex.Tests.ScreensRaporlama
             Assert.Equal("3,5", Yansima.Alan<DevExpress.XtraEditors.TextEdit>(form, "textEditambarlar").Text);
             Assert.Equal("M001", Yansima.Alan<DevExpress.XtraEditors.TextEdit>(form, "textEditKodbaslangici").Text);
         }
+
+        /// <summary>The stock console on group SKG1 (SK1 unsold for 30 days, 5 at 12; SK2) and SKG2 (SK3 unsold, 10 at 20; SK4, SK5): each Raporla
+        /// lists the five items in "İlk 100", the first group's not-moved items total its one item, and the second group's stock detail lists all three.</summary>
+        [Fact]
+        public void StokKonsolu_Ilk100GrupHareketGormeyenToplamiVeStokDetayi()
+        {
+            string bugun = DateTime.Today.ToString("yyyy-MM-dd"), once = DateTime.Today.AddDays(-30).ToString("yyyy-MM-dd"), r = "(SELECT MAX(LOGICALREF) FROM LG_001_ITEMS)";
+            fx.Sql("LOGO", "INSERT INTO LG_001_SPECODES(SPECODE,DEFINITION_,CODETYPE,SPECODETYPE) VALUES('SKG1','Stok Grup Bir',4,0),('SKG2','Stok Grup İki',4,0)");
+            foreach (var m in new[] { ("SK1", "SKG1", 6, 12, once), ("SK2", "SKG1", 3, 1, bugun), ("SK3", "SKG2", 11, 20, once), ("SK4", "SKG2", 3, 1, bugun), ("SK5", "SKG2", 3, 1, bugun) })
+                fx.Sql("LOGO", "INSERT INTO LG_001_ITEMS(CODE,NAME,CARDTYPE,ACTIVE,STGRPCODE) VALUES('" + m.Item1 + "','Malzeme " + m.Item1 + "',1,0,'" + m.Item2 + "');" +
+                    "INSERT INTO LG_001_01_STLINE(STOCKREF,IOCODE,TRCODE,LINETYPE,CANCELLED,SOURCEINDEX,AMOUNT,UINFO1,UINFO2,DATE_) VALUES(" + r + ",1,1,0,0,0," + m.Item3 + ",1,1,'" + once + "'),(" + r + ",4,8,0,0,0,1,1,1,'" + m.Item5 + "');" +
+                    "INSERT INTO LV_001_01_STINVTOT(STOCKREF,TRANSFERRED,PURAMNT,ACTPRODIN,ACTOTHERIN,ACTWHOUSEIN,AVGVALUE,DATE_,INVENNO) VALUES(" + r + ",0,1,0,0,0," + m.Item4 + ",'" + once + "',0)");
+            FormRaporlamaYoneticiKonsoluStokLogo form = Ekran.Ac<FormRaporlamaYoneticiKonsoluStokLogo>("Yönetici Konsolu Stok Durum Raporu");
+            var durum = Yansima.Alan<DevExpress.XtraEditors.MarqueeProgressBarControl>(form, "marqueeProgressBarControl1").Properties;
+            Action bekle = () => { for (int i = 0; i < 400 && !durum.Stopped; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); } };
+            bekle();
+            Yansima.Alan<DevExpress.XtraEditors.TextEdit>(form, "textEditambarlar").Text = "";
+            Yansima.Alan<DevExpress.XtraEditors.TextEdit>(form, "textEditKodbaslangici").Text = "SK1";
+            Yansima.Alan<DevExpress.XtraEditors.TextEdit>(form, "textEditkodbitisi").Text = "SK5";
+            DataGridView gruplar = Yansima.Alan<DataGridView>(form, "dataGridViewUrunStogu"), hareketsiz = Yansima.Alan<DataGridView>(form, "dataGridViewhareketgormeyenler");
+            for (int i = 0; i < 2; i++)
+            {
+                Yansima.Olay(form, "simpleButtonYeniRaporla_Click");
+                bekle();
+                Assert.Equal(5, Yansima.Alan<DataGridView>(form, "dataGridViewtop100").Rows.Count);
+            }
+            Func<string, DataGridViewCell> grup = ad => gruplar.Rows.Cast<DataGridViewRow>().Single(x => Convert.ToString(x.Cells[0].Value) == ad).Cells[0];
+            gruplar.CurrentCell = grup("Stok Grup Bir");
+            Yansima.Olay(form, "buÜrününHareketGörmeyenleriToolStripMenuItem_Click");
+            DataGridViewRow toplam = hareketsiz.Rows[hareketsiz.Rows.Count - 1];
+            Assert.Equal((5.0, 60.0), (Convert.ToDouble(toplam.Cells[1].Value), Convert.ToDouble(toplam.Cells[2].Value)));
+            gruplar.CurrentCell = grup("Stok Grup İki");
+            string[] detay = null;
+            using (var kapatici = new Timer { Interval = 100 })
+            {
+                kapatici.Tick += (s, e) =>
+                {
+                    foreach (FormRaporlamaYoneticiDetayGoster f in Application.OpenForms.OfType<FormRaporlamaYoneticiDetayGoster>().Where(f => f.Visible).ToArray())
+                    {
+                        detay = ((DataTable)Yansima.Alan<DevExpress.XtraGrid.GridControl>(f, "gridControl1").DataSource).Rows.Cast<DataRow>().Select(x => (string)x[1]).ToArray();
+                        f.Close();
+                    }
+                };
+                kapatici.Start();
+                Yansima.Olay(form, "buÜrününStokDetayıToolStripMenuItem_Click");
+            }
+            Assert.Equal(new[] { "SK3", "SK4", "SK5" }, detay.OrderBy(k => k));
+        }
     
 
         /// <summary>The finance balance with only the other payments and receivables chosen: both their rows come from the program's own table, in the date range.</summary>
