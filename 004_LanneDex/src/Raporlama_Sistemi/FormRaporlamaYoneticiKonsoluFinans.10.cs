@@ -59,7 +59,7 @@ namespace LanneDex.Raporlama_Sistemi
                 dataGridViewTahsilatAcik.Visible = false;
                 dataGridViewTahsilatIslemTarih.Visible = true;
                 dataGridViewTahsilatIslemTarih.Rows.Clear();
-                string grupadi = null;
+                string grupadi = "";
                 foreach (DataRow satir in tablo.Rows)
                 {
                     if (grupadi != satir["Grup"].ToString())
