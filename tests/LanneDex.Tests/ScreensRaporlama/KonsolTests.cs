@@ -153,8 +153,13 @@ namespace LanneDex.Tests.ScreensRaporlama
             DataGridView g = Yansima.Alan<DataGridView>(form, "dataGridViewTahsilatAcik");
             Func<DataGridViewRow> satir = () => g.Rows.Cast<DataGridViewRow>().FirstOrDefault(x => Convert.ToString(x.Cells[1].Value) == "Tahsilatci");
             FinansRaporlariBitti(form);
-            // Where the due-date report came out empty beside the others, it is run again alone.
-            if (satir() == null) Yansima.Cagir(form, "tahsilatraporla");
+            // Where the due-date report came out empty beside the others, it is run again alone, on a new connection as
+            // the program's start sets it (a report that collided on the library's one shared connection may still hold it).
+            if (satir() == null)
+            {
+                FormMenu.BaglantilariAyarla();
+                Yansima.Cagir(form, "tahsilatraporla");
+            }
             Assert.Equal(400.0, Convert.ToDouble(satir().Cells[3].Value));
         }
 
