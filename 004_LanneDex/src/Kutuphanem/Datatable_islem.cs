@@ -22,11 +22,12 @@ namespace Kutuphanem
 
         /// <summary>
         /// Fills the table from the caller's command (its parameters kept) on a new connection of the program's
-        /// connection string. hataengellemekapali as in the 3-argument fill: true lets a fill error reach the caller.
+        /// connection string as FormMenu set it (with its password, which the opened shared connection no longer shows).
+        /// hataengellemekapali as in the 3-argument fill: true lets a fill error reach the caller.
         /// </summary>
         public static void data_tablo_doldur_sql_d_source_met_Command_Nesne(DataTable tablo, SqlCommand komut, bool hataengellemekapali)
         {
-            using (SqlConnection baglanti = new SqlConnection(mytype.SqlBaglanti.ConnectionString))
+            using (SqlConnection baglanti = new SqlConnection(SellaRix.mytype_logo.sqlbaglantistring))
             {
                 try
                 {

@@ -53,14 +53,14 @@ namespace Kutuphanem
             }
         }
 
-        /// <summary>The given grid columns (header texts as column names) as a table; the new-row placeholder is left out.</summary>
+        /// <summary>The given grid columns (header texts as column names) as a table of the cells' values as they are; the new-row placeholder is left out.</summary>
         public static DataTable DatagridView_To_DataTable_BelliSutunlari(DataGridView grid, params int[] sutunlar)
         {
             DataTable tablo = new DataTable();
             foreach (int sutun in sutunlar)
             {
                 string ad = grid.Columns[sutun].HeaderText;
-                tablo.Columns.Add(tablo.Columns.Contains(ad) || ad == "" ? grid.Columns[sutun].Name : ad);
+                tablo.Columns.Add(tablo.Columns.Contains(ad) || ad == "" ? grid.Columns[sutun].Name : ad, typeof(object));
             }
             foreach (DataGridViewRow satir in grid.Rows)
             {

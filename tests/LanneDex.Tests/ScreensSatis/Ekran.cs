@@ -33,7 +33,7 @@ namespace LanneDex.Tests.ScreensSatis
         public static object Deger(this BaslangicFixture fx, string veritabani, string sql) => fx.Sql(veritabani, sql).Rows[0][0];
     }
 
-    /// <summary>While alive, answers each message box (FormMesaj or MessageBox) with its first button and keeps its text.</summary>
+    /// <summary>While alive, answers each message box (FormMesaj or MessageBox) with its first button and keeps its text; closes a print preview.</summary>
     sealed class Mesajlar : IDisposable
     {
         public readonly List<string> Metinler = new List<string>();
@@ -45,7 +45,7 @@ namespace LanneDex.Tests.ScreensSatis
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
                 {
-                    if (!(f is Kutuphanem.FormMesaj) && !f.GetType().Name.Contains("MessageBox")) continue;
+                    if (!(f is Kutuphanem.FormMesaj) && !f.GetType().Name.Contains("MessageBox") && !(f is PrintPreviewDialog)) continue;
                     var yazilar = Tum(f).Where(c => c is TextBox || c is Label).Select(c => c.Text)
                         .Concat(f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(a => a.FieldType == typeof(string)).Select(a => (string)a.GetValue(f)));
                     Metinler.Add(f.Text + ": " + string.Join(" ", yazilar));

@@ -116,6 +116,29 @@ namespace LanneDex.Tests.ScreensSatis
             }
         }
 
+        // "Yazdır" on a condition: the print grid keeps the discounts as numbers, so its columns show them in the numeric format.
+        [Fact]
+        public void KosulYazdirIskontolariSayiBicimindeGosterir()
+        {
+            FormMenu.TicariProgramTuru = 1;
+            fx.Sql("LOGO", "INSERT INTO LG_001_ITEMS (CODE,NAME,CARDTYPE,ACTIVE) VALUES ('KM1','Koşul Malı',1,0)");
+            int malref = Convert.ToInt32(fx.Deger("LOGO", "SELECT LOGICALREF FROM LG_001_ITEMS WHERE CODE='KM1'"));
+            fx.Sql("OtomasyonSistemleri", "INSERT INTO ST_TABLO_SATISKOSUL (KOD,ADI,BASLANGICTARIHI,BITISTARIHI,UYGULAMASEKLI) VALUES ('KSL6','Bahar İndirimi','2026-03-01','2026-05-31',2)");
+            int id = Convert.ToInt32(fx.Deger("OtomasyonSistemleri", "SELECT ID FROM ST_TABLO_SATISKOSUL WHERE KOD='KSL6'"));
+            fx.Sql("OtomasyonSistemleri", "INSERT INTO ST_TABLO_SATISKOSULDETAY (KOSULID,URUNKODU,URUNLOGREF,ISK1) VALUES (" + id + ",'KM1'," + malref + ",12.5)");
+            using (var m = new Mesajlar())
+            using (var liste = Ekran.Ac<LanneDex.FormListe>("Satış Koşulları"))
+            {
+                liste.Ac(id);
+                var f = Application.OpenForms.OfType<FormKosulYeni>().Last();
+                Alan<CheckBox>(f, "checkBox1").Checked = true;
+                Olay(f, "simpleButtonyazdir_Click");
+                var g = Alan<GridView>(f, "gridView1");
+                Assert.Equal(12.5.ToString("N3"), g.Columns[2].DisplayFormat.GetDisplayText(g.GetRowCellValue(0, g.Columns[2])));
+                f.Close();
+            }
+        }
+
         // "Müşteri İnceleme" opens without a customer: the code entered shows that customer's orders.
         [Fact]
         public void MusteriKoduGirilinceSiparisleriGosterilir()
