@@ -10,12 +10,12 @@ namespace Kutuphanem
 
         public static string Soldan(string yazi, int uzunluk) => yazi.Length <= uzunluk ? yazi : yazi.Substring(0, uzunluk);
 
-        /// <summary>The text before the first karakter: ("5-1", '-') gives "5"; null when karakter is not in it.</summary>
+        /// <summary>The text before the first karakter: ("5-1", '-') gives "5"; the whole text when karakter is not in it.</summary>
         public static string karekterekadar(string yazi, char karakter)
         {
             try
             {
-                return yazi.Substring(0, yazi.IndexOf(karakter));
+                return yazi.IndexOf(karakter) < 0 ? yazi : yazi.Substring(0, yazi.IndexOf(karakter));
             }
             catch
             {

@@ -79,7 +79,7 @@ namespace LanneDex.Tests.Yardimcilar
         [InlineData("5-1", '-', "5", "1")]
         [InlineData("120.CARI;Ad Soyad", ';', "120.CARI", "Ad Soyad")]
         [InlineData("1-03-x", '-', "1", "03-x")] // the first separator splits
-        [InlineData("ABC", '-', null, "ABC")] // no separator: nothing before it, all after it
+        [InlineData("ABC", '-', "ABC", "ABC")] // no separator: the whole text both before and after it
         public void Karaktere_kadar_ve_sonrasi(string yazi, char ayrac, string once, string sonra)
         {
             Assert.Equal(once, stringislem.karekterekadar(yazi, ayrac));

@@ -98,6 +98,16 @@ namespace LanneDex.Tests.ScreensRaporlama
             Assert.Equal("M001", Yansima.Alan<DevExpress.XtraEditors.TextEdit>(form, "textEditKodbaslangici").Text);
         }
 
+        /// <summary>The stock console opens with a 25-minute refresh: its first second's tick shows " 24:59 ".</summary>
+        [Fact]
+        public void StokKonsolu_YenilemeSayaciDakikaVeSaniyeGosterir()
+        {
+            FormRaporlamaYoneticiKonsoluStokLogo form = Ekran.Ac<FormRaporlamaYoneticiKonsoluStokLogo>("Yönetici Konsolu Stok Durum Raporu");
+            Yansima.Alan<Timer>(form, "timer2").Stop();
+            Yansima.Olay(form, "timer2_Tick");
+            Assert.Equal(" 24:59 ", Yansima.Alan<TextBox>(form, "textBoxGuncelleme").Text);
+        }
+
         /// <summary>The stock console on group SKG1 (SK1 unsold for 30 days, 5 at 12; SK2) and SKG2 (SK3 unsold, 10 at 20; SK4, SK5): each Raporla
         /// lists the five items in "İlk 100", the first group's not-moved items total its one item, and the second group's stock detail lists all three.</summary>
         [Fact]

@@ -153,6 +153,18 @@ namespace LanneDex.Tests.ScreensSatis
             }
         }
 
+        // "Yönetici Konsolu Sipariş" opens with a 10-minute refresh: its first second's tick shows " 9:59 ".
+        [Fact]
+        public void SiparisKonsoluYenilemeSayaciDakikaVeSaniyeGosterir()
+        {
+            using (var f = Ekran.Ac<FormYoneticiKonsolu>("Yönetici Konsolu Sipariş"))
+            {
+                Alan<Timer>(f, "timer2").Stop();
+                Olay(f, "timer2_Tick");
+                Assert.Equal(" 9:59 ", Alan<TextBox>(f, "textBoxGuncelleme").Text);
+            }
+        }
+
         // "Satıcı Bilgi Ekranı": "Detay Göster" in the menu of a rep's row shows that rep.
         [Fact]
         public void SaticiSatirindanDetayGosterilir()
