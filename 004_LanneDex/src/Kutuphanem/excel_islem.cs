@@ -12,11 +12,11 @@ namespace Kutuphanem
     /// <summary>
     /// Reads cells of .xlsx workbooks (the Office Open XML zip, read with DotNetZip) without Excel:
     /// excel_dosya_ac loads a workbook, the readers take it by path (loading it when it is not open), excel_kapat drops it.
-    /// Numbers come back in the current culture's form, as Excel shows them.
+    /// Numeric cells come back as numbers (double) in the readers' tables; a single cell comes back as its text in the current culture's form.
     /// </summary>
     public class excel_islem
     {
-        static readonly Dictionary<string, List<Dictionary<string, string>>> acikDosyalar = new Dictionary<string, List<Dictionary<string, string>>>(StringComparer.OrdinalIgnoreCase);
+        static readonly Dictionary<string, List<Dictionary<string, object>>> acikDosyalar = new Dictionary<string, List<Dictionary<string, object>>>(StringComparer.OrdinalIgnoreCase);
         static readonly XNamespace ns = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
         static readonly XNamespace nsR = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
 
@@ -37,7 +37,7 @@ namespace Kutuphanem
 
         public static void excel_dosya_ac(string dosya)
         {
-            var sayfalar = new List<Dictionary<string, string>>();
+            var sayfalar = new List<Dictionary<string, object>>();
             using (ZipFile zip = ZipFile.Read(dosya))
             {
                 XDocument paylasilan = Oku(zip, "xl/sharedStrings.xml");
@@ -48,17 +48,17 @@ namespace Kutuphanem
                     string id = (string)sayfa.Attribute(nsR + "id");
                     string hedef = iliskiler.Root.Elements().First(r => (string)r.Attribute("Id") == id).Attribute("Target").Value;
                     hedef = hedef.StartsWith("/") ? hedef.Substring(1) : "xl/" + hedef;
-                    var hucreler = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+                    var hucreler = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
                     foreach (XElement c in Oku(zip, hedef).Root.Descendants(ns + "c"))
                     {
                         string tur = (string)c.Attribute("t"), v = (string)c.Element(ns + "v");
-                        string deger;
+                        object deger;
                         if (tur == "s")
                             deger = metinler[int.Parse(v)];
                         else if (tur == "inlineStr")
                             deger = Metin(c);
                         else if (tur == null || tur == "n")
-                            deger = v == null ? "" : double.Parse(v, CultureInfo.InvariantCulture).ToString(CultureInfo.CurrentCulture);
+                            deger = v == null ? (object)"" : double.Parse(v, CultureInfo.InvariantCulture);
                         else
                             deger = v ?? "";
                         hucreler[(string)c.Attribute("r")] = deger;
@@ -74,7 +74,7 @@ namespace Kutuphanem
             acikDosyalar.Remove(dosya);
         }
 
-        static Dictionary<string, string> Sayfa(string dosya, int sayfaNo)
+        static Dictionary<string, object> Sayfa(string dosya, int sayfaNo)
         {
             if (!acikDosyalar.ContainsKey(dosya))
                 excel_dosya_ac(dosya);
@@ -90,26 +90,26 @@ namespace Kutuphanem
             return harf;
         }
 
-        /// <summary>The text of one cell ("B3" form); "" when the cell is empty.</summary>
+        /// <summary>The text of one cell ("B3" form), numbers in the current culture's form; "" when the cell is empty.</summary>
         public static string Excel_Oku_tek_hucre(string dosya, int sayfaNo, string hucre)
         {
-            return Sayfa(dosya, sayfaNo).TryGetValue(hucre.Trim(), out string deger) ? deger : "";
+            return Sayfa(dosya, sayfaNo).TryGetValue(hucre.Trim(), out object deger) ? Convert.ToString(deger, CultureInfo.CurrentCulture) : "";
         }
 
         /// <summary>
-        /// The given 1-based columns, a table column each, from row baslangicSatiri on; reading stops at the first row whose
+        /// The given 1-based columns, a table column (of object: numeric cells as double, others as text) each, from row baslangicSatiri on; reading stops at the first row whose
         /// cell in sutunlar[kontrolSutunu] is empty, or after enFazlaSatir rows.
         /// </summary>
         public static DataTable Excel_Oku_belli_sutun_otosatirson(string dosya, int sayfaNo, int[] sutunlar, int kontrolSutunu, int baslangicSatiri, int enFazlaSatir)
         {
-            Dictionary<string, string> hucreler = Sayfa(dosya, sayfaNo);
+            Dictionary<string, object> hucreler = Sayfa(dosya, sayfaNo);
             DataTable tablo = new DataTable();
             foreach (int sutun in sutunlar)
-                tablo.Columns.Add(Sutun(sutun));
+                tablo.Columns.Add(Sutun(sutun), typeof(object));
             for (int satir = Math.Max(baslangicSatiri, 1); satir < Math.Max(baslangicSatiri, 1) + enFazlaSatir; satir++)
             {
-                string[] degerler = sutunlar.Select(s => hucreler.TryGetValue(Sutun(s) + satir, out string d) ? d : "").ToArray();
-                if (degerler[kontrolSutunu].Trim() == "")
+                object[] degerler = sutunlar.Select(s => hucreler.TryGetValue(Sutun(s) + satir, out object d) ? d : "").ToArray();
+                if (Convert.ToString(degerler[kontrolSutunu], CultureInfo.CurrentCulture).Trim() == "")
                     break;
                 tablo.Rows.Add(degerler);
             }

@@ -56,6 +56,51 @@ namespace LanneDex.Tests.ScreensSatis
             Assert.Equal("B3", ini.IniReadValue("Siparisparam2", "magaza"));
         }
     
+        // An order workbook's numeric cells reach the detail grid as numbers: the unit price shows in N2, the quantity is a number.
+        // The screen's load stops at the OLE DB mapping store (absent under Mono) before it reads the cell parameters; the test
+        // lets the screen live on past that error, as the program's error dialog does, and sets the parameters itself.
+        [Fact]
+        public void ExcelSiparisDetayiSayilariBicimler()
+        {
+            string klasor = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(klasor);
+            using (var z = new Ionic.Zip.ZipFile())
+            {
+                z.AddEntry("xl/workbook.xml", "<workbook xmlns='http://schemas.openxmlformats.org/spreadsheetml/2006/main' xmlns:r='http://schemas.openxmlformats.org/officeDocument/2006/relationships'><sheets><sheet name='S' sheetId='1' r:id='r1'/></sheets></workbook>");
+                z.AddEntry("xl/_rels/workbook.xml.rels", "<Relationships xmlns='http://schemas.openxmlformats.org/package/2006/relationships'><Relationship Id='r1' Target='worksheets/sheet1.xml'/></Relationships>");
+                z.AddEntry("xl/worksheets/sheet1.xml", "<worksheet xmlns='http://schemas.openxmlformats.org/spreadsheetml/2006/main'><sheetData><row r='1'><c r='A1' t='inlineStr'><is><t>Şube</t></is></c></row>"
+                    + "<row r='2'><c r='A2' t='inlineStr'><is><t>K1</t></is></c><c r='C2'><v>2.5</v></c><c r='E2'><v>12.3456</v></c></row></sheetData></worksheet>");
+                z.Save(Path.Combine(klasor, "siparis.xlsx"));
+            }
+            System.Threading.ThreadExceptionEventHandler devam = (s, e) => { };
+            Application.ThreadException += devam;
+            try
+            {
+                using (var m = new Mesajlar())
+                using (var f = Ekran.Ac<Frm_aktarim2>("Sipariş Aktarım 2-Dorteria"))
+                {
+                    AlanYaz(f, "ParamKalemBaslangici", 2);
+                    AlanYaz(f, "ParammagazAlani", "A1");
+                    AlanYaz(f, "ParamSiparisNo", "B1");
+                    AlanYaz(f, "ParamTarihAlan", "C1");
+                    AlanYaz(f, "Paramsutunlar", new[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 });
+                    Frm_aktarim2.siparis_klasor_yol = klasor;
+                    Cagir(f, "klasorlistele");
+                    var liste = Alan<DataGridView>(f, "dataGrid_liste");
+                    liste.CurrentCell = liste.Rows[0].Cells[0];
+                    Olay(f, "dataGrid_liste_SelectionChanged");
+                    var detay = Alan<DataGridView>(f, "dataGrid_detay");
+                    Assert.Equal(12.3456.ToString("N2"), detay.Rows[0].Cells[4].FormattedValue);
+                    Assert.IsType<double>(detay.Rows[0].Cells[2].Value);
+                }
+            }
+            finally
+            {
+                Application.ThreadException -= devam;
+                Directory.Delete(klasor, true);
+            }
+        }
+
         // Wincor: the day's POS sales of a register are posted to Logo as one retail invoice of the register's customer; when the
         // day's invoice stands twice in Logo, "Mükerrerleri Sil" cancels the later one.
         [Fact]
