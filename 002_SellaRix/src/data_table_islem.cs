@@ -171,8 +171,7 @@ namespace SellaRix
         }
 
         /// <summary>
-        /// Returns null on any failure, including a failed Open. It takes its connection string
-        /// from SqlBaglanti rather than sqlbaglantistring.
+        /// Returns null on any failure, including a failed Open.
         /// </summary>
         public static DataTable DataTableDoldur(string sqlcumle)
         {
@@ -182,7 +181,7 @@ namespace SellaRix
 
                 SqlConnection myConnection = new SqlConnection();
 
-                myConnection.ConnectionString = mytype_logo.SqlBaglanti.ConnectionString;
+                myConnection.ConnectionString = mytype_logo.sqlbaglantistring;
                 myConnection.Open();
                 // No CommandTimeout is set here, so the ADO.NET default of 30 seconds applies.
                 SqlDataAdapter da = new SqlDataAdapter(sqlcumle, myConnection);
