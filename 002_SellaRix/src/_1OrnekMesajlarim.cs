@@ -38,11 +38,11 @@ namespace SellaRix
                 SplitContainer splitContainer1 = new SplitContainer();          
                 splitContainer1.Dock = DockStyle.Fill;         
                 splitContainer1.Orientation = Orientation.Horizontal;
+                Pencere.Controls.Add(splitContainer1);
                 // The splitter sits 190 pixels from the top, leaving the text above and the grid
                 // below. The value must fit within the container's current height, or setting it
                 // throws and the catch reports the error instead.
                 splitContainer1.SplitterDistance = 190;
-                Pencere.Controls.Add(splitContainer1);
                 RichTextBox TextBox1 = new RichTextBox();          
                 TextBox1.Multiline = true;          
                 TextBox1.Dock = DockStyle.Fill;
@@ -71,13 +71,13 @@ namespace SellaRix
                 // 1. If Data is empty the grid shows only its headers.
                 foreach (System.Collections.DictionaryEntry de in ex.Data) 
                 {                 
-                    // Rows.Add() returns the new row's index, but the last row is found again
-                    // through Rows.Count - 1. With AllowUserToAddRows still at its default of
-                    // true, that index is the trailing new-row placeholder, not the row just
+                    // Rows.Add() returns the new row's index, and the values are written to that
+                    // row. With AllowUserToAddRows still at its default of true, Rows.Count - 1
+                    // would be the trailing new-row placeholder, not the row just
                     // added.
-                    dataGridView1.Rows.Add();                 
-                    dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0].Value = de.Key;             
-                    dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[1].Value = de.Value;    
+                    int satir = dataGridView1.Rows.Add();                 
+                    dataGridView1.Rows[satir].Cells[0].Value = de.Key;             
+                    dataGridView1.Rows[satir].Cells[1].Value = de.Value;    
                 }
                 splitContainer1.Panel2.Controls.Add(dataGridView1);             
                 // ShowDialog blocks the caller until the window closes. The form is never disposed
@@ -102,8 +102,8 @@ namespace SellaRix
                 SplitContainer splitContainer1 = new SplitContainer();
                 splitContainer1.Dock = DockStyle.Fill;
                 splitContainer1.Orientation = Orientation.Horizontal;
-                splitContainer1.SplitterDistance = 190;
                 Pencere.Controls.Add(splitContainer1);
+                splitContainer1.SplitterDistance = 190;
                 RichTextBox TextBox1 = new RichTextBox();
                 TextBox1.Multiline = true;
                 TextBox1.Dock = DockStyle.Fill;
@@ -128,9 +128,9 @@ namespace SellaRix
                 dataGridView1.Columns[1].Width = 400;
                 foreach (System.Collections.DictionaryEntry de in ex.Data)
                 {
-                    dataGridView1.Rows.Add();
-                    dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0].Value = de.Key;
-                    dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[1].Value = de.Value;
+                    int satir = dataGridView1.Rows.Add();
+                    dataGridView1.Rows[satir].Cells[0].Value = de.Key;
+                    dataGridView1.Rows[satir].Cells[1].Value = de.Value;
                 }
                 splitContainer1.Panel2.Controls.Add(dataGridView1);
                 Pencere.ShowDialog();
@@ -151,8 +151,8 @@ namespace SellaRix
                 SplitContainer splitContainer1 = new SplitContainer();              
                 splitContainer1.Dock = DockStyle.Fill;             
                 splitContainer1.Orientation = Orientation.Horizontal;             
-                splitContainer1.SplitterDistance = 190;              
                 pencere.Controls.Add(splitContainer1);             
+                splitContainer1.SplitterDistance = 190;              
                 // Unlike the error windows, this is a plain TextBox rather than a RichTextBox. Its
                 // line breaks need "\r\n" to display as new lines.
                 TextBox TextBox1 = new TextBox();             
