@@ -231,9 +231,9 @@ namespace SellaRix
 
                             // This is the product of both conversion factors of the item's second
                             // unit line. It stays 1 if the lookup fails.
-                            int unitsonyeniKonv = 1;
+                            double unitsonyeniKonv = 1;
                             try
-                            { unitsonyeniKonv = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=2 AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + malkod_sql + "') ORDER BY IT.ITEMREF", false)); }
+                            { unitsonyeniKonv = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=2 AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + malkod_sql + "') ORDER BY IT.ITEMREF", false)); }
                             catch { }
                             // The number of units in the item's unit set decides which UNIT_CONV
                             // fields are filled.
@@ -342,6 +342,10 @@ namespace SellaRix
                     }
                     catch (Exception ec)
                     {
+                        if (satirlar2.Count > i)
+                        {
+                            satirlar2.DeleteLine(i);
+                        }
                         System.Windows.Forms.MessageBox.Show("Hata oluştu : " + ec.Message + " \n Hata Konumu :" + ec.InnerException, " Depo Fişi Satır Bilgi Aktarım Hatası !", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }

@@ -273,6 +273,7 @@ namespace UnityObjects
         public DataFields this[int index] => Satirlar[index];
 
         public bool AppendLine() { Satirlar.Add(new DataFields()); return true; }
+        public bool DeleteLine(int index) { Satirlar.RemoveAt(index); return true; }
 
         /// <summary>Adds a serial/lot to the last line's SL_DETAILS lines.</summary>
         public bool AddSeriLots(string slCode, double amount, string locCode = "", short lOMtd = -1)
