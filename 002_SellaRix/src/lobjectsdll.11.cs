@@ -180,6 +180,10 @@ namespace SellaRix
                     }
                     catch (Exception ex)
                     {
+                        if (lines.Count > lineIndex)
+                        {
+                            lines.DeleteLine(lineIndex);
+                        }
                         MessageBox.Show("Hata oluştu : " + ex.Message + " \n Hata Konumu :" + ex.InnerException, " Depo Fişi Satır Bilgi Aktarım Hatası !", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                     }
                 }
