@@ -217,7 +217,8 @@ namespace SellaRix
                                 // The date is built as day-month-year and parsed with SQL Server
                                 // style 103 (dd/mm/yyyy), so it does not depend on the server's
                                 // language settings.
-                                satirdakimalzemebirimfiyati = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu("SELECT TOP 1 PRICE FROM LG_" + mytype_logo.Sirketno + "_PRCLIST WHERE (BEGDATE <= CONVERT(dateTime, '" + tarih.Day.ToString() + "-" + tarih.Month.ToString() + "-" + tarih.Year.ToString() + "', 103)) AND  (ENDDATE >= CONVERT(dateTime,  '" + tarih.Day.ToString() + "-" + tarih.Month.ToString() + "-" + tarih.Year.ToString() + "', 103)) AND PTYPE=2 AND ACTIVE=0 AND  CLIENTCODE LIKE '" + tirnakKacir(carikod) + "' AND CARDREF IN (SELECT LOGICALREF FROM LG_"+mytype_logo.Sirketno+"_ITEMS WHERE CODE LIKE '" + tirnakKacir(satirdakimalzemekodu) + "')", false));
+                                string cariFiyatMetni = sqlsorgularım_logo.sqloku_sorgu("SELECT TOP 1 PRICE FROM LG_" + mytype_logo.Sirketno + "_PRCLIST WHERE (BEGDATE <= CONVERT(dateTime, '" + tarih.Day.ToString() + "-" + tarih.Month.ToString() + "-" + tarih.Year.ToString() + "', 103)) AND  (ENDDATE >= CONVERT(dateTime,  '" + tarih.Day.ToString() + "-" + tarih.Month.ToString() + "-" + tarih.Year.ToString() + "', 103)) AND PTYPE=2 AND ACTIVE=0 AND  CLIENTCODE LIKE '" + tirnakKacir(carikod) + "' AND CARDREF IN (SELECT LOGICALREF FROM LG_"+mytype_logo.Sirketno+"_ITEMS WHERE CODE LIKE '" + tirnakKacir(satirdakimalzemekodu) + "')", false);
+                                satirdakimalzemebirimfiyati = cariFiyatMetni == "" ? 0 : Convert.ToDouble(cariFiyatMetni);
                                 satirdakimalzemebirimfiyati = satirdakimalzemebirimfiyati * ekklemeligi;
                             }
                             // The second fallback is the same list lookup without the client
@@ -225,7 +226,8 @@ namespace SellaRix
                             if (satirdakimalzemebirimfiyati==0)
                             {
                                
-                                satirdakimalzemebirimfiyati = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu("SELECT TOP 1 PRICE FROM LG_" + mytype_logo.Sirketno + "_PRCLIST WHERE (BEGDATE <= CONVERT(dateTime, '" + tarih.Day.ToString() + "-" + tarih.Month.ToString() + "-" + tarih.Year.ToString() + "', 103)) AND  (ENDDATE >= CONVERT(dateTime,  '" + tarih.Day.ToString() + "-" + tarih.Month.ToString() + "-" + tarih.Year.ToString() + "', 103)) AND PTYPE=2 AND ACTIVE=0 AND  CARDREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + tirnakKacir(satirdakimalzemekodu) + "')", false));
+                                string fiyatMetni = sqlsorgularım_logo.sqloku_sorgu("SELECT TOP 1 PRICE FROM LG_" + mytype_logo.Sirketno + "_PRCLIST WHERE (BEGDATE <= CONVERT(dateTime, '" + tarih.Day.ToString() + "-" + tarih.Month.ToString() + "-" + tarih.Year.ToString() + "', 103)) AND  (ENDDATE >= CONVERT(dateTime,  '" + tarih.Day.ToString() + "-" + tarih.Month.ToString() + "-" + tarih.Year.ToString() + "', 103)) AND PTYPE=2 AND ACTIVE=0 AND  CARDREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + tirnakKacir(satirdakimalzemekodu) + "')", false);
+                                satirdakimalzemebirimfiyati = fiyatMetni == "" ? 0 : Convert.ToDouble(fiyatMetni);
                                 satirdakimalzemebirimfiyati = satirdakimalzemebirimfiyati * ekklemeligi;
                             }
                             // A price still at zero is reported, but the line is written anyway
@@ -253,13 +255,12 @@ namespace SellaRix
                             Kalemler[sayac].FieldByName("PC_PRICE").Value = satirdakimalzemebirimfiyati;
                             Kalemler[sayac].FieldByName("TOTAL_NET").Value = satirdakimalzemetoplamtutar;
                             Kalemler[sayac].FieldByName("VAT_RATE").Value = satirdakimalzemesvkorani;
-                            int birimnosuSatekk = 1;
+                            double birimnosuSatekk = 1;
                             try
                             {
                                 // The factor is the product of the two conversion fields on unit
-                                // line 2 of the item. Convert.ToInt32 rounds it to a whole number.
-                                // A missing row or a failed conversion keeps 1.
-                                birimnosuSatekk = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=2 AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + tirnakKacir(satirdakimalzemekodu) + "') ORDER BY IT.ITEMREF", false));
+                                // line 2 of the item, fraction included. A failed conversion keeps 1.
+                                birimnosuSatekk = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=2 AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + tirnakKacir(satirdakimalzemekodu) + "') ORDER BY IT.ITEMREF", false));
                             }
                             catch { }
                             // The number of units in the item's unit set decides how many
