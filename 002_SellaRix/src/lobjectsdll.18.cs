@@ -280,7 +280,7 @@ namespace SellaRix
 
                        // Conversion factor of the unit line numbered by column 10 (CONVFACT1 ×
                        // CONVFACT2). It is used as UNIT_CONV1 when the item's base unit is "AD.".
-                       int  unitsetref = Convert.ToInt32(Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=" + Convert.ToInt32(unitsetlineDef).ToString() + " AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + SqlTirnak(Mal) + "') ORDER BY IT.ITEMREF",false)));
+                       double unitsetref; if (!double.TryParse(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=" + Convert.ToInt32(unitsetlineDef).ToString() + " AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + SqlTirnak(Mal) + "') ORDER BY IT.ITEMREF",false), out unitsetref)) { unitsetref = 1; }
 
 
                        // Number of units in the item's unit set. Conversion factors are written
