@@ -255,7 +255,7 @@ namespace SellaRix
                             // This is the product of the two conversion factors of the item's unit
                             // at the given line number. It is used as UNIT_CONV1 only for the
                             // "AD." case below.
-                            int satLINENR = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=" + Convert.ToInt32(katsayi_LINENR).ToString() + " AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + ltxtSql + "') ORDER BY IT.ITEMREF", false));
+                            string satLINENR = sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=" + Convert.ToInt32(katsayi_LINENR).ToString() + " AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + ltxtSql + "') ORDER BY IT.ITEMREF", false);
 
                             // This counts the units in the item's unit set. The conversion fields
                             // are written only when the set has more than one unit.
@@ -270,7 +270,7 @@ namespace SellaRix
                                     if (birimkontrolsayisi > 1)
                                     {
                                         linesirsaliyeler[j].FieldByName("UNIT_CONV2").Value = 1;
-                                        linesirsaliyeler[j].FieldByName("UNIT_CONV1").Value = satLINENR;
+                                        linesirsaliyeler[j].FieldByName("UNIT_CONV1").Value = Convert.ToDouble(satLINENR);
                                         
                                     }
 
