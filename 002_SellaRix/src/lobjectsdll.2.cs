@@ -156,10 +156,9 @@ namespace SellaRix
                         }
                         double miktar = 0;
 
-                            // Convert.ToInt32 rounds a fractional quantity to a whole number. A
-                            // zero quantity is reported and replaced by 1, so the line is still
-                            // posted.
-                            miktar = Convert.ToInt32(dr[1]);
+                            // A fractional quantity is kept as given. A zero quantity is
+                            // reported and replaced by 1, so the line is still posted.
+                            miktar = Convert.ToDouble(dr[1]);
                         if (miktar == 0)
                         {
                             donene_satir_hatasi = fatno + "  Nolu Faturada Malzeme Miktarı Hatalı Ürün Var.Logodan Kontrol Ediniz!";
@@ -262,7 +261,7 @@ namespace SellaRix
                         satirlar1[satirno].FieldByName("VAT_RATE").Value = kdv;
                         // birimcarpani is the conversion factor of the item's second unit line
                         // (LINENR=2). benzersonuc counts the units in the item's unit set.
-                        Int32 birimcarpani = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=2 AND ITEMREF IN " +
+                        double birimcarpani = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=2 AND ITEMREF IN " +
                                     "(SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + stkod1sql + "') ORDER BY IT.ITEMREF"));
                         Int32 benzersonuc = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu(" SELECT COUNT(CODE) FROM LG_" + mytype_logo.Sirketno + "_UNITSETL  WHERE  " +
                                     "UNITSETREF IN (SELECT UNITSETREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + stkod1sql + "' ) "));
@@ -373,27 +372,27 @@ namespace SellaRix
                         {
                             iskonto2tutar = (toplamcriskonto / (100)) * iskonto2;
                             toplamiskonto += iskonto2tutar;
-                            toplamcriskonto -= toplamiskonto;
+                            toplamcriskonto -= iskonto2tutar;
                         }
                         if (iskonto3 != 0)
                         {
                             iskonto3tutar = (toplamcriskonto / (100)) * iskonto3;
                             toplamiskonto += iskonto3tutar;
-                            toplamcriskonto -= toplamiskonto;
+                            toplamcriskonto -= iskonto3tutar;
                         }
 
                         if (iskonto4 != 0)
                         {
                             iskonto4tutar = (toplamcriskonto / (100)) * iskonto4;
                             toplamiskonto += iskonto4tutar;
-                            toplamcriskonto -= toplamiskonto;
+                            toplamcriskonto -= iskonto4tutar;
                         }
 
                         if (iskonto5 != 0)
                         {
                             iskonto5tutar = (toplamcriskonto / (100)) * iskonto5;
                             toplamiskonto += iskonto5tutar;
-                            toplamcriskonto -= toplamiskonto;
+                            toplamcriskonto -= iskonto5tutar;
                         }
                         // The warehouse in column 9 overrides the header warehouse for this line.
                         // An empty or unconvertible value keeps ambarkod.
