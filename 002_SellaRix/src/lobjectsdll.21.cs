@@ -286,10 +286,9 @@ namespace SellaRix
                         translines[LineCount].FieldByName("TOTAL_NET").Value = URUNTUTARI;
                         translines[LineCount].FieldByName("VAT_RATE").Value = VATRATEMALZEMEKARTI;
 
-                        // Convert.ToInt32 rounds the product of the two factors, so a fractional
-                        // conversion such as 0.5 × 3 becomes 2. An empty query result throws and
-                        // lands in the outer catch.
-                        int UNITCOUNT = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=" + Convert.ToInt32(UNIT_LINENO).ToString() + " AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + SqlMetni(MALZEMEKODU) + "') ORDER BY IT.ITEMREF"));
+                        // The product of the two factors keeps its fraction, so a conversion
+                        // such as 0.5 × 3 stays 1.5.
+                        double UNITCOUNT = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=" + Convert.ToInt32(UNIT_LINENO).ToString() + " AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + SqlMetni(MALZEMEKODU) + "') ORDER BY IT.ITEMREF"));
                         int UNITCOUNTV = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu(" SELECT COUNT(CODE) FROM LG_" + mytype_logo.Sirketno + "_UNITSETL  WHERE  UNITSETREF IN (SELECT UNITSETREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + SqlMetni(MALZEMEKODU) + "' ) "));//SADECE (ADET) OLANLAR HATA VEREBİLİYOR
                         // Unit conversion fields are only written when the item's unit set has
                         // more than one unit. For single-unit items the ERP's own conversion is

@@ -95,6 +95,23 @@ INSERT INTO LG_001_01_INVOICE (CLIENTREF, TRCODE, CANCELLED, DATE_) VALUES (5, 8
             Assert.Equal(cevrim2, Convert.ToDouble(satir.FieldByName("UNIT_CONV2").Value));
         }
 
+        // The AD unit takes the factor of the row's unit line with its fraction: 0.5 × 3.
+        [Fact]
+        public void GenelFatura_KesirliBirimCevrimiSatiraYazilir()
+        {
+            sunucu.LoadScript("LOGO", "INSERT INTO LG_001_ITMUNITA (ITEMREF, LINENR, CONVFACT1, CONVFACT2) VALUES (1, 3, 0.5, 3);");
+            var logo = BagliLogo();
+            var dt = new DataTable();
+            for (int i = 0; i < 14; i++) dt.Columns.Add("K" + i, typeof(object));
+            dt.Rows.Add("M001", 2, 10.0, "P1", 0, 0, 0, 0, 0, "AD.", 3, 1, "", 0);
+            using (new MesajKutulari())
+            {
+                Assert.True(logo.Genel_Fatura_Ekle_birimli("F010", "B1", DateTime.Today, "", "", "120.001", "P01", 0, 0, "", "", dt, false, "", "", 0, "", 8, false));
+            }
+            DataFields satir = Uygulama(logo).Kayitlar.Single().DataFields.FieldByName("TRANSACTIONS").Lines[0];
+            Assert.Equal(1.5d, Convert.ToDouble(satir.FieldByName("UNIT_CONV1").Value));
+        }
+
         [Fact]
         public void KrediKartiFisi_BankaMuhasebeHesabiSatiraYazilir()
         {
