@@ -252,9 +252,9 @@ namespace SellaRix
 
                         string olcubirim = ddr[9].ToString();
                         double amount = 0;
-                         // The quantity is truncated to a whole number. Example: 2.7 becomes 2,
-                         // and 0.5 becomes 0, which then takes the branch below.
-                         amount = Convert.ToInt32(ddr[1]);
+                         // The quantity keeps its fractional part. Example: 2.7 stays 2.7, and a
+                         // quantity of 0 takes the branch below.
+                         amount = Convert.ToDouble(ddr[1]);
                         // A zero quantity is reported, both in donene_satir_hatasi and in a
                         // dialog, but the line is still posted with quantity 1.
                         if (amount == 0)
@@ -295,9 +295,9 @@ namespace SellaRix
 
 
                         // Product of both conversion factors for the unit line that column 10
-                        // selects. Convert.ToInt32 throws if the query returns nothing or a
-                        // non-integer value.
-                        int ilkcevrim = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=" + Convert.ToInt32(unitsetline1).ToString() + " AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + malzemekoduSql + "') ORDER BY IT.ITEMREF",false));
+                        // selects, fraction included. Convert.ToDouble throws if the query
+                        // returns empty text.
+                        double ilkcevrim = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=" + Convert.ToInt32(unitsetline1).ToString() + " AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + malzemekoduSql + "') ORDER BY IT.ITEMREF",false));
                           // Conversion factors are written only when the unit set has more than
                           // one unit. With a single unit, the ERP defaults are kept.
                           int birimsayisi =Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu( " SELECT COUNT(CODE) FROM LG_"+ mytype_logo.Sirketno +"_UNITSETL  WHERE  UNITSETREF IN (SELECT UNITSETREF FROM LG_"+ mytype_logo.Sirketno +"_ITEMS WHERE CODE LIKE '"+ malzemekoduSql +"' ) ",false));
