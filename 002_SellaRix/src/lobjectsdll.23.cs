@@ -204,10 +204,9 @@ namespace SellaRix
                         }
                         string birimkod = satir2[9].ToString();
                         double miktar = 0;
-                        // The quantity is converted to an integer, so fractional quantities are
-                        // not kept. Example: 2.5 becomes 2, since Convert.ToInt32 rounds half to
-                        // even.
-                        miktar = Convert.ToInt32(satir2[1]);
+                        // The quantity is converted to a double, so fractional quantities are
+                        // kept. Example: 2.5 stays 2.5.
+                        miktar = Convert.ToDouble(satir2[1]);
 
                         // A zero quantity is reported to the user and then forced to 1, so the
                         // invoice is still posted and the later division by miktar is never by
@@ -248,9 +247,9 @@ namespace SellaRix
                         }
 
                         // Unit conversion is the product of the two conversion factors of the unit
-                        // line whose LINENR equals column 10. Example: 12 and 1 give 12. The value
-                        // is truncated to an integer.
-                        int olcu2 = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=" + Convert.ToInt32(birim).ToString() + " AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + SqlMetni(stkodu) + "') ORDER BY IT.ITEMREF", false));
+                        // line whose LINENR equals column 10. Example: 12 and 1 give 12, and 0.5
+                        // and 3 give 1.5.
+                        double olcu2 = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=" + Convert.ToInt32(birim).ToString() + " AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + SqlMetni(stkodu) + "') ORDER BY IT.ITEMREF", false));
                         // Conversions are written only when the item's unit set holds more than
                         // one unit; single-unit items keep the defaults.
                         int olcu3 = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu(" SELECT COUNT(CODE) FROM LG_" + mytype_logo.Sirketno + "_UNITSETL  WHERE  UNITSETREF IN (SELECT UNITSETREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + SqlMetni(stkodu) + "' ) ", false));
