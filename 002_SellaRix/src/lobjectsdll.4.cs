@@ -251,9 +251,9 @@ namespace SellaRix
 
                        double miktar = 0;
 
-                       // The quantity goes through Convert.ToInt32, so a fractional quantity is
-                       // rounded to a whole number before it is used.
-                       miktar = Convert.ToInt32(dr[1]);
+                       // The quantity goes through Convert.ToDouble, so a fractional quantity is
+                       // kept as given.
+                       miktar = Convert.ToDouble(dr[1]);
 
                        // A zero quantity is reported but the line is still posted with quantity 1,
                        // so the invoice is not rejected as a whole.
@@ -413,11 +413,11 @@ namespace SellaRix
                        transactionLines[satirsay].FieldByName("TOTAL_NET").Value = toplama;
                        transactionLines[satirsay].FieldByName("VAT_RATE").Value = kdv;
 
-                       int u2;
+                       double u2;
 
                        //mal veya sarf
                        //birim kontrol
-                       u2 = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu("" +
+                       u2 = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu("" +
                                                         "SELECT" +
                                                         "  CONVFACT1 * CONVFACT2" +
                                                         "  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where" +
@@ -563,8 +563,8 @@ namespace SellaRix
 
                        // Discounts are chained. The first rate applies to the gross line total:
                        // for example, 1000 at 10 percent gives 100, leaving 900. Each later rate
-                       // applies to ihesap after the running discount total hesap5 has been taken
-                       // off again.
+                       // applies to ihesap, the gross line total less the running discount total
+                       // hesap5.
                        if (indrim1 != 0)
                        {
                            hesap = (toplama / 100) * indrim1;
@@ -577,26 +577,26 @@ namespace SellaRix
                        {
                            hesap1 = (ihesap / 100) * indrim2;
                            hesap5 = hesap5 + hesap1;
-                           ihesap = ihesap - hesap5;
+                           ihesap = toplama - hesap5;
                        }
                        if (indrim3 != 0)
                        {
                            hesap2 = (ihesap / 100) * indrim3;
                            hesap5 = hesap5 + hesap2;
-                           ihesap = ihesap - hesap5;
+                           ihesap = toplama - hesap5;
                        }
                        if (indrim4 != 0)
                        {
                            hesap3 = (ihesap / 100) * indrim4;
                            hesap5 = hesap5 + hesap3;
 
-                           ihesap = ihesap - hesap5;
+                           ihesap = toplama - hesap5;
                        }
                        if (indrim5 != 0)
                        {
                            hesap4 = (ihesap / 100) * indrim5;
                            hesap5 = hesap5 + hesap4;
-                           ihesap = ihesap - hesap5;
+                           ihesap = toplama - hesap5;
                        }
 
                        // The row's warehouse overrides the header warehouse for this line. A
