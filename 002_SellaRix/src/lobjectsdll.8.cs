@@ -165,9 +165,9 @@ namespace SellaRix
                     }
 
                     double satis_miktari = 0;
-                    // The quantity is converted to an integer, so a fractional quantity is rounded
-                    // before use.
-                    satis_miktari = System.Convert.ToInt32(satir[1]);
+                    // The quantity is converted to a double, so a fractional quantity is kept
+                    // as given.
+                    satis_miktari = System.Convert.ToDouble(satir[1]);
 
                     // A zero quantity is reported, but the line is still written with quantity 1,
                     // so posting carries on rather than stopping.
@@ -257,8 +257,8 @@ namespace SellaRix
 
                         // This is the product of the two conversion factors on unit line 2 of the
                         // item. It is used only in the "AD." branch.
-                        int unitconv2 = 1;
-                        unitconv2 =System.Convert.ToInt32( sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=2 AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + masterfileSql + "') ORDER BY IT.ITEMREF", false));
+                        double unitconv2 = 1;
+                        unitconv2 =System.Convert.ToDouble( sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=2 AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + masterfileSql + "') ORDER BY IT.ITEMREF", false));
 
                         //*** unitconv değerleri stok kartındaki unit bloğundaki birmi karşısındaki çeviri faktörüdür.
                         // yani satış yapılan birim karşısındaki faktör "UNIT_CONV2" olarak dolduruluyor.
@@ -357,42 +357,42 @@ namespace SellaRix
                     }
 
                     // Each discount is a percentage of toplam. After each step, toplam is reduced
-                    // by the running sum genelisk, not just by the latest discount. Example: total
+                    // by that step's discount, while genelisk keeps the running sum. Example: total
                     // 1000, ISK1 10 and ISK2 10 give PIsk1 = 100, toplam 900, then PIsk2 = 90,
-                    // genelisk 190, toplam 710.
+                    // genelisk 190, toplam 810.
                     if (ISK1 != 0)
                     {
                         PIsk1 = ((toplam) / 100) * ISK1;
                         genelisk = genelisk + PIsk1;
-                        toplam = toplam - genelisk;
+                        toplam = toplam - PIsk1;
                     }
 
                     if (ISK2 != 0)
                     {
                         PIsk2 = ((toplam) / 100) * ISK2;
                         genelisk = genelisk + PIsk2;
-                        toplam = toplam - genelisk;
+                        toplam = toplam - PIsk2;
                     }
 
                     if (ISK3 != 0)
                     {
                         PIsk3 = ((toplam) / 100) * ISK3;
                         genelisk = genelisk + PIsk3;
-                        toplam = toplam - genelisk;
+                        toplam = toplam - PIsk3;
                     }
 
                     if (ISK4 != 0)
                     {
                         PIsk4 = ((toplam) / 100) * ISK4;
                         genelisk = genelisk + PIsk4;
-                        toplam = toplam - genelisk;
+                        toplam = toplam - PIsk4;
                     }
 
                     if (ISK5 != 0)
                     {
                         PIsk5 = ((toplam) / 100) * ISK5;
                         genelisk = genelisk + PIsk5;
-                        toplam = toplam - genelisk;
+                        toplam = toplam - PIsk5;
                     }
 
 

@@ -106,6 +106,23 @@ namespace LanneDex.Tests.LogoNesneleri
         }
 
         [Fact]
+        public void AlimIadeIrsaliyesi_KesirliMiktarKalirIskontolarKalanTutaraZincirlenir()
+        {
+            var logo = BagliLogo();
+            var dt = new DataTable();
+            for (int i = 0; i < 9; i++) dt.Columns.Add("K" + i, typeof(object));
+            dt.Rows.Add("M001", 2.5, 40.0, "P1", 10, 10, 10, 0, 0);
+            using (new MesajKutulari())
+            {
+                Assert.True(logo.AlimIadeIrsaliyeEklemeLobjectAnabirim_RetKont("I001", new DateTime(2024, 3, 5), "B1", "", "320.001", 0, 0, 0, "", dt));
+            }
+            Lines satirlar = Uygulama(logo).Kayitlar.Single().DataFields.FieldByName("TRANSACTIONS").Lines;
+            Assert.Equal(2.5d, Alan(satirlar[0], "QUANTITY"));
+            // 2.5 at 40 is 100; less 10 %, then 10 % of 90, then 10 % of 81.
+            Assert.Equal(new[] { 100d, 10d, 9d, 8.1d }, Enumerable.Range(0, 4).Select(i => Math.Round(Convert.ToDouble(Alan(satirlar[i], "TOTAL")), 6)));
+        }
+
+        [Fact]
         public void SatisSiparisi_SatirsizPostReddedilirHataDoner()
         {
             var logo = BagliLogo();
