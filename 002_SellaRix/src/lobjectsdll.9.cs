@@ -148,10 +148,10 @@ namespace SellaRix
                             { odem_plan_satir = "0"; }
                         }
                         double satirmiktar = 0;
-                        // Quantity is converted to an integer, so a fractional quantity loses its
+                        // Quantity is converted to a double, so a fractional quantity keeps its
                         // decimal part. A zero quantity is reported but posted as 1 so the line
                         // still goes in.
-                        satirmiktar = Convert.ToInt32(item[1]);
+                        satirmiktar = Convert.ToDouble(item[1]);
                         if (satirmiktar == 0)
                         {
                             donene_satir_hatasi = fatno + "  Nolu Faturada Malzeme Miktarı Hatalı Ürün Var.Logodan Kontrol Ediniz!"; MessageBox.Show(fatno + "  Nolu Faturada Malzeme Miktarı Hatalı Ürün Var.Logodan Kontrol Ediniz!", "Miktar Hatası !", MessageBoxButtons.OK, MessageBoxIcon.Error); satirmiktar = 1;
@@ -201,40 +201,39 @@ namespace SellaRix
                         double indirimsatirTutar5 = 0;
                         double indirimlitoplam = 0;
                         // Discounts cascade: the first applies to the gross line, and each later
-                        // one applies to the amount left after the accumulated total is subtracted
-                        // again. Example: gross 1000 at 10 and 10 gives 100, then (1000 - 100 -
-                        // 100) / 100 * 10 = 80.
+                        // one applies to the amount left after the earlier discounts. Example:
+                        // gross 1000 at 10 and 10 gives 100, then (1000 - 100) / 100 * 10 = 90.
                         double buyuksatirtutari = txtbirimfiyati * satirmiktar;
                         double geciciindtutarı = buyuksatirtutari;
                         if (indirimsatirOran1 != 0)
                         {
                             indirimsatirTutar1 = (buyuksatirtutari / 100) * indirimsatirOran1;
                             indirimlitoplam = indirimlitoplam + indirimsatirTutar1;
-                            geciciindtutarı = geciciindtutarı - indirimlitoplam;
+                            geciciindtutarı = geciciindtutarı - indirimsatirTutar1;
                         }
                         if (indirimsatirOran2 != 0)
                         {
                             indirimsatirTutar2 = (geciciindtutarı / 100) * indirimsatirOran2;
                             indirimlitoplam = indirimlitoplam + indirimsatirTutar2;
-                            geciciindtutarı = geciciindtutarı - indirimlitoplam;
+                            geciciindtutarı = geciciindtutarı - indirimsatirTutar2;
                         }
                         if (indirimsatirOran3 != 0)
                         {
                             indirimsatirTutar3 = (geciciindtutarı / 100) * indirimsatirOran3;
                             indirimlitoplam = indirimlitoplam + indirimsatirTutar3;
-                            geciciindtutarı = geciciindtutarı - indirimlitoplam;
+                            geciciindtutarı = geciciindtutarı - indirimsatirTutar3;
                         }
                         if (indirimsatirOran4 != 0)
                         {
                             indirimsatirTutar4 = (geciciindtutarı / 100) * indirimsatirOran4;
                             indirimlitoplam = indirimlitoplam + indirimsatirTutar4;
-                            geciciindtutarı = geciciindtutarı - indirimlitoplam;
+                            geciciindtutarı = geciciindtutarı - indirimsatirTutar4;
                         }
                         if (indirimsatirOran5 != 0)
                         {
                             indirimsatirTutar5 = (geciciindtutarı / 100) * indirimsatirOran5;
                             indirimlitoplam = indirimlitoplam + indirimsatirTutar5;
-                            geciciindtutarı = geciciindtutarı - indirimlitoplam;
+                            geciciindtutarı = geciciindtutarı - indirimsatirTutar5;
                         }
                         // Net after discounts is computed but only the gross amount is written to
                         // the line totals; discount amounts go on their own lines.
@@ -259,8 +258,8 @@ namespace SellaRix
                             inv_Line[for_satir].FieldByName("VAT_RATE").Value = kdv_tutari; 
                             inv_Line[for_satir].FieldByName("RET_COST_TYPE").Value = 1;
                             // Conversion factor is CONVFACT1 * CONVFACT2 of the item's second unit
-                            // line and is truncated to an integer.
-                            int konvfakt = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=2 AND ITEMREF IN "
+                            // line, fraction included.
+                            double konvfakt = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=2 AND ITEMREF IN "
                                           + "(SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + sqlmetin(REFERANS_KOD_MALZEME) + "') ORDER BY IT.ITEMREF", false));
                             int birim_sayisi = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu(" SELECT COUNT(CODE) FROM LG_" + mytype_logo.Sirketno + "_UNITSETL  WHERE  UNITSETREF IN (SELECT UNITSETREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + sqlmetin(REFERANS_KOD_MALZEME) + "' ) ", false));
 
