@@ -425,10 +425,9 @@ namespace SellaRix
                         }
 
                         double miktar = 0;
-                        // Convert.ToInt32 rounds the quantity to a whole number, so fractional
-                        // quantities do not reach the invoice. A zero quantity is reported, then
-                        // replaced by 1 so the line can still be posted.
-                        miktar = Convert.ToInt32(satir[1]);
+                        // Convert.ToDouble keeps a fractional quantity as given. A zero quantity
+                        // is reported, then replaced by 1 so the line can still be posted.
+                        miktar = Convert.ToDouble(satir[1]);
                         if (miktar == 0)
                         {
                             donene_satir_hatasi = fatno + "  Nolu Faturada Malzeme Miktarı Hatalı Ürün Var.Logodan Kontrol Ediniz!";
@@ -492,10 +491,9 @@ namespace SellaRix
                         trans[t].FieldByName("PC_PRICE").Value = tutar; //Birim Dövizli Fiyatı
                         trans[t].FieldByName("TOTAL_NET").Value = kalem_toplam; //Fatura Kalem Toplam Tutarı = PRICE * QUANTITY
                         trans[t].FieldByName("VAT_RATE").Value = malzeme_kdv;//KDV
-                        // Convert.ToInt32 here drops any fraction of the factor product and throws
-                        // if the query gives nothing numeric. That also ends the invoice in the
-                        // outer catch.
-                        int unit_conv_2 = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu(
+                        // Convert.ToDouble keeps any fraction of the factor product. It throws
+                        // if the query gives empty text, which ends the invoice in the outer catch.
+                        double unit_conv_2 = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu(
                     "SELECT CONVFACT1 * CONVFACT2  FROM LG_"+ mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=2 AND ITEMREF IN "
                     + "(SELECT LOGICALREF FROM LG_"+ mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + malzeme_kodu_sql + "') ORDER BY IT.ITEMREF", false));
                         int unit_conv_sayisi = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu(
@@ -594,25 +592,25 @@ namespace SellaRix
                         {
                             sat_iskonto_2 = second_line / 100 * sat_iSK2;
                             sat_iskonto_flg = sat_iskonto_flg + sat_iskonto_2;
-                            second_line = second_line - sat_iskonto_flg;
+                            second_line = second_line - sat_iskonto_2;
                         }
                         if (sat_iSK3 != 0)
                         {
                             sat_iskonto_3 = second_line / 100 * sat_iSK3;
                             sat_iskonto_flg = sat_iskonto_flg + sat_iskonto_3;
-                            second_line = second_line - sat_iskonto_flg;
+                            second_line = second_line - sat_iskonto_3;
                         }
                         if (sat_iSK4 != 0)
                         {
                             sat_iskonto_4 = second_line / 100 * sat_iSK4;
                             sat_iskonto_flg = sat_iskonto_flg + sat_iskonto_4;
-                            second_line = second_line - sat_iskonto_flg;
+                            second_line = second_line - sat_iskonto_4;
                         }
                         if (sat_iSK5 != 0)
                         {
                             sat_iskonto_5 = second_line / 100 * sat_iSK5;
                             sat_iskonto_flg = sat_iskonto_flg + sat_iskonto_5;
-                            second_line = second_line - sat_iskonto_flg;
+                            second_line = second_line - sat_iskonto_5;
                         }                        
 
                         trans[t].FieldByName("GL_CODE1").Value = gl_code1_eski;
