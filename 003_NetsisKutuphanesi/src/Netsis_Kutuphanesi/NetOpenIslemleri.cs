@@ -235,23 +235,24 @@ namespace Netsis_Kutuphanesi
                             FaKalem.DEPO_KODU = depokod;
                             try
                             {
-                                // If the unit, quantity or price does not parse, the loop moves to
-                                // the next row. The line was already created by kalemYeni, so it
+                                // If the unit, quantity or price does not parse, the row is counted
+                                // as an error and the loop moves to the next row. The line was
+                                // already created by kalemYeni, so it
                                 // stays with whatever fields were set so far.
                                 FaKalem.Olcubr = Convert.ToInt32(tablo.Rows[i][4].ToString());
                             }
-                            catch { continue; }
+                            catch { hatasayisi++; hatalar += (i + 1).ToString() + ".Satırda Birimi Hatalı! \n "; continue; }
 
                             try
                             {
                                 FaKalem.STra_GCMIK = Convert.ToDouble(tablo.Rows[i][1].ToString());
                             }
-                            catch { continue; }
+                            catch { hatasayisi++; hatalar += (i + 1).ToString() + ".Satırda Miktarı Hatalı! \n "; continue; }
                             try
                             {
                                 FaKalem.STra_BF = Convert.ToDouble(tablo.Rows[i][5].ToString());
                             }
-                            catch { continue; }
+                            catch { hatasayisi++; hatalar += (i + 1).ToString() + ".Satırda Fiyatı Hatalı! \n "; continue; }
                             // Discounts are rates (percentages), not amounts. An unparsable
                             // discount becomes 0.
                             FaKalem.Isk_Flag = TFatKalemIskTipi.fkitOran;
@@ -294,11 +295,12 @@ namespace Netsis_Kutuphanesi
                     }
                     if (kosulhesapla)
                     {
-                        // The line index is taken from the grid row number. Skipped empty-code
-                        // rows therefore shift the index relative to the lines actually created.
+                        // The line index counts only rows with a stock code, so it matches the
+                        // lines actually created.
+                        int kalemsira = 0;
                         for (int i = 0; i < tablo.Rows.Count; i++)
                         {
-                            fatura.KosulKalemHesapla(i);
+                            if (tablo.Rows[i][0].ToString() != "") fatura.KosulKalemHesapla(kalemsira++);
                         }
                     }
                     // The number is captured before saving, so the early return below can still
@@ -2107,7 +2109,7 @@ namespace Netsis_Kutuphanesi
         }
 
         /// <summary>
-        /// Single-line delivery note with document type ftAIrs. The unit index is fixed at 1,
+        /// Single-line delivery note with document type ftSIrs. The unit index is fixed at 1,
         /// payment days at 30 and all discounts at 0.
         /// </summary>
         public static string faturaSatisIrsaliyesiTekSatir(string carikod, DateTime tarih, DateTime teslimtarih, string teslimcari, string fatno, string serino, string plasiyerkod, string aciklama, int depokod, double genisk1, double genisk2, double genisk3, string ozelkod1, string ozelkod2, bool KalemAmbarKullanma, bool mesajgoster, bool sipariskapat, int siparisgeritarihi,string urunkodu,string brm,double brmcarpan,double brmfiyat,double miktar)
@@ -2121,7 +2123,7 @@ namespace Netsis_Kutuphanesi
 
                 try
                 {
-                    fatura = kernel.yeniFatura(sirket, TFaturaTip.ftAIrs);
+                    fatura = kernel.yeniFatura(sirket, TFaturaTip.ftSIrs);
                     FaUst = fatura.Ust();
 
                     if (fatno == "")
@@ -2727,9 +2729,8 @@ namespace Netsis_Kutuphanesi
                         senet.YERI = BankaSubeAdi;
                         senet.CEK_IL = AlacakBankaIlSehir;
                         senet.CEK_ILCE = AlacakBankailCesidi;
-                        // This second assignment overwrites the "P" set above with the bank/branch
-                        // text.
-                        senet.SC_YERI = BankaSubeAdi;
+                        // The location stays "P"; the bank/branch text is kept in YERI.
+                        senet.SC_YERI = "P";
                         senet.Tutar = Tutar;
                     }
                     cekSenetAna.EvraklariKaydet(TCekSenetEvrakKaydetmeTipi.ektCekSenAlma);
