@@ -323,8 +323,7 @@ namespace Netsis_Kutuphanesi
             try
             {
                 SqlDataReader sqldr = sqlkmd.ExecuteReader();
-                sqldr.Read();
-                string sonuc = sqldr.GetValue(0).ToString();
+                string sonuc = sqldr.Read() ? sqldr.GetValue(0).ToString() : "";
                 sqldr.Dispose();
                 sqldr.Close();
                 return Convert.ToDouble(sonuc);
@@ -356,8 +355,7 @@ namespace Netsis_Kutuphanesi
             try
             {
                 SqlDataReader sqldr = sqlkmd.ExecuteReader();
-                sqldr.Read();
-                string sonuc = sqldr.GetValue(0).ToString();
+                string sonuc = sqldr.Read() ? sqldr.GetValue(0).ToString() : "";
                 sqldr.Dispose();
                 sqldr.Close();
                 return Convert.ToDouble(sonuc);
@@ -389,8 +387,7 @@ namespace Netsis_Kutuphanesi
             try
             {
                 SqlDataReader sqldr = sqlkmd.ExecuteReader();
-                sqldr.Read();
-                string sonuc = sqldr.GetValue(0).ToString();
+                string sonuc = sqldr.Read() ? sqldr.GetValue(0).ToString() : "";
                 sqldr.Dispose();
                 sqldr.Close();
                 return Convert.ToDouble(sonuc);
@@ -553,8 +550,7 @@ namespace Netsis_Kutuphanesi
             try
             {
                 SqlDataReader sqldr = sqlkmd.ExecuteReader();
-                sqldr.Read();
-                string sonuc = sqldr.GetValue(0).ToString();
+                string sonuc = sqldr.Read() ? sqldr.GetValue(0).ToString() : "";
                 sqldr.Dispose();
                 sqldr.Close();
                 if (sonuc != "")
