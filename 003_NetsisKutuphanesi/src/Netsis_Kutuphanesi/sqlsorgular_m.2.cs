@@ -11,8 +11,8 @@ namespace Netsis_Kutuphanesi
 
         /// <summary>
         /// Runs a query on the shared connection and returns an open reader that the caller must
-        /// close. A failed execution is retried until it succeeds; with hata_goster set, each
-        /// failure shows the error and the SQL text, and Cancel ends the application.
+        /// close. Without hata_goster a failed execution is thrown to the caller; with it set, each
+        /// failure shows the error and the SQL text and is retried, and Cancel ends the application.
         /// </summary>
         public static SqlDataReader sqloku_f_read(string sqlcmd, bool hata_goster)
         {
@@ -27,8 +27,8 @@ namespace Netsis_Kutuphanesi
             }
             bool sor = false;
             SqlDataReader sqlkmdx = null;
-            // The loop only leaves once ExecuteReader returns, because sor turns true only after a
-            // successful call.
+            // The loop leaves once ExecuteReader returns, because sor turns true only after a
+            // successful call, or when the failure is thrown.
             while (sor == false)
             {
                 try
@@ -38,12 +38,17 @@ namespace Netsis_Kutuphanesi
                 }
                 catch (Exception exception)
                 {
+                    if (!hata_goster)
+                    {
+                        throw;
+                    }
                     if (hata_goster)
                     {
                         if (MessageBox.Show(exception.Message + "\n\n" + sqlcmd, "Hata", MessageBoxButtons.RetryCancel, MessageBoxIcon.Hand) == DialogResult.Cancel)
                         {
                             Application.ExitThread();
                             Application.Exit();
+                            throw;
                         }
                     }
                 }
@@ -53,8 +58,8 @@ namespace Netsis_Kutuphanesi
         }
 
         /// <summary>
-        /// Runs a command that returns no rows. It repeats until ExecuteNonQuery succeeds and shows
-        /// the command text after every failure, whatever hata_goster says.
+        /// Runs a command that returns no rows. It shows the command text after every failure,
+        /// whatever hata_goster says, and repeats until ExecuteNonQuery succeeds or Cancel throws it.
         /// </summary>
         public static void sqloku_non_read(string sqlcmd, bool hata_goster)
         {
@@ -76,7 +81,10 @@ namespace Netsis_Kutuphanesi
                 }
                 catch (Exception)
                 {
-                    MessageBox.Show("KOMUT: " + sqlcmd, "Hata", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    if (MessageBox.Show("KOMUT: " + sqlcmd, "Hata", MessageBoxButtons.RetryCancel, MessageBoxIcon.Hand) == DialogResult.Cancel)
+                    {
+                        throw;
+                    }
                 }
             }
 
