@@ -374,8 +374,16 @@ namespace LanneDex.DepoIsleyisSistemi
 
             #region SOFORHAREKET
             // The allowance is booked to the driver only when a driver is chosen and the allowance
-            // is above 0. The booking is a new debit row on every save, including updates of an
-            // existing shipment.
+            // is above 0. An earlier booking for this shipment is removed first, so saving again
+            // replaces it rather than adding another debit row.
+            if (gelenid > 0)
+            {
+                SqlCommand nesne0 = new SqlCommand();
+                nesne0.CommandText = "DELETE FROM " + FormMenu.DepoOtomasyonSistemiSqlDatabase + ".DBO.TBL_DEPO_SOFORCARIHAREKETLERI WHERE SEVKIYATFISID=@P1 AND TURU=@P2";
+                nesne0.Parameters.Add("@P1", System.Data.SqlDbType.Int).Value = gelenid;
+                nesne0.Parameters.Add("@P2", System.Data.SqlDbType.VarChar).Value = "Sevkiyat Harcı Ödemesi";
+                Kutuphanem.sqlsorgularım.sqlkomutcalistir_komut_nesne(nesne0, true);
+            }
             if (gridLookUpEditSofor1.EditValue != null && gridLookUpEditSofor1.EditValue != "")
             {
                 if (harcirah > 0)

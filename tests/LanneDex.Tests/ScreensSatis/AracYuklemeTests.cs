@@ -86,5 +86,28 @@ namespace LanneDex.Tests.ScreensSatis
                 Assert.Equal(6.0, Convert.ToDouble(yuklenen.Rows[0]["MIKTAR"]));
             }
         }
+
+        // A shipment saved a second time books its driver's allowance once, not once per save.
+        [Fact]
+        public void SevkiyatIkinciKezKaydedilinceSoforHarciBirKezBorclanir()
+        {
+            int sofor = Convert.ToInt32(fx.Deger("LOGO", "INSERT INTO OtomasyonSistemleri.DBO.TBL_MOBIL_SOFORLER (KODU,ADI,FIRMNR) VALUES ('SF1','Şoför','" + FormMenu.SirketNo + "'); SELECT SCOPE_IDENTITY()"));
+            int sevk = Convert.ToInt32(fx.Deger("LOGO", "INSERT INTO OtomasyonSistemleri.DBO.TBL_DEPO_SEVKIYATLARFIS (TARIH,NO,SOFOR1,SEVKIYATHARCI) VALUES ('" + DateTime.Today.ToString("yyyy-MM-dd") +
+                "','SVK0001'," + sofor + ",100); SELECT SCOPE_IDENTITY()"));
+            using (var m = new Mesajlar())
+            using (var liste = new LanneDex.DepoIsleyisSistemi.FormSevkiyatRaporlari())
+            {
+                liste.Show();
+                for (int i = 0; i < 2; i++)
+                    using (var f = new LanneDex.DepoIsleyisSistemi.FormSevkiyatRaporu { gelenid = sevk })
+                    {
+                        f.Show();
+                        Cagir(f, "Kaydet");
+                    }
+                var borc = fx.Sql("LOGO", "SELECT BORC FROM OtomasyonSistemleri.DBO.TBL_DEPO_SOFORCARIHAREKETLERI WHERE SEVKIYATFISID=" + sevk);
+                Assert.True(borc.Rows.Count == 1, borc.Rows.Count + " " + string.Join("", m.Metinler));
+                Assert.Equal(100m, Convert.ToDecimal(borc.Rows[0]["BORC"]));
+            }
+        }
     }
 }
