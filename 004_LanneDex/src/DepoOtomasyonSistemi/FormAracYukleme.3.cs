@@ -221,7 +221,7 @@ namespace LanneDex.DepoOtomasyonSistemi
                             "[FATURA TARİHİ]=(SELECT TOP 1 DATE_ FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_ORFICHE  WITH (NOLOCK) WHERE LOGICALREF=T1.ORDFICHEREF)," +
                             "[CARİ KODU]=(SELECT TOP 1 CODE FROM LG_" + FormMenu.SirketNo + "_CLCARD  WITH(NOLOCK) WHERE LOGICALREF=T1.CLIENTREF )," +
                             "[CARİ İSMİ] =(SELECT TOP 1 DEFINITION_ FROM LG_" + FormMenu.SirketNo + "_CLCARD  WITH(NOLOCK) WHERE LOGICALREF=T1.CLIENTREF )," +
-                            "[ADRES]=(SELECT TOP 1 ADDR1+' 'ADDR2 FROM LG_" + FormMenu.SirketNo + "_CLCARD  WITH(NOLOCK) WHERE LOGICALREF=T1.CLIENTREF )," +
+                            "[ADRES]=(SELECT TOP 1 ADDR1+' '+ADDR2 FROM LG_" + FormMenu.SirketNo + "_CLCARD  WITH(NOLOCK) WHERE LOGICALREF=T1.CLIENTREF )," +
                             "[ILÇE]=(SELECT TOP 1 TOWN FROM LG_" + FormMenu.SirketNo + "_CLCARD  WITH(NOLOCK) WHERE LOGICALREF=T1.CLIENTREF )," +
                             "[IL]=(SELECT TOP 1 CITY FROM LG_" + FormMenu.SirketNo + "_CLCARD  WITH(NOLOCK) WHERE LOGICALREF=T1.CLIENTREF )," +
                             "[AÇIKLAMA]=(SELECT TOP 1 GENEXP1+' '+GENEXP2+' '+GENEXP3 FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_ORFICHE  WITH (NOLOCK) WHERE LOGICALREF=T1.ORDFICHEREF)," +
@@ -299,7 +299,7 @@ namespace LanneDex.DepoOtomasyonSistemi
                         }
                         // For the per-box column, an OLCU_BR3 of 'KL', 'KOLİ', 'KOLI', 'TNK' or
                         // 'TN' gives PAYDA2/PAY2; anything else gives PAYDA_1/PAY_1. Lines waiting
-                        // in TBL_MOBIL_YUKLEMELER with TUR 1 are skipped.
+                        // in TBL_MOBIL_YUKLEMELER with TUR 2 are skipped.
                         str += "[KalemTutarıDahil]=((STHAR_GCMIK*STHAR_NF)+((STHAR_GCMIK*STHAR_NF)/100*STHAR_KDV))," +
                             "[Kalem Kg Net]=(SELECT  BIRIM_AGIRLIK FROM TBLSTSABIT WHERE STOK_KODU=T1.STOK_KODU), " +
                             "[Sevk Sube]= (SELECT DBO.TRK(CARI_ISIM) FROM TBLCASABIT WHERE CARI_KOD=T1.STHAR_CARIKOD)," +
@@ -309,7 +309,7 @@ namespace LanneDex.DepoOtomasyonSistemi
                             "STRA_SIPKONT,'' " +
                             " FROM TBLSIPATRA T1 WITH(NOLOCK) " +
                             "WHERE FISNO+STHAR_ACIKLAMA  LIKE'" + logicalrefSql + "'  AND STHAR_FTIRSIP='6' " +
-                            "AND INCKEYNO NOT IN(SELECT LINELOGREF FROM " + FormMenu.DepoOtomasyonSistemiSqlDatabase + ".DBO.TBL_MOBIL_YUKLEMELER WHERE TUR=1 AND FIRMANO LIKE'" + FormMenu.SirketNo + "'  AND YUKLEME_DURUM=0) " +
+                            "AND INCKEYNO NOT IN(SELECT LINELOGREF FROM " + FormMenu.DepoOtomasyonSistemiSqlDatabase + ".DBO.TBL_MOBIL_YUKLEMELER WHERE TUR=2 AND FIRMANO LIKE'" + FormMenu.SirketNo + "'  AND YUKLEME_DURUM=0) " +
                             " ORDER BY INCKEYNO";
                     }
                     break;
