@@ -49,8 +49,8 @@ namespace LanneDex.DepoOtomasyonSistemi
 
                     if (checkedListBox1.GetItemCheckState(0) == CheckState.Unchecked)
                     {
-                        string secilenilceler = checklistbox_icindekileri_stringe_donustur_bellikarakterdensonrasi(checkedListBox1, ",", "','");
-                        string secilenil = checklistbox_icindekileri_stringe_donustur_bellikarakterekadar(checkedListBox1, ",", ",");
+                        string secilenilceler = checklistbox_icindekileri_stringe_donustur_bellikarakterdensonrasi(checkedListBox1, "','", ",");
+                        string secilenil = checklistbox_icindekileri_stringe_donustur_bellikarakterekadar(checkedListBox1, "','", ",");
 
                         yuklenmemisSiparisler += " and  ISNULL(CARI_KOD2,CARI_KODU) IN (SELECT  CARI_KOD FROM TBLCASABIT WHERE   CARI_ILCE IN('" + secilenilceler + "') AND  CARI_IL IN('" + secilenil + "' ))  ";
 
@@ -159,8 +159,8 @@ namespace LanneDex.DepoOtomasyonSistemi
 
                     if (checkedListBox1.GetItemCheckState(0) == CheckState.Unchecked)
                     {
-                        string secilenilceler = checklistbox_icindekileri_stringe_donustur_bellikarakterdensonrasi(checkedListBox1, ",", "','");
-                        string secilenil = checklistbox_icindekileri_stringe_donustur_bellikarakterekadar(checkedListBox1, ",", ",");
+                        string secilenilceler = checklistbox_icindekileri_stringe_donustur_bellikarakterdensonrasi(checkedListBox1, "','", ",");
+                        string secilenil = checklistbox_icindekileri_stringe_donustur_bellikarakterekadar(checkedListBox1, "','", ",");
 
                         yuklenmemisSiparisler += " and  ISNULL(CARI_KOD2,CARI_KODU) IN (SELECT  CARI_KOD FROM TBLCASABIT WHERE   CARI_ILCE IN('" + secilenilceler + "') AND  CARI_IL IN('" + secilenil + "' ))  ";
 
@@ -189,7 +189,7 @@ namespace LanneDex.DepoOtomasyonSistemi
                     yuklenmemisSiparisler += "[Sevk Adres]= '' ";
                     yuklenmemisSiparisler += ",'' ";
                     yuklenmemisSiparisler += " FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_STFICHE INV WHERE (INV.DATE_ >= CONVERT(dateTime, '" + dateTimePickerTarihbas.Value.Day.ToString() + "-" + dateTimePickerTarihbas.Value.Month.ToString() + "-" + dateTimePickerTarihbas.Value.Year.ToString() + "', 103)) AND (INV.DATE_ <= CONVERT(dateTime, '" + dateTimePickerTarihbit.Value.Day.ToString() + "-" + dateTimePickerTarihbit.Value.Month.ToString() + "-" + dateTimePickerTarihbit.Value.Year.ToString() + "', 103)) AND TRCODE=25 AND CANCELLED=0";
-                    yuklenmemisSiparisler += " AND LOGICALREF NOT IN (SELECT STFICHEREF FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_STLINE WHERE LINETYPE=0 AND  LOGICALREF IN(SELECT LINELOGREF FROM TBL_MOBIL_YUKLEMELER WHERE TUR=5 AND FIRMANO LIKE'" + FormMenu.SirketNo + "')  ";
+                    yuklenmemisSiparisler += " AND LOGICALREF NOT IN (SELECT STFICHEREF FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_STLINE WHERE LINETYPE=0 AND  LOGICALREF IN(SELECT LINELOGREF FROM " + FormMenu.DepoOtomasyonSistemiSqlDatabase + ".DBO.TBL_MOBIL_YUKLEMELER WHERE TUR=5 AND FIRMANO LIKE'" + FormMenu.SirketNo + "')  ";
 
                     yuklenmemisSiparisler += " ) ";
                 
