@@ -35,6 +35,7 @@ namespace LanneDex.DisTicaret
         private void gridLookUpEditSiparisler_EditValueChanged(object sender, EventArgs e)
         {
             // Unboxing requires EditValue to hold an int; null throws.
+            if (!(gridLookUpEditSiparisler.EditValue is int)) return;
             int rowSifrele = (int)gridLookUpEditSiparisler.EditValue;
             ListeleSiparis(rowSifrele);
         }
