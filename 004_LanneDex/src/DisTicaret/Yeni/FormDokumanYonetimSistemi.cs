@@ -182,10 +182,18 @@ namespace LanneDex.DisTicaret.Yeni
                         string desPath = tempfi.DirectoryName + "\\" + belge.DosyaAdi;
                         int ChunkSize = 1048576;
                         byte[] Buffer = new byte[ChunkSize];
-                        using (FileStream fs = new FileStream(desPath,
-                        FileMode.Create, FileAccess.Write, FileShare.None))
+                        try
                         {
-                            fs.Write(belge.Belge.ToArray(), 0, belge.Belge.Length);
+                            using (FileStream fs = new FileStream(desPath,
+                            FileMode.Create, FileAccess.Write, FileShare.None))
+                            {
+                                fs.Write(belge.Belge.ToArray(), 0, belge.Belge.Length);
+                            }
+                        }
+                        catch (IOException ex)
+                        {
+                            FormMesaj.ShowBox(ex.Message, "Dikkat!", 999, FormMesaj.MesajTuru.Hata);
+                            return;
                         }
                         using (System.Diagnostics.Process p = new System.Diagnostics.Process())
                         {
@@ -285,7 +293,10 @@ namespace LanneDex.DisTicaret.Yeni
                         context.SaveChanges();
                         textEditBelgeAciklama.Text = "";
                     }
-                    catch { }
+                    catch (Exception ex)
+                    {
+                        FormMesaj.ShowBox(ex.Message, "Dikkat!", 999, FormMesaj.MesajTuru.Hata);
+                    }
 
 
                     // This runs outside the try, so the list is refreshed even when reading or
