@@ -151,15 +151,15 @@ namespace LanneDex.DisTicaret.Yeni
                 DisTicaretOdemeTakibi yeni = new DisTicaretOdemeTakibi();
                 try
                 {
-                    // DovizTutar is zeroed first, so text that Convert.ToDecimal cannot parse
-                    // under the current culture leaves a zero amount instead of stopping the
-                    // insert.
+                    // DovizTutar is zeroed first. Text that Convert.ToDecimal cannot parse
+                    // under the current culture is reported and stops the insert.
                     yeni.DovizTutar = 0;
                     yeni.DovizTutar = Convert.ToDecimal(textEditTutar.Text);
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    FormMesaj.ShowBox("Hata Oluştu :" + ex.Message, "Hata Oluştu", 100, System.Drawing.Color.Red, FormMesaj.MesajTuru.Hata);
+                    return;
                 }
                 yeni.Tarih = dateEditVade.DateTime;
                 if (this.IhracatId > 0)
