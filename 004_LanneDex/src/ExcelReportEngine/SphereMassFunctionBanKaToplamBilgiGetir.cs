@@ -76,13 +76,14 @@ namespace LanneDex.ExcelReportEngine
             try
             {
                 if (alan.IsRange)
-                { alan_t = Convert.ToInt32(alan.RangeValue.Value.TextValue); }
+                { alan_t = alan.RangeValue.Value.IsNumeric ? Convert.ToInt32(alan.RangeValue.Value.NumericValue) : Convert.ToInt32(alan.RangeValue.Value.TextValue); }
                 else if (alan.IsText)
                 { alan_t = Convert.ToInt32(alan.TextValue); }
                 else if (alan.IsNumeric)
                 { alan_t = Convert.ToInt32(alan.NumericValue); }
             }
             catch { }
+            if (alan_t < 1 || alan_t > 3) { alan_t = 1; }
 
             // These are the same zero-prefixed period and firm segments as in the service
             // function, here used for LG_<period>_<firm>_BNFLINE and LG_<period>_BANKACC.
@@ -97,7 +98,7 @@ namespace LanneDex.ExcelReportEngine
             if (BANKA_HESAP_KODLARI != null)
             {
                 if (BANKA_HESAP_KODLARI.IsRange)
-                { BANKA_HESAP_KODLARI2 = BANKA_HESAP_KODLARI.RangeValue.Value.TextValue; }
+                { BANKA_HESAP_KODLARI2 = BANKA_HESAP_KODLARI.RangeValue.Value.IsNumeric ? BANKA_HESAP_KODLARI.RangeValue.Value.NumericValue.ToString() : BANKA_HESAP_KODLARI.RangeValue.Value.TextValue ?? ""; }
                 else if (BANKA_HESAP_KODLARI.IsText)
                 { BANKA_HESAP_KODLARI2 = BANKA_HESAP_KODLARI.TextValue; }
                 else if (BANKA_HESAP_KODLARI.IsNumeric)
