@@ -202,11 +202,11 @@ namespace LanneDex.ExcelReportEngine
                             "  AND (TARIH_BIT>=CONVERT(datetime,'" + Basdt + "',104) OR TARIH_BIT>=CONVERT(datetime,'" + Bitdt + "',104) ))  ";
                     if (SatiRepRegion == 1) { sorgu1 += " AND ANA_HEDEF=1 "; } else if (SatiRepRegion == 2) { sorgu1 += " AND ANA_HEDEF=0 "; }
                     if (Grpkod != "") { sorgu1 += " AND URUN_GRUP IN(" + Grpkod + ") "; }
-                    if (HedefTuru == 1) { sorgu1 += " AND HEDEF_TUR='Net TL' "; } else if (HedefTuru == 2) { sorgu1 += " AND HEDEF_TUR='Brüt' "; }
+                    if (HedefTuru == 1) { sorgu1 += " AND HEDEF_TUR='Net TL' "; } else if (HedefTuru == 2) { sorgu1 += " AND HEDEF_TUR='Brüt TL' "; }
                     else if (HedefTuru == 3) { sorgu1 += " AND HEDEF_TUR='Adet' "; } else if (HedefTuru == 4) { sorgu1 += " AND HEDEF_TUR='Koli' "; }
                     else if (HedefTuru == 5) { sorgu1 += " AND HEDEF_TUR='Nokta' "; }
                     else if (HedefTuru == 6) { sorgu1 += " AND HEDEF_TUR='Kg' "; }
-                    else if (HedefTuru == 7) { sorgu1 += " AND HEDEF_TUR='Genel' "; } 
+                    else if (HedefTuru == 7) { sorgu1 += " AND HEDEF_TUR='Genel TL' "; } 
                     // This closes the IN subquery over REPORT_TBL_RAPORHEDEF. Filters added before
                     // it (ANA_HEDEF, URUN_GRUP, HEDEF_TUR) select headers. The ST_KOD filter added
                     // after it applies to the detail rows, so the two must stay on their own side
@@ -270,11 +270,11 @@ namespace LanneDex.ExcelReportEngine
                         // matching target.
                         sorgu += " AND TAKIPTE=1 ";
                     if (SatiRepRegion == 1) { sorgu += " AND ANA_HEDEF=1 "; } else if (SatiRepRegion == 2) { sorgu += " AND ANA_HEDEF=0 "; }
-                    if (HedefTuru == 1) { sorgu += " AND HEDEF_TUR='Net TL' "; } else if (HedefTuru == 2) { sorgu += " AND HEDEF_TUR='Brüt' "; }
+                    if (HedefTuru == 1) { sorgu += " AND HEDEF_TUR='Net TL' "; } else if (HedefTuru == 2) { sorgu += " AND HEDEF_TUR='Brüt TL' "; }
                     else if (HedefTuru == 3) { sorgu += " AND HEDEF_TUR='Adet' "; } else if (HedefTuru == 4) { sorgu += " AND HEDEF_TUR='Koli' "; }
                     else if (HedefTuru == 5) { sorgu += " AND HEDEF_TUR='Nokta' "; }
                     else if (HedefTuru == 6) { sorgu += " AND HEDEF_TUR='Kg' "; }
-                    else if (HedefTuru == 7) { sorgu += " AND HEDEF_TUR='Genel' "; }
+                    else if (HedefTuru == 7) { sorgu += " AND HEDEF_TUR='Genel TL' "; }
 
                     if (Grpkod != ""){ sorgu += " AND URUN_GRUP IN(" + Grpkod + ") "; }
                 
