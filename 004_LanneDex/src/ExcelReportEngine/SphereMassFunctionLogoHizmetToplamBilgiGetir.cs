@@ -86,7 +86,7 @@ namespace LanneDex.ExcelReportEngine
             try
             {
                 if (alan.IsRange)
-                { alan_t = Convert.ToInt32(alan.RangeValue.Value.TextValue); }
+                { alan_t = alan.RangeValue.Value.IsNumeric ? Convert.ToInt32(alan.RangeValue.Value.NumericValue) : Convert.ToInt32(alan.RangeValue.Value.TextValue); }
                 else if (alan.IsText)
                 { alan_t = Convert.ToInt32(alan.TextValue); }
                 else if (alan.IsNumeric)
