@@ -172,7 +172,12 @@ namespace LanneDex.ExceldenSiparisAktarim
                     if (dataGrid_liste.CurrentRow.Cells[0].Value != null)
                     {
                         dosyayol = (dataGrid_liste.CurrentRow.Cells[4].Value).ToString();
+                        int satirsayisi = dataGrid_liste.Rows.Count;
                         aktar(dosyayol, dataGrid_liste.CurrentRow.Index, dataGrid_liste, checkBoxHavuzaAktar.Checked);
+                        if (this.IsDisposed || dataGrid_liste.Rows.Count == satirsayisi)
+                        {
+                            break;
+                        }
                     }
                     else
                     {
@@ -230,6 +235,7 @@ namespace LanneDex.ExceldenSiparisAktarim
             dt2.Columns.Add("isk3", Type.GetType("System.Double"));
             dt2.Columns.Add("isk4", Type.GetType("System.Double"));
             dt2.Columns.Add("isk5", Type.GetType("System.Double"));
+            Carikod = dosya_in.IniReadValue("SiparisAktarimdiger_ayar", "tanimli_cari2");
 
             for (int i = 0; i < dt.Rows.Count; i++)
             {
@@ -327,9 +333,7 @@ namespace LanneDex.ExceldenSiparisAktarim
                     {
                         if (checkBoxLogoFiyat.Checked)
                         {
-                            // Carikod is assigned from the ini file only further down, after this
-                            // loop. This call therefore uses whatever the static field already
-                            // held, from an earlier transfer or from other code.
+                            // Carikod is assigned from the ini file before this loop.
                             birim_f = logo_rapor.SatisFiyatiGetir(tarih1, Carikod, dt.Rows[i][0].ToString());
 
                         }
@@ -437,8 +441,15 @@ namespace LanneDex.ExceldenSiparisAktarim
 
             // Worked example: a cell of "ABCDE12345678" gives "Ö-12345678", taken from characters
             // 5 to 12. The padding lets cells shorter than 13 characters still yield 8 characters.
-            // An empty cell leaves only 12 characters, and Substring throws.
-            siparisno = "Ö-" + (excel_islem.Excel_Oku_tek_hucre(DosyaYol, 1, ParamSiparisNo) + "0000000ERROR").Substring(5, 8);
+            // An empty cell stops the transfer with a message.
+            string siparishucre = excel_islem.Excel_Oku_tek_hucre(DosyaYol, 1, ParamSiparisNo);
+            if (string.IsNullOrEmpty(siparishucre))
+            {
+                messageboxlarım.hata_mesaj("Sipariş No Alanı Boş.", "Hata.");
+                excel_islem.excel_kapat(false, DosyaYol);
+                return;
+            }
+            siparisno = "Ö-" + (siparishucre + "0000000ERROR").Substring(5, 8);
 
 
             tarih1 = DateTime.Today;
