@@ -186,11 +186,10 @@ namespace LanneDex
                 report.DataSource = dt;
                 report.DataMember = dt.TableName;
 
-                // Excel export uses GelenSerbestTablo and not dt, so the rows built above do not
-                // reach the spreadsheet through this call.
+                // Excel export uses dt, so the rows and weights built above reach the spreadsheet.
                 if (excel)
                 {
-                    ExcelEVer(GelenSerbestTablo, "Invoice");
+                    ExcelEVer(dt, "Invoice");
                 }
                 else
                 {
