@@ -50,10 +50,11 @@ namespace LanneDex.GiderTakipleriFirmaKonsolu
             int sube = -1;
             try
             {
-                // Convert.ToInt32 turns a null EditValue into 0, which then filters to SubeId 0.
-                // Only a value that cannot be converted, such as DBNull or non-numeric text,
-                // throws here and leaves -1, which shows every branch.
-                sube = Convert.ToInt32(gridLookUpEditSube.EditValue);
+                // A null EditValue is skipped and leaves -1, which shows every branch.
+                // A value that cannot be converted, such as DBNull or non-numeric text,
+                // throws here and also leaves -1.
+                if (gridLookUpEditSube.EditValue != null)
+                    sube = Convert.ToInt32(gridLookUpEditSube.EditValue);
             }
             catch (Exception)
             {
