@@ -484,9 +484,9 @@ namespace LanneDex.GiderTakipleriFirmaKonsolu
                         n5,
                         cekilecek_maliyet,
                         karmi,
-                        karlilikoranimi, cekilecek_maliyet / n8, n1 / n8, rapor,
+                        karlilikoranimi, (n8 == 0 ? 0 : cekilecek_maliyet / n8), (n8 == 0 ? 0 : n1 / n8), rapor,
                         ozelkod_aciklama1, ozelkod_aciklama2, ozelkod_aciklama3, ozelkod_aciklama4, ozelkod_aciklama5
-                        , masrafs, cekilecek_maliyet / n8 - masrafs);
+                        , masrafs, (n8 == 0 ? 0 : cekilecek_maliyet / n8) - masrafs);
 
                     }
                 }
