@@ -411,7 +411,7 @@ namespace LanneDex.GiderTakipleriFirmaKonsolu
 
                   
 
-                    dt.Rows.Add(new object[] {carikod,cariisim,cariplasiyer,belgetarihi, faturano, stokkodu, malack,MiktarAnaBrmx,BrutTutar,NetTutar,IskTutar,KdvTutar,GenelToplam, Sonuc2, karapor, karlilikoran, Sonuc2 / MiktarAnaBrmx, NetTutar / MiktarAnaBrmx, cek, pt, rb, rd, sp, vd, subekodu });
+                    dt.Rows.Add(new object[] {carikod,cariisim,cariplasiyer,belgetarihi, faturano, stokkodu, malack,MiktarAnaBrmx,BrutTutar,NetTutar,IskTutar,KdvTutar,GenelToplam, Sonuc2, karapor, karlilikoran, MiktarAnaBrmx != 0 ? Sonuc2 / MiktarAnaBrmx : 0m, MiktarAnaBrmx != 0 ? NetTutar / MiktarAnaBrmx : 0m, cek, pt, rb, rd, sp, vd, subekodu });
                 }
 
             }
