@@ -54,11 +54,11 @@ namespace LanneDex.MailEngine
       
                 if (logo == true)
                 {
-                    sqldata_urungrup += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',104) )  OR (TARIH_BAS<=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',104) )) ";
+                    sqldata_urungrup += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',104) )) ";
                 }
                 if (netsis == true)
                 {
-                    sqldata_urungrup += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',103) )  OR (TARIH_BAS<=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',103) )) ";
+                    sqldata_urungrup += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',103) )) ";
                 }
                 sqldata_urungrup += " AND TAKIPTE=1 ";
                 sqldata_urungrup += " AND SIRKETNO='" + FormMenu.SirketNo + "'";
@@ -329,12 +329,12 @@ namespace LanneDex.MailEngine
                if (logo == true)
                {
                     sqldata_urungrup = "SELECT ST_KOD FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEFDETAY WHERE HEDEF_REF IN(SELECT ID ";
-                   sqldata_urungrup = sqldata_urungrup + " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',104) )  OR (TARIH_BAS<=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',104)    )) ";
+                   sqldata_urungrup = sqldata_urungrup + " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',104)    )) ";
                }
                if(netsis==true)
                {
                    sqldata_urungrup = "SELECT ST_KOD FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEFDETAY WHERE HEDEF_REF IN(SELECT ID ";
-                   sqldata_urungrup = sqldata_urungrup + " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',103) )  OR (TARIH_BAS<=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',103)   )) ";
+                   sqldata_urungrup = sqldata_urungrup + " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',103)   )) ";
                }
          sqldata_urungrup += " AND TAKIPTE=1 ";
          sqldata_urungrup = sqldata_urungrup + " AND SIRKETNO = '" + FormMenu.SirketNo + "'  ";
@@ -354,16 +354,16 @@ namespace LanneDex.MailEngine
                     sql2 = "SELECT ID,URUN_GRUP,HEDEF_TUR,TARIH_BAS,TARIH_BIT ";
                     if (logo == true)
                     {
-                        sql2 = sql2 + " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',104) )  OR (TARIH_BAS<=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',104) )) ";
+                        sql2 = sql2 + " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',104) )) ";
                     }
                     if (netsis == true)
                     {
-                        sql2 = sql2 + " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',103) )  OR (TARIH_BAS<=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',103) )) ";
+                        sql2 = sql2 + " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',103) )) ";
                     }
             sql2 += " AND TAKIPTE=1 ";
             sql2 = sql2 + " AND SIRKETNO = '" + FormMenu.SirketNo + "' ";
                
-                    sql2 = sql2 + " AND ID IN (SELECT HEDEF_REF FROM " + sirket + ".DBO.REPORT_TBL_RAPORHEDEFDETAY WHERE ST_KOD='" + dblisteurungrubu.Rows[x1][0].ToString() + "') ";
+                    sql2 = sql2 + " AND ID IN (SELECT HEDEF_REF FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEFDETAY WHERE ST_KOD='" + dblisteurungrubu.Rows[x1][0].ToString() + "') ";
                     Kutuphanem.Datatable_islem.data_tablo_doldur_sql_d_source_met(dbitemsliste, sql2);
 
 
@@ -608,11 +608,11 @@ namespace LanneDex.MailEngine
                 sql2 = "SELECT ID,URUN_GRUP,HEDEF_TUR,TARIH_BAS,TARIH_BIT,HEDEF_TOP ";
                 if(logo==true)
                     {
-                        sql2 = sql2 + " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',104) )  OR (TARIH_BAS<=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',104) )) ";
+                        sql2 = sql2 + " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',104) )) ";
                     }
                     if (netsis == true)
                     {
-                        sql2 = sql2 + " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',103) )  OR (TARIH_BAS<=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',103) )) ";
+                        sql2 = sql2 + " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',103) )) ";
                     }
             sql2 = sql2 + " AND SIRKETNO = '" + FormMenu.SirketNo + "' ";
                 sql2 += " AND TAKIPTE=1 ";
