@@ -348,7 +348,7 @@ namespace LanneDex.MailEngine
                 string caripla = dt.Rows[i][2].ToString();
                 if (caripla == "" || caripla == null)
                 {
-                    caripla = dt.Rows[i][13].ToString();
+                    caripla = "";
                 }
 
                 decimal cbakiye = 0;
@@ -402,7 +402,7 @@ namespace LanneDex.MailEngine
                     decimal faturabakiye = 0;
                     try
                     {
-                        faturabakiye = Convert.ToDecimal(dbt.Rows[z][3].ToString());
+                        faturabakiye = Convert.ToDecimal(dbt.Rows[z][otomatikkapat ? 3 : 4].ToString());
                     }
                     catch
                     { }
@@ -553,7 +553,7 @@ namespace LanneDex.MailEngine
                     string caripla = dts.Rows[i][2].ToString();
                     if (caripla == "" || caripla == null)
                     {
-                        caripla = dts.Rows[i][13].ToString();
+                        caripla = "";
                     }
 
                     decimal cbakiye = 0;
@@ -607,7 +607,7 @@ namespace LanneDex.MailEngine
                         decimal faturabakiye = 0;
                         try
                         {
-                            faturabakiye = Convert.ToDecimal(dbt.Rows[z][3].ToString());
+                            faturabakiye = Convert.ToDecimal(dbt.Rows[z][otomatikkapat ? 3 : 4].ToString());
                         }
                         catch
                         { }
