@@ -38,6 +38,7 @@ namespace LanneDex.MailEngine
                 Kapanmazamanlayicisi = new System.Windows.Forms.Timer();
                 Kapanmazamanlayicisi.Interval = 60000; //1 dk
                 Kapanmazamanlayicisi.Tick += new EventHandler(Kapanmazamanlayicisi_Tick);
+                Kapanmazamanlayicisi.Start();
 
                 StartZamani = DateTime.Now;
 
