@@ -41,6 +41,7 @@ namespace LanneDex.MailEngine
             Kapanmazamanlayicisi = new System.Windows.Forms.Timer();
             Kapanmazamanlayicisi.Interval = 60000;
             Kapanmazamanlayicisi.Tick += Kapanmazamanlayicisi_Tick;
+            Kapanmazamanlayicisi.Start();
             StartZamani = DateTime.Now;
             listBoxControl1.Items.Clear();
             Logyaz("Yeni Tetiklemeli Sms-EMail Görevi Geldi.Hazılanıyor.. ", false, null);
@@ -779,6 +780,7 @@ namespace LanneDex.MailEngine
                         db.SaveChanges();
                         try
                         {
+                            Mail.Dispose();
                             smtp.Dispose();
                             res.Dispose();
                             res = null;
