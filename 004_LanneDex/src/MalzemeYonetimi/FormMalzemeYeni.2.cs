@@ -512,6 +512,7 @@ namespace LanneDex.MalzemeYonetimi
                                     fr.CariAltGrupKodu = "*";
                                     fr.CariGrupKodu = caricarigrubu;
                                     fr.CariKodu = caricarikodu;
+                                    fr.OzelKodu = ozelkodu;
                                     if (dovizim == null)
                                     {
                                         fr.DovizTuru = 1;
