@@ -622,9 +622,10 @@ namespace LanneDex.MalzemeYonetimi
         }
 
         /// <summary>
-        /// When the stored MalzemeSinifAgaciniGoster flag is true, only Panel2 is shown and the
-        /// class tree is hidden. Otherwise both panels are shown. The re-read user row then
-        /// replaces FormMenu.AktifKullanici.
+        /// The stored MalzemeSinifAgaciniGoster flag is inverted and saved. When it is then true,
+        /// only Panel2 is shown and the class tree is hidden (as the Load handler reads it).
+        /// Otherwise both panels are shown. The re-read user row then replaces
+        /// FormMenu.AktifKullanici.
         /// </summary>
         private void malzemeSınıfAğacınıGösterGizleToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -633,6 +634,7 @@ namespace LanneDex.MalzemeYonetimi
                 // FirstOrDefault returns null if the active user's row is missing, and the next
                 // line then throws.
                 var kullanici = db.Kullanicilar.Where(kul => kul.ID == FormMenu.AktifKullanici.ID).FirstOrDefault();
+                kullanici.MalzemeSinifAgaciniGoster = kullanici.MalzemeSinifAgaciniGoster != true;
                 if (kullanici.MalzemeSinifAgaciniGoster == true)
                 {
                     splitContainerControl1.PanelVisibility = DevExpress.XtraEditors.SplitPanelVisibility.Panel2;
