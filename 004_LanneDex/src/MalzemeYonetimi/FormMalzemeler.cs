@@ -52,9 +52,9 @@ namespace LanneDex.MalzemeYonetimi
 
             using (var erp = new OtomasyonSistemleriEntities())
             {
-                // Both branches run the same query. The only difference is the balance columns:
-                // numeric zeros when the stock column is visible, empty strings when it is not.
-                // The column types of the resulting table follow from that choice.
+                // Both branches run the same query, with numeric zeros in the balance columns
+                // whether or not the stock column is visible, so the resulting table keeps the
+                // same column types either way.
                 if (gridColumnstok.Visible)
                 {
 
@@ -186,8 +186,8 @@ namespace LanneDex.MalzemeYonetimi
                 }
                 else
                 {
-                    // This query must stay field for field identical to the one above, apart from
-                    // the balance columns, or the shared table will get different columns
+                    // This query must stay field for field identical to the one above, balance
+                    // columns included, or the shared table will get different columns
                     // depending on whether the stock column is shown.
                     var q = from malzeme in erp.Malzemeler
                         where listelenecekturler.Contains((int)malzeme.Turu) && malzeme.SirketKodu == FormMenu.SirketNo
@@ -240,12 +240,12 @@ namespace LanneDex.MalzemeYonetimi
                             KdvliAlisFiyati = erp.Fiyatlar.Where(fiy => fiy.MalzemeId == malzeme.MalzemeId && fiy.CariGrupKodu == "*" && fiy.Turu == 1 && fiy.Aktif == true && fiy.BaslangicTarihi <= DateTime.Now && fiy.BitisTarihi >= DateTime.Now && fiy.CariAltGrupKodu == "*" && fiy.CariKodu == "*").FirstOrDefault().Fiyat * (1 + (malzeme.AlisKdv / (decimal)100)),
 
 
-                            Bakiye = "",
-                            Bakiye1 = "",
-                            Bakiye2 = "",
-                            Bakiye3 = "",
-                            Bakiye4 = "",
-                            Bakiye5 = "",
+                            Bakiye = 0,
+                            Bakiye1 = 0,
+                            Bakiye2 = 0,
+                            Bakiye3 = 0,
+                            Bakiye4 = 0,
+                            Bakiye5 = 0,
 
                             TurAdi = malzeme.Turu == 0 ? "Ticari Malzeme" :
                                       malzeme.Turu == 1 ? "Hammadde" :

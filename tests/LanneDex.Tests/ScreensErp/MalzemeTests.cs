@@ -109,6 +109,17 @@ namespace LanneDex.Tests.ScreensErp
             }
         }
 
+        // With the stock column hidden, "Yenile" refills the same list.
+        [Fact]
+        public void StokKolonuGizliykenListeYenilenir()
+        {
+            ErpEkran.Malzeme("MLZ-GZL");
+            var f = ErpEkran.Ac<FormMalzemeler>("Malzemeler");
+            Alan<DevExpress.XtraGrid.Columns.GridColumn>(f, "gridColumnstok").Visible = false;
+            Olay(f, "yenileToolStripMenuItem_Click");
+            Assert.Contains("MLZ-GZL", Kodlar(f));
+        }
+
         // The card lists the item types: a new card saved as "Hammadde" shows in "Malzemeler" as one, and saving an
         // edited card keeps its type.
         [Fact]
