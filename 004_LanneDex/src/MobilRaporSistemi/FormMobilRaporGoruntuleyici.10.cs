@@ -377,7 +377,7 @@ namespace LanneDex.MobilRaporSistemi
                                 DateTime faturatarihi = Convert.ToDateTime("01-01-1990");
                                 try { faturatarihi = Convert.ToDateTime(mydata.Rows[i]["TARIH"].ToString()); } catch { }
 
-                                string HesaplamaSql = "SELECT TOP 1  [FIYAT]=SUM(VATMATRAH) / SUM( CASE WHEN AMOUNT=0 THEN 1 ELSE AMOUNT END /CASE WHEN (UINFO1 *UINFO2 )=0 THEN 1 ELSE (UINFO1 *UINFO2 ) END )   ";
+                                string HesaplamaSql = "SELECT TOP 1  [FIYAT]=SUM(VATMATRAH) / SUM( CASE WHEN AMOUNT=0 THEN 1 ELSE AMOUNT END *CASE WHEN (UINFO1 *UINFO2 )=0 THEN 1 ELSE (UINFO1 *UINFO2 ) END )   ";
                                 HesaplamaSql = HesaplamaSql ?? "";
                                 HesaplamaSql = HesaplamaSql ?? "";
                                 HesaplamaSql = HesaplamaSql + " FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_STLINE WHERE TRCODE IN(1) AND LINETYPE=0  ";
@@ -431,7 +431,7 @@ namespace LanneDex.MobilRaporSistemi
                         decimal Kar = NetTutar - xmaliyet;
                         decimal Karlilik = 0;
                         try { Karlilik = Kar / (xmaliyet / 100); } catch { }
-                        dttbl1.Rows.Add(CariKodu, CariUnvani, SatisTemsilcisi, BelgeTarihi, FaturaNo, stokkodu, MalzemeAciklamsi, MiktarAnaBrm, BrutTutar, NetTutar, IskTutar, KdvTutar, GenelTutar, xmaliyet, Kar, Karlilik, (xmaliyet / MiktarAnaBrm), (NetTutar / MiktarAnaBrm), RaporAciklamasi, MalzemeOzelKod1, MalzemeOzelKod2, MalzemeOzelKod3, MalzemeOzelKod4, MalzemeOzelKod5, AdetMasraf, ((xmaliyet / MiktarAnaBrm) - AdetMasraf));
+                        dttbl1.Rows.Add(CariKodu, CariUnvani, SatisTemsilcisi, BelgeTarihi, FaturaNo, stokkodu, MalzemeAciklamsi, MiktarAnaBrm, BrutTutar, NetTutar, IskTutar, KdvTutar, GenelTutar, xmaliyet, Kar, Karlilik, (MiktarAnaBrm == 0 ? 0 : xmaliyet / MiktarAnaBrm), (MiktarAnaBrm == 0 ? 0 : NetTutar / MiktarAnaBrm), RaporAciklamasi, MalzemeOzelKod1, MalzemeOzelKod2, MalzemeOzelKod3, MalzemeOzelKod4, MalzemeOzelKod5, AdetMasraf, ((MiktarAnaBrm == 0 ? 0 : xmaliyet / MiktarAnaBrm) - AdetMasraf));
 
 
                     }
