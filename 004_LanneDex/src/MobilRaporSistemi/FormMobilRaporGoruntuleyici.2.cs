@@ -143,7 +143,7 @@ namespace LanneDex.MobilRaporSistemi
         }
         /// <summary>
         /// Same matching across all projects of the account, but every matched row is weighted,
-        /// including rows not yet due. Those give negative days, so the result is today plus the
+        /// including rows not yet due. Those give negative days, so the result is today minus the
         /// average and can fall before or after today.
         /// </summary>
         public static DateTime OzelFonksiyonCariHesapBakiyeOrtalamVadeNetsis(String Param1CariKodu, String sirket)
@@ -229,7 +229,7 @@ namespace LanneDex.MobilRaporSistemi
             {
                 OrtalamaGun = 0;
             }
-            return TodayTime.AddDays(OrtalamaGun);
+            return TodayTime.AddDays(-OrtalamaGun);
         }
 
 
