@@ -296,7 +296,7 @@ namespace LanneDex.MobilRaporSistemi
             string plasiyer = tanamdt.Rows[i][2].ToString();
             if (plasiyer == "" || plasiyer == null)
             {
-                plasiyer = tanamdt.Rows[i][13].ToString();
+                plasiyer = "";
             }
             decimal bakiye = 0;
             try
@@ -339,7 +339,7 @@ namespace LanneDex.MobilRaporSistemi
                 decimal tutar = 0;
                 try
                 {
-                     tutar = Convert.ToDecimal(ayrintidt.Rows[j][3].ToString());
+                     tutar = Convert.ToDecimal(ayrintidt.Rows[j][otomatikkapat ? 3 : 4].ToString());
                 }
                 catch { }
 
@@ -497,7 +497,7 @@ namespace LanneDex.MobilRaporSistemi
                     string plasiyer = tanamdt.Rows[i][2].ToString();
                     if (plasiyer == "" || plasiyer == null)
                     {
-                        plasiyer = tanamdt.Rows[i][13].ToString();
+                        plasiyer = "";
                     }
                     decimal bakiye = 0;
                     try
@@ -539,7 +539,7 @@ namespace LanneDex.MobilRaporSistemi
                         decimal tutar = 0;
                         try
                         {
-                            tutar = Convert.ToDecimal(ayrintidt.Rows[j][3].ToString());
+                            tutar = Convert.ToDecimal(ayrintidt.Rows[j][otomatikkapat ? 3 : 4].ToString());
                         }
                         catch { }
 
