@@ -477,7 +477,7 @@ namespace LanneDex.MobilRaporSistemi
                     }
                     catch { }
 
-                    TimeSpan fark = simdivade - vadetarih.Date;
+                    TimeSpan fark = vadetarih.Date - simdivade;
                     if (maksborculacak > borc)
                     {
                         sayac2 = sayac2 + (borc * fark.TotalDays);
