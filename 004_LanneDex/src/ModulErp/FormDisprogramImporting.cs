@@ -352,18 +352,25 @@ namespace LanneDex.ModulErp
 
                        
 
+                        MalzemeBarkodlari MemberOfRole = new MalzemeBarkodlari();
                         try
                         {
-                            MalzemeBarkodlari MemberOfRole = new MalzemeBarkodlari();
-                            MemberOfRole.Barkod = gridViewliste.GetRowCellValue(ii, "Barkod1").ToString();
-                            MemberOfRole.BirimSira = 1;
-                            MemberOfRole.MalzemeId = files.MalzemeId;
-                            MemberOfRole.SirketKodu = FormMenu.SirketNo;
-                            db.MalzemeBarkodlari.Add(MemberOfRole);
-                            db.SaveChanges();
+                            string _barkod = gridViewliste.GetRowCellValue(ii, "Barkod1").ToString();
+                            var _malzemeId = files.MalzemeId;
+                            if (_barkod.Trim() != "" && !db.MalzemeBarkodlari.Any(b => b.MalzemeId == _malzemeId && b.Barkod == _barkod))
+                            {
+                                MemberOfRole.Barkod = _barkod;
+                                MemberOfRole.BirimSira = 1;
+                                MemberOfRole.MalzemeId = files.MalzemeId;
+                                MemberOfRole.SirketKodu = FormMenu.SirketNo;
+                                db.MalzemeBarkodlari.Add(MemberOfRole);
+                                db.SaveChanges();
+                            }
                         }
                         catch
                         {
+                            if (db.MalzemeBarkodlari.Local.Contains(MemberOfRole))
+                                db.MalzemeBarkodlari.Remove(MemberOfRole);
                         }
                     }
 
@@ -483,18 +490,25 @@ namespace LanneDex.ModulErp
                         db.SaveChanges();
 
                        
+                        MalzemeBarkodlari MemberOfRole = new MalzemeBarkodlari();
                         try
                         {
-                            MalzemeBarkodlari MemberOfRole = new MalzemeBarkodlari();
-                            MemberOfRole.Barkod = gridViewliste.GetRowCellValue(ii, "Barkod1").ToString();
-                            MemberOfRole.BirimSira = 1;
-                            MemberOfRole.MalzemeId = files.MalzemeId;
-                            MemberOfRole.SirketKodu = FormMenu.SirketNo;
-                            db.MalzemeBarkodlari.Add(MemberOfRole);
-                            db.SaveChanges();
+                            string _barkod = gridViewliste.GetRowCellValue(ii, "Barkod1").ToString();
+                            var _malzemeId = files.MalzemeId;
+                            if (_barkod.Trim() != "" && !db.MalzemeBarkodlari.Any(b => b.MalzemeId == _malzemeId && b.Barkod == _barkod))
+                            {
+                                MemberOfRole.Barkod = _barkod;
+                                MemberOfRole.BirimSira = 1;
+                                MemberOfRole.MalzemeId = files.MalzemeId;
+                                MemberOfRole.SirketKodu = FormMenu.SirketNo;
+                                db.MalzemeBarkodlari.Add(MemberOfRole);
+                                db.SaveChanges();
+                            }
                         }
                         catch
                         {
+                            if (db.MalzemeBarkodlari.Local.Contains(MemberOfRole))
+                                db.MalzemeBarkodlari.Remove(MemberOfRole);
                         }
                     }
 
