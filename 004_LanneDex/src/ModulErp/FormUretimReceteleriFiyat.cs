@@ -715,6 +715,10 @@ namespace LanneDex.ModulErp
 				UretimReceteleri uretimReceteleri = (from p in otomasyonSistemleriEntities.UretimReceteleri
 				where p.ReceteId == num
 				select p).SingleOrDefault<SeltaNo.UretimReceteleri>();
+				if (uretimReceteleri == null)
+				{
+					return;
+				}
 				bool? kullanimda = uretimReceteleri.Kullanimda;
 				// Printing is allowed only when Kullanimda is explicitly true; false and null are
 				// both refused.
@@ -798,6 +802,10 @@ namespace LanneDex.ModulErp
 				UretimReceteleri uretimReceteleri = (from p in otomasyonSistemleriEntities.UretimReceteleri
 				where p.ReceteId == num
 				select p).SingleOrDefault<SeltaNo.UretimReceteleri>();
+				if (uretimReceteleri == null)
+				{
+					return;
+				}
 				bool? kullanimda = uretimReceteleri.Kullanimda;
 				bool flag3 = kullanimda.GetValueOrDefault() == false & kullanimda != null;
 				bool flag4;
@@ -954,6 +962,10 @@ namespace LanneDex.ModulErp
 				for (int i = 0; i < ayarlanacakReceteler.Length; i++)
 				{
 					int value = ayarlanacakReceteler[i];
+					if (value == 0)
+					{
+						continue;
+					}
 					try
 					{
 						FormUretimRecetesiKg formUretimRecetesiKg = new FormUretimRecetesiKg();
@@ -978,6 +990,10 @@ namespace LanneDex.ModulErp
 				for (int i = 0; i < ayarlanacakReceteler.Length; i++)
 				{
 					int value = ayarlanacakReceteler[i];
+					if (value == 0)
+					{
+						continue;
+					}
 					try
 					{
 						FormUretimRecetesiKg formUretimRecetesiKg = new FormUretimRecetesiKg();
