@@ -12,8 +12,8 @@ namespace LanneDex.ModulErp
     {
         /// <summary>
         /// Saves the weight-based recipe in one context: validates the header, writes it, then
-        /// deletes and rebuilds ingredient, expense and packaging lines. Each block is committed
-        /// separately, so a failure midway leaves earlier blocks saved. Any validation failure
+        /// deletes and rebuilds ingredient, expense and packaging lines. From the deletes on, all
+        /// blocks run in one transaction, so a failure midway saves none of them. Any validation failure
         /// returns before anything is written.
         /// </summary>
         private void Kaydet()
@@ -27,9 +27,9 @@ namespace LanneDex.ModulErp
             // Recalculates row values before they are read from the grids and totals fields.
             satirhesapla();
 
-            // Checks only for an empty product text; a null EditValue would throw here, so the
-            // null branch further down is reached only if the value changes in between.
-            if (gridLookUpEditUretilecekMalzeme.EditValue.ToString() == "")
+            // Checks for a missing or empty product; the null branch further down is reached
+            // only if the value changes in between.
+            if (gridLookUpEditUretilecekMalzeme.EditValue == null || gridLookUpEditUretilecekMalzeme.EditValue.ToString() == "")
             {
                 FormMesaj.ShowBox("Üretilecek Malzeme Seçimi Yapılmamış", "Üretilecek Malzeme Seçimi Yok!", 900, FormMesaj.MesajTuru.Hata);
                 return;
@@ -249,9 +249,12 @@ namespace LanneDex.ModulErp
 
                 }
 
+                // Disposed at the end of this block; a save that throws before Commit rolls back.
+                using var islem = dbEntities.Database.BeginTransaction();
+
                 // For edits, all existing lines are deleted first and rebuilt from the grids
-                // below. Each delete is committed on its own, so lines are already gone if a later
-                // step fails.
+                // below. The deletes share one transaction with the rebuild, so a later failure
+                // keeps the old lines.
                 if (gelenid > 0)
                 {
                     var varolan_detaylar = dbEntities.UretimReceteDetaylari.Where(det => det.ReceteId == gelenid);
@@ -299,8 +302,10 @@ namespace LanneDex.ModulErp
                     dbEntities.SaveChanges();
                 }
 
-                // DataRowCount covers only the data rows shown by the view, so filtered-out rows
-                // are not saved.
+                // The view's filter is switched off while the rows are read, so filtered-out rows
+                // are saved too.
+                bool filtreAcik = gridViewKalemler.ActiveFilterEnabled;
+                gridViewKalemler.ActiveFilterEnabled = false;
                 for (int i = 0; i < gridViewKalemler.DataRowCount; i++)
                 {
                     SeltaNo.UretimReceteDetaylari receteDetay = new SeltaNo.UretimReceteDetaylari();
@@ -362,8 +367,7 @@ namespace LanneDex.ModulErp
 
                             }
                             anamiktari = miktar * baranacarpan;
-                            // No guard here: a null unit cell throws and aborts the save after the
-                            // old lines were deleted.
+                            // No guard here: a null unit cell throws and aborts the whole save.
                             string birim = gridViewKalemler.GetRowCellValue(i, "Brm").ToString();
                             decimal oran = 0;
                             try
@@ -497,6 +501,7 @@ namespace LanneDex.ModulErp
                     }
 
                 }
+                gridViewKalemler.ActiveFilterEnabled = filtreAcik;
                 // Ingredient rows are committed in one batch after the loop.
                 dbEntities.SaveChanges();
 
@@ -508,9 +513,12 @@ namespace LanneDex.ModulErp
                     {
                         var malzemekodu = gridViewGiderKalemleri.GetRowCellValue(i, "Kodu").ToString();
                         // Expense rows must match a material of type 4. A code with no such
-                        // material leaves it null and throws on the next use, after ingredients
-                        // were already committed.
+                        // material skips the row.
                         var malzeme = dbEntities.Malzemeler.Where(p => p.Kodu == malzemekodu && p.Turu != 5 && p.SirketKodu == FormMenu.SirketNo && p.Turu == 4).SingleOrDefault();
+                        if (malzeme == null)
+                        {
+                            continue;
+                        }
 
                         decimal fiyat = 0;
                         try
@@ -654,6 +662,8 @@ namespace LanneDex.ModulErp
                     }
                 }
                 dbEntities.SaveChanges();
+
+                islem.Commit();
 
                 // The generated ReceteId is shown so a newly created recipe can be identified.
                 FormMesaj.ShowBox(uretim.No + " Numaralı Üretim Reçetesi Kayıt Edildi.(" + uretim.ReceteId.ToString() + ")", "Kayıt Başarılı.", 1, FormMesaj.MesajTuru.Ok);

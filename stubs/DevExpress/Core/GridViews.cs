@@ -70,6 +70,9 @@ namespace DevExpress.XtraGrid.Views.Base
         internal readonly ColumnViewOptionsBehavior Behavior = new ColumnViewOptionsBehavior();
         /// <summary>The filter criteria; applied as a row filter on DataTable/DataView sources.</summary>
         public string ActiveFilterString { get => filter; set { filter = value ?? ""; RefreshData(); } }
+        bool filterOn = true;
+        /// <summary>Off, the filter criteria stay but no row is filtered out.</summary>
+        public bool ActiveFilterEnabled { get => filterOn; set { filterOn = value; RefreshData(); } }
         /// <summary>The text typed in the search box (the auto filter row here): rows showing it in a visible column stay.</summary>
         internal void Search(string text) { find = text ?? ""; RefreshData(); }
 
@@ -89,6 +92,7 @@ namespace DevExpress.XtraGrid.Views.Base
             src = ext ?? (GridControl == null ? new ArrayList() : ListHelper.ToList(GridControl.DataSource, GridControl.DataMember));
             var sorts = Columns.Where(c => c.SortOrder != ColumnSortOrder.None).ToList();
             IList r = src;
+            var filter = filterOn ? this.filter : "";
             if (src is DataView dv && (sorts.Count > 0 || filter != ""))
             {
                 var f = filter == "" ? dv.RowFilter : string.IsNullOrEmpty(dv.RowFilter) ? filter : "(" + dv.RowFilter + ") AND (" + filter + ")";

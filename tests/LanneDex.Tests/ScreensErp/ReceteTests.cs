@@ -104,6 +104,32 @@ namespace LanneDex.Tests.ScreensErp
             Assert.Equal(new[] { 10m }, Fiyatlar(kullanimdaki));
         }
 
+        // An edit whose save fails after the old lines were deleted (the line's code now matches two cards) keeps the
+        // recipe's lines.
+        [Fact]
+        public void KayitYaridaKesilirseEskiSatirlarKalir()
+        {
+            var urun = ErpEkran.Malzeme("GRI-URUN");
+            var hammadde = ErpEkran.Malzeme("GRI-HAM", alisFiyati: 10);
+            int ambar = ErpEkran.Ambar("GRI-A");
+            int id;
+            using (var c = new OtomasyonSistemleriEntities())
+            {
+                var r = new UretimReceteleri { No = "GRI-1", SirketKodu = FormMenu.SirketNo, MalzemeId = urun.MalzemeId, AmbarId = ambar, AmbarCiktiId = ambar, Miktar = 50, Aktif = true, Kullanimda = false, Arsivlendi = false, ReceteTuru = 2, Tarih = DateTime.Today };
+                c.UretimReceteleri.Add(r);
+                c.SaveChanges();
+                c.UretimReceteDetaylari.Add(new UretimReceteDetaylari { ReceteId = r.ReceteId, SirketKodu = FormMenu.SirketNo, MalzemeId = hammadde.MalzemeId, AmbarId = ambar, Miktar = 50, Brm = "KG", BrmSira = 1, BrmCarpani = 1, BrmFiyati = 10, ToplamTutar = 500, Aciklama = "" });
+                c.SaveChanges();
+                id = r.ReceteId;
+            }
+            var kg = new FormUretimRecetesiKg { gelenid = id, gelenTur = 2 };
+            kg.Show();
+            ErpEkran.Malzeme("GRI-HAM");
+            using (new Mesajlar())
+                Assert.ThrowsAny<Exception>(() => Olay(kg, "simpleButtonKaydet_Click"));
+            Assert.Equal(new[] { 10m }, Fiyatlar(id));
+        }
+
         // The editor's save refuses a recipe without its warehouse and a number that the company already has.
         [Theory]
         [InlineData(false, "Ambar Seçimi Yapılmamıştır")]
