@@ -57,6 +57,7 @@ namespace LanneDex.ModulErp
                     urunkodu = this.gridViewKalemler.GetRowCellValue(i, "Kodu").ToString();
 
 
+                    Miktar = 0;
                     try
                     {
                         Miktar = System.Convert.ToDecimal(this.gridViewKalemler.GetRowCellValue(i, "Miktar").ToString());
@@ -64,6 +65,7 @@ namespace LanneDex.ModulErp
                     catch
                     {
                     }
+                    FireMiktar = 0;
                     try
                     {
                         FireMiktar = System.Convert.ToDecimal(this.gridViewKalemler.GetRowCellValue(i, "FireMiktar").ToString());
@@ -72,6 +74,7 @@ namespace LanneDex.ModulErp
                     {
                     }
 
+                    carpan = 1;
                     try
                     {
                         carpan = System.Convert.ToDecimal(this.gridViewKalemler.GetRowCellValue(i, "BrmCarpani").ToString());
@@ -79,6 +82,7 @@ namespace LanneDex.ModulErp
                     catch
                     {
                     }
+                    birimsira = 1;
                     try
                     {
                         birimsira = System.Convert.ToInt32(this.gridViewKalemler.GetRowCellValue(i, "BrmSira").ToString());
