@@ -801,6 +801,7 @@ namespace LanneDex
                     eqm.Show();
                     break;
                 case "Hizli Üretim Fişleri":
+                case "Hızlı Üretim Fişleri":
                     var eqn = new FormHizliUretimler { MdiParent = Form.ActiveForm };
                     eqn.Show();
                     break;
@@ -989,6 +990,7 @@ namespace LanneDex
                     erx.Show();
                     break;
                 case "Excel Siparis Aktarim Ayarları":
+                case "Excel Sipariş Aktarım Ayarları":
                     var ery = new Frm_Diger_Ayar { MdiParent = Form.ActiveForm };
                     ery.Show();
                     break;
@@ -1211,6 +1213,7 @@ namespace LanneDex
                     etu.Show();
                     break;
                 case "Stok Yaslandirma Konsolu":
+                case "Stok Yaşlandırma Konsolu":
                     var etv = new FormYoneticiKonsoluStokYaslandirma { MdiParent = menu };
                     etv.Show();
                     break;
