@@ -238,8 +238,8 @@ public static DateTime OzelFonksiyonCariHesapBakiyeOrtalamVadeNetsis(string Para
                 OrtalamaVade = 0;
 
 
-            // The weighted days are added to today; a result of 0 returns today itself.
-            return BugununTarih.AddDays(OrtalamaVade);
+            // The weighted days are subtracted from today; a result of 0 returns today itself.
+            return BugununTarih.AddDays(-OrtalamaVade);
         }
         
         /// <summary>
