@@ -55,9 +55,9 @@ namespace LanneDex.OzelRaporGelistirme
                 sorgu3 = "SELECT ID,";
                 sorgu3 += "URUN_GRUP,HEDEF_TUR,TARIH_BAS,TARIH_BIT";
                 if (tigerLogoMu)
-                    sorgu3 = sorgu3 + " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',104) )  OR (TARIH_BAS<=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',104) )) ";
+                    sorgu3 = sorgu3 + " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',104) )) ";
                 if (tigerNetsisMi)
-                    sorgu3 = sorgu3 + " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',103) )  OR (TARIH_BAS<=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',103) )) ";
+                    sorgu3 = sorgu3 + " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',103) )) ";
                 sorgu3 += " AND TAKIPTE=1 ";
                 sorgu3 = sorgu3 + " AND SIRKETNO='" + FormMenu.SirketNo+"'";
                 Kutuphanem.Datatable_islem.data_tablo_doldur_sql_d_source_met(gelenHedefler, sorgu3);
@@ -260,12 +260,12 @@ namespace LanneDex.OzelRaporGelistirme
                 if (tigerLogoMu)
                 {
                     sorgu3 = "SELECT ST_KOD FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEFDETAY WHERE HEDEF_REF IN(SELECT ID ";
-                    sorgu3 = sorgu3 + " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',104) )  OR (TARIH_BAS<=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',104)    )) ";
+                    sorgu3 = sorgu3 + " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',104)    )) ";
                 }
                 if (tigerNetsisMi)
                 {
                     sorgu3 = "SELECT ST_KOD FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEFDETAY WHERE HEDEF_REF IN(SELECT ID ";
-                    sorgu3 = sorgu3 + " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',103) )  OR (TARIH_BAS<=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',103)   )) ";
+                    sorgu3 = sorgu3 + " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',103)   )) ";
                 }
                 sorgu3 += " AND TAKIPTE=1 ";
                 sorgu3 = sorgu3 + " AND SIRKETNO = '" + FormMenu.SirketNo + "'  ";
@@ -281,12 +281,12 @@ namespace LanneDex.OzelRaporGelistirme
                     System.Data.DataTable geneldHedefler = new System.Data.DataTable();
                     sorgu2 = "SELECT ID,URUN_GRUP,HEDEF_TUR,TARIH_BAS,TARIH_BIT ";
                     if (tigerLogoMu)
-                        sorgu2 = sorgu2 + " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',104) )  OR (TARIH_BAS<=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',104) )) ";
+                        sorgu2 = sorgu2 + " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',104) )) ";
                     if (tigerNetsisMi)
-                        sorgu2 = sorgu2 + " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',103) )  OR (TARIH_BAS<=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',103) )) ";
+                        sorgu2 = sorgu2 + " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',103) )) ";
                     sorgu2 += " AND TAKIPTE=1 ";
                     sorgu2 = sorgu2 + " AND SIRKETNO = '" + FormMenu.SirketNo + "' ";
-                    sorgu2 = sorgu2 + " AND ID IN (SELECT HEDEF_REF FROM " + sirket + ".DBO.REPORT_TBL_RAPORHEDEFDETAY WHERE ST_KOD='" + gelenHedefler.Rows[i][0].ToString() + "') ";
+                    sorgu2 = sorgu2 + " AND ID IN (SELECT HEDEF_REF FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEFDETAY WHERE ST_KOD='" + gelenHedefler.Rows[i][0].ToString() + "') ";
                     Kutuphanem.Datatable_islem.data_tablo_doldur_sql_d_source_met(geneldHedefler, sorgu2);
                     double hedef = 0;
                     double realize = 0;
@@ -477,9 +477,9 @@ namespace LanneDex.OzelRaporGelistirme
                 DataTable dt2 = new DataTable();
                 sorgu = "SELECT ID,URUN_GRUP,HEDEF_TUR,TARIH_BAS,TARIH_BIT,HEDEF_TOP ";
                 if (tigerLogoMu)
-                    sorgu = sorgu + " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',104) )  OR (TARIH_BAS<=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',104) )) ";
+                    sorgu = sorgu + " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',104) )) ";
                 if (tigerNetsisMi)
-                    sorgu = sorgu + " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',103) )  OR (TARIH_BAS<=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',103) )) ";
+                    sorgu = sorgu + " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarihbit.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + tarihbas.ToShortDateString() + "',103) )) ";
                 sorgu = sorgu + " AND SIRKETNO = '" + FormMenu.SirketNo + "' ";
                 sorgu += " AND TAKIPTE=1 ";
                 Kutuphanem.Datatable_islem.data_tablo_doldur_sql_d_source_met(dt2, sorgu);
