@@ -371,7 +371,7 @@ namespace LanneDex.OzelRaporGelistirme
 
                 if (plasiyeradi == "" || plasiyeradi == null)
                 {
-                    plasiyeradi = dt.Rows[i][13].ToString();
+                    plasiyeradi = "";
                 }
 
                 decimal bakiyeson = 0;
@@ -429,7 +429,7 @@ namespace LanneDex.OzelRaporGelistirme
                     decimal borc = 0;
                     try
                     {
-                        borc = Convert.ToDecimal(dt3.Rows[j][3].ToString());
+                        borc = Convert.ToDecimal(dt3.Rows[j][otomatikkapat ? 3 : 4].ToString());
                     }
                     catch
                     {
@@ -586,7 +586,7 @@ namespace LanneDex.OzelRaporGelistirme
 
                     if (CariPlas_ad == "" || CariPlas_ad == null)
                     {
-                        CariPlas_ad = dtcarihesaplar.Rows[i][13].ToString();
+                        CariPlas_ad = "";
                     }
 
                     decimal bakiyecariler = 0;
@@ -643,7 +643,7 @@ namespace LanneDex.OzelRaporGelistirme
                         decimal borc = 0;
                         try
                         {
-                            borc = Convert.ToDecimal(dt3.Rows[j][3].ToString());
+                            borc = Convert.ToDecimal(dt3.Rows[j][otomatikkapat ? 3 : 4].ToString());
                         }
                         catch
                         {
