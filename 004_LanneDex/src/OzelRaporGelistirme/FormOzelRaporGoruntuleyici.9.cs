@@ -396,7 +396,7 @@ namespace LanneDex.OzelRaporGelistirme
                                 }
                                 catch { }
 
-                                string sorgu = "SELECT TOP 1  [FIYAT]=SUM(VATMATRAH) / SUM( CASE WHEN AMOUNT=0 THEN 1 ELSE AMOUNT END /CASE WHEN (UINFO1 *UINFO2 )=0 THEN 1 ELSE (UINFO1 *UINFO2 ) END )   ";
+                                string sorgu = "SELECT TOP 1  [FIYAT]=SUM(VATMATRAH) / SUM( CASE WHEN AMOUNT=0 THEN 1 ELSE AMOUNT END *CASE WHEN (UINFO1 *UINFO2 )=0 THEN 1 ELSE (UINFO1 *UINFO2 ) END )   ";
                                 sorgu = sorgu + " FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_STLINE WHERE TRCODE IN(1) AND LINETYPE=0  ";
                                 sorgu = sorgu + "  AND STOCKREF=(SELECT LOGICALREF FROM LG_" + FormMenu.SirketNo + "_ITEMS WHERE CODE='" + MalzemeKodu.Replace("'", "''") + "') AND DATE_<=CONVERT (datetime,'" + tarih.Day.ToString() + "-" + tarih.Month.ToString() + "-" + tarih.Year.ToString() + "',103)  ";
                                 if (Ambarlar != "") //depolar
@@ -460,8 +460,8 @@ namespace LanneDex.OzelRaporGelistirme
                             Maliyet,
                             Kar,
                             KarlilikYuzde,
-                            Maliyet / Miktar,
-                            Net / Miktar,
+                            Miktar == 0 ? 0 : Maliyet / Miktar,
+                            Miktar == 0 ? 0 : Net / Miktar,
                             FifoHesapAciklama,
                             ExticaredAciklama1,
                             ExticaredAciklama2,
@@ -469,7 +469,7 @@ namespace LanneDex.OzelRaporGelistirme
                             ExticaredAciklama4,
                             ExticaredAciklama5,
                             AdetMasraf,
-                            Maliyet / Miktar -AdetMasraf
+                            (Miktar == 0 ? 0 : Maliyet / Miktar) -AdetMasraf
                             
                             );
                     }
