@@ -127,6 +127,7 @@ namespace LanneDex.Perakende {
             {
                 // A second click on Baglan closes the connection opened above.
                 simpleButtonBaglan.PerformClick();
+                Baglandi = this.Connection != null;
             }
             // timerKapat fires after 20000 ms and closes the hidden form.
             timerKapat.Enabled = true;
@@ -176,6 +177,7 @@ namespace LanneDex.Perakende {
                 if (baglantikapat)
                 {
                     simpleButtonBaglan.PerformClick();
+                    Baglandi = this.Connection != null;
                 }
                 timerKapat.Enabled = true;
                 timerKapat.Start();
@@ -266,6 +268,7 @@ namespace LanneDex.Perakende {
                     if (baglantikapat)
                     {
                         simpleButtonBaglan.PerformClick();
+                        Baglandi = this.Connection != null;
                     }
                     // Only this method lets the caller keep the form open after a sale.
                     if (Kapat)
@@ -839,13 +842,14 @@ namespace LanneDex.Perakende {
         {
             cbxSubPayments.Items.Clear();
             lblPayIndx.Text = "DÖVİZLER";
-            // Loading runs only while slot 0 is empty. The loop below reads all four slots, so a
-            // slot left null by a failed load throws there.
+            // Loading runs only while slot 0 is empty. A slot left null by a failed load is listed
+            // as an empty entry so the indexes still match the currency ids.
             if (this.Currencies[0] == null)
             {
                 this.LoadCurrency();
             }
             for (int i = 0; i < 4; i++) {
+                if (Currencies[i] == null) { cbxSubPayments.Items.Add(string.Empty); continue; }
                 cbxSubPayments.Items.Add(string.Format("{0}  {1}", Currencies[i].Name, Currencies[i].Rate));
             }
             cbxSubPayments.SelectedIndex = 0;
@@ -876,7 +880,7 @@ namespace LanneDex.Perakende {
                 }
                 catch
                 {
-
+                    this.Log("İŞLEM BAŞARISIZ");
                 }
             }
 
