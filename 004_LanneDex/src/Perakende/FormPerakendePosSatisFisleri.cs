@@ -308,12 +308,11 @@ namespace LanneDex.Perakende
         private void aktarılmayanlarınTümünüAktarToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Row handles 0 to DataRowCount-1 are the data rows in the grid's current sort and
-            // filter order. Only rows whose state is Visible are posted; rows that are partially
-            // shown or hidden are skipped. The per-row catch keeps one failing receipt from
-            // stopping the rest.
+            // filter order. Every data row is posted, whether or not it is shown on screen. The
+            // per-row catch keeps one failing receipt from stopping the rest.
             for (int i = 0; i != gridViewliste.DataRowCount; i++)
             {
-                if (gridViewliste.IsRowVisible(i) == DevExpress.XtraGrid.Views.Grid.RowVisibleState.Visible)
+                if (gridViewliste.IsDataRow(i))
                 {
                     try
                     {
@@ -467,7 +466,7 @@ namespace LanneDex.Perakende
                             fatlin.Cevrim1 = 1;
                             fatlin.Cevrim2 = 1;
                             fatlin.Fiyat = fiyat;
-                            fatlin.KdvOrani = 0;
+                            fatlin.KdvOrani = kdvoran;
                             fatlin.Miktar = miktar;
                             // The unit code comes from the item's first unit line (LINENR=1).
                             // Single quotes in the item code are doubled so the code stays inside

@@ -124,6 +124,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public int DataRowCount => rows.Count;
         bool Valid(int h) => h >= 0 && h < rows.Count;
         public int GetVisibleRowHandle(int index) => Valid(index) ? index : Invalid;
+        public bool IsDataRow(int h) => Valid(h);
         public RowVisibleState IsRowVisible(int h) => !Valid(h) ? RowVisibleState.Hidden : GridControl?.RowState(h) ?? RowVisibleState.Visible;
 
         public int FocusedRowHandle { get => focused; set => SetFocused(value, true); }
