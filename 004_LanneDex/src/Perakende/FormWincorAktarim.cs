@@ -53,7 +53,7 @@ namespace LanneDex.Perakende
             // WEIGHED_AT_POS, and @P22 in AUDIT_WHEN.
             s = s + "  ,@P8,@P9,@P10,@P11,@P12,1,0,0,0,0 ";
             s = s + "  ,0,0,@P13,@P14,@P15 ";
-            s = s + "  ,@P16,@P17,0,0,0,0,0,0,@P18,@P19  ";
+            s = s + "  ,@P16,0,0,0,0,@P17,0,0,@P18,@P19  ";
             s = s + "  ,@P19,0,@P19,0,0,0,0,0,0 ";
             s = s + "  ,0,@P20,0,1,3,0 ";
             s = s + "  ,0,0,0,0,0,0,0,0 ";
@@ -124,7 +124,7 @@ namespace LanneDex.Perakende
             try
             {
                 row1 = Convert.ToDouble(Dt.Rows[0][1].ToString());
-                if (row1 == kdvorani)
+                if (row1 == kdvorani && !cmd.Parameters.Contains("@P19"))
                 {
                     cmd.Parameters.Add("@P19", SqlDbType.TinyInt).Value = 1;
                 }
@@ -134,7 +134,7 @@ namespace LanneDex.Perakende
             try
             {
                 row1 = Convert.ToDouble(Dt.Rows[0][2].ToString());
-                if (row1 == kdvorani)
+                if (row1 == kdvorani && !cmd.Parameters.Contains("@P19"))
                 {
                     cmd.Parameters.Add("@P19", SqlDbType.TinyInt).Value = 2;
                 }
@@ -143,7 +143,7 @@ namespace LanneDex.Perakende
             try
             {
                 row1 = Convert.ToDouble(Dt.Rows[0][3].ToString());
-                if (row1 == kdvorani)
+                if (row1 == kdvorani && !cmd.Parameters.Contains("@P19"))
                 {
                     cmd.Parameters.Add("@P19", SqlDbType.TinyInt).Value = 3;
                 }
@@ -152,7 +152,7 @@ namespace LanneDex.Perakende
             try
             {
                 row1 = Convert.ToDouble(Dt.Rows[0][4].ToString());
-                if (row1 == kdvorani)
+                if (row1 == kdvorani && !cmd.Parameters.Contains("@P19"))
                 {
                     cmd.Parameters.Add("@P19", SqlDbType.TinyInt).Value = 4;
                 }
@@ -161,7 +161,7 @@ namespace LanneDex.Perakende
             try
             {
                 row1 = Convert.ToDouble(Dt.Rows[0][5].ToString());
-                if (row1 == kdvorani)
+                if (row1 == kdvorani && !cmd.Parameters.Contains("@P19"))
                 {
                     cmd.Parameters.Add("@P19", SqlDbType.TinyInt).Value = 5;
                 }
