@@ -49,7 +49,7 @@ namespace LanneDex.Raporlama_Sistemi.Allenor
         private void CellOutRaporu()
         {
             string sorgu = ""; sorgu = " SELECT  ";
-            sorgu += " [Hafta]=DATEPART(wk,TBLFATUIRS.TARIH),";
+            sorgu += " [Hafta]=DATEPART(yy,TBLFATUIRS.TARIH)*100+DATEPART(wk,TBLFATUIRS.TARIH),";
             sorgu += " [Urun]=(SELECT dbo.TRK(STOK_ADI) from TBLSTSABIT WHERE STOK_KODU=TBLSTHAR.STOK_KODU ), ";
             sorgu += " [UreticiKodu]=(SELECT dbo.TRK(URETICI_KODU) from TBLSTSABIT WHERE STOK_KODU=TBLSTHAR.STOK_KODU ), ";
             sorgu += " [Tür]=CASE WHEN TBLFATUIRS.FTIRSIP='1' THEN (CASE (SELECT GRUP_KODU from TBLSTSABIT WHERE STOK_KODU=TBLSTHAR.STOK_KODU ) WHEN '" + FormMenu.NetsisHizmetKartKod5leri + "'  THEN 'Verilen Hizmet' WHEN '99991' THEN 'Gider Farkı Faturası' ELSE (CASE  WHEN TBLFATUIRS.TIPI IN(4,5)  THEN 'Alıştan İade Faturası' ELSE 'Satış Faturası' END) END  )  ";
@@ -105,7 +105,7 @@ namespace LanneDex.Raporlama_Sistemi.Allenor
         private void CellInRaporu()
         {
             string sorgu = ""; sorgu = " SELECT  ";
-            sorgu += " [Hafta]=DATEPART(wk,TBLFATUIRS.TARIH),";
+            sorgu += " [Hafta]=DATEPART(yy,TBLFATUIRS.TARIH)*100+DATEPART(wk,TBLFATUIRS.TARIH),";
             sorgu += " [Urun]=(SELECT dbo.TRK(STOK_ADI) from TBLSTSABIT WHERE STOK_KODU=TBLSTHAR.STOK_KODU ), ";
             sorgu += " [UreticiKodu]=(SELECT dbo.TRK(URETICI_KODU) from TBLSTSABIT WHERE STOK_KODU=TBLSTHAR.STOK_KODU ), ";
             sorgu += " [Tür]=CASE WHEN TBLFATUIRS.FTIRSIP='1' THEN (CASE (SELECT GRUP_KODU from TBLSTSABIT WHERE STOK_KODU=TBLSTHAR.STOK_KODU ) WHEN '" + FormMenu.NetsisHizmetKartKod5leri + "'  THEN 'Verilen Hizmet' WHEN '9991' THEN 'Gider Farkı Faturası' ELSE (CASE  WHEN TBLFATUIRS.TIPI IN(4,5)  THEN 'Alıştan İade Faturası' ELSE 'Satış Faturası' END) END  )  ";
