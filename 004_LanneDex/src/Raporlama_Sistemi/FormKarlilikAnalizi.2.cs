@@ -329,7 +329,7 @@ namespace LanneDex.Raporlama_Sistemi
                                             // spread over the entry quantity and summed. For
                                             // example, rows of 100 and 20 over 60 units add 2 per
                                             // unit.
-                                            birimMasraf += masraf.Masraf.Value / girisMiktari;
+                                            birimMasraf += girisMiktari != decimal.Zero ? masraf.Masraf.Value / girisMiktari : 0m;
                                         }
                                     }
                                     // A date that cannot be read falls back to 1990, which puts
@@ -397,6 +397,7 @@ namespace LanneDex.Raporlama_Sistemi
                                         fifoKaydi.STOKADI = girisTablosu.Rows[j]["MALZEMEADI"].ToString();
                                         fifoKaydi.TARIH = new System.DateTime?(girisTarihi);
                                         context.TBL_RAPOR_FIFOTEMP.Add(fifoKaydi);
+                                        context.SaveChanges();
                                     }
                                 }
                                 // Added layers are written to the database before the queries
@@ -516,6 +517,7 @@ namespace LanneDex.Raporlama_Sistemi
                             if (this.comboBoxEditMaliyetTuru.SelectedIndex == 1)
                             {
                                 decimal sonAlisFiyati = 0m;
+                                bool sonAlisYok = false;
                                 try
                                 {
                                     System.DateTime fiyatTarihi = System.Convert.ToDateTime("01-01-1990");
@@ -531,7 +533,7 @@ namespace LanneDex.Raporlama_Sistemi
                                     // AMOUNT or unit factor is replaced by 1. For example,
                                     // purchases of 10 for 900 and 5 for 500 on that day, with unit
                                     // factors of 1, give 1400 / 15 ≈ 93.33.
-                                    string fiyatSorgusu = "SELECT TOP 1  [FIYAT]=SUM(VATMATRAH) / SUM( CASE WHEN AMOUNT=0 THEN 1 ELSE AMOUNT END /CASE WHEN (UINFO1 *UINFO2 )=0 THEN 1 ELSE (UINFO1 *UINFO2 ) END )   ";
+                                    string fiyatSorgusu = "SELECT TOP 1  [FIYAT]=SUM(VATMATRAH) / SUM( CASE WHEN AMOUNT=0 THEN 1 ELSE AMOUNT END *CASE WHEN (UINFO1 *UINFO2 )=0 THEN 1 ELSE (UINFO1 *UINFO2 ) END )   ";
                                     fiyatSorgusu = fiyatSorgusu + " FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_STLINE WHERE TRCODE IN(1) AND LINETYPE=0  ";
                                     fiyatSorgusu = fiyatSorgusu + "  AND STOCKREF=(SELECT LOGICALREF FROM LG_" + FormMenu.SirketNo + "_ITEMS WHERE CODE='" + stokkodu.Replace("'", "''") + "') AND DATE_<=CONVERT (datetime,'" + fiyatTarihi.Day.ToString() + "-" + fiyatTarihi.Month.ToString() + "-" + fiyatTarihi.Year.ToString() + "',103)  ";
                                     if (this.textEditAmbarNo.Text != "")
@@ -563,11 +565,17 @@ namespace LanneDex.Raporlama_Sistemi
                                     }
                                     catch
                                     {
+                                        sonAlisYok = true;
+                                        raporaciklamasi += "Giriş Bulunamadı! Karlılık Hesaplanmayacak! ";
                                     }
                                 }
-                                // If both lookups fail, the cost is zero and the whole net amount
-                                // shows as profit.
+                                // If both lookups fail, the cost is set to the net amount, so
+                                // profit comes out as zero rather than the whole sale.
                                 maliyet = sonAlisFiyati * miktaranabrm;
+                                if (sonAlisYok)
+                                {
+                                    maliyet = netTutar;
+                                }
                             }
                             else
                             {
@@ -622,8 +630,8 @@ namespace LanneDex.Raporlama_Sistemi
 							maliyet,
 							kar,
 							karlilik,
-							maliyet / miktaranabrm,
-							netTutar / miktaranabrm,
+							miktaranabrm != decimal.Zero ? maliyet / miktaranabrm : 0m,
+							miktaranabrm != decimal.Zero ? netTutar / miktaranabrm : 0m,
 							raporaciklamasi,
 							ozelAcik,
 							ozelAcik2,
@@ -631,7 +639,7 @@ namespace LanneDex.Raporlama_Sistemi
 							ozelAcik4,
 							ozelAcik5,
 							adetMasraf,
-							maliyet / miktaranabrm - adetMasraf
+							(miktaranabrm != decimal.Zero ? maliyet / miktaranabrm : 0m) - adetMasraf
 						});
                     }
                 }
