@@ -439,6 +439,7 @@ namespace LanneDex.Raporlama_Sistemi
                         else if (this.comboBoxEditMaliyetTuru.SelectedIndex == 1)
                         {
                             decimal BirimFiyat = 0;
+                            bool sonAlisYok = false;
                             try
                             {
 
@@ -466,10 +467,15 @@ namespace LanneDex.Raporlama_Sistemi
                             }
                             catch
                             {
-
+                                sonAlisYok = true;
+                                RaporAciklamasi += "Giriş Bulunamadı! Karlılık Hesaplanmayacak! ";
                             }
 
                             Maliyet = BirimFiyat *MIKTARANABRM;
+                            if (sonAlisYok)
+                            {
+                                Maliyet = NET;
+                            }
                         }
                         else if (this.comboBoxEditMaliyetTuru.SelectedIndex == 2)
                         {
@@ -513,8 +519,8 @@ namespace LanneDex.Raporlama_Sistemi
                                                   Maliyet, 
                                                   Kar, 
                                                   Karlilik, 
-                                                  (Maliyet / MIKTARANABRM), 
-                                                  NET / MIKTARANABRM, 
+                                                  (MIKTARANABRM != 0 ? Maliyet / MIKTARANABRM : 0), 
+                                                  (MIKTARANABRM != 0 ? NET / MIKTARANABRM : 0), 
                                                   RaporAciklamasi, 
                                                   OZELKODACIKLAMA1, 
                                                   OZELKODACIKLAMA2, 

@@ -220,6 +220,21 @@ namespace LanneDex.Tests.ScreensRaporlama
             DataRow r = t.Rows.Cast<DataRow>().Single(x => (string)x["Malzeme Kodu"] == "KUK");
             Assert.Equal(new[] { 30.0, 18.0, 12.0 }, new[] { "Net Tutar", "Maliyet", "Kar" }.Select(k => Convert.ToDouble(r[k])));
         }
+
+        /// <summary>Last-purchase costing of an item never purchased: no profit is shown, the cost is the net amount.</summary>
+        [Fact]
+        public void KarlilikAnalizi_AlisiOlmayanMalKarGostermez()
+        {
+            Satislar("Y");
+            FormKarlilikAnalizi form = Ekran.Ac<FormKarlilikAnalizi>("Karlılık Analizi");
+            Yansima.Alan<DevExpress.XtraEditors.TextEdit>(form, "textEditAmbarNo").Text = "1";
+            Yansima.Alan<DevExpress.XtraEditors.ComboBoxEdit>(form, "comboBoxEditMaliyetTuru").SelectedIndex = 1;
+            using (ModalKapatici k = new ModalKapatici())
+                Yansima.Cagir(form, "backgroundWorker1_DoWork", null, null);
+            DataTable t = (DataTable)Yansima.Alan<DevExpress.XtraGrid.GridControl>(form, "gridControlDetay").DataSource;
+            DataRow r = t.Rows.Cast<DataRow>().Single(x => (string)x["Malzeme Kodu"] == "KUY");
+            Assert.Equal(new[] { 30.0, 30.0, 0.0 }, new[] { "Net Tutar", "Maliyet", "Kar" }.Select(k => Convert.ToDouble(r[k])));
+        }
     
 
         /// <summary>The Samsung weekly sell-out report: the week's sold quantity of the code-1 group's items, by item and week.</summary>
