@@ -187,12 +187,12 @@ namespace LanneDex.Raporlama_Sistemi
                 PivotDrillDownDataRow row = ds[i];
                 decimal maliyet2 = Convert.ToDecimal(row["Maliyet"]);
                 decimal tutar2 = Convert.ToDecimal(row["Net Tutar"]);
-                genelTopKar += maliyet2 - tutar2;
+                genelTopKar += tutar2 - maliyet2;
                 genelToplam += maliyet2;
             }
 
             // If the records under the cell have no total cost, the result is 0.
-            e.CustomValue = genelToplam == 0 ? 0 : (genelTopKar / genelToplam);
+            e.CustomValue = genelToplam == 0 ? 0 : (genelTopKar / genelToplam) * 100;
         }
 
         /// <summary>
