@@ -48,7 +48,7 @@ namespace LanneDex.Raporlama_Sistemi
             catch { }
             // Dates are truncated to midnight before use. The selected special code is the
             // lookup's EditValue, which the Load handler binds to the Kodu column.
-            double toplamMiktar = SatisIskontolariRaporla_UrunIskontosu(dateEdit1.DateTime.Date, dateEdit2.DateTime.Date, gridLookUpEditMalzemeOzelKodu.EditValue.ToString(), bayilikisk);
+            double toplamMiktar = SatisIskontolariRaporla_UrunIskontosu(dateEdit1.DateTime.Date, dateEdit2.DateTime.Date, Convert.ToString(gridLookUpEditMalzemeOzelKodu.EditValue), bayilikisk);
         }
 
       
