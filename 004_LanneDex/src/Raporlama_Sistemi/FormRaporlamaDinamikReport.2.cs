@@ -364,7 +364,7 @@ namespace LanneDex.Raporlama_Sistemi
                 // other amounts. The where clause below keeps type 3 lines out of the row set, so
                 // their value reaches the grid only through this column. The figure belongs to the
                 // invoice and is repeated on every line of it.
-                mssql += " [Masraf]= ((CASE WHEN TRCODE NOT IN (2,3,6) THEN 1 ELSE -1 END)*(SELECT SUM (VATMATRAH) FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_STLINE WHERE INVOICEREF=T1.INVOICEREF AND LINETYPE=3 )) ,";
+                mssql += " [Masraf]= ((CASE WHEN TRCODE NOT IN (2,3,6) THEN 1 ELSE -1 END)*(SELECT SUM (VATMATRAH) FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_STLINE WHERE INVOICEREF=T1.INVOICEREF AND T1.INVOICEREF<>0 AND LINETYPE=3 )) ,";
                 mssql += " [Aciklama]=(SELECT GENEXP1 +' '+GENEXP2 +' '+GENEXP3 +' '+GENEXP4  FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_INVOICE WITH (NOLOCK) WHERE LOGICALREF=T1.INVOICEREF), ";
 
                 // Quarter and Yil come from the line date, not the invoice date, so they can
@@ -958,7 +958,7 @@ namespace LanneDex.Raporlama_Sistemi
                 pivotGridControl1.Fields.Clear();
                 // The SummaryType lines below address fields by index, so the order of this array
                 // matters. Positions 7 to 17 run from Field_Tarih to Field_StokCarPlasiy, and
-                // positions 30 and 31 are the next two lines' targets. Inserting or moving an
+                // positions 28 and 29 are the next two lines' targets. Inserting or moving an
                 // entry shifts all of them.
                 pivotGridControl1.Fields.AddRange(new[] {Field_Sube, Field_Tür, Field_StokTurü, Field_Depo, Field_Yon, Field_Quarter, Field_Ay, Field_Tarih,
                 Field_Fisno, Field_Il, Field_CariGrup, Field_Ilce, Field_Cari, Field_CariAna, Field_Kategori, Field_Grup, Field_Urun, Field_StokCarPlasiy,
@@ -987,8 +987,8 @@ namespace LanneDex.Raporlama_Sistemi
                 pivotGridControl1.Fields[16].SummaryType = DevExpress.Data.PivotGrid.PivotSummaryType.Custom;
                 pivotGridControl1.Fields[17].SummaryType = DevExpress.Data.PivotGrid.PivotSummaryType.Custom;
                 // These two positions use Average instead of Sum.
-                pivotGridControl1.Fields[30].SummaryType = DevExpress.Data.PivotGrid.PivotSummaryType.Average;
-                pivotGridControl1.Fields[31].SummaryType = DevExpress.Data.PivotGrid.PivotSummaryType.Average;
+                pivotGridControl1.Fields[28].SummaryType = DevExpress.Data.PivotGrid.PivotSummaryType.Average;
+                pivotGridControl1.Fields[29].SummaryType = DevExpress.Data.PivotGrid.PivotSummaryType.Average;
 
             }
 
