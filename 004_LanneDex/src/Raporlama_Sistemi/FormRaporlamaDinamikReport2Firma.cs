@@ -854,9 +854,9 @@ namespace LanneDex.Raporlama_Sistemi
                 pivotGridControl1.Fields[16].SummaryType = PivotSummaryType.Custom;
                 pivotGridControl1.Fields[17].SummaryType = PivotSummaryType.Custom;
 
-                pivotGridControl1.Fields[30].SummaryType = PivotSummaryType.Average;
+                pivotGridControl1.Fields[28].SummaryType = PivotSummaryType.Average;
 
-                pivotGridControl1.Fields[31].SummaryType = PivotSummaryType.Average;
+                pivotGridControl1.Fields[29].SummaryType = PivotSummaryType.Average;
             }
 
 
