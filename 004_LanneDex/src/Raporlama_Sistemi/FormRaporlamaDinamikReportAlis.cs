@@ -681,8 +681,8 @@ Sorgu+=" (SELECT case  when ISNULL(PAYDA2,1)=0  THEN 1 ELSE ISNULL(PAYDA2,1) END
                 pivotGridControl1.Fields[16].SummaryType = PivotSummaryType.Custom;
                 pivotGridControl1.Fields[17].SummaryType = PivotSummaryType.Custom;
 
-                pivotGridControl1.Fields[30].SummaryType = PivotSummaryType.Average;
-                pivotGridControl1.Fields[31].SummaryType = PivotSummaryType.Average;
+                pivotGridControl1.Fields[28].SummaryType = PivotSummaryType.Average;
+                pivotGridControl1.Fields[29].SummaryType = PivotSummaryType.Average;
 
             }
             #endregion
