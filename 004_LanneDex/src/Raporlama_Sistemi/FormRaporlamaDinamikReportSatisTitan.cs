@@ -251,8 +251,8 @@ namespace LanneDex.Raporlama_Sistemi
                 aciklama = aciklama + "[Kategori]=  (SELECT TOP 1 DEFINITION_ FROM LG_" + FormMenu.SirketNo + "_SPECODES WHERE CODETYPE=1 AND SPECODETYPE =1 AND SPETYP1 =1 AND SPECODE =(SELECT SPECODE   FROM LG_" + FormMenu.SirketNo + "_ITEMS WHERE LOGICALREF=T1.STOCKREF )),";
                 aciklama = aciklama + "[AltKategori]=  (SELECT TOP 1 DEFINITION_ FROM LG_" + FormMenu.SirketNo + "_SPECODES WHERE CODETYPE=1 AND SPECODETYPE =1 AND SPETYP2 =1 AND SPECODE =(SELECT SPECODE2    FROM LG_" + FormMenu.SirketNo + "_ITEMS WHERE LOGICALREF=T1.STOCKREF )),";
                 aciklama = aciklama + "[MalzOzelKod3Aciklama]=  (SELECT TOP 1 DEFINITION_ FROM LG_" + FormMenu.SirketNo + "_SPECODES WHERE CODETYPE=1 AND SPECODETYPE =1 AND SPETYP3 =1 AND SPECODE =(SELECT SPECODE3    FROM LG_" + FormMenu.SirketNo + "_ITEMS WHERE LOGICALREF=T1.STOCKREF )),";
-                aciklama = aciklama + "[MalzOzelKod4Aciklama]=  (SELECT TOP 1 DEFINITION_ FROM LG_" + FormMenu.SirketNo + "_SPECODES WHERE CODETYPE=1 AND SPECODETYPE =1 AND SPETYP3 =1 AND SPECODE =(SELECT SPECODE3    FROM LG_" + FormMenu.SirketNo + "_ITEMS WHERE LOGICALREF=T1.STOCKREF )),";
-                aciklama = aciklama + "[MalzOzelKod5Aciklama]=  (SELECT TOP 1 DEFINITION_ FROM LG_" + FormMenu.SirketNo + "_SPECODES WHERE CODETYPE=1 AND SPECODETYPE =1 AND SPETYP3 =1 AND SPECODE =(SELECT SPECODE3    FROM LG_" + FormMenu.SirketNo + "_ITEMS WHERE LOGICALREF=T1.STOCKREF )),";
+                aciklama = aciklama + "[MalzOzelKod4Aciklama]=  (SELECT TOP 1 DEFINITION_ FROM LG_" + FormMenu.SirketNo + "_SPECODES WHERE CODETYPE=1 AND SPECODETYPE =1 AND SPETYP4 =1 AND SPECODE =(SELECT SPECODE4    FROM LG_" + FormMenu.SirketNo + "_ITEMS WHERE LOGICALREF=T1.STOCKREF )),";
+                aciklama = aciklama + "[MalzOzelKod5Aciklama]=  (SELECT TOP 1 DEFINITION_ FROM LG_" + FormMenu.SirketNo + "_SPECODES WHERE CODETYPE=1 AND SPECODETYPE =1 AND SPETYP5 =1 AND SPECODE =(SELECT SPECODE5    FROM LG_" + FormMenu.SirketNo + "_ITEMS WHERE LOGICALREF=T1.STOCKREF )),";
                 aciklama = aciklama + "[Fisno]=(SELECT FICHENO FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_INVOICE WITH (NOLOCK) WHERE LOGICALREF=T1.INVOICEREF),";
                 aciklama = aciklama + "[IrsNo]=(SELECT FICHENO FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_STFICHE WITH (NOLOCK) WHERE LOGICALREF=T1.STFICHEREF),";
                 aciklama = aciklama + "[FaturalanmaDurumu]=CASE WHEN T1.BILLED=1 THEN 'Faturalandı' Else 'İrsaliyede Bekliyor' End,";
@@ -295,7 +295,7 @@ namespace LanneDex.Raporlama_Sistemi
                 // Masraf sums the VATMATRAH of the invoice's LINETYPE 3 lines, with the line's
                 // sign. The value is the invoice-wide total and repeats on every line of that
                 // invoice.
-                aciklama = aciklama + " [Masraf]= ((CASE WHEN TRCODE NOT IN (2,3,6) THEN 1 ELSE -1 END)*(SELECT SUM (VATMATRAH) FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_STLINE WHERE INVOICEREF=T1.INVOICEREF AND LINETYPE=3 )) ,";
+                aciklama = aciklama + " [Masraf]= ((CASE WHEN TRCODE NOT IN (2,3,6) THEN 1 ELSE -1 END)*(SELECT SUM (VATMATRAH) FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_STLINE WHERE INVOICEREF=T1.INVOICEREF AND T1.INVOICEREF<>0 AND LINETYPE=3 )) ,";
 
                 // When any GENEXP part is NULL, the + concatenation makes the whole description
                 // NULL under the default CONCAT_NULL_YIELDS_NULL setting.
@@ -376,11 +376,12 @@ namespace LanneDex.Raporlama_Sistemi
                 // rename the result columns.
                 if (checkEditSatisiolmayanraporla.Checked)
                 {
-                    aciklama = aciklama + " UNION ALL select  [Tarih]=T1.DATE_, ";
+                    aciklama = aciklama + " UNION ALL select  [TarihIrs]=T1.DATE_, [Tarih]=T1.DATE_, ";
                     aciklama = aciklama + " [Ay]=(Select CASE DATEPART(month, T1.DATE_) WHEN 1 THEN '01-Ocak' WHEN 2 THEN '02-Şubat' ";
                     aciklama = aciklama + " WHEN 3 THEN '03-Mart'WHEN 4 THEN '04-Nisan' WHEN 5 THEN '05-Mayıs' WHEN 6 THEN '06-Haziran'";
                     aciklama = aciklama + " WHEN 7 THEN '07-Temmuz' WHEN 8 THEN '08-Ağustos' WHEN 9 THEN '09-Eylül' ";
                     aciklama = aciklama + " WHEN 10 THEN'10-Ekim'WHEN 11 THEN'11-Kasım'WHEN 12 THEN '12-Aralık' ELSE DATENAME(month,T1.DATE_)  End ),";
+                    aciklama = aciklama + " [AyIrs]=(Select CASE DATEPART(month, T1.DATE_) WHEN 1 THEN '01-Ocak' WHEN 2 THEN '02-Şubat' WHEN 3 THEN '03-Mart'WHEN 4 THEN '04-Nisan' WHEN 5 THEN '05-Mayıs' WHEN 6 THEN '06-Haziran' WHEN 7 THEN '07-Temmuz' WHEN 8 THEN '08-Ağustos' WHEN 9 THEN '09-Eylül' WHEN 10 THEN'10-Ekim'WHEN 11 THEN'11-Kasım'WHEN 12 THEN '12-Aralık' ELSE DATENAME(month,T1.DATE_)  End ),";
                     aciklama = aciklama + " [Stokkod]='',[MalKdvsi]=0,[Ürün]='',[Kategori]= '',[AltKategori]='',[MalzOzelKod3Aciklama]= '',";
                     aciklama = aciklama + " [MalzOzelKod4Aciklama]='',[MalzOzelKod5Aciklama]= '',\t[Fisno]='',[IrsNo]='',[FaturalanmaDurumu]='',";
                     aciklama = aciklama + " [Tür]='',[TürGenel]='',[CariKodu]=CARI.CODE,[CariAna]=CARI.DEFINITION_ ,[VDaire]=CARI.TAXOFFICE,";
@@ -388,7 +389,7 @@ namespace LanneDex.Raporlama_Sistemi
                     aciklama = aciklama + " [TicariIslem]= CARI.TRADINGGRP ,[CariOzelkod]= CARI.SPECODE,[CariOzelkod2]= CARI.SPECODE2,";
                     aciklama = aciklama + " [CariOzelkod3]= CARI.SPECODE3,[CariOzelkod4]= CARI.SPECODE4,[CariOzelkod5]= CARI.SPECODE5,";
                     aciklama = aciklama + " [CariYetki]= CARI.CYPHCODE,[Adet]=0,[Koli]=0,[Brüt]=0,[IskTut]= 0,[Net]=0,[KdvTut]=0,";
-                    aciklama = aciklama + " [GenelTut]=0,[Aciklama]='',";
+                    aciklama = aciklama + " [GenelTut]=0,[Masraf]=0,[Aciklama]='',";
                     aciklama = aciklama + " [Quarter]=(Select CASE DATEPART(month, T1.DATE_) WHEN 1 THEN '1.Quarter' WHEN 2 THEN '1.Quarter'";
                     aciklama = aciklama + " WHEN 3 THEN '1.Quarter' WHEN 4 THEN '2.Quarter' WHEN 5 THEN '2.Quarter' WHEN 6 THEN '2.Quarter'";
                     aciklama = aciklama + " WHEN 7 THEN '3.Quarter' WHEN 8 THEN '3.Quarter' WHEN 9 THEN '3.Quarter' ";
@@ -397,7 +398,7 @@ namespace LanneDex.Raporlama_Sistemi
                     aciklama = aciklama + " [Depo]='',";
                     aciklama = aciklama + " [GrupSirketi]=(SELECT DEFINITION_  FROM LG_" + FormMenu.SirketNo + "_CLCARD  WITH(NOLOCK) WHERE  LOGICALREF= CARI.PARENTCLREF),";
                     aciklama = aciklama + " [MalzOzelKod1]= '',[MalzOzelKod2]= '',[MalzOzelKod3]= '',[MalzOzelKod4]= '',[MalzOzelKod5]= '',";
-                    aciklama = aciklama + " [MalGrupKodu]='',[MalGrupAdi]='',[Agirlik]= 0,[BrutAgirlik]= 0,[UreticiKodu]='' ";
+                    aciklama = aciklama + " [MalGrupKodu]='',[MalGrupAdi]='',[Agirlik]= 0,[BrutAgirlik]= 0,[UreticiKodu]='', ";
                     aciklama = aciklama + " [Kur]=1,";
                     aciklama = aciklama + " [DovizTuru]='TL', ";
                     aciklama = aciklama + " [DovizliNet]=0,";
@@ -996,8 +997,8 @@ namespace LanneDex.Raporlama_Sistemi
                 pivotGridControl1.Fields[15].SummaryType = PivotSummaryType.Custom;
                 pivotGridControl1.Fields[16].SummaryType = PivotSummaryType.Custom;
                 pivotGridControl1.Fields[17].SummaryType = PivotSummaryType.Custom;
-                pivotGridControl1.Fields[30].SummaryType = PivotSummaryType.Average;
-                pivotGridControl1.Fields[31].SummaryType = PivotSummaryType.Average;
+                pivotGridControl1.Fields[28].SummaryType = PivotSummaryType.Average;
+                pivotGridControl1.Fields[29].SummaryType = PivotSummaryType.Average;
 
             }
 
