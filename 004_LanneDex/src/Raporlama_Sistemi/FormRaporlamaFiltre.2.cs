@@ -507,6 +507,7 @@ namespace LanneDex.Raporlama_Sistemi
                 dtdegisecek.Rows[i][33] = ekfiyat;
                 dtdegisecek.Rows[i][34] = ekfiyat2;
 
+                int sutun = 35;
                 for (int x = 0; x < bx3.Items.Count; ++x)
                 {
                     if (bx3.Items[x].CheckState == CheckState.Checked)
@@ -533,7 +534,7 @@ namespace LanneDex.Raporlama_Sistemi
                         {
                             stokambpar = stokambpar * carpan;
                         }
-                        dtdegisecek.Rows[i][35 + x] = stokambpar;
+                        dtdegisecek.Rows[i][sutun++] = stokambpar;
                     }
                 }
             }
