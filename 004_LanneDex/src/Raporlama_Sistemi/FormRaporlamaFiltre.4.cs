@@ -317,7 +317,7 @@ namespace LanneDex.Raporlama_Sistemi
             sqlstr += "  WHEN TBLFATUIRS.FTIRSIP IN('2','4') AND TBLFATUIRS.TIPI NOT IN('4','5') THEN -1    ";
             sqlstr += "  ELSE -1 END* (ST.STHAR_MALFISK )*( ABS(ST.STHAR_BF) )), ";
 
-            sqlstr += "[ISK1]= ST.STHAR_SATISK*100000,[ISK2]=ST.STHAR_SATISK2,[ISK3]=ST.STRA_SATISK3,[ISK4]=ST.STRA_SATISK4,[ISK5]=ST.STRA_SATISK5,[ISK6]=ST.STRA_SATISK6,";
+            sqlstr += "[ISK1]= ST.STHAR_SATISK,[ISK2]=ST.STHAR_SATISK2,[ISK3]=ST.STRA_SATISK3,[ISK4]=ST.STRA_SATISK4,[ISK5]=ST.STRA_SATISK5,[ISK6]=ST.STRA_SATISK6,";
 
 
             sqlstr += " [AcikTutar]=0,";
@@ -563,7 +563,7 @@ namespace LanneDex.Raporlama_Sistemi
                 carpan = miktarbrm1 / miktarbrm2;
                 try
                 {
-                    carpan3 = Convert.ToDouble(dtable1.Rows[i]["CARPANI3"].ToString());
+                    carpan3 = miktarbrm1 / Convert.ToDouble(dtable1.Rows[i]["MIKTAR3"].ToString());
                 }
                 catch
                 {
