@@ -65,7 +65,7 @@ namespace LanneDex.Raporlama_Sistemi
                    + " AND BORC>0 AND  DATEDIFF(dd,TARIH,CONVERT(DATETIME,'" + Baztarih.Date.Day.ToString() + "-" + Baztarih.Date.Month.ToString() + "-" + Baztarih.Date.Year.ToString() + "',103))>45  AND   DATEDIFF(dd,TARIH,CONVERT(DATETIME,'" + Baztarih.Date.Day.ToString() + "-" + Baztarih.Date.Month.ToString() + "-" + Baztarih.Date.Year.ToString() + "',103))<91),"
                    + " [90 Ve Yukarısı]=(SELECT SUM(BORC-KAPATILMIS_TUTAR)  FROM TBLCAHAR WHERE CARI_KOD IN(SELECT CARI_KOD FROM TBLCASABIT WHERE RAPOR_KODU2=CARIG.GRUP_KOD) " + carieksorgu2 + "  "
                    + " AND BORC>0 AND  DATEDIFF(dd,TARIH,CONVERT(DATETIME,'" + Baztarih.Date.Day.ToString() + "-" + Baztarih.Date.Month.ToString() + "-" + Baztarih.Date.Year.ToString() + "',103))>90 ) ,"
-                   + " [Total]=(SELECT SUM(BORC-ALACAK)  FROM TBLCAHAR WHERE CARI_KOD IN(SELECT CARI_KOD FROM TBLCASABIT WHERE RAPOR_KODU2=CARIG.GRUP_KOD)  " + carieksorgu2 + "   ), ";
+                   + " [Total]=(SELECT SUM(BORC-ALACAK)  FROM TBLCAHAR WHERE CARI_KOD IN(SELECT CARI_KOD FROM TBLCASABIT WHERE RAPOR_KODU2=CARIG.GRUP_KOD)  " + carieksorgu2 + "   ) ";
             sorgu += "  from TBLCARIKOD2 CARIG ORDER BY GRUP_KOD  ";
 
 
@@ -97,7 +97,7 @@ namespace LanneDex.Raporlama_Sistemi
                     // row, that row becomes the group header and a second row is added for the
                     // data. Later writes target the last row.
                     dataGridViewTahsilatIslemTarih.Rows.Add();
-                    if (grupadi != dt1.Rows[i][8].ToString())
+                    if (dt1.Columns.Count > 8 && grupadi != dt1.Rows[i][8].ToString())
                     {
                         grupadi = dt1.Rows[i][8].ToString();
                         dataGridViewTahsilatIslemTarih.Rows[dataGridViewTahsilatIslemTarih.Rows.Count - 1].Cells[0].Value = grupadi.ToString();
@@ -105,7 +105,7 @@ namespace LanneDex.Raporlama_Sistemi
                     }
 
                     dataGridViewTahsilatIslemTarih.Rows[dataGridViewTahsilatIslemTarih.Rows.Count - 1].Cells[1].Value = dt1.Rows[i][1].ToString();
-                    dataGridViewTahsilatIslemTarih.Rows[dataGridViewTahsilatIslemTarih.Rows.Count - 1].Cells[9].Value = dt1.Rows[i][9].ToString();
+                    if (dt1.Columns.Count > 9) { dataGridViewTahsilatIslemTarih.Rows[dataGridViewTahsilatIslemTarih.Rows.Count - 1].Cells[9].Value = dt1.Rows[i][9].ToString(); }
                     // An empty bucket sum comes back as DBNull, whose text does not parse. The
                     // catch then leaves that bucket at 0.
                     double d1 = 0; double d2 = 0; double d3 = 0; double d4 = 0; double d5 = 0; double d6 = 0;
@@ -187,7 +187,7 @@ namespace LanneDex.Raporlama_Sistemi
                             alacakkapat = 0;
                         }
                     }
-                    sorgular = "SELECT SUM(ALACAK-KAPATILMIS_TUTAR) FROM TBLCAHAR WHERE  ALACAK>0 AND  DATEDIFF(dd,TARIH,CONVERT(DATETIME,'" + Baztarih.Date.Day.ToString() + "-" + Baztarih.Date.Month.ToString() + "-" + Baztarih.Date.Year.ToString() + "',103))>45  AND   DATEDIFF(dd,TARIH,CONVERT(DATETIME,'" + Baztarih.Date.Day.ToString() + "-" + Baztarih.Date.Month.ToString() + "-" + Baztarih.Date.Year.ToString() + "',103))<91) and CARI_KOD IN(SELECT CARI_KOD FROM TBLCASABIT WHERE  RAPOR_KODU2 LIKE'" + gruptipi + "' " + carieksorgu + ") ";
+                    sorgular = "SELECT SUM(ALACAK-KAPATILMIS_TUTAR) FROM TBLCAHAR WHERE  ALACAK>0 AND  DATEDIFF(dd,TARIH,CONVERT(DATETIME,'" + Baztarih.Date.Day.ToString() + "-" + Baztarih.Date.Month.ToString() + "-" + Baztarih.Date.Year.ToString() + "',103))>45  AND   DATEDIFF(dd,TARIH,CONVERT(DATETIME,'" + Baztarih.Date.Day.ToString() + "-" + Baztarih.Date.Month.ToString() + "-" + Baztarih.Date.Year.ToString() + "',103))<91 and CARI_KOD IN(SELECT CARI_KOD FROM TBLCASABIT WHERE  RAPOR_KODU2 LIKE'" + gruptipi + "' " + carieksorgu + ") ";
                     try { alacakkapat += Convert.ToDouble(Kutuphanem.sqlsorgularım.sqloku_sorgu(sorgular, false)); } catch { }
                     if (alacakkapat > 0)
                     {
@@ -202,7 +202,7 @@ namespace LanneDex.Raporlama_Sistemi
                             alacakkapat = 0;
                         }
                     }
-                    sorgular = "SELECT SUM(ALACAK-KAPATILMIS_TUTAR) FROM TBLCAHAR WHERE  ALACAK>0 AND  DATEDIFF(dd,TARIH,CONVERT(DATETIME,'" + Baztarih.Date.Day.ToString() + "-" + Baztarih.Date.Month.ToString() + "-" + Baztarih.Date.Year.ToString() + "',103))>30  AND   DATEDIFF(dd,TARIH,CONVERT(DATETIME,'" + Baztarih.Date.Day.ToString() + "-" + Baztarih.Date.Month.ToString() + "-" + Baztarih.Date.Year.ToString() + "',103))<46) and CARI_KOD IN(SELECT CARI_KOD FROM TBLCASABIT WHERE  RAPOR_KODU2 LIKE'" + gruptipi + "' " + carieksorgu + ") ";
+                    sorgular = "SELECT SUM(ALACAK-KAPATILMIS_TUTAR) FROM TBLCAHAR WHERE  ALACAK>0 AND  DATEDIFF(dd,TARIH,CONVERT(DATETIME,'" + Baztarih.Date.Day.ToString() + "-" + Baztarih.Date.Month.ToString() + "-" + Baztarih.Date.Year.ToString() + "',103))>30  AND   DATEDIFF(dd,TARIH,CONVERT(DATETIME,'" + Baztarih.Date.Day.ToString() + "-" + Baztarih.Date.Month.ToString() + "-" + Baztarih.Date.Year.ToString() + "',103))<46 and CARI_KOD IN(SELECT CARI_KOD FROM TBLCASABIT WHERE  RAPOR_KODU2 LIKE'" + gruptipi + "' " + carieksorgu + ") ";
                     try { alacakkapat += Convert.ToDouble(Kutuphanem.sqlsorgularım.sqloku_sorgu(sorgular, false)); } catch { }
                     if (alacakkapat > 0)
                     {
@@ -217,7 +217,7 @@ namespace LanneDex.Raporlama_Sistemi
                             alacakkapat = 0;
                         }
                     }
-                    sorgular = "SELECT SUM(ALACAK-KAPATILMIS_TUTAR) FROM TBLCAHAR WHERE  ALACAK>0 AND  DATEDIFF(dd,TARIH,CONVERT(DATETIME,'" + Baztarih.Date.Day.ToString() + "-" + Baztarih.Date.Month.ToString() + "-" + Baztarih.Date.Year.ToString() + "',103))>15  AND   DATEDIFF(dd,TARIH,CONVERT(DATETIME,'" + Baztarih.Date.Day.ToString() + "-" + Baztarih.Date.Month.ToString() + "-" + Baztarih.Date.Year.ToString() + "',103))<31) and CARI_KOD IN(SELECT CARI_KOD FROM TBLCASABIT WHERE  RAPOR_KODU2 LIKE'" + gruptipi + "' " + carieksorgu + ") ";
+                    sorgular = "SELECT SUM(ALACAK-KAPATILMIS_TUTAR) FROM TBLCAHAR WHERE  ALACAK>0 AND  DATEDIFF(dd,TARIH,CONVERT(DATETIME,'" + Baztarih.Date.Day.ToString() + "-" + Baztarih.Date.Month.ToString() + "-" + Baztarih.Date.Year.ToString() + "',103))>15  AND   DATEDIFF(dd,TARIH,CONVERT(DATETIME,'" + Baztarih.Date.Day.ToString() + "-" + Baztarih.Date.Month.ToString() + "-" + Baztarih.Date.Year.ToString() + "',103))<31 and CARI_KOD IN(SELECT CARI_KOD FROM TBLCASABIT WHERE  RAPOR_KODU2 LIKE'" + gruptipi + "' " + carieksorgu + ") ";
                     try { alacakkapat += Convert.ToDouble(Kutuphanem.sqlsorgularım.sqloku_sorgu(sorgular, false)); } catch { }
                     if (alacakkapat > 0)
                     {
@@ -232,7 +232,7 @@ namespace LanneDex.Raporlama_Sistemi
                             alacakkapat = 0;
                         }
                     }
-                    sorgular = "SELECT SUM(ALACAK-KAPATILMIS_TUTAR) FROM TBLCAHAR WHERE  ALACAK>0 AND  DATEDIFF(dd,TARIH,CONVERT(DATETIME,'" + Baztarih.Date.Day.ToString() + "-" + Baztarih.Date.Month.ToString() + "-" + Baztarih.Date.Year.ToString() + "',103))>0  AND   DATEDIFF(dd,TARIH,CONVERT(DATETIME,'" + Baztarih.Date.Day.ToString() + "-" + Baztarih.Date.Month.ToString() + "-" + Baztarih.Date.Year.ToString() + "',103))<16) and CARI_KOD IN(SELECT CARI_KOD FROM TBLCASABIT WHERE  RAPOR_KODU2 LIKE'" + gruptipi + "' " + carieksorgu + ") ";
+                    sorgular = "SELECT SUM(ALACAK-KAPATILMIS_TUTAR) FROM TBLCAHAR WHERE  ALACAK>0 AND  DATEDIFF(dd,TARIH,CONVERT(DATETIME,'" + Baztarih.Date.Day.ToString() + "-" + Baztarih.Date.Month.ToString() + "-" + Baztarih.Date.Year.ToString() + "',103))>0  AND   DATEDIFF(dd,TARIH,CONVERT(DATETIME,'" + Baztarih.Date.Day.ToString() + "-" + Baztarih.Date.Month.ToString() + "-" + Baztarih.Date.Year.ToString() + "',103))<16 and CARI_KOD IN(SELECT CARI_KOD FROM TBLCASABIT WHERE  RAPOR_KODU2 LIKE'" + gruptipi + "' " + carieksorgu + ") ";
                     try { alacakkapat += Convert.ToDouble(Kutuphanem.sqlsorgularım.sqloku_sorgu(sorgular, false)); } catch { }
                     if (alacakkapat > 0)
                     {
