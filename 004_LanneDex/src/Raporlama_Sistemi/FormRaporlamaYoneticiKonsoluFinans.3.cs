@@ -155,7 +155,7 @@ namespace LanneDex.Raporlama_Sistemi
 
                     // Quotes are doubled because the code is pasted into the credit queries inside
                     // a quoted SQL literal.
-                    string plasyerkodu = tablo.Rows[i][0].ToString().Replace("'", "''");
+                    string plasyerkodu = tablo.Rows[i][radioButtonHareketPlasiyer.Checked ? 0 : 8].ToString().Replace("'", "''");
                     double otokapamatutari = 0;
 
                     // Offsetting walks from the oldest bucket to the newest. Open credits (SIGN=1)
