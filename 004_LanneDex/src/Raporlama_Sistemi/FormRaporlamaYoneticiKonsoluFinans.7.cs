@@ -188,41 +188,41 @@ namespace LanneDex.Raporlama_Sistemi
                     gelensorgu = " SELECT [Kodu]=CODE,[Adi]=DEFINITION_ , ";
                     if (checkBoxCheckBoxOtokapatmalar.Checked == true)
                     {
-                        gelensorgu = gelensorgu + " [0-10 Gün Açık]=(SELECT  SUM((CASE WHEN SIGN= 0 THEN 1 ELSE -1 END)* (TOTAL-PAID) )   FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_PAYTRANS PY  WHERE  (SIGN=0) AND  CANCELLED=0   ";
+                        gelensorgu = gelensorgu + " [0-10 Gün Açık]=(SELECT  SUM((CASE WHEN SIGN= 0 THEN 1 ELSE -1 END)* (TOTAL-PAID) )   FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_PAYTRANS PY  WHERE  CANCELLED=0   ";
 
                         gelensorgu = gelensorgu + "  AND (TOTAL>PAID ) AND CARDREF IN (PLA.LOGICALREF)  AND  DATEDIFF(dd,DATE_,CONVERT(DATETIME,'" + dtsonislemtarihi.Date.Day + "-" + dtsonislemtarihi.Date.Month + "-" + dtsonislemtarihi.Date.Year + "',103))>0  AND   DATEDIFF(dd,DATE_,CONVERT(DATETIME,'" + dtsonislemtarihi.Date.Day + "-" + dtsonislemtarihi.Date.Month + "-" + dtsonislemtarihi.Date.Year + "',103))<11 ";
                         gelensorgu = gelensorgu + " ) ,";
-                        gelensorgu = gelensorgu + " [11-20 Gün Açık]=(SELECT  SUM((CASE WHEN SIGN= 0 THEN 1 ELSE -1 END)* (TOTAL-PAID))   FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_PAYTRANS PY  WHERE  (SIGN=0) AND  CANCELLED=0   ";
+                        gelensorgu = gelensorgu + " [11-20 Gün Açık]=(SELECT  SUM((CASE WHEN SIGN= 0 THEN 1 ELSE -1 END)* (TOTAL-PAID))   FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_PAYTRANS PY  WHERE  CANCELLED=0   ";
 
                         gelensorgu = gelensorgu + "  AND (TOTAL>PAID ) AND CARDREF IN (PLA.LOGICALREF)  AND  DATEDIFF(dd,DATE_,CONVERT(DATETIME,'" + dtsonislemtarihi.Date.Day + "-" + dtsonislemtarihi.Date.Month + "-" + dtsonislemtarihi.Date.Year + "',103))>10  AND   DATEDIFF(dd,DATE_,CONVERT(DATETIME,'" + dtsonislemtarihi.Date.Day + "-" + dtsonislemtarihi.Date.Month + "-" + dtsonislemtarihi.Date.Year + "',103))<21 ";
 
                         gelensorgu = gelensorgu + " ) ,";
-                        gelensorgu = gelensorgu + " [21-30 Gün Açık]=(SELECT  SUM((CASE WHEN SIGN= 0 THEN 1 ELSE -1 END)* (TOTAL-PAID))   FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_PAYTRANS PY  WHERE (SIGN=0) AND  CANCELLED=0   ";
+                        gelensorgu = gelensorgu + " [21-30 Gün Açık]=(SELECT  SUM((CASE WHEN SIGN= 0 THEN 1 ELSE -1 END)* (TOTAL-PAID))   FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_PAYTRANS PY  WHERE  CANCELLED=0   ";
 
                         gelensorgu = gelensorgu + "  AND (TOTAL>PAID ) AND CARDREF IN (PLA.LOGICALREF)  AND  DATEDIFF(dd,DATE_,CONVERT(DATETIME,'" + dtsonislemtarihi.Date.Day + "-" + dtsonislemtarihi.Date.Month + "-" + dtsonislemtarihi.Date.Year + "',103))>20  AND   DATEDIFF(dd,DATE_,CONVERT(DATETIME,'" + dtsonislemtarihi.Date.Day + "-" + dtsonislemtarihi.Date.Month + "-" + dtsonislemtarihi.Date.Year + "',103))<31 ";
 
                         gelensorgu = gelensorgu + " ) ,";
-                        gelensorgu = gelensorgu + " [31-60 Gün Açık]=(SELECT  SUM((CASE WHEN SIGN= 0 THEN 1 ELSE -1 END)* (TOTAL-PAID))   FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_PAYTRANS PY  WHERE (SIGN=0) AND  CANCELLED=0  ";
+                        gelensorgu = gelensorgu + " [31-60 Gün Açık]=(SELECT  SUM((CASE WHEN SIGN= 0 THEN 1 ELSE -1 END)* (TOTAL-PAID))   FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_PAYTRANS PY  WHERE  CANCELLED=0  ";
 
                         gelensorgu = gelensorgu + "  AND (TOTAL>PAID ) AND CARDREF IN (PLA.LOGICALREF)  AND  DATEDIFF(dd,DATE_,CONVERT(DATETIME,'" + dtsonislemtarihi.Date.Day + "-" + dtsonislemtarihi.Date.Month + "-" + dtsonislemtarihi.Date.Year + "',103))>30  AND   DATEDIFF(dd,DATE_,CONVERT(DATETIME,'" + dtsonislemtarihi.Date.Day + "-" + dtsonislemtarihi.Date.Month + "-" + dtsonislemtarihi.Date.Year + "',103))<61 ";
 
                         gelensorgu = gelensorgu + " ) ,";
-                        gelensorgu = gelensorgu + " [61-90 Gün Açık]=(SELECT  SUM((CASE WHEN SIGN= 0 THEN 1 ELSE -1 END)* (TOTAL-PAID))   FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_PAYTRANS PY  WHERE  (SIGN=0) AND  CANCELLED=0  ";
+                        gelensorgu = gelensorgu + " [61-90 Gün Açık]=(SELECT  SUM((CASE WHEN SIGN= 0 THEN 1 ELSE -1 END)* (TOTAL-PAID))   FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_PAYTRANS PY  WHERE  CANCELLED=0  ";
 
                         gelensorgu = gelensorgu + "  AND (TOTAL>PAID ) AND CARDREF IN (PLA.LOGICALREF)  AND  DATEDIFF(dd,DATE_,CONVERT(DATETIME,'" + dtsonislemtarihi.Date.Day + "-" + dtsonislemtarihi.Date.Month + "-" + dtsonislemtarihi.Date.Year + "',103))>60  AND   DATEDIFF(dd,DATE_,CONVERT(DATETIME,'" + dtsonislemtarihi.Date.Day + "-" + dtsonislemtarihi.Date.Month + "-" + dtsonislemtarihi.Date.Year + "',103))<91 ";
 
                         gelensorgu = gelensorgu + " ) ,";
-                        gelensorgu = gelensorgu + " [91-120 Gün Açık]=(SELECT  SUM((CASE WHEN SIGN= 0 THEN 1 ELSE -1 END)* (TOTAL-PAID))   FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_PAYTRANS PY  WHERE (SIGN=0) AND   CANCELLED=0  ";
+                        gelensorgu = gelensorgu + " [91-120 Gün Açık]=(SELECT  SUM((CASE WHEN SIGN= 0 THEN 1 ELSE -1 END)* (TOTAL-PAID))   FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_PAYTRANS PY  WHERE   CANCELLED=0  ";
 
                         gelensorgu = gelensorgu + "  AND (TOTAL>PAID ) AND CARDREF IN (PLA.LOGICALREF)  AND  DATEDIFF(dd,DATE_,CONVERT(DATETIME,'" + dtsonislemtarihi.Date.Day + "-" + dtsonislemtarihi.Date.Month + "-" + dtsonislemtarihi.Date.Year + "',103))>90  AND   DATEDIFF(dd,DATE_,CONVERT(DATETIME,'" + dtsonislemtarihi.Date.Day + "-" + dtsonislemtarihi.Date.Month + "-" + dtsonislemtarihi.Date.Year + "',103))<121 ";
 
                         gelensorgu = gelensorgu + " ) ,";
-                        gelensorgu = gelensorgu + " [121 Ve Yukarısı]=(SELECT  SUM((CASE WHEN SIGN= 0 THEN 1 ELSE -1 END)* (TOTAL-PAID))   FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_PAYTRANS PY  WHERE  (SIGN=0) AND   CANCELLED=0  ";
+                        gelensorgu = gelensorgu + " [121 Ve Yukarısı]=(SELECT  SUM((CASE WHEN SIGN= 0 THEN 1 ELSE -1 END)* (TOTAL-PAID))   FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_PAYTRANS PY  WHERE   CANCELLED=0  ";
 
                         gelensorgu = gelensorgu + "  AND (TOTAL>PAID ) AND CARDREF IN (PLA.LOGICALREF)   AND  DATEDIFF(dd,DATE_,CONVERT(DATETIME,'" + dtsonislemtarihi.Date.Day + "-" + dtsonislemtarihi.Date.Month + "-" + dtsonislemtarihi.Date.Year + "',103))>120  ";
 
                         gelensorgu = gelensorgu + " ) ,";
-                        gelensorgu = gelensorgu + " [Total]=(SELECT  SUM((CASE WHEN SIGN= 0 THEN 1 ELSE -1 END)* (TOTAL-PAID))   FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_PAYTRANS PY  WHERE  (SIGN=0) AND  CANCELLED=0      ";
+                        gelensorgu = gelensorgu + " [Total]=(SELECT  SUM((CASE WHEN SIGN= 0 THEN 1 ELSE -1 END)* (TOTAL-PAID))   FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_PAYTRANS PY  WHERE  CANCELLED=0      ";
 
                         gelensorgu = gelensorgu + "  AND (TOTAL>PAID ) AND CARDREF IN (PLA.LOGICALREF)     ";
 
@@ -472,7 +472,7 @@ namespace LanneDex.Raporlama_Sistemi
 
                             gelensorgu = gelensorgu + " [Total]=(SELECT SUM(BORC-ALACAK)  FROM TBLCAHAR WHERE CARI_KOD=CARI.CARI_KOD )  ";
 
-                            gelensorgu = gelensorgu + "  from TBLCASABIT CARI WHERE PLASIYER_KODU LIKE'" + plasiyerkodu + "' ";
+                            gelensorgu = gelensorgu + "  from TBLCASABIT CARI WHERE PLASIYER_KODU LIKE'" + plasiyerkodu + "' " + satcari;
 
                         }
                         else
@@ -500,7 +500,7 @@ namespace LanneDex.Raporlama_Sistemi
 
                             gelensorgu = gelensorgu + " [Total]=(SELECT SUM(BORC-ALACAK)  FROM TBLCAHAR WHERE PLASIYER_KODU LIKE'" + plasiyerkodu + "'  AND CARI_KOD=CARI.CARI_KOD )  ";
 
-                            gelensorgu = gelensorgu + "  from TBLCASABIT CARI WHERE CARI_KOD IN (SELECT CARI_KOD FROM TBLCAHAR WHERE PLASIYER_KODU LIKE'" + plasiyerkodu + "') ";
+                            gelensorgu = gelensorgu + "  from TBLCASABIT CARI WHERE CARI_KOD IN (SELECT CARI_KOD FROM TBLCAHAR WHERE PLASIYER_KODU LIKE'" + plasiyerkodu + "') " + satcari;
                         }
                         gelensorgu = gelensorgu + " ORDER BY CARI_ISIM ";
 
