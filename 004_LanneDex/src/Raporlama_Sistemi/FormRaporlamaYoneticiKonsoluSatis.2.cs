@@ -74,7 +74,11 @@ namespace LanneDex.Raporlama_Sistemi
                 Kutuphanem.Datatable_islem.data_tablo_doldur_sql_d_source_met(dt, caritablodi);
 
 
-                dataGridViewPlasiyerSatis.Rows.Clear();
+                EmptyDelegate temizle = delegate ()
+                {
+                    dataGridViewPlasiyerSatis.Rows.Clear();
+                };
+                this.Invoke(temizle);
                 Stoklar.Tables.Clear();
                 double toplam = 0;
                 double geneltoplam = 0;
