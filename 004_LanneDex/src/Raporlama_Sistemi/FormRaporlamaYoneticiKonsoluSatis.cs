@@ -234,6 +234,7 @@ namespace LanneDex.Raporlama_Sistemi
 			{
 				DateTime dateTime = dateEdit1.DateTime;
 				DateTime dateTime2 = dateEdit2.DateTime;
+				tablografikplasiyer.Rows.Clear();
 				tablografikplasiyer.Columns.Clear();
 				tablografikplasiyer.Columns.Add("Urun Grubu");
 				tablografikplasiyer.Columns.Add("Tutar", Type.GetType("System.Double"));
