@@ -34,7 +34,7 @@ namespace LanneDex.Raporlama_Sistemi
         {
             // Rows are only appended below, so the grid must be emptied first or a rerun would
             // list each month twice.
-            dataGridViewAysatis.Rows.Clear();
+            this.Invoke((EmptyDelegate)delegate () { dataGridViewAysatis.Rows.Clear(); });
 
             for (int i = 1; i < 13; i++)
             {
@@ -114,7 +114,7 @@ namespace LanneDex.Raporlama_Sistemi
                     sorgu += " and (TBLSTSABIT.GRUP_KODU NOT IN(" + FormMenu.YoneticiKonsHizmetbedelFfGrubu + ")  OR TBLSTSABIT.GRUP_KODU IS NULL)";
                 }
                 // The current-year query also accepts branch code -1. The prior-year query below
-                // accepts only FormMenu.BolumNo, so the two sides can cover different branches.
+                // does the same, so both sides cover the same branches.
                 sorgu += "AND (TBLSTHAR.SUBE_KODU IN (" + FormMenu.BolumNo + ",-1)) ";
                 // Combo entry 0, or none chosen (-1), means no extra branch filter. Entry n maps to tablosube row n-1,
                 // and this condition narrows the BolumNo filter above rather than replacing it.
@@ -240,7 +240,7 @@ namespace LanneDex.Raporlama_Sistemi
                 {
                     sorgu2 += " and (TBLSTSABIT.GRUP_KODU NOT IN(" + FormMenu.YoneticiKonsHizmetbedelFfGrubu + ")  OR TBLSTSABIT.GRUP_KODU IS NULL)";
                 }
-                sorgu2 += "AND (TBLSTHAR.SUBE_KODU IN (" + FormMenu.BolumNo + ")) ";
+                sorgu2 += "AND (TBLSTHAR.SUBE_KODU IN (" + FormMenu.BolumNo + ",-1)) ";
                 if (comboBoxEditNetsisSubeler.SelectedIndex > 0)
                     sorgu2 += "AND (TBLSTHAR.SUBE_KODU IN (" + tablosube.Rows[comboBoxEditNetsisSubeler.SelectedIndex - 1][0] + ")) ";
 
@@ -455,7 +455,11 @@ namespace LanneDex.Raporlama_Sistemi
                 sorgu1 += "THEN 1 ELSE TBLSTHAR.STHAR_GCMIK END)) DESC";
 
                 Kutuphanem.Datatable_islem.data_tablo_doldur_sql_d_source_met(tablobu, sorgu1);
-                dataGridViewTop25.Rows.Clear();
+                EmptyDelegate GridTemizle = delegate ()
+                {
+                    dataGridViewTop25.Rows.Clear();
+                };
+                this.Invoke(GridTemizle);
                 double toplam = 0;
                 for (int i = 0; i < tablobu.Rows.Count; i++)
                 {
