@@ -181,6 +181,7 @@ namespace LanneDex.Raporlama_Sistemi
                 DateTime tarih2 = dateEdit2.DateTime;
                 // The chart table's columns are rebuilt on every run. The first column holds the
                 // salesperson name even though it is headed "Urun Grubu".
+                tablografikplasiyer.Rows.Clear();
                 tablografikplasiyer.Columns.Clear();
                 tablografikplasiyer.Columns.Add("Urun Grubu");
                 tablografikplasiyer.Columns.Add("Tutar", System.Type.GetType("System.Double"));
@@ -259,7 +260,7 @@ namespace LanneDex.Raporlama_Sistemi
                 sorgu += " GROUP BY TBLFATUIRS.PLA_KODU ";
                 sorgu += "ORDER BY TBLFATUIRS.PLA_KODU ";
                 Datatable_islem.data_tablo_doldur_sql_d_source_met(table, sorgu);
-                dataGridViewPlasiyerSatis.Rows.Clear();
+                this.Invoke((EmptyDelegate)delegate () { dataGridViewPlasiyerSatis.Rows.Clear(); });
                 // The grid is emptied here, before any rows are added, so a rerun does not stack
                 // onto the previous results.
                 Stoklar.Tables.Clear();
