@@ -277,6 +277,8 @@ namespace LanneDex.Raporlama_Sistemi
             // The interval was just set to minutes × 60000, so this gives the same seconds value
             // as the line above. For example, 25 gives 1500.
             topzamansaniye = timer1.Interval / 1000;
+            timer1.Start();
+            timer2.Start();
 
 
         }
