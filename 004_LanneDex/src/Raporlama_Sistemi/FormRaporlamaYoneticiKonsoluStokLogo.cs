@@ -174,6 +174,11 @@ namespace LanneDex.Raporlama_Sistemi
 
                 sorgu = sorgu + "  AND CANCELLED=0 AND IOCODE IN (3,4) AND STOCKREF=IT.LOGICALREF  ),";
 
+                sorgu = sorgu + "[STOKCIKISYIL]=(SELECT TOP 1 SUM(NULLIF(((2.5-STRNS.IOCODE)/ABS(2.5-STRNS.IOCODE)),0) * NULLIF(STRNS.AMOUNT,0)* ";
+                sorgu = sorgu + "(NULLIF(STRNS.UINFO2,0)/NULLIF(STRNS.UINFO1,0))) FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_STLINE STRNS WHERE LINETYPE<>2 AND SOURCEINDEX IN (" + (ambarlar != "" ? ambarlar : "0") + ")  ";
+                sorgu = sorgu + "AND DATE_>=CONVERT(DATETIME,'1-1-" + (dateEndf.Date.Year).ToString() + "',103) AND DATE_<=CONVERT(DATETIME,'" + (dateEndf.Date.Day).ToString() + "-" + (dateEndf.Date.Month).ToString() + "-" + (dateEndf.Date.Year).ToString() + "',103)";
+                sorgu = sorgu + "  AND CANCELLED=0 AND IOCODE IN (3,4) AND STOCKREF=IT.LOGICALREF  ),";
+
                 // When the price includes VAT it is divided back out for the 1, 8 and 18 rates
                 // only; any other rate is used as stored. Example: 118 at rate 18 gives 100. Only
                 // cards with ACTIVE=0 are read.
@@ -317,6 +322,7 @@ namespace LanneDex.Raporlama_Sistemi
 
                     double stokgiris = 0;
                     double stokcikis = 0;
+                    double stokcikisyil = 0;
                     double stokanabrm = 0;
 
                     double apt = 1;
@@ -368,6 +374,11 @@ namespace LanneDex.Raporlama_Sistemi
                     try
                     {
                         stokcikis = Convert.ToDouble(tablo.Rows[i]["STOKCIKIS1"].ToString());
+                    }
+                    catch { }
+                    try
+                    {
+                        stokcikisyil = Convert.ToDouble(tablo.Rows[i]["STOKCIKISYIL"].ToString());
                     }
                     catch { }
 
@@ -469,9 +480,9 @@ namespace LanneDex.Raporlama_Sistemi
                         stokanabrm = stokanabrm * apt;
                         ortdeger = ortdeger / apt;
 
-                        // stokcikis is negative, and the -1 turns it into a positive sales value.
-                        // Example: -30 × -1 × 10 = 300.
-                        double cikis = (stokcikis * -1 * apt * satisfiyat);
+                        // stokcikisyil, this year's outflow, is negative, and the -1 turns it into a
+                        // positive sales value. Example: -30 × -1 × 10 = 300.
+                        double cikis = (stokcikisyil * -1 * apt * satisfiyat);
                         if (cikis != double.NaN)
                         {
                             toplamcikis = toplamcikis + cikis;
@@ -490,7 +501,7 @@ namespace LanneDex.Raporlama_Sistemi
                     }
                     else
                     {
-                        double cikis = (stokcikis * -1 * satisfiyat);
+                        double cikis = (stokcikisyil * -1 * satisfiyat);
                         if (cikis != double.NaN)
                         {
                             toplamcikis = toplamcikis + cikis;
@@ -629,6 +640,7 @@ namespace LanneDex.Raporlama_Sistemi
                 this.Invoke(new EmptyDelegate(delegate()
                 {
                     marqueeProgressBarControl1.Properties.Stopped = true;
+                    MessageBox.Show(ex.Message);
 
 
                 }));
