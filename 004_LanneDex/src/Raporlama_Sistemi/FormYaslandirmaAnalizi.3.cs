@@ -523,7 +523,7 @@ namespace LanneDex.Raporlama_Sistemi
                 gridView1.Columns[3].DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;//formatlarıç
                 gridView1.Columns[3].DisplayFormat.FormatString = "N2";
                 gridView1.Columns[3].SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Sum;
-                gridView1.Columns[3].SummaryItem.DisplayFormat = "{ 0:N2}";
+                gridView1.Columns[3].SummaryItem.DisplayFormat = "{0:N2}";
                 // The summary is tied to the column's own field so the footer sums that column.
                 gridView1.Columns[3].SummaryItem.FieldName = gridView1.Columns[3].FieldName; ;
                 
@@ -531,77 +531,77 @@ namespace LanneDex.Raporlama_Sistemi
                 gridView1.Columns[4].DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;//formatlarıç
                 gridView1.Columns[4].DisplayFormat.FormatString = "N2";
                 gridView1.Columns[4].SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Sum;
-                gridView1.Columns[4].SummaryItem.DisplayFormat = "{ 0:N2}";
+                gridView1.Columns[4].SummaryItem.DisplayFormat = "{0:N2}";
                 gridView1.Columns[4].SummaryItem.FieldName = gridView1.Columns[4].FieldName;
 
 
                 gridView1.Columns[5].DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;//formatlarıç
                 gridView1.Columns[5].DisplayFormat.FormatString = "N2";
                 gridView1.Columns[5].SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Sum;
-                gridView1.Columns[5].SummaryItem.DisplayFormat = "{ 0:N2}";
+                gridView1.Columns[5].SummaryItem.DisplayFormat = "{0:N2}";
                 gridView1.Columns[5].SummaryItem.FieldName = gridView1.Columns[5].FieldName;
 
                 gridView1.Columns[6].DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;//formatlarıç
                 gridView1.Columns[6].DisplayFormat.FormatString = "N2";
                 gridView1.Columns[6].SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Sum;
                 gridView1.Columns[6].SummaryItem.FieldName = gridView1.Columns[6].FieldName;
-                gridView1.Columns[6].SummaryItem.DisplayFormat = "{ 0:N2}";
+                gridView1.Columns[6].SummaryItem.DisplayFormat = "{0:N2}";
 
 
 
                 gridView1.Columns[7].DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;//formatlarıç
                 gridView1.Columns[7].DisplayFormat.FormatString = "N2";
                 gridView1.Columns[7].SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Sum;
-                gridView1.Columns[7].SummaryItem.DisplayFormat = "{ 0:N2}";
+                gridView1.Columns[7].SummaryItem.DisplayFormat = "{0:N2}";
                 gridView1.Columns[7].SummaryItem.FieldName = gridView1.Columns[7].FieldName;
                 gridView1.Columns[8].DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;//formatlarıç
                 gridView1.Columns[8].DisplayFormat.FormatString = "N2";
                 gridView1.Columns[8].SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Sum;
-                gridView1.Columns[8].SummaryItem.DisplayFormat = "{ 0:N2}";
+                gridView1.Columns[8].SummaryItem.DisplayFormat = "{0:N2}";
                 gridView1.Columns[8].SummaryItem.FieldName = gridView1.Columns[8].FieldName;
 
                 gridView1.Columns[9].DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;//formatlarıç
                 gridView1.Columns[9].DisplayFormat.FormatString = "N2";
                 gridView1.Columns[9].SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Sum;
-                gridView1.Columns[9].SummaryItem.DisplayFormat = "{ 0:N2}";
+                gridView1.Columns[9].SummaryItem.DisplayFormat = "{0:N2}";
                 gridView1.Columns[9].SummaryItem.FieldName = gridView1.Columns[9].FieldName;
 
                 gridView1.Columns[10].DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;//formatlarıç
                 gridView1.Columns[10].DisplayFormat.FormatString = "N2";
                 gridView1.Columns[10].SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Sum;
-                gridView1.Columns[10].SummaryItem.DisplayFormat = "{ 0:N2}";
+                gridView1.Columns[10].SummaryItem.DisplayFormat = "{0:N2}";
                 gridView1.Columns[10].SummaryItem.FieldName = gridView1.Columns[10].FieldName;
                 gridView1.Columns[11].DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;//formatlarıç
                 gridView1.Columns[11].DisplayFormat.FormatString = "N2";
                 gridView1.Columns[11].SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Sum;
-                gridView1.Columns[11].SummaryItem.DisplayFormat = "{ 0:N2}";
+                gridView1.Columns[11].SummaryItem.DisplayFormat = "{0:N2}";
                 gridView1.Columns[11].SummaryItem.FieldName = gridView1.Columns[11].FieldName;
 
                 gridView1.Columns[12].DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;//formatlarıç
                 gridView1.Columns[12].DisplayFormat.FormatString = "N2";
                 gridView1.Columns[12].SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Sum;
-                gridView1.Columns[12].SummaryItem.DisplayFormat = "{ 0:N2}";
+                gridView1.Columns[12].SummaryItem.DisplayFormat = "{0:N2}";
                 gridView1.Columns[12].SummaryItem.FieldName = gridView1.Columns[12].FieldName;
 
                 gridView1.Columns[13].DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;//formatlarıç
                 gridView1.Columns[13].DisplayFormat.FormatString = "N2";
                 gridView1.Columns[13].SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Sum;
-                gridView1.Columns[13].SummaryItem.DisplayFormat = "{ 0:N2}";
+                gridView1.Columns[13].SummaryItem.DisplayFormat = "{0:N2}";
                 gridView1.Columns[13].SummaryItem.FieldName = gridView1.Columns[13].FieldName;
                 gridView1.Columns[14].DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;//formatlarıç
                 gridView1.Columns[14].DisplayFormat.FormatString = "N2";
                 gridView1.Columns[14].SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Sum;
-                gridView1.Columns[14].SummaryItem.DisplayFormat = "{ 0:N2}";
+                gridView1.Columns[14].SummaryItem.DisplayFormat = "{0:N2}";
                 gridView1.Columns[14].SummaryItem.FieldName = gridView1.Columns[14].FieldName;
                 gridView1.Columns[15].DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;//formatlarıç
                 gridView1.Columns[15].DisplayFormat.FormatString = "N2";
                 gridView1.Columns[15].SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Sum;
-                gridView1.Columns[15].SummaryItem.DisplayFormat = "{ 0:N2}";
+                gridView1.Columns[15].SummaryItem.DisplayFormat = "{0:N2}";
                 gridView1.Columns[15].SummaryItem.FieldName = gridView1.Columns[15].FieldName;
                 gridView1.Columns[16].DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;//formatlarıç
                 gridView1.Columns[16].DisplayFormat.FormatString = "N2";
                 gridView1.Columns[16].SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Sum;
-                gridView1.Columns[16].SummaryItem.DisplayFormat = "{ 0:N2}";
+                gridView1.Columns[16].SummaryItem.DisplayFormat = "{0:N2}";
                 gridView1.Columns[16].SummaryItem.FieldName = gridView1.Columns[16].FieldName;
 
 
