@@ -207,9 +207,9 @@ namespace LanneDex.Raporlama_Sistemi
             double returnedValue;
             string komSrg = " select SUM(TOTAL-PAID)";
             // Only SIGN 1 rows are counted here. The card code range is read from the same two
-            // boxes as the receivables queries.
+            // boxes as the payables queries.
             komSrg += " from LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_PAYTRANS WHERE  SIGN=1 AND ";
-            komSrg += " CARDREF IN (SELECT LOGICALREF FROM LG_" + FormMenu.SirketNo + "_CLCARD WHERE  CODE BETWEEN  '" + textEditBorcKodbas.Text.Replace("'", "''") + "'  AND '" + textEditBorcKodbit.Text.Replace("'", "''") + "' ) ";
+            komSrg += " CARDREF IN (SELECT LOGICALREF FROM LG_" + FormMenu.SirketNo + "_CLCARD WHERE  CODE BETWEEN  '" + textEditAlacakKodbas.Text.Replace("'", "''") + "'  AND '" + textEditAlacakKodbit.Text.Replace("'", "''") + "' ) ";
             komSrg += " AND  DATE_ >= CONVERT(dateTime, '" + baslKunValue + "', 103)  ";
             komSrg += " AND  DATE_ <= CONVERT(dateTime, '" + bitisKunValue + "', 103)  ";
             try

@@ -178,6 +178,28 @@ namespace LanneDex.Tests.ScreensRaporlama
         }
     
 
+        /// <summary>Open-account payables from payment tracking count the cards of the payables (Alacak) code range: 70 open to supplier FDS1, not the 500 of customer FDA1.</summary>
+        [Fact]
+        public void FinansDenge_BorcTakibindenBorclarimizAlacakKodAraligindan()
+        {
+            fx.Sql("LOGO", "INSERT INTO LG_001_CLCARD(CODE,DEFINITION_,ACTIVE,CARDTYPE) VALUES('FDA1','Denge Alıcı',0,1),('FDS1','Denge Satıcı',0,2)");
+            object alici = fx.Deger("LOGO", "SELECT LOGICALREF FROM LG_001_CLCARD WHERE CODE='FDA1'"), satici = fx.Deger("LOGO", "SELECT LOGICALREF FROM LG_001_CLCARD WHERE CODE='FDS1'");
+            string bugun = "'" + DateTime.Today.ToString("yyyy-MM-dd") + "'";
+            fx.Sql("LOGO", "INSERT INTO LG_001_01_PAYTRANS(CARDREF,SIGN,CANCELLED,TOTAL,PAID,DATE_,PROCDATE) VALUES(" +
+                satici + ",1,0,100,30," + bugun + "," + bugun + "),(" + alici + ",1,0,500,0," + bugun + "," + bugun + ")");
+            FormYoneticiKonsoluFinansDenge form = Ekran.Ac<FormYoneticiKonsoluFinansDenge>("Yönetici Konsolu Finans Denge Raporu");
+            foreach (var secim in form.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Where(a => a.FieldType == typeof(DevExpress.XtraEditors.CheckEdit)))
+                ((DevExpress.XtraEditors.CheckEdit)secim.GetValue(form)).Checked = secim.Name == "checkEditAcikHesaplarBorclar" || secim.Name == "checkEditBorcTakiptenRaporla";
+            foreach (var kod in new[] { ("textEditBorcKodbas", "FDA1"), ("textEditBorcKodbit", "FDA1"), ("textEditAlacakKodbas", "FDS1"), ("textEditAlacakKodbit", "FDS1") })
+                Yansima.Alan<DevExpress.XtraEditors.TextEdit>(form, kod.Item1).Text = kod.Item2;
+            Yansima.Alan<DevExpress.XtraEditors.DateEdit>(form, "dateEdit1").DateTime = DateTime.Today.AddDays(-1);
+            Yansima.Alan<DevExpress.XtraEditors.DateEdit>(form, "dateEdit2").DateTime = DateTime.Today.AddDays(1);
+            Yansima.Cagir(form, "Raporla");
+            DataTable t = (DataTable)Yansima.Alan<DevExpress.XtraGrid.GridControl>(form, "gridControl1").DataSource;
+            Assert.Equal(70.0, Convert.ToDouble(t.Rows.Cast<DataRow>().Single(r => (string)r["Turu"] == "Açık Hesap Borçlarımız")["Borçlarımız"]));
+        }
+    
+
         /// <summary>A saved pivot layout of the dynamic report is listed and opened: the pivot takes its fields and the label its name.</summary>
         [Fact]
         public void DinamikRapor_KayitliDizaynListelenirVeAcilir()
