@@ -52,8 +52,13 @@ namespace LanneDex.Raporlama_Sistemi.Konsollar
         private void backgroundWorker1_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
 
-            DateTime tarihbas = dateEdit1.DateTime.Date;
-            DateTime tarihbit = dateEdit2.DateTime.Date;
+            DateTime tarihbas = DateTime.MinValue;
+            DateTime tarihbit = DateTime.MinValue;
+            ArayuzdeCalistir(() =>
+            {
+                tarihbas = dateEdit1.DateTime.Date;
+                tarihbit = dateEdit2.DateTime.Date;
+            });
 
 
             if (FormMenu.TicariProgramTuru == 1 || FormMenu.TicariProgramTuru == 2)
@@ -223,7 +228,7 @@ namespace LanneDex.Raporlama_Sistemi.Konsollar
                 Kutuphanem.Datatable_islem.data_tablo_doldur_sql_d_source_met(LOGODT, EkSorgu,true);
 
                 // The maximum is the row count, which matches the row index sent at 198.
-                progressBarControl1.Properties.Maximum = LOGODT.Rows.Count;
+                ArayuzdeCalistir(() => progressBarControl1.Properties.Maximum = LOGODT.Rows.Count);
 
                 using (OtomasyonSistemleriEntities db = new OtomasyonSistemleriEntities())
                 {
@@ -323,7 +328,7 @@ namespace LanneDex.Raporlama_Sistemi.Konsollar
 
                         decimal CARPAN = 0;
 
-                        if (comboBoxEditMaliyetTuru.SelectedIndex == 0)
+                        if (MaliyetTuruIndex() == 0)
                         {
                             //FİFO MALİYET
                             //Öncelikle FIFOTEMP dolu mu onu kontrol et Eğerki dolu ise yeni kayıt atma Kaydı en son tarihli olarakbul
@@ -620,7 +625,7 @@ namespace LanneDex.Raporlama_Sistemi.Konsollar
                             // the same stock twice.
                             db.SaveChanges();
                         }
-                        else if (comboBoxEditMaliyetTuru.SelectedIndex == 1)//SON Alış sonu fiyat ile Hesaplama
+                        else if (MaliyetTuruIndex() == 1)//SON Alış sonu fiyat ile Hesaplama
                         {
                             decimal alis = 0;
                             try
@@ -641,7 +646,7 @@ namespace LanneDex.Raporlama_Sistemi.Konsollar
                                 // sum of AMOUNT / (UINFO1 × UINFO2), and zero divisors count as 1.
                                 // Example with factors of 1: 10 units for 50 and 10 units for 70
                                 // on the same day give 120 / 20 = 6.
-                                EkSorgu2 = EkSorgu2 + "SELECT TOP 1  [FIYAT]=SUM(VATMATRAH) / SUM( CASE WHEN AMOUNT=0 THEN 1 ELSE AMOUNT END /CASE WHEN (UINFO1 *UINFO2 )=0 THEN 1 ELSE (UINFO1 *UINFO2 ) END )   ";
+                                EkSorgu2 = EkSorgu2 + "SELECT TOP 1  [FIYAT]=SUM(VATMATRAH) / SUM( CASE WHEN AMOUNT=0 THEN 1 ELSE AMOUNT END *CASE WHEN (UINFO1 *UINFO2 )=0 THEN 1 ELSE (UINFO1 *UINFO2 ) END )   ";
                                 EkSorgu2 += " FROM LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_STLINE WHERE TRCODE IN(1) AND LINETYPE=0  ";
                                 // Single quotes in the material code are doubled, because the code
                                 // is written into a quoted SQL literal.
@@ -702,22 +707,28 @@ namespace LanneDex.Raporlama_Sistemi.Konsollar
                         // The values are positional and must follow the column order added at
                         // 71–98, with AMBARADI last. "Adet Maliyet" is cost per base unit and
                         // "Faturadaki Net Fiyat" is net per base unit.
-                        dataSource.Rows.Add(CARIKODU, CARIISMI, SATICIKODU, TARIH, FATURANO, MALZEMEKODU, MALZEMEACIKLAMASI, MIKTAR, TUTAR, NET, IST, KDV, GTOP, MALIYET, KARZARAR, KARLILIKORANI, ((MALIYET / MIKTAR)), (NET / MIKTAR), aciklama, SINIFKODUACIKLAMASI, SINIFKODUACIKLAMASI2, SINIFKODUACIKLAMASI3, SINIFKODUACIKLAMASI4, SINIFKODUACIKLAMASI5, CARPAN, (MALIYET / MIKTAR) - CARPAN, AMBARADI);
+                        dataSource.Rows.Add(CARIKODU, CARIISMI, SATICIKODU, TARIH, FATURANO, MALZEMEKODU, MALZEMEACIKLAMASI, MIKTAR, TUTAR, NET, IST, KDV, GTOP, MALIYET, KARZARAR, KARLILIKORANI, (MIKTAR == 0 ? 0 : (MALIYET / MIKTAR)), (MIKTAR == 0 ? 0 : (NET / MIKTAR)), aciklama, SINIFKODUACIKLAMASI, SINIFKODUACIKLAMASI2, SINIFKODUACIKLAMASI3, SINIFKODUACIKLAMASI4, SINIFKODUACIKLAMASI5, CARPAN, (MIKTAR == 0 ? 0 : (MALIYET / MIKTAR)) - CARPAN, AMBARADI);
 
                         
                     }
                 }
 
-                pivotGridControlCariozet.DataSource = dataSource;
-                pivotGridControlMalzemeOzet.DataSource = dataSource;
+                ArayuzdeCalistir(() =>
+                {
+                    pivotGridControlCariozet.DataSource = dataSource;
+                    pivotGridControlMalzemeOzet.DataSource = dataSource;
 
-                pivotGridControlTarihFatura.DataSource = dataSource;
+                    pivotGridControlTarihFatura.DataSource = dataSource;
+                });
 
                 // Duration.Hours drops whole days, so a run of over 24 hours shows only the
                 // remainder.
                 TimeSpan Duration = DateTime.Now - Start;
-                labelControlRaporlamaZamani.Text = "Raporlama Zamanı : " + Duration.Hours.ToString() + "Saat, " + Duration.Minutes.ToString() + " Dakika, " + Duration.Seconds.ToString() + " Saniye, " + Duration.Milliseconds.ToString() + " Milisaniyedir.";
-                simpleButtonRaporla.Enabled = true;
+                ArayuzdeCalistir(() =>
+                {
+                    labelControlRaporlamaZamani.Text = "Raporlama Zamanı : " + Duration.Hours.ToString() + "Saat, " + Duration.Minutes.ToString() + " Dakika, " + Duration.Seconds.ToString() + " Saniye, " + Duration.Milliseconds.ToString() + " Milisaniyedir.";
+                    simpleButtonRaporla.Enabled = true;
+                });
 
                 return dataSource;
             }
@@ -725,8 +736,11 @@ namespace LanneDex.Raporlama_Sistemi.Konsollar
             {
                 // Any exception in the report shows the message, re-enables the button and returns
                 // null. In that case no rows are bound to the grids.
-                FormMesaj.ShowBox("Hata : " + ex.ToString(), ex.Message, 999, FormMesaj.MesajTuru.Hata);
-                simpleButtonRaporla.Enabled = true;
+                ArayuzdeCalistir(() =>
+                {
+                    FormMesaj.ShowBox("Hata : " + ex.ToString(), ex.Message, 999, FormMesaj.MesajTuru.Hata);
+                    simpleButtonRaporla.Enabled = true;
+                });
                 return null;
             }
         }
@@ -908,7 +922,7 @@ namespace LanneDex.Raporlama_Sistemi.Konsollar
                 Kutuphanem.Datatable_islem.data_tablo_doldur_sql_d_source_met(NETSISDT, EkSorgu,true);
 
 
-                progressBarControl1.Properties.Maximum = NETSISDT.Rows.Count;
+                ArayuzdeCalistir(() => progressBarControl1.Properties.Maximum = NETSISDT.Rows.Count);
 
                 using (OtomasyonSistemleriEntities db = new OtomasyonSistemleriEntities())
                 {
@@ -999,7 +1013,7 @@ namespace LanneDex.Raporlama_Sistemi.Konsollar
                         string aciklama = "";
                         decimal MALIYET = 0;
 
-                        if (comboBoxEditMaliyetTuru.SelectedIndex == 0)
+                        if (MaliyetTuruIndex() == 0)
                         {
                             //FİFO MALİYET
                             //Öncelikle FIFOTEMP dolu mu onu kontrol et Eğerki dolu ise yeni kayıt atma Kaydı en son tarihli olarakbul
@@ -1218,7 +1232,7 @@ namespace LanneDex.Raporlama_Sistemi.Konsollar
                             }
                             db.SaveChanges();
                         }
-                        else if (comboBoxEditMaliyetTuru.SelectedIndex == 1)//SON Alış sonu fiyat ile Hesaplama
+                        else if (MaliyetTuruIndex() == 1)//SON Alış sonu fiyat ile Hesaplama
                         {
                             decimal alis = 0;
                             try
@@ -1250,7 +1264,7 @@ namespace LanneDex.Raporlama_Sistemi.Konsollar
 
                             MALIYET = alis * MIKTAR;
                         }
-                        else if (comboBoxEditMaliyetTuru.SelectedIndex == 2)//Tanımlı Alış fiyatı ile Hesaplama
+                        else if (MaliyetTuruIndex() == 2)//Tanımlı Alış fiyatı ile Hesaplama
                         {
                             decimal alis = 0;
                             try
@@ -1286,32 +1300,41 @@ namespace LanneDex.Raporlama_Sistemi.Konsollar
                         if (FormMenu.ProjeKodu == "Pelmelor")
                         {
                             // The two masraf columns are always 0 on this side.
-                            dataSource.Rows.Add(CARIKODU, CARIISMI, AMBARADI, TARIH, FATURANO, MALZEMEKODU, MALZEMEACIKLAMASI, MIKTAR, TUTAR, NET, IST, KDV, GTOP, MALIYET, KARZARAR, KARLILIQORANI, MALIYET / MIKTAR, NET / MIKTAR, aciklama, SINIFKODUACIKLAMASI, SINIFKODUACIKLAMASI2, SINIFKODUACIKLAMASI3, SINIFKODUACIKLAMASI4, SINIFKODUACIKLAMASI5, 0, 0, AMBARADI);
-                            pivotGridField3.Caption = "Ambar";
+                            dataSource.Rows.Add(CARIKODU, CARIISMI, AMBARADI, TARIH, FATURANO, MALZEMEKODU, MALZEMEACIKLAMASI, MIKTAR, TUTAR, NET, IST, KDV, GTOP, MALIYET, KARZARAR, KARLILIQORANI, (MIKTAR == 0 ? 0 : (MALIYET / MIKTAR)), (MIKTAR == 0 ? 0 : (NET / MIKTAR)), aciklama, SINIFKODUACIKLAMASI, SINIFKODUACIKLAMASI2, SINIFKODUACIKLAMASI3, SINIFKODUACIKLAMASI4, SINIFKODUACIKLAMASI5, 0, 0, AMBARADI);
+                            ArayuzdeCalistir(() => pivotGridField3.Caption = "Ambar");
 
                         }
                         else
                         {
-                            dataSource.Rows.Add(CARIKODU, CARIISMI, SATICIKODU, TARIH, FATURANO, MALZEMEKODU, MALZEMEACIKLAMASI, MIKTAR, TUTAR, NET, IST, KDV, GTOP, MALIYET, KARZARAR, KARLILIQORANI, MALIYET / MIKTAR, NET / MIKTAR, aciklama, SINIFKODUACIKLAMASI, SINIFKODUACIKLAMASI2, SINIFKODUACIKLAMASI3, SINIFKODUACIKLAMASI4, SINIFKODUACIKLAMASI5, 0, 0, AMBARADI);
+                            dataSource.Rows.Add(CARIKODU, CARIISMI, SATICIKODU, TARIH, FATURANO, MALZEMEKODU, MALZEMEACIKLAMASI, MIKTAR, TUTAR, NET, IST, KDV, GTOP, MALIYET, KARZARAR, KARLILIQORANI, (MIKTAR == 0 ? 0 : (MALIYET / MIKTAR)), (MIKTAR == 0 ? 0 : (NET / MIKTAR)), aciklama, SINIFKODUACIKLAMASI, SINIFKODUACIKLAMASI2, SINIFKODUACIKLAMASI3, SINIFKODUACIKLAMASI4, SINIFKODUACIKLAMASI5, 0, 0, AMBARADI);
                         }
                     }
                 }
 
-                pivotGridControlCariozet.DataSource = dataSource;
-                pivotGridControlMalzemeOzet.DataSource = dataSource;
+                ArayuzdeCalistir(() =>
+                {
+                    pivotGridControlCariozet.DataSource = dataSource;
+                    pivotGridControlMalzemeOzet.DataSource = dataSource;
 
-                pivotGridControlTarihFatura.DataSource = dataSource;
+                    pivotGridControlTarihFatura.DataSource = dataSource;
+                });
 
                 TimeSpan Duration = DateTime.Now - Start;
-                labelControlRaporlamaZamani.Text = "Raporlama Zamanı : " + Duration.Hours.ToString() + "Saat, " + Duration.Minutes.ToString() + " Dakika, " + Duration.Seconds.ToString() + " Saniye, " + Duration.Milliseconds.ToString() + " Milisaniyedir.";
-                simpleButtonRaporla.Enabled = true;
+                ArayuzdeCalistir(() =>
+                {
+                    labelControlRaporlamaZamani.Text = "Raporlama Zamanı : " + Duration.Hours.ToString() + "Saat, " + Duration.Minutes.ToString() + " Dakika, " + Duration.Seconds.ToString() + " Saniye, " + Duration.Milliseconds.ToString() + " Milisaniyedir.";
+                    simpleButtonRaporla.Enabled = true;
+                });
 
                 return dataSource;
             }
             catch (Exception ex)
             {
-                FormMesaj.ShowBox("Hata : " + ex.ToString(), ex.Message, 999, FormMesaj.MesajTuru.Hata);
-                simpleButtonRaporla.Enabled = true;
+                ArayuzdeCalistir(() =>
+                {
+                    FormMesaj.ShowBox("Hata : " + ex.ToString(), ex.Message, 999, FormMesaj.MesajTuru.Hata);
+                    simpleButtonRaporla.Enabled = true;
+                });
                 return null;
             }
         }
@@ -1320,6 +1343,22 @@ namespace LanneDex.Raporlama_Sistemi.Konsollar
         private void backgroundWorker1_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
             progressBarControl1.EditValue = e.ProgressPercentage;
+        }
+
+        // Runs the action on the thread that owns the form's controls.
+        private void ArayuzdeCalistir(Action islem)
+        {
+            if (InvokeRequired)
+                Invoke(islem);
+            else
+                islem();
+        }
+
+        private int MaliyetTuruIndex()
+        {
+            int secim = 0;
+            ArayuzdeCalistir(() => secim = comboBoxEditMaliyetTuru.SelectedIndex);
+            return secim;
         }
 
         private void pivotGridControlCariozet_CustomCellDisplayText(object sender, PivotCellDisplayTextEventArgs e)
