@@ -50,8 +50,8 @@ namespace LanneDex.Raporlama_Sistemi
             if (!SayisalMi(SirketNo) || !SayisalMi(DonemNo)) return;
             string ilkgun = ""; string Sondgun = "";
             ilkgun = "01-01-"; Sondgun = "31-12-";
-            ilkgun = ilkgun + DateTime.Today.Date.Year.ToString();
-            Sondgun = Sondgun + DateTime.Today.Date.Year.ToString();
+            ilkgun = ilkgun + Math.Min(dateEdit1.DateTime.Date.Year, DateTime.Today.Date.Year).ToString();
+            Sondgun = Sondgun + Math.Min(dateEdit1.DateTime.Date.Year, DateTime.Today.Date.Year).ToString();
             string XYgun;
             // Day and month are not zero-padded. The string has no time part, so this bound is
             // midnight at the start of the chosen day.
@@ -63,8 +63,8 @@ namespace LanneDex.Raporlama_Sistemi
             query += "[TicariBakiye1]= (SELECT SUM((1-BTRNS.SIGN)*BTRNS.AMOUNT) FROM  ";
             query += "LG_" + SirketNo + "_" + DonemNo + "_BNFLINE BTRNS WITH(NOLOCK) , LG_" + SirketNo + "_BANKACC BNACC WITH(NOLOCK) ";
             // The date bounds are strings spliced into CONVERT style 103, which reads them day
-            // first. The year window always comes from today's year, never from the year chosen in
-            // dateEdit1.
+            // first. The year window comes from the year chosen in dateEdit1, or from today's year
+            // when the chosen year is later.
             query += "WHERE (BTRNS.CAPIBLOCK_CREADEDDATE <= CONVERT(dateTime, '" + XYgun + "', 103)) AND ((BTRNS.DATE_ >= CONVERT(dateTime, '" + ilkgun + "', 103)) AND (BTRNS.DATE_ <= CONVERT(dateTime, '" + Sondgun + "', 103))) ";
             query += "AND (BTRNS.BNACCREF = BNACC.LOGICALREF) AND ((BTRNS.TRANSTYPE = 1) OR (BTRNS.TRANSTYPE = 9)) AND (BNACC.CARDTYPE = 1) AND ";
             // A one-element IN ties each subquery to the bank of the current outer row. NOLOCK

@@ -82,6 +82,32 @@ namespace LanneDex.Tests.ScreensRaporlama
             }
         }
 
+        /// <summary>With a cut-off date in last year, the bank console's three panels show that year's balance (500 in less 200 out, both last year).</summary>
+        [Fact]
+        public void BankaKonsolu_GecenYilTarihindeGecenYilBakiyesi()
+        {
+            string gecen = "'" + DateTime.Today.AddYears(-1).ToString("yyyy-MM-dd") + "'";
+            fx.Sql("LOGO", "INSERT INTO L_CAPIFIRM(NR,NAME) VALUES(1,'Banka Firma');INSERT INTO L_CAPIPERIOD(NR,FIRMNR,ACTIVE) VALUES(1,1,1);" +
+                "INSERT INTO LG_001_BNCARD(CODE,DEFINITION_,ACTIVE) VALUES('BNK2','Geçen Yıl Bankası',0)");
+            object banka = fx.Deger("LOGO", "SELECT LOGICALREF FROM LG_001_BNCARD WHERE CODE='BNK2'");
+            fx.Sql("LOGO", "INSERT INTO LG_001_BANKACC(CODE,CARDTYPE,BANKREF) VALUES('BNK2-H',1," + banka + ")");
+            object hesap = fx.Deger("LOGO", "SELECT LOGICALREF FROM LG_001_BANKACC WHERE CODE='BNK2-H'");
+            fx.Sql("LOGO", "INSERT INTO LG_001_01_BNFLINE(AMOUNT,SIGN,TRANSTYPE,CANCELLED,DATE_,CAPIBLOCK_CREADEDDATE,BNACCREF) VALUES" +
+                "(500,0,1,0," + gecen + "," + gecen + "," + hesap + "),(200,1,1,0," + gecen + "," + gecen + "," + hesap + ")");
+            FormRaporlamaYoneticiFinansBankaKonsolu form = Ekran.Ac<FormRaporlamaYoneticiFinansBankaKonsolu>("Yönetici Konsolu Banka Durum Raporu");
+            foreach (string panel in new[] { "userControlFinansBankaDurumu1", "userControlFinansBankaDurumu2", "userControlFinansBankaDurumu3" })
+            {
+                UserControl p = Yansima.Alan<UserControl>(form, panel);
+                Yansima.Alan<DevExpress.XtraEditors.GridLookUpEdit>(p, "gridLookUpEditAktifSirket").EditValue = 1;
+                Yansima.Alan<DevExpress.XtraEditors.GridLookUpEdit>(p, "gridLookUpEditAktifBolum").EditValue = 1;
+                Yansima.Olay(p, "simpleButtonKaydet_Click");
+                Yansima.Alan<DevExpress.XtraEditors.DateEdit>(p, "dateEdit1").DateTime = DateTime.Today.AddYears(-1).AddDays(1);
+                Yansima.Cagir(p, "Raporla");
+                DataTable t = (DataTable)Yansima.Alan<DevExpress.XtraGrid.GridControl>(p, "gridControl1").DataSource;
+                Assert.Equal(300.0, (double)t.Rows.Cast<DataRow>().Single(r => (string)r["Banka Kodu"] == "BNK2")["Bakiye"]);
+            }
+        }
+
         /// <summary>The stock console keeps its warehouse and item-code filters in the settings file, encrypted, and reads them back on opening.</summary>
         [Fact]
         public void StokKonsolu_FiltrelerAyarDosyasindaSifreliSaklanirVeGeriOkunur()
