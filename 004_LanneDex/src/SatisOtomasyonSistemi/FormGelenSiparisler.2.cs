@@ -368,7 +368,7 @@ namespace LanneDex.SatisOtomasyonSistemi
                         {
                             if (StokGrubu == "NULL" || StokGrubu == "")
                             {
-                                SqlSorgusu += " and (SELECT KOD_1 FROM TBLSTSABIT WHERE STOK_KODU=DET.STOKKOD) IS NULL OR (SELECT KOD_1 FROM TBLSTSABIT WHERE STOK_KODU=DET.STOKKOD)='' ";
+                                SqlSorgusu += " and ((SELECT KOD_1 FROM TBLSTSABIT WHERE STOK_KODU=DET.STOKKOD) IS NULL OR (SELECT KOD_1 FROM TBLSTSABIT WHERE STOK_KODU=DET.STOKKOD)='') ";
                             }
                             else
                             {
@@ -379,7 +379,7 @@ namespace LanneDex.SatisOtomasyonSistemi
                         {
                             if (StokGrubu == "NULL" || StokGrubu == "")
                             {
-                                SqlSorgusu += " and (SELECT KOD_2 FROM TBLSTSABIT WHERE STOK_KODU=DET.STOKKOD) IS NULL OR (SELECT KOD_2 FROM TBLSTSABIT WHERE STOK_KODU=DET.STOKKOD)='' ";
+                                SqlSorgusu += " and ((SELECT KOD_2 FROM TBLSTSABIT WHERE STOK_KODU=DET.STOKKOD) IS NULL OR (SELECT KOD_2 FROM TBLSTSABIT WHERE STOK_KODU=DET.STOKKOD)='') ";
                             }
                             else
                             {
@@ -419,7 +419,7 @@ namespace LanneDex.SatisOtomasyonSistemi
                         {
                             if (StokGrubu == "NULL" || StokGrubu == "")
                             {
-                                SqlSorgusu += " and (SELECT KOD_1 FROM TBLSTSABIT WHERE STOK_KODU=DET.STOKKOD) IS NULL OR (SELECT KOD_1 FROM TBLSTSABIT WHERE STOK_KODU=DET.STOKKOD)='' ";
+                                SqlSorgusu += " and ((SELECT KOD_1 FROM TBLSTSABIT WHERE STOK_KODU=DET.STOKKOD) IS NULL OR (SELECT KOD_1 FROM TBLSTSABIT WHERE STOK_KODU=DET.STOKKOD)='') ";
                             }
                             else
                             {
@@ -430,7 +430,7 @@ namespace LanneDex.SatisOtomasyonSistemi
                         {
                             if (StokGrubu == "NULL" || StokGrubu == "")
                             {
-                                SqlSorgusu += " and (SELECT KOD_2 FROM TBLSTSABIT WHERE STOK_KODU=DET.STOKKOD) IS NULL OR (SELECT KOD_2 FROM TBLSTSABIT WHERE STOK_KODU=DET.STOKKOD)='' ";
+                                SqlSorgusu += " and ((SELECT KOD_2 FROM TBLSTSABIT WHERE STOK_KODU=DET.STOKKOD) IS NULL OR (SELECT KOD_2 FROM TBLSTSABIT WHERE STOK_KODU=DET.STOKKOD)='') ";
                             }
                             else
                             {
