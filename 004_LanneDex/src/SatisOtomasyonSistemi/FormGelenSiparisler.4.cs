@@ -44,6 +44,15 @@ namespace LanneDex.SatisOtomasyonSistemi
             // as it was, so the next attempt gets the same number.
             fisno = siparisnogetir(plasiyerkod);
             string logoficheref = "";
+            for (int j = 0; j < dt.Rows.Count; j++)
+            {
+                string kontrolkodu = dt.Rows[j][0].ToString();
+                if (!sqlsorgularım.kayıtkont("LOGICALREF", "LG_" + FormMenu.SirketNo + "_ITEMS", "CODE='" + SqlMetin(kontrolkodu) + "'"))
+                {
+                    messageboxlarım.hata_mesaj(kontrolkodu + " Kodlu Ürün Logoda Bulunamadı!", "Ürün Bulunamadı!");
+                    return;
+                }
+            }
             // Stops when the accounting package already holds a slip with this number, before any
             // header or line is written.
             if (!sqlsorgularım_logo.kayıtkont("FICHENO", "LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_ORFICHE", "FICHENO LIKE'" + fisno + "'"))
@@ -126,7 +135,7 @@ namespace LanneDex.SatisOtomasyonSistemi
                 double kdv = 0;
                 try
                 {
-                    kdv = Convert.ToDouble(dt.Rows[i][11].ToString());
+                    kdv = Convert.ToDouble(dt.Rows[i][13].ToString());
                 }
                 catch { }
 

@@ -96,6 +96,23 @@ namespace LanneDex.Tests.ScreensSatis
             Assert.Equal("LS0001", fx.Deger("OtomasyonSistemleri", "SELECT NETSISFISNO FROM ST_TABLO_SIPARISFIS WHERE ID=" + id));
         }
 
+        // Logo by SQL: an order with an item unknown to Logo writes no slip, so the next attempt can take the same number.
+        [Fact]
+        public void LogoyaSqlIleBilinmeyenUrunluSiparisFisYazmaz()
+        {
+            FormMenu.TicariProgramTuru = 4;
+            fx.Sql("LOGO", "INSERT INTO LG_001_CLCARD (CODE,DEFINITION_) VALUES ('L2','Logo Cari 2'); INSERT INTO LG_001_ITEMS (CODE,NAME,CARDTYPE,UNITSETREF) VALUES ('LS2','Malzeme',1,7)");
+            fx.Sql("OtomasyonSistemleri", "INSERT INTO ST_TABLO_AKTARIMNOSABLON (PLASIYERKODU,ONEK,SONSAYI,UZUNLUK) VALUES ('L8','LU',0,6)");
+            int id = Siparis("L8", "L2", "LS2", "YOK2");
+            using (var m = new Mesajlar())
+            {
+                Ac(out FormGelenSiparisler f, id);
+                using (f) Olay(f, "aktarToolStripMenuItem_Click");
+                Assert.Contains(m.Metinler, s => s.Contains("YOK2"));
+            }
+            Assert.Equal(0, fx.Sql("LOGO", "SELECT * FROM LG_001_01_ORFICHE WHERE FICHENO='LU0001'").Rows.Count);
+        }
+
         // Cancelling hides the order from the list; restoring makes it valid again; a line deleted after the confirmation leaves the lines.
         [Fact]
         public void SiparisIptalEdilirGeriAlinirKalemSilinir()
