@@ -108,10 +108,10 @@ namespace LanneDex.SatisOtomasyonSistemi
             // Stored layouts are keyed by the form's Name, so renaming the form leaves the old
             // layout under a key this no longer deletes.
             string regAddress = @"Software\EvroRel\OtomasyonSistemleri\" + "GridReportLayout" + @"\" + this.Name;
-            // With true, a missing key throws, so this fails if no layout was ever saved.
-            Registry.CurrentUser.DeleteSubKeyTree(regAddress, true);
+            // With false, a missing key is skipped, so this also works if no layout was ever saved.
+            Registry.CurrentUser.DeleteSubKeyTree(regAddress, false);
             // The Kalem-suffixed key holds a second grid layout, and both are removed together.
-            Registry.CurrentUser.DeleteSubKeyTree(regAddress + "Kalem", true);
+            Registry.CurrentUser.DeleteSubKeyTree(regAddress + "Kalem", false);
             this.Close();
         }
 
