@@ -57,11 +57,11 @@ namespace LanneDex.SatisOtomasyonSistemi
                 cumle += "URUN_GRUP,HEDEF_TUR,TARIH_BAS,TARIH_BIT";
                 if (Logoraporu)
                 {
-                    cumle += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + bastarh.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + bastarh.ToShortDateString() + "',104) )  OR (TARIH_BAS<=CONVERT(datetime,'" + bittarh.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + bittarh.ToShortDateString() + "',104) )) ";
+                    cumle += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + bittarh.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + bastarh.ToShortDateString() + "',104) )) ";
                 }
                 if (Netsisraporu)
                 {
-                    cumle += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + bastarh.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + bastarh.ToShortDateString() + "',103) )  OR (TARIH_BAS<=CONVERT(datetime,'" + bittarh.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + bittarh.ToShortDateString() + "',103) )) ";
+                    cumle += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + bittarh.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + bastarh.ToShortDateString() + "',103) )) ";
                 }
                 cumle += " AND TAKIPTE=1 ";
                 cumle = cumle + " AND SIRKETNO = '" + FormMenu.SirketNo + "' ";
@@ -361,12 +361,12 @@ namespace LanneDex.SatisOtomasyonSistemi
                     if (Logoraporu)
                     {
                         cumle = "SELECT ST_KOD FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEFDETAY WHERE HEDEF_REF IN(SELECT ID ";
-                        cumle += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + bastarh.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + bastarh.ToShortDateString() + "',104) )  OR (TARIH_BAS<=CONVERT(datetime,'" + bittarh.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + bittarh.ToShortDateString() + "',104) )) ";
+                        cumle += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + bittarh.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + bastarh.ToShortDateString() + "',104) )) ";
                     }
                     if (Netsisraporu)
                     {
                         cumle = "SELECT ST_KOD FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEFDETAY WHERE HEDEF_REF IN(SELECT ID ";
-                        cumle += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + bastarh.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + bastarh.ToShortDateString() + "',103) )  OR (TARIH_BAS<=CONVERT(datetime,'" + bittarh.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + bittarh.ToShortDateString() + "',103) )) ";
+                        cumle += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + bittarh.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + bastarh.ToShortDateString() + "',103) )) ";
                     }
 
                     cumle += " AND TAKIPTE=1 ";
@@ -396,11 +396,11 @@ namespace LanneDex.SatisOtomasyonSistemi
                     cumlex = "SELECT ID,URUN_GRUP,HEDEF_TUR,TARIH_BAS,TARIH_BIT ";
                     if (Logoraporu)
                     {
-                        cumlex += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + bastarh.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + bastarh.ToShortDateString() + "',104) )  OR (TARIH_BAS<=CONVERT(datetime,'" + bittarh.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + bittarh.ToShortDateString() + "',104) )) ";
+                        cumlex += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + bittarh.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + bastarh.ToShortDateString() + "',104) )) ";
                     }
                     if (Netsisraporu)
                     {
-                        cumlex += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + bastarh.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + bastarh.ToShortDateString() + "',103) )  OR (TARIH_BAS<=CONVERT(datetime,'" + bittarh.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + bittarh.ToShortDateString() + "',103) )) ";
+                        cumlex += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + bittarh.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + bastarh.ToShortDateString() + "',103) )) ";
                     }
                     cumlex += " AND TAKIPTE=1 ";
                     cumlex = cumlex + " AND SIRKETNO = '" + FormMenu.SirketNo + "' ";
@@ -635,11 +635,11 @@ namespace LanneDex.SatisOtomasyonSistemi
                 cumlexxx = "SELECT ID,URUN_GRUP,HEDEF_TUR,TARIH_BAS,TARIH_BIT,HEDEF_TOP ";
                 if (Logoraporu)
                 {
-                    cumlexxx += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + bastarh.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + bastarh.ToShortDateString() + "',104) )  OR (TARIH_BAS<=CONVERT(datetime,'" + bittarh.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + bittarh.ToShortDateString() + "',104) )) ";
+                    cumlexxx += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + bittarh.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + bastarh.ToShortDateString() + "',104) )) ";
                 }
                 if (Netsisraporu)
                 {
-                    cumlexxx += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + bastarh.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + bastarh.ToShortDateString() + "',103) )  OR (TARIH_BAS<=CONVERT(datetime,'" + bittarh.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + bittarh.ToShortDateString() + "',103) )) ";
+                    cumlexxx += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + bittarh.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + bastarh.ToShortDateString() + "',103) )) ";
                 }
                 cumlexxx = cumlexxx + " AND SIRKETNO = '" + FormMenu.SirketNo + "' ";
                 cumlexxx += " AND TAKIPTE=1 ";

@@ -40,5 +40,34 @@ namespace LanneDex.Tests.ScreensSatis
                 rapor.Close();
             }
         }
+
+        // The printed report by product group also lists a target lying wholly inside the month.
+        [Fact]
+        public void AyIcindekiHedefRaporaYazilir()
+        {
+            FormMenu.TicariProgramTuru = 1;
+            AyIcindeHedef("ICRAPOR", "P3", 700);
+            using (var m = new Mesajlar())
+            using (var f = Ekran.Ac<FormHedefRaporFiltresi>("Hedef Raporları"))
+            {
+                Alan<RadioButton>(f, "RadioBtn_cr_rapor").Checked = true;
+                Olay(f, "Btn_raporla_Click");
+                Form onizleme = Application.OpenForms.Cast<Form>().Last(x => x.GetType().Name == "OnizlemeFormu");
+                var tablo = (System.Data.DataTable)onizleme.Controls.OfType<DataGridView>().Single().DataSource;
+                var satir = tablo.Rows.Cast<System.Data.DataRow>().Single(r => r["urun_grup"].ToString() == "ICRAPOR");
+                Assert.Equal("P3", satir["st_kod"]);
+                Assert.Equal(700.0, satir["hedef"]);
+                onizleme.Close();
+            }
+        }
+
+        /// <summary>A followed main target of the 2nd to the 20th of this month for one rep.</summary>
+        void AyIcindeHedef(string grup, string plasiyer, int tutar)
+        {
+            DateTime bas = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 2);
+            int hedef = Convert.ToInt32(fx.Deger("OtomasyonSistemleri", "INSERT INTO REPORT_TBL_RAPORHEDEF (ADI,URUN_GRUP,HEDEF_TUR,TAKIPTE,ANA_HEDEF,TARIH_BAS,TARIH_BIT,SIRKETNO) VALUES ('H','" + grup + "','Net TL',1,1,'" +
+                bas.ToString("yyyy-MM-dd") + "','" + bas.AddDays(18).ToString("yyyy-MM-dd") + "','001'); SELECT SCOPE_IDENTITY()"));
+            fx.Sql("OtomasyonSistemleri", "INSERT INTO REPORT_TBL_RAPORHEDEFDETAY (HEDEF_REF,ST_KOD,HEDEF) VALUES (" + hedef + ",'" + plasiyer + "'," + tutar + ")");
+        }
     }
 }
