@@ -614,10 +614,10 @@ namespace LanneDex.SatisOtomasyonSistemi
 		private void Kopyala(string eskiid, string yeniid)
 		{
 			string text = " INSERT INTO  dbo.ST_TABLO_SATISKOSULDETAY  ";
-			text += "(KOSULID,FIRMANR,DONEMNR,URUNKODU,URUNLOGREF,ISK1,ISK2,ISK3,ISK4,ISK5,ISK6 ) ";
+			text += "(KOSULID,FIRMANR,DONEMNR,URUNKODU,URUNLOGREF,ISK1,ISK2,ISK3,ISK4,ISK5,ISK6,ALTSINIR ) ";
 			// The new ID is written as a literal value, so every copied detail row points to the
 			// new condition.
-			text = text + "SELECT " + yeniid + ",FIRMANR,DONEMNR,URUNKODU,URUNLOGREF,ISK1,ISK2,ISK3,ISK4,ISK5,ISK6 ";
+			text = text + "SELECT " + yeniid + ",FIRMANR,DONEMNR,URUNKODU,URUNLOGREF,ISK1,ISK2,ISK3,ISK4,ISK5,ISK6,ALTSINIR ";
 			text = text + " FROM  dbo.ST_TABLO_SATISKOSULDETAY where KOSULID=" + eskiid;
 			Kutuphanem.sqlsorgularım.sqlKomutCalistir_DurumGetir(text, isAnaServer: true);
 		}
@@ -834,6 +834,7 @@ namespace LanneDex.SatisOtomasyonSistemi
 
 		private void FrmKosulYeni_FormClosing(object sender, FormClosingEventArgs e)
 		{
+			ChangeClipboardChain(base.Handle, SonrakiClipboardOgesi);
 		}
 
 		private void dataGridMalzemeIskonto_CellValueChanged(object sender, DataGridViewCellEventArgs e)
