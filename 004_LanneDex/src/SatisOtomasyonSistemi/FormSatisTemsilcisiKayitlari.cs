@@ -215,7 +215,7 @@ namespace LanneDex.SatisOtomasyonSistemi
                     int ID = 0;
                     try { ID = Convert.ToInt32(gridViewliste.GetRowCellValue(i, "ID").ToString()); } catch { }
                     var tablo = entityetsm.ST_TABLO_KULLANICI.Where(st => st.ID == ID).FirstOrDefault();
-                    bool ekle = false; if (tablo == null) { ekle = true; }
+                    bool ekle = false; if (tablo == null) { ekle = true; tablo = entityetsm.ST_TABLO_KULLANICI.Create(); }
                     try { tablo.AD = gridViewliste.GetRowCellValue(i, "AD").ToString(); } catch { }
                     try { tablo.AKTARIMDEPO = gridViewliste.GetRowCellValue(i, "AKTARIMDEPO").ToString(); } catch { }
                     try { tablo.ALTKATEGORIALAN = (byte)gridViewliste.GetRowCellValue(i, "ALTKATEGORIALAN"); } catch { }

@@ -39,6 +39,22 @@ namespace LanneDex.Tests.ScreensSatis
             Assert.Equal("4", r["AKTARIMDEPO"]);
         }
 
+        // A rep added as a new row of the grid is saved to ST_TABLO_KULLANICI.
+        [Fact]
+        public void YeniTemsilciKaydedilir()
+        {
+            using (var f = Ekran.Ac<Form>("Satış Temsilcisi Taımları Ve Parametreler"))
+            {
+                var v = Alan<GridView>(f, "gridViewliste");
+                v.AddNewRow();
+                v.SetRowCellValue(v.FocusedRowHandle, "KODU", "T8");
+                v.SetRowCellValue(v.FocusedRowHandle, "KULLAD", "t8");
+                v.SetRowCellValue(v.FocusedRowHandle, "AD", "Yeni Temsilci");
+                Olay(f, "simpleButtonKaydet_Click");
+            }
+            Assert.Equal("Yeni Temsilci", fx.Deger("OtomasyonSistemleri", "SELECT AD FROM ST_TABLO_KULLANICI WHERE KODU='T8'"));
+        }
+
         // The recipient list ticks the message's recipients; closing it keeps the ticked users' codes.
         [Fact]
         public void MesajAlicilariSecilir()
