@@ -60,16 +60,20 @@ namespace LanneDex.SatisOtomasyonSistemi
             }
         }
         /// <summary>
-        /// Join blocks the caller until the running raporla returns. In every shown caller that is
+        /// The caller waits until the running raporla returns, while UI messages keep being
+        /// processed so the worker's Invoke calls can complete. In every shown caller that is
         /// the UI thread. Clearing the reference afterwards lets StartThread create a new thread.
         /// </summary>
         private void StopThread()
         {
             if (workThread != null)
             {
+                Thread calisan = workThread;
                 stopThread = true;
-                workThread.Join();
-                workThread = null;
+                while (!calisan.Join(50))
+                    Application.DoEvents();
+                if (workThread == calisan)
+                    workThread = null;
             }
         }
 
@@ -233,9 +237,12 @@ namespace LanneDex.SatisOtomasyonSistemi
                     DateTime rutbastarihi;
                     // Column 7 is KODU and column 8 is RUTBASLAMA, going by the SELECT order.
                     // Single quotes are doubled so the code fits inside the quoted SQL literal. A
-                    // null or empty route start makes the date conversion on the next line throw.
+                    // null or empty route start leaves the route count of that row at 0.
                     odemesekliler1 = dataGridView_PlasiyerCiro.Rows[i].Cells[7].Value.ToString().Replace("'", "''");
-                    rutbastarihi = Convert.ToDateTime(dataGridView_PlasiyerCiro.Rows[i].Cells[8].Value.ToString());
+                    if (!DateTime.TryParse(Convert.ToString(dataGridView_PlasiyerCiro.Rows[i].Cells[8].Value), out rutbastarihi))
+                    {
+                        return;
+                    }
 
                     int gun = tarihsaatisle.HaftaninKacinciGunu();
                     int haftano = 1;
@@ -244,10 +251,11 @@ namespace LanneDex.SatisOtomasyonSistemi
                     haftano = 1;
                     // Picks the week of a four-week route cycle counted from the rep's route start
                     // (RUTBASLAMA). Example: a start 10 days ago gives (10 + 1) % 28 = 11, above 7
-                    // but not above 14, so week 2. Remainders 0 to 7 give week 1, so Days = 27
-                    // (remainder 0) and Days = 6 (remainder 7) both land in week 1. A start date
-                    // in the future gives a negative remainder, which also falls to week 1.
-                    if ((tmspan.Days + 1) % 28 > 21)
+                    // but not above 14, so week 2. Remainders 1 to 7 give week 1 and remainder 0
+                    // gives week 4, so Days = 27 (remainder 0) lands in week 4 and Days = 6
+                    // (remainder 7) in week 1. A start date in the future gives a negative
+                    // remainder, which falls to week 1.
+                    if ((tmspan.Days + 1) % 28 > 21 || (tmspan.Days + 1) % 28 == 0)
                     {
                         haftano = 4;
                     }
@@ -563,10 +571,10 @@ namespace LanneDex.SatisOtomasyonSistemi
 
                 TimeSpan tmspan = DateTime.Today - rutbastarihi;
                 haftano = 1;
-                // Same four-week cycle rule as in raporla: (Days + 1) % 28 above 21, 14 or 7 gives
-                // week 4, 3 or 2, anything else gives week 1. Example: Days = 20 gives 21, so week
-                // 3. Keep both copies identical.
-                if ((tmspan.Days + 1) % 28 > 21)
+                // Same four-week cycle rule as in raporla: (Days + 1) % 28 above 21 or equal to 0
+                // gives week 4, above 14 or 7 gives week 3 or 2, anything else gives week 1.
+                // Example: Days = 20 gives 21, so week 3. Keep both copies identical.
+                if ((tmspan.Days + 1) % 28 > 21 || (tmspan.Days + 1) % 28 == 0)
                 {
                     haftano = 4;
                 }
