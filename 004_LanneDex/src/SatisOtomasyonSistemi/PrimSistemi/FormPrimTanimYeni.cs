@@ -67,7 +67,8 @@ namespace LanneDex.SatisOtomasyonSistemi.PrimSistemi
                         dateEditBitis.DateTime = db.BITISTARIHI.Value;
                         try { dateEditTarih.DateTime = db.TARIH.Value; }
                         catch { }
-                        textEditOran1.Text = db.ORAN.Value.ToString("N2");
+                        try { textEditOran1.Text = db.ORAN.Value.ToString("N2"); }
+                        catch { }
                         try { textEditOran2.Text = db.ORAN2.Value.ToString("N2"); }
                         catch { }
                         try { textEditHedefOran1.Text = db.HEDEFYUZDE.Value.ToString("N2"); }
@@ -95,7 +96,7 @@ namespace LanneDex.SatisOtomasyonSistemi.PrimSistemi
                 }
                 else
                 {
-                    sorgu_1 = " select PLASIYER_KODU+'&'+dbo.TRK(PLASIYER_ACIKLAMA) from TBLCARIPLASIYER where SUBE_KODU IN(" + FormMenu.BolumNo + ",-1) AND (PLASIYER_KODU NOT LIKE'MAS%' ) ORDER BY PLASIYER_KODU ";
+                    sorgu_1 = " select PLASIYER_KODU+'&'+dbo.TRK(PLASIYER_ACIKLAMA), PLASIYER_KODU, dbo.TRK(PLASIYER_ACIKLAMA) from TBLCARIPLASIYER where SUBE_KODU IN(" + FormMenu.BolumNo + ",-1) AND (PLASIYER_KODU NOT LIKE'MAS%' ) ORDER BY PLASIYER_KODU ";
                 }
                 string sorgu_2 = "SELECT grupadi FROM " + FormMenu.SqlDatabaseName + ".DBO.ST_TABLO_RAPOR_URUNGRUP order by grupadi";
 
