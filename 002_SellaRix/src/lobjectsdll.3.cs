@@ -194,10 +194,10 @@ namespace SellaRix
 
 
                         double miktar = 0, ftutar = 0;
-                        // The quantity is converted with ToInt32, so fractional quantities are
-                        // rounded before use. A zero quantity is reported and then forced to 1, so
+                        // The quantity is converted with ToDouble, so fractional quantities are
+                        // kept. A zero quantity is reported and then forced to 1, so
                         // the line is still posted.
-                        miktar = Convert.ToInt32(dr[1]);
+                        miktar = Convert.ToDouble(dr[1]);
 
                         if (miktar == 0)
                         {
