@@ -149,10 +149,10 @@ namespace SellaRix
                             odemeplanikodu = sqlsorgularım_logo.sqloku_sorgu("SELECT CODE FROM LG_" + mytype_logo.Sirketno + "_PAYPLANS WHERE LOGICALREF=(SELECT PAYMENTREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE'" + sqlmetin(malkodu) + "')", false);
                             if (odemeplanikodu == "") { odemeplanikodu = "0"; }
                         }
-                        // The quantity cell goes through Convert.ToInt32, so a fractional quantity
-                        // is rounded to a whole number before use.
+                        // The quantity cell goes through Convert.ToDouble, so a fractional quantity
+                        // is kept as given.
                         double miktarr = 0;
-                        miktarr = Convert.ToInt32(row[1]);
+                        miktarr = Convert.ToDouble(row[1]);
                         // A zero quantity is reported, shown in a dialog, and then replaced by 1
                         // so the line can still be posted. The message field is overwritten, not
                         // appended.
