@@ -185,9 +185,9 @@ namespace SellaRix
                     if (odeme == "") { odeme ="0"; }
                 }
                 double miktar = 0;
-                // The quantity goes through Convert.ToInt32, so only whole-number quantities reach
-                // the lines. A fractional value in the row does not survive as a fraction.
-                miktar = Convert.ToInt32(sat[1]);
+                // The quantity goes through Convert.ToDouble, so a fractional value in the row
+                // reaches the lines as given.
+                miktar = Convert.ToDouble(sat[1]);
                 // A zero quantity is reported to the user and then booked as 1 so the line can
                 // still be posted. The message is stored in donene_satir_hatasi, replacing what
                 // was there.
