@@ -162,10 +162,8 @@ namespace SellaRix
 
                     // Malzeme Miktarı
                     double miktr;
-                    // Convert.ToInt32 rounds to the nearest integer, with halves going to the even
-                    // number. So 2.4 becomes 2 and 2.5 becomes 2, and fractional quantities never
-                    // reach the slip.
-                    miktr = Convert.ToInt32(row[1]);
+                    // Convert.ToDouble keeps the fraction, so 2.5 reaches the slip as 2.5.
+                    miktr = Convert.ToDouble(row[1]);
                     if (miktr == 0)
                     {   //Malzeme Miktarı Sıfır Gelmiş Hata Ekranına Gönderildi
                         // This assignment replaces any earlier line message, while the price
