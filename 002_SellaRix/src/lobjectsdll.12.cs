@@ -198,7 +198,7 @@ namespace SellaRix
 
                         string sifcehkn2323 = row[9].ToString();///birim gelicek için eklendi
                         double pak23 = 1;//birim gelicek için eklendi
-                        pak23 = System.Convert.ToInt32(row[1]);
+                        pak23 = System.Convert.ToDouble(row[1]);
                         if (pak23 == 0)
                         {
                             this.donene_satir_hatasi = fatno + "  Nolu Faturada Malzeme Miktarı Hatalı Ürün Var.Logodan Kontrol Ediniz!";
