@@ -160,10 +160,10 @@ namespace SellaRix
                         
 
                         double miktarsifirkontrol_durum = 0;
-                        // The quantity is read as an integer, so a fractional quantity is
-                        // converted to a whole number before use. A zero quantity is reported and
-                        // then replaced by 1, so the line is still written.
-                        miktarsifirkontrol_durum = Convert.ToInt32(cde[1]);
+                        // The quantity is read as a double, so a fractional quantity is kept as
+                        // given. A zero quantity is reported and then replaced by 1, so the line
+                        // is still written.
+                        miktarsifirkontrol_durum = Convert.ToDouble(cde[1]);
                         if (miktarsifirkontrol_durum==0)
                         {
                             donene_satir_hatasi = sipno + "  Nolu Siparişte Malzeme Miktarı Hatalı Ürün Var.Logodan Kontrol Ediniz!";
