@@ -141,7 +141,7 @@ namespace SellaRix
                         catch { }
                         string unitcode = dr[9].ToString();
                         double miktar = 0;
-                        miktar = Convert.ToInt32(dr[1]);
+                        miktar = Convert.ToDouble(dr[1]);
                         if (miktar == 0)
                         {
                             donene_satir_hatasi = fatno + "  Nolu Faturada Malzeme Miktarı Hatalı Ürün Var.Logodan Kontrol Ediniz!";
