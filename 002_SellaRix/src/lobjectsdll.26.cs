@@ -141,7 +141,7 @@ namespace SellaRix
 
                         string Birim = row[9].ToString();
                         double Miktar = 0;
-                        Miktar = Convert.ToInt32(row[1]);
+                        Miktar = Convert.ToDouble(row[1]);
                         if (Miktar == 0) 
                         {
                             donene_satir_hatasi = fatno + "  Nolu Faturada Malzeme Miktarı Hatalı Ürün Var.Logodan Kontrol Ediniz!";
