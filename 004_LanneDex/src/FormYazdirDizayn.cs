@@ -109,9 +109,9 @@ namespace LanneDex
 
                 report.DataSource = TBL;
                 report.DataMember = TBL.TableName;
-                // The Excel branch exports GelenSerbestTablo, not this list.
+                // The Excel branch exports this list, the same rows the report shows.
                 if (excel)
-                    ExcelEVer(GelenSerbestTablo, "Packing List");
+                    ExcelEVer(TBL, "Packing List");
                 else
                     if (!dizayn)
                     {
