@@ -1590,11 +1590,11 @@ namespace SellaRix
                             Lines[sayac].FieldByName("QUANTITY").Value = miktar;
                             Lines[sayac].FieldByName("UNIT_CODE").Value = Birimkod;
                             
-                            int uniperkg = 1;
+                            double uniperkg = 1;
                             
                             try
                             {
-                                uniperkg = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=2 AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + SqlDegeri(itKod) + "') ORDER BY IT.ITEMREF",false));
+                                uniperkg = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=2 AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + SqlDegeri(itKod) + "') ORDER BY IT.ITEMREF",false));
                             }
                             catch
                             {

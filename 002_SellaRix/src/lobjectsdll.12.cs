@@ -225,7 +225,7 @@ namespace SellaRix
                             satir[index_gelen_satirlar].FieldByName("OHP_CODE1").Value = MasrafKodu;
                             satir[index_gelen_satirlar].FieldByName("OHP_CODE2").Value = MasrafKodu;
                         }
-                        int laasdde2 = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=" + Convert.ToInt32(archivedUnitsetLines).ToString() + " AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + ssSql + "') ORDER BY IT.ITEMREF", false));
+                        double laasdde2 = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=" + Convert.ToInt32(archivedUnitsetLines).ToString() + " AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + ssSql + "') ORDER BY IT.ITEMREF", false));
                         int varo23 = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu(" SELECT COUNT(CODE) FROM LG_" + mytype_logo.Sirketno + "_UNITSETL  WHERE  UNITSETREF IN (SELECT UNITSETREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + ssSql + "' ) ", false));
 
                         if (UNIT_CONV == 1)

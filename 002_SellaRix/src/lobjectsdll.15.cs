@@ -232,7 +232,7 @@ namespace SellaRix
                         mLines[qwe].FieldByName("TOTAL_NET").Value = satiruzunlukkodu;
                         mLines[qwe].FieldByName("VAT_RATE").Value = Kdv_Oran;
 
-                        int conv1 = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=2 AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + stok_kodu_sql + "') ORDER BY IT.ITEMREF", false));                        
+                        double conv1 = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=2 AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + stok_kodu_sql + "') ORDER BY IT.ITEMREF", false));                        
                         int Unitsetref_Sayisi = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu(" SELECT COUNT(CODE) FROM LG_" + mytype_logo.Sirketno + "_UNITSETL  WHERE  UNITSETREF IN (SELECT UNITSETREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + stok_kodu_sql + "' ) ", false));
 
                         

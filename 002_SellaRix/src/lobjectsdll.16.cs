@@ -253,11 +253,10 @@ namespace SellaRix
                         lines[k].FieldByName("VAT_RATE").Value = kdv;
                         // carp is CONVFACT1 times CONVFACT2 for the item's second unit line. If
                         // that query gives nothing or fails to convert, carp stays 1.
-                        // Convert.ToInt32 rounds a fractional product to the nearest whole number.
-                        int carp = 1;
+                        double carp = 1;
                         try
                         {
-                            carp = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=2 AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + SqlMetin(stokkodu) + "') ORDER BY IT.ITEMREF", false));
+                            carp = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=2 AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + SqlMetin(stokkodu) + "') ORDER BY IT.ITEMREF", false));
                         }
                         catch
                         {

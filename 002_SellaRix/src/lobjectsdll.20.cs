@@ -218,10 +218,10 @@ namespace SellaRix
                         }
 
 
-                        // Convert.ToInt32 throws on an empty or non-numeric query result, for
+                        // Convert.ToDouble throws on an empty or non-numeric query result, for
                         // example when there is no unit line with this number. The outer catch
                         // then shows the error and the whole invoice returns false.
-                        int konvfattoplanAD = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno.ToString() + "_ITMUNITA IT where LINENR=" + Convert.ToInt32(linenr).ToString() + " AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno.ToString() + "_ITEMS WHERE CODE LIKE '" + SqlMetni(MALZEME_STR) + "') ORDER BY IT.ITEMREF", false));
+                        double konvfattoplanAD = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno.ToString() + "_ITMUNITA IT where LINENR=" + Convert.ToInt32(linenr).ToString() + " AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno.ToString() + "_ITEMS WHERE CODE LIKE '" + SqlMetni(MALZEME_STR) + "') ORDER BY IT.ITEMREF", false));
 
                         int BirimSetSatırSayısı = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu(" SELECT COUNT(CODE) FROM LG_" + mytype_logo.Sirketno.ToString() + "_UNITSETL  WHERE  UNITSETREF IN (SELECT UNITSETREF FROM LG_" + mytype_logo.Sirketno.ToString() + "_ITEMS WHERE CODE LIKE '" + SqlMetni(MALZEME_STR) + "' ) ", false));
 

@@ -166,7 +166,7 @@ namespace SellaRix
                         sat[satir].FieldByName("TOTAL_NET").Value = toplam;
                         sat[satir].FieldByName("VAT_RATE").Value = kdv;
 
-                        int TotalUnitConv = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu("" + "SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT" +
+                        double TotalUnitConv = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu("" + "SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT" +
                        " where LINENR=" + (Convert.ToInt32(unitlinenr)).ToString() + " AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + sqlTirnakKacir(urunkodu) + "') ORDER BY IT.ITEMREF"));
                         int unitsayisi = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu(" SELECT COUNT(CODE) FROM LG_" + mytype_logo.Sirketno + "_UNITSETL" +
                             "  WHERE  UNITSETREF IN (SELECT UNITSETREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + sqlTirnakKacir(urunkodu) + "' ) "));

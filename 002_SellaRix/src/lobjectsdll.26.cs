@@ -168,8 +168,8 @@ namespace SellaRix
                         lines[line_no].FieldByName("TOTAL_NET").Value = tutar;
                         lines[line_no].FieldByName("VAT_RATE").Value = vt;
 
-                        int brmcarpani;
-                        brmcarpani = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=" + Convert.ToInt32(mb).ToString() + " AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + SqlDegeri(stk) + "') ORDER BY IT.ITEMREF", false));
+                        double brmcarpani;
+                        brmcarpani = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=" + Convert.ToInt32(mb).ToString() + " AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + SqlDegeri(stk) + "') ORDER BY IT.ITEMREF", false));
                         int brmsayisi;
                         brmsayisi = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu(" SELECT COUNT(CODE) FROM LG_" + mytype_logo.Sirketno + "_UNITSETL  WHERE  UNITSETREF IN (SELECT UNITSETREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + SqlDegeri(stk) + "' ) ", false));
                         if (birim1 == 1)

@@ -255,9 +255,9 @@ namespace SellaRix
                         faDataObjTransacLines[lenght].FieldByName("TOTAL_NET").Value = netsatirtoplam;
                         faDataObjTransacLines[lenght].FieldByName("VAT_RATE").Value = KDV;
 
-                        // The conversion factor of the item's second unit line is read as an int,
-                        // so any fractional product of the two factors is rounded.
-                        int katsayi = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=2 AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + sqlmetni(malzemekodu) + "') ORDER BY IT.ITEMREF", false));
+                        // The conversion factor of the item's second unit line keeps any fractional
+                        // product of the two factors.
+                        double katsayi = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=2 AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + sqlmetni(malzemekodu) + "') ORDER BY IT.ITEMREF", false));
 
                         int miktarbirimisayisi = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu(" SELECT COUNT(CODE) FROM LG_" + mytype_logo.Sirketno + "_UNITSETL  WHERE  UNITSETREF IN (SELECT UNITSETREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + sqlmetni(malzemekodu) + "' ) ", false));
 

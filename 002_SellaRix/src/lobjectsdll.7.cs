@@ -384,7 +384,7 @@ namespace SellaRix
                                             // that is written. CONVFACT1*CONVFACT2 from unit line
                                             // 2 is used only when the item's "AD%" unit code is
                                             // exactly "AD.".
-                                            int malunitconvfact1 = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=2 AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + malkodSql + "') ORDER BY IT.ITEMREF", false));
+                                            double malunitconvfact1 = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=2 AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + malkodSql + "') ORDER BY IT.ITEMREF", false));
                                             // Number of units in the item's unit set. The three
                                             // tests below are cumulative: a set of 4 or more units
                                             // passes all three, and the later blocks rewrite the
@@ -576,7 +576,7 @@ namespace SellaRix
                                                 srck[satir_sayaci].FieldByName("TOTAL_NET").Value = satir_toplam;
                                                 srck[satir_sayaci].FieldByName("VAT_RATE").Value = satir_kdv;
 
-                                                int malunitconvfact1 = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=2 AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + malkodSql + "') ORDER BY IT.ITEMREF", false));
+                                                double malunitconvfact1 = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=2 AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + malkodSql + "') ORDER BY IT.ITEMREF", false));
                                                 int unitsetline = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu(" SELECT COUNT(CODE) FROM LG_" + mytype_logo.Sirketno + "_UNITSETL  WHERE  UNITSETREF IN (SELECT UNITSETREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + malkodSql + "' ) ", false));
                                                 string unitKod2 = sqlsorgularım_logo.sqloku_sorgu("SELECT CODE FROM LG_" + mytype_logo.Sirketno + "_UNITSETL WHERE CODE LIKE 'AD%'  AND  UNITSETREF IN (SELECT UNITSETREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + malkodSql + "') ", false);
 
@@ -748,7 +748,7 @@ namespace SellaRix
                                 srck[satir_sayaci].FieldByName("TOTAL_NET").Value = satir_toplam;
                                 srck[satir_sayaci].FieldByName("VAT_RATE").Value = satir_kdv;
 
-                                int malunitconvfact1 = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=2 AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + malkodSql + "') ORDER BY IT.ITEMREF", false));
+                                double malunitconvfact1 = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=2 AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + malkodSql + "') ORDER BY IT.ITEMREF", false));
                                 int unitsetline = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu(" SELECT COUNT(CODE) FROM LG_" + mytype_logo.Sirketno + "_UNITSETL  WHERE  UNITSETREF IN (SELECT UNITSETREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + malkodSql + "' ) ", false));
                                 string unitKod2 = sqlsorgularım_logo.sqloku_sorgu("SELECT CODE FROM LG_" + mytype_logo.Sirketno + "_UNITSETL WHERE CODE LIKE 'AD%'  AND  UNITSETREF IN (SELECT UNITSETREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + malkodSql + "') ", false);
 
@@ -842,7 +842,7 @@ namespace SellaRix
                             srck[satir_sayaci].FieldByName("PC_PRICE").Value = fiyat;
                             srck[satir_sayaci].FieldByName("TOTAL_NET").Value = satir_toplam;
                             srck[satir_sayaci].FieldByName("VAT_RATE").Value = satir_kdv;
-                            int malunitconvfact1 = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=2 AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + malkodSql + "') ORDER BY IT.ITEMREF", false));
+                            double malunitconvfact1 = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=2 AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + malkodSql + "') ORDER BY IT.ITEMREF", false));
                             int unitsetline = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu(" SELECT COUNT(CODE) FROM LG_" + mytype_logo.Sirketno + "_UNITSETL  WHERE  UNITSETREF IN (SELECT UNITSETREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + malkodSql + "' ) ", false));
                             string unitKod2 = sqlsorgularım_logo.sqloku_sorgu("SELECT CODE FROM LG_" + mytype_logo.Sirketno + "_UNITSETL WHERE CODE LIKE 'AD%'  AND  UNITSETREF IN (SELECT UNITSETREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + malkodSql + "') ", false);
 
