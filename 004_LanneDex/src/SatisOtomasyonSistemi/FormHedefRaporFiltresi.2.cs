@@ -82,14 +82,14 @@ namespace LanneDex.SatisOtomasyonSistemi
                 sorgu_stok += "URUN_GRUP,HEDEF_TUR,TARIH_BAS,TARIH_BIT";
                 if (Logoraporu == true)
                 {
-                    sorgu_stok += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarih_bas + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarih_bas + "',104) )  ";
+                    sorgu_stok += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarih_bit + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarih_bas + "',104) )  ";
 
                 }
                 if (Netsisraporu == true)
                 {
-                    sorgu_stok += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarih_bas + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarih_bas + "',104) )  ";
+                    sorgu_stok += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarih_bit + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarih_bas + "',104) )  ";
                 }
-                sorgu_stok += "OR (TARIH_BAS<=CONVERT(datetime,'" + tarih_bit + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarih_bit + "',104) ))";
+                sorgu_stok += ")";
                 sorgu_stok += " AND SIRKETNO = '" + FormMenu.SirketNo + "' ";
                 sorgu_stok += " AND TAKIPTE=1 ";
                 if (CheckBox_ana.Checked)
@@ -589,13 +589,13 @@ namespace LanneDex.SatisOtomasyonSistemi
                     if (Logoraporu)
                     {
                         sorgu_stok = "SELECT ST_KOD FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEFDETAY WHERE HEDEF_REF IN(SELECT ID ";
-                        sorgu_stok += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarih_bas.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarih_bas.ToShortDateString() + "',104) )  OR (TARIH_BAS<=CONVERT(datetime,'" + tarih_bit.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarih_bit.ToShortDateString() + "',104)   ))";
+                        sorgu_stok += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarih_bit.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarih_bas.ToShortDateString() + "',104)   ))";
                         sorgu_stok += " AND TAKIPTE=1 ";
                     }
                     if (Netsisraporu)
                     {
                         sorgu_stok = "SELECT ST_KOD FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEFDETAY WHERE HEDEF_REF IN(SELECT ID ";
-                        sorgu_stok += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarih_bas.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + tarih_bas.ToShortDateString() + "',103) )  OR (TARIH_BAS<=CONVERT(datetime,'" + tarih_bit.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + tarih_bit.ToShortDateString() + "',103)  ))";
+                        sorgu_stok += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarih_bit.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + tarih_bas.ToShortDateString() + "',103)  ))";
                         sorgu_stok += " AND TAKIPTE=1 ";
                     }
                     sorgu_stok += " AND SIRKETNO = '" + FormMenu.SirketNo + "' ";
@@ -655,11 +655,11 @@ namespace LanneDex.SatisOtomasyonSistemi
                     sorgu_ek = "SELECT ID,URUN_GRUP,HEDEF_TUR,TARIH_BAS,TARIH_BIT ";
                     if (Logoraporu)
                     {
-                        sorgu_ek += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarih_bas.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarih_bas.ToShortDateString() + "',104) )  OR (TARIH_BAS<=CONVERT(datetime,'" + tarih_bit.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarih_bit.ToShortDateString() + "',104) )) ";
+                        sorgu_ek += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarih_bit.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + tarih_bas.ToShortDateString() + "',104) )) ";
                     }
                     if (Netsisraporu)
                     {
-                        sorgu_ek += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarih_bas.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + tarih_bas.ToShortDateString() + "',103) )  OR (TARIH_BAS<=CONVERT(datetime,'" + tarih_bit.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + tarih_bit.ToShortDateString() + "',103) )) ";
+                        sorgu_ek += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + tarih_bit.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + tarih_bas.ToShortDateString() + "',103) )) ";
                     }
                     sorgu_ek += " AND TAKIPTE=1 ";
                     sorgu_ek += " AND SIRKETNO = '" + FormMenu.SirketNo + "' ";

@@ -41,6 +41,23 @@ namespace LanneDex.Tests.ScreensSatis
             }
         }
 
+        // A target lying wholly inside the month (neither month end falls in it) is still reported in the table.
+        [Fact]
+        public void AyIcindekiHedefTabloyaRaporlanir()
+        {
+            FormMenu.TicariProgramTuru = 1;
+            AyIcindeHedef("ICTABLO", "P2", 500);
+            using (var m = new Mesajlar())
+            using (var f = Ekran.Ac<FormHedefRaporFiltresi>("Hedef Raporları"))
+            {
+                Olay(f, "Btn_raporla_Click");
+                var rapor = Application.OpenForms.OfType<FormHedefRaporGorDatagrid>().Last();
+                TabPage sayfa = rapor.TabControl1.TabPages.Cast<TabPage>().Single(p => p.Text == "ICTABLO-Net TL");
+                Assert.Equal(500.0, Convert.ToDouble(sayfa.Controls.OfType<DataGridView>().Single().Rows[0].Cells[1].Value));
+                rapor.Close();
+            }
+        }
+
         // The printed report by product group also lists a target lying wholly inside the month.
         [Fact]
         public void AyIcindekiHedefRaporaYazilir()
