@@ -21,7 +21,7 @@ namespace LanneDex.SatisOtomasyonSistemi
             Label_tarih.Visible = DateTimePicker_bastarih.Visible = DateTimePicker_bittarih.Visible = false;
             ComboBox_ay.DropDownStyle = ComboBox_hedef_tur.DropDownStyle = ComboBoxStyle.DropDownList;
             ComboBox_ay.Items.AddRange(new object[] { "Ocak", "Şubat", "Mart", "Nisan", "Mayıs", "Haziran", "Temmuz", "Ağustos", "Eylül", "Ekim", "Kasım", "Aralık", "Tarih Aralığı" });
-            ComboBox_hedef_tur.Items.AddRange(new object[] { "Tümü", "Net TL", "Brüt", "Adet", "Koli", "Nokta", "Kg", "Genel" });
+            ComboBox_hedef_tur.Items.AddRange(new object[] { "Tümü", "Net TL", "Brüt TL", "Adet", "Koli", "Nokta", "Kg", "Genel TL" });
             for (int yil = System.DateTime.Today.Year - 5; yil <= System.DateTime.Today.Year + 1; yil++) ComboBox_yil.Items.Add(yil.ToString());
             PictureBox1.Visible = false;
             Grup(GroupBox1, Label10, Text_sirketno1, Label9, Text_donemno1);
