@@ -512,11 +512,11 @@ namespace LanneDex.Raporlama_Sistemi
             string alac1 = "01-01-";
             DateTime dt1 = DateTime.Today;
             dt1=dt1.Date;
-            string alac2 = alac1 + dt1.Year.ToString();
+            string alac2 = alac1 + Math.Min(dateEdit1.DateTime.Year, dt1.Year).ToString();
             string alac12 = "31-12-";
             dt1 = DateTime.Today;
             dt1=dt1.Date;
-            string alac22 = alac12 + dt1.Year.ToString();
+            string alac22 = alac12 + Math.Min(dateEdit1.DateTime.Year, dt1.Year).ToString();
             // This is an unpadded day-month-year string, such as 5-3 for the fifth of March. Style
             // 103 in CONVERT reads it as day first, so the order of the three parts must not
             // change.
@@ -536,9 +536,9 @@ namespace LanneDex.Raporlama_Sistemi
             //TİCARİ
             alac4 += "[TicariBakiye1]= (SELECT SUM((1-BTRNS.SIGN)*BTRNS.AMOUNT) FROM  ";
             alac4 += "LG_" + SirketNo + "_" + DonemNo + "_BNFLINE BTRNS WITH(NOLOCK) , LG_" + SirketNo + "_BANKACC BNACC WITH(NOLOCK) ";
-            // DATE_ is limited to the calendar year of today, not of the cut-off date. The cut-off
-            // only limits CAPIBLOCK_CREADEDDATE, so moving it back leaves out lines recorded later
-            // while the year window stays the same.
+            // DATE_ is limited to the calendar year of the cut-off date, or of today when the cut-off
+            // falls in a later year. The cut-off also limits CAPIBLOCK_CREADEDDATE, so moving it
+            // back leaves out lines recorded later.
             alac4 += "WHERE (BTRNS.CAPIBLOCK_CREADEDDATE <= CONVERT(dateTime, '" + alac3 + "', 103)) AND ((BTRNS.DATE_ >= CONVERT(dateTime, '" + alac2 + "', 103)) AND (BTRNS.DATE_ <= CONVERT(dateTime, '" + alac22 + "', 103))) ";
             alac4 += "AND (BTRNS.BNACCREF = BNACC.LOGICALREF) AND ((BTRNS.TRANSTYPE = 1) OR (BTRNS.TRANSTYPE = 9)) AND (BNACC.CARDTYPE = 1) AND ";
             alac4 += "(BTRNS.CANCELLED = 0) AND (BNACC.BANKREF IN (BNCARD.LOGICALREF))),";
