@@ -62,11 +62,11 @@ namespace LanneDex.Raporlama_Sistemi
                 return;
             }
 
-            // tar1 and tar2 always span the current calendar year, whatever year is picked in
-            // dateEdit1. Only tar3 follows the picker.
+            // tar1 and tar2 span the calendar year picked in dateEdit1, or the current year when
+            // the picked year is later. tar3 is the picked day itself.
             string tar1, tar2, tar3;
-            tar1 = "01-01-" + DateTime.Today.Date.Year.ToString();
-            tar2 = "31-12-" + DateTime.Today.Date.Year.ToString();
+            tar1 = "01-01-" + Math.Min(dateEdit1.DateTime.Year, DateTime.Today.Date.Year).ToString();
+            tar2 = "31-12-" + Math.Min(dateEdit1.DateTime.Year, DateTime.Today.Date.Year).ToString();
             // Parts are not zero-padded, so day 5 of month 3 becomes "5-3-" plus the year. Style
             // 103 in CONVERT reads it day first, so day and month must keep this order.
             tar3 = dateEdit1.DateTime.Day.ToString() + "-" + dateEdit1.DateTime.Month.ToString() + "-" + dateEdit1.DateTime.Year.ToString();
