@@ -377,7 +377,7 @@ namespace LanneDex.Raporlama_Sistemi
                         // inside the SQL literal. BETWEEN is inclusive at both ends and compares
                         // codes as text, so a start code greater than the end code returns no
                         // rows.
-                        komut = komut + " CARDREF IN (SELECT LOGICALREF FROM LG_" + FormMenu.SirketNo + "_CLCARD WHERE  CODE BETWEEN  '" + textEditBorcKodbas.Text.Replace("'", "''") + "'  AND '" + textEditBorcKodbit.Text.Replace("'", "''") + "' ) ";
+                        komut = komut + " CARDREF IN (SELECT LOGICALREF FROM LG_" + FormMenu.SirketNo + "_CLCARD WHERE  CODE BETWEEN  '" + textEditAlacakKodbas.Text.Replace("'", "''") + "'  AND '" + textEditAlacakKodbit.Text.Replace("'", "''") + "' ) ";
                         komut = komut + " AND  DATE_ >= CONVERT(dateTime, '" + bas + "', 103)  ";
                         komut = komut + " AND  DATE_ <= CONVERT(dateTime, '" + bit + "', 103)  ";
 
@@ -393,7 +393,7 @@ namespace LanneDex.Raporlama_Sistemi
                         komut = komut + " from LG_" + FormMenu.SirketNo + "_" + FormMenu.BolumNo + "_PAYTRANS PY WHERE  SIGN=0 AND (TOTAL-PAID)>0 AND ";
                         // Uses the receivable code range, separate from the debt range on the case
                         // above.
-                        komut = komut + " CARDREF IN (SELECT LOGICALREF FROM LG_" + FormMenu.SirketNo + "_CLCARD WHERE  CODE BETWEEN  '" + textEditAlacakKodbas.Text.Replace("'", "''") + "'  AND '" + textEditAlacakKodbit.Text.Replace("'", "''") + "' ) ";
+                        komut = komut + " CARDREF IN (SELECT LOGICALREF FROM LG_" + FormMenu.SirketNo + "_CLCARD WHERE  CODE BETWEEN  '" + textEditBorcKodbas.Text.Replace("'", "''") + "'  AND '" + textEditBorcKodbit.Text.Replace("'", "''") + "' ) ";
                         komut = komut + " AND  DATE_ >= CONVERT(dateTime, '" + bas + "', 103)  ";
                         komut = komut + " AND  DATE_ <= CONVERT(dateTime, '" + bit + "', 103)  ";
 
