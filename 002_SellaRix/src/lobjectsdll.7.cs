@@ -475,30 +475,33 @@ namespace SellaRix
                                             // line it applies to.
                                             satir_sayaci = satir_sayaci + 1;
                                             //İskontolar Ekleniyor.
+                                            // Each row starts its own discount chain from its gross total.
+                                            kanskm = 0;
+                                            skm_bkan = satir_toplam;
 
                                             if (iskt1 != 0)
                                             {
                                                 its11 = satir_toplam / 100 * iskt1;
                                                 kanskm = kanskm + its11;
-                                                skm_bkan = skm_bkan - kanskm;
+                                                skm_bkan = skm_bkan - its11;
                                             }
                                             if (iskt2 != 0)
                                             {
                                                 its22 = skm_bkan / 100 * iskt2;
                                                 kanskm = kanskm + its22;
-                                                skm_bkan = skm_bkan - kanskm;
+                                                skm_bkan = skm_bkan - its22;
                                             }
                                             if (iskt3 != 0)
                                             {
                                                 its33 = skm_bkan / 100 * iskt3;
                                                 kanskm = kanskm + its33;
-                                                skm_bkan = skm_bkan - kanskm;
+                                                skm_bkan = skm_bkan - its33;
                                             }
                                             if (iskt4 != 0)
                                             {
                                                 its44 = skm_bkan / 100 * iskt4;
                                                 kanskm = kanskm + its44;
-                                                skm_bkan = skm_bkan - kanskm;
+                                                skm_bkan = skm_bkan - its44;
                                             }
 
                                             // Each non-zero order discount becomes its own TYPE 2
@@ -657,30 +660,33 @@ namespace SellaRix
                                                 miktr = 0;
 
                                                 //İskontolar Ekleniyor.
+                                                // Each row starts its own discount chain from its gross total.
+                                                kanskm = 0;
+                                                skm_bkan = satir_toplam;
 
                                                 if (iskt1 != 0)
                                                 {
                                                     its11 = satir_toplam / 100 * iskt1;
                                                     kanskm = kanskm + its11;
-                                                    skm_bkan = skm_bkan - kanskm;
+                                                    skm_bkan = skm_bkan - its11;
                                                 }
                                                 if (iskt2 != 0)
                                                 {
                                                     its22 = skm_bkan / 100 * iskt2;
                                                     kanskm = kanskm + its22;
-                                                    skm_bkan = skm_bkan - kanskm;
+                                                    skm_bkan = skm_bkan - its22;
                                                 }
                                                 if (iskt3 != 0)
                                                 {
                                                     its33 = skm_bkan / 100 * iskt3;
                                                     kanskm = kanskm + its33;
-                                                    skm_bkan = skm_bkan - kanskm;
+                                                    skm_bkan = skm_bkan - its33;
                                                 }
                                                 if (iskt4 != 0)
                                                 {
                                                     its44 = skm_bkan / 100 * iskt4;
                                                     kanskm = kanskm + its44;
-                                                    skm_bkan = skm_bkan - kanskm;
+                                                    skm_bkan = skm_bkan - its44;
                                                 }
 
                                                 if (iskt1 != 0)
