@@ -107,7 +107,7 @@ namespace LanneDex.SatisOtomasyonSistemi.PrimSistemi
                             dateEditTarih.DateTime = (DateTime)s1.TARIH;
                         }
                         catch { }
-                        textEditOran1.Text = ((decimal)s1.ORAN).ToString("N2");
+                        try { textEditOran1.Text = ((decimal)s1.ORAN).ToString("N2"); } catch { }
 
                         try { textEditHedefOran1.Text = ((decimal)s1.HEDEFYUZDE).ToString("N2"); } catch { }
                     }
@@ -132,7 +132,7 @@ namespace LanneDex.SatisOtomasyonSistemi.PrimSistemi
                 }
                 else
                 {
-                    ss = " select PLASIYER_KODU+'&'+dbo.TRK(PLASIYER_ACIKLAMA) from TBLCARIPLASIYER where SUBE_KODU IN(" + FormMenu.BolumNo + ",-1) AND (PLASIYER_KODU NOT LIKE'MAS%' ) ORDER BY PLASIYER_KODU ";
+                    ss = " select PLASIYER_KODU+'&'+dbo.TRK(PLASIYER_ACIKLAMA), PLASIYER_KODU, dbo.TRK(PLASIYER_ACIKLAMA) from TBLCARIPLASIYER where SUBE_KODU IN(" + FormMenu.BolumNo + ",-1) AND (PLASIYER_KODU NOT LIKE'MAS%' ) ORDER BY PLASIYER_KODU ";
                 }
 
 
@@ -411,6 +411,15 @@ namespace LanneDex.SatisOtomasyonSistemi.PrimSistemi
 
 
             }
+            for (int cc = gridView1.DataRowCount - (satisraporlu ? 3 : 1); cc >= 0 && cc < gridView1.DataRowCount; cc++)
+            {
+                decimal toplams = 0;
+                for (int sc = 2; sc < gridView1.Columns.Count - 1; sc++)
+                {
+                    try { toplams = toplams + Convert.ToDecimal(gridView1.GetRowCellValue(cc, gridView1.Columns[sc].FieldName).ToString()); } catch { }
+                }
+                gridView1.SetRowCellValue(cc, "Toplamlar", toplams);
+            }
         }
         /// <summary>
         /// Returns the achieved value for one salesperson and product group over the period.
@@ -644,10 +653,10 @@ namespace LanneDex.SatisOtomasyonSistemi.PrimSistemi
                     dbnesne.Entry(d).State = System.Data.Entity.EntityState.Deleted;
                 }
                 dbnesne.SaveChanges();
-                for (int i = 0; i < gridView1.DataRowCount; i++)
+                for (int i = 0; i < tablogrid.Rows.Count; i++)
                 {
 
-                    string kategorisi = gridView1.GetRowCellValue(i, "Kategori").ToString();
+                    string kategorisi = tablogrid.Rows[i]["Kategori"].ToString();
                     // Only Hedef rows have a Kategori, so Satış, Prim and totals rows are skipped.
                     if (kategorisi != "")
                     {
@@ -677,7 +686,7 @@ namespace LanneDex.SatisOtomasyonSistemi.PrimSistemi
                             decimal hedef2 = 0;
                             try
                             {
-                                hedef2 = Convert.ToDecimal(gridView1.GetRowCellValue(i, steokkodu).ToString());
+                                hedef2 = Convert.ToDecimal(tablogrid.Rows[i][steokkodu].ToString());
 
                             }
                             catch { }
