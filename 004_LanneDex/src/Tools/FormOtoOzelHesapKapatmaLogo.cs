@@ -14,11 +14,12 @@ namespace LanneDex.Tools
         }
 
         /// <summary>
-        /// BackgroundWorker throws InvalidOperationException if the button is clicked again while a
-        /// run is still in progress.
+        /// A click while a run is still in progress is ignored, because BackgroundWorker cannot
+        /// start a second run while busy.
         /// </summary>
         private void simpleButton1_Click(object sender, EventArgs e)
         {
+            if (backgroundWorker1.IsBusy) return;
             backgroundWorker1.RunWorkerAsync();
         }
 
@@ -407,15 +408,15 @@ namespace LanneDex.Tools
                     {
                         decimal odenecekarasiniki = KalanOdenecekTutar;
                         // Tutar and KapatanTutar are nullable here. If either is null,
-                        // odenenmiktar is null, the lifted ">" above is false, and the else branch
+                        // odenenmiktar is null, the lifted ">=" below is false, and the else branch
                         // runs.
                         decimal? odenenmiktar = (item.Tutar - item.KapatanTutar);
-                        // Only a credit remainder strictly larger than the debt's open amount
+                        // Only a credit remainder at least as large as the debt's open amount
                         // closes the debt. For example, debts of 100 and 80 with nothing paid and
                         // a credit of 150 give: the first debt is closed with a match of 100,
                         // leaving 50; the second gets a match of 50 and KapatanTutar 50, leaving
                         // 0.
-                        if (odenecekarasiniki > odenenmiktar)
+                        if (odenecekarasiniki >= odenenmiktar)
                         {
                             item.Kapali = true;
                             // A closed debt counts as fully paid, whatever partial amount it held
@@ -477,6 +478,11 @@ namespace LanneDex.Tools
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message, "Hata", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             FormMesaj.ShowBox("Kapatma Tamamlandı.", "Başarılı.", 3, FormMesaj.MesajTuru.Ok);
 
         }
