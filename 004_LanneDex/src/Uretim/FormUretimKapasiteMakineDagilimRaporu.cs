@@ -36,8 +36,8 @@ namespace LanneDex.Uretim
             dt.Columns.Add("Günlük Kapasite", System.Type.GetType("System.Double"));
 
             // Working hours per day: 10 for the day shift, 10 for the night shift and 4 for
-            // overtime, so all three give 24. With none checked this stays 0 and the division
-            // further down throws.
+            // overtime, so all three give 24. With none checked this stays 0 and no days are
+            // counted further down.
             decimal calismagunkapasitesi = 0;
             if (checkEditGunduz.Checked)
                 calismagunkapasitesi = calismagunkapasitesi + (decimal)10;
@@ -173,7 +173,7 @@ namespace LanneDex.Uretim
                                             //Bu Urun Hiçbir Gruba Eşleştirilmemiş
                                             // Eşleştireceksin
                                             int donenmakinegrupr = FormMakineGrubuUrunEslemeTekUrun.ShowBox("Ürün Eşle!", sipdet.MalzemeKodu, sipdet.MalzemeAdi, sipdet.MalzemeLogref.Value, sipdet.Id,-1, sipdet.ToplamAgirlikKg.Value);
-                                            if (donenmakinegrupr > 0)
+                                            if (donenmakinegrupr > 0 && donenmakinegrupr == mgrup.Id)
                                             {
 
                                                 var ayni = (from mak in db.Makineler
@@ -274,7 +274,8 @@ namespace LanneDex.Uretim
                                 // Kg per working day is daily capacity / 24 × working hours.
                                 // Example: 2400 kg capacity with only the day shift gives
                                 // 2400/24×10 = 1000 kg per day, so 3000 kg takes 3.0 days.
-                                decimal sipariskalangun = (decimal)(siparistoplamkg / (maki.KapasiteDegeriGunluk.Value /24 * calismagunkapasitesi));
+                                decimal gunlukuretimkg = maki.KapasiteDegeriGunluk.Value / 24 * calismagunkapasitesi;
+                                decimal sipariskalangun = gunlukuretimkg > 0 ? (decimal)(siparistoplamkg / gunlukuretimkg) : (decimal)0;
                                 dt.Rows[dt.Rows.Count - 1][saycount] = sipariskalangun.ToString("N1");
 
 
