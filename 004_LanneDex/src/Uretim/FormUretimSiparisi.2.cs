@@ -490,9 +490,8 @@ namespace LanneDex.Uretim
                         UretimKalan = recet.Miktar - (recet.Uretilen == null ? 0 : recet.Uretilen),
                         SevkKalan = recet.Miktar - (det.LotSevkiyatlari.Where(s => s.UretimSiparisDetayId == recet.Id).Sum(s => s.SevkMiktar) == null ? 0 : det.LotSevkiyatlari.Where(s => s.UretimSiparisDetayId == recet.Id).Sum(s => s.SevkMiktar)),
                         LotStogu = (from s in det.TBL_DEPO_LOTHAREKET
-                                    from c in det.LotSevkiyatlari
-                                    where c.LotNo == s.LOTNO & c.UretimSiparisDetayId == recet.Id
-                                    select s).Sum(s => s.ANAMIKTAR * s.TUR) / recet.Carpan
+                                    where det.LotSevkiyatlari.Any(c => c.LotNo == s.LOTNO && c.UretimSiparisDetayId == recet.Id)
+                                    select s).Sum(s => s.ANAMIKTAR * s.TUR) / (recet.Carpan == 0 ? null : recet.Carpan)
 
                     });
 
@@ -505,9 +504,9 @@ namespace LanneDex.Uretim
                     // an order is loaded.
                     gridControlListe.DataSource = plu;
 
-                    // fat.Id is read here with no null check. The header check above does not
-                    // guard this line.
-                    Evraklistesi = det.UretimSiparisiIstenilenEvraklar.Where(evraklar => evraklar.TeklifId == fat.Id).ToList();
+                    // The documents are read by gelenid, so this line does not depend on the
+                    // header being found.
+                    Evraklistesi = det.UretimSiparisiIstenilenEvraklar.Where(evraklar => evraklar.TeklifId == gelenid).ToList();
                     // Totals and the document list are rebuilt only after the lines and
                     // Evraklistesi are loaded, because both read that data.
                     ToplamlariHesapla();
