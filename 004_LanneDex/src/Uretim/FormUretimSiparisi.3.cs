@@ -617,9 +617,8 @@ namespace LanneDex.Uretim
                     }
                 }
                 db.SaveChanges();
-                // Deletes every line whose order is 0, including lines left at 0 from any earlier
-                // save.
-                var silinmesigereken = db.UretimSiparisDetaylari.Where(det => det.UretimSiparisId == 0).ToList();
+                // Deletes only this order's own lines that are still at 0 after the loop.
+                var silinmesigereken = satirlarimiz.Where(det => gelenid > 0 && det.UretimSiparisId == 0).ToList();
                 foreach (var item in silinmesigereken)
                 {
                     db.Entry(item).State = System.Data.Entity.EntityState.Deleted;
