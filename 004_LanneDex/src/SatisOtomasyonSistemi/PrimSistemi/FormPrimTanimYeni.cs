@@ -387,6 +387,16 @@ namespace LanneDex.SatisOtomasyonSistemi.PrimSistemi
                     gridView1.SetRowCellValue(gridView1.DataRowCount - 1, dd1, hedeftoplam);
                 }
             }
+            for (int i = gridView1.DataRowCount - (satisraporlu ? 3 : 1); i >= 0 && i < gridView1.DataRowCount; i++)
+            {
+                decimal toplam = 0;
+                for (int z = 2; z < gridView1.Columns.Count - 1; z++)
+                {
+                    try { toplam = toplam + Convert.ToDecimal(gridView1.GetRowCellValue(i, gridView1.Columns[z].FieldName).ToString()); }
+                    catch { }
+                }
+                gridView1.SetRowCellValue(i, "Toplamlar", toplam);
+            }
         }
         private decimal SatisSonucuGetir(string plskodu, string urungrubu, DateTime baslangic, DateTime bitis, string HedefTuru)
         {
@@ -569,9 +579,9 @@ namespace LanneDex.SatisOtomasyonSistemi.PrimSistemi
                     Db.Entry(stagingItem).State = System.Data.Entity.EntityState.Deleted;
                 }
                 Db.SaveChanges();
-                for (int x = 0; x < gridView1.DataRowCount; x++)
+                for (int x = 0; x < tablogrid.Rows.Count; x++)
                 {
-                    string kategori = gridView1.GetRowCellValue(x, "Kategori").ToString();
+                    string kategori = tablogrid.Rows[x]["Kategori"].ToString();
                     if (kategori != "")
                     {
                         REPORT_TBL_RAPORHEDEF rhdb = new REPORT_TBL_RAPORHEDEF();
@@ -593,7 +603,7 @@ namespace LanneDex.SatisOtomasyonSistemi.PrimSistemi
                             string KOD = gridView1.Columns[y].FieldName;
                             string ACI = gridView1.Columns[y].Caption;
                             decimal Fiyat = 0;
-                            try { Fiyat = Convert.ToDecimal(gridView1.GetRowCellValue(x, KOD).ToString()); }
+                            try { Fiyat = Convert.ToDecimal(tablogrid.Rows[x][KOD].ToString()); }
                             catch { }
                             hedeftoplam = hedeftoplam + Fiyat;
                             if (Fiyat > 0)
