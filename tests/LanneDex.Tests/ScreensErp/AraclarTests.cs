@@ -52,6 +52,32 @@ namespace LanneDex.Tests.ScreensErp
             }
         }
 
+        // A credit equal to the debt's open amount closes the debt with one match of the whole amount.
+        [Fact]
+        public void OtoHesapKapatmaEsitAlacakBorcuKapatir()
+        {
+            Kutuphanem.sqlsorgularım.sqlkomutcalistir("INSERT INTO LG_001_CLCARD (CODE, DEFINITION_, ACTIVE) VALUES ('OK-2', 'Eşit Kapatılan Cari', 0)");
+            int cari = Convert.ToInt32(Kutuphanem.sqlsorgularım.sqloku("LOGICALREF", "LG_001_CLCARD", "CODE='OK-2'"));
+            foreach (var (isaret, gun) in new[] { (0, -20), (1, -10) })
+                Kutuphanem.sqlsorgularım.sqlkomutcalistir("INSERT INTO LG_001_01_PAYTRANS (CARDREF, SIGN, TOTAL, PAID, CANCELLED, PAIDINCASH, TRRATE, TRCURR, MODULENR, TRCODE, PROCDATE, DATE_) VALUES ("
+                    + cari + ", " + isaret + ", 100, 0, 0, 0, 0, 0, 4, 8, '" + DateTime.Today.AddDays(gun).ToString("yyyy-MM-dd") + "', '" + DateTime.Today.AddDays(gun + 30).ToString("yyyy-MM-dd") + "')");
+            var f = ErpEkran.Ac<FormOtoOzelHesapKapatmaLogo>("Otomatik Özel Hesap Kapatma Logo -Bağımsız");
+            Alan<TextEdit>(f, "textEditKodBas").Text = "OK-2";
+            Alan<TextEdit>(f, "textEditKodbit").Text = "OK-2";
+            using (new Mesajlar())
+            {
+                Olay(f, "simpleButton1_Click");
+                var isci = Alan<System.ComponentModel.BackgroundWorker>(f, "backgroundWorker1");
+                for (int i = 0; i < 300 && isci.IsBusy; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            }
+            using (var c = new OtomasyonSistemleriEntities())
+            {
+                var borc = c.BorcKapatma.Single(k => k.CariLogref == cari && k.Borc == true);
+                Assert.Equal((true, 100m), (borc.Kapali ?? false, borc.KapatanTutar ?? 0));
+                Assert.Equal(100m, c.BorcKapamaEslestirme.Single(e => e.BorcKapamaBorcId == borc.Id).TLTutar);
+            }
+        }
+
         // The quick edit of Logo item cards lists the searched items; an edited name is written to the card as the cell
         // is left, and the save writes the edited purchase price to the item's price card.
         [Fact]

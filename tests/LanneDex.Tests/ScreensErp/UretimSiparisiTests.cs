@@ -81,6 +81,67 @@ namespace LanneDex.Tests.ScreensErp
             Assert.False(f.IsDisposed);
         }
 
+        // A stored order (due in five days, paid in advance) with one line of multiplier 2.
+        static UretimSiparisDetaylari SiparisKaydet(string fisNo)
+        {
+            using (var c = new OtomasyonSistemleriEntities())
+            {
+                var s = new UretimSiparisi { FisNo = fisNo, CariAdi = "Kayıtlı Alıcı", YeniCariHesap = true, OdemeSekli = "Peşin", Tarih = DateTime.Today, TerminTarihi = DateTime.Today.AddDays(5), IstenilenTeslimTarihi = DateTime.Today.AddDays(5) };
+                c.UretimSiparisi.Add(s);
+                c.SaveChanges();
+                var satir = new UretimSiparisDetaylari { UretimSiparisId = s.Id, MalzemeKodu = fisNo, MalzemeLogref = 9078, Miktar = 10, Carpan = 2 };
+                c.UretimSiparisDetaylari.Add(satir);
+                c.SaveChanges();
+                return satir;
+            }
+        }
+
+        static FormUretimSiparisi SiparisiAc(UretimSiparisDetaylari satir)
+        {
+            ErpEkran.Ac<FormUretimSiparisleri>("Üretim Siparişleri").Ac(satir.UretimSiparisId.Value);
+            return ErpEkran.Acik<FormUretimSiparisi>();
+        }
+
+        // Saving an order deletes only its own dropped lines: a line that another user's save holds at order 0 stays.
+        [Fact]
+        public void SiparisKaydiBaskaKaydinBekleyenSatiriniSilmez()
+        {
+            var bekleyen = new UretimSiparisDetaylari { UretimSiparisId = 0, MalzemeKodu = "BEKLEYEN" };
+            using (var c = new OtomasyonSistemleriEntities())
+            {
+                c.UretimSiparisDetaylari.Add(bekleyen);
+                c.SaveChanges();
+            }
+            var satir = SiparisKaydet("KS-1");
+            var f = SiparisiAc(satir);
+            using (new Mesajlar())
+            {
+                Olay(f, "simpleButtonKaydet_Click");
+                Application.DoEvents();
+            }
+            using (var c = new OtomasyonSistemleriEntities())
+            {
+                Assert.True(c.UretimSiparisDetaylari.Any(d => d.Id == bekleyen.Id));
+                Assert.Equal(satir.UretimSiparisId, c.UretimSiparisDetaylari.Single(d => d.Id == satir.Id).UretimSiparisId);
+            }
+        }
+
+        // A lot shipped twice for the line counts its stock movements once: 40 in the lot at multiplier 2 shows 20.
+        [Fact]
+        public void LotStoguIkiSevkiyattaBirKezSayilir()
+        {
+            var satir = SiparisKaydet("LS-1");
+            using (var c = new OtomasyonSistemleriEntities())
+            {
+                c.TBL_DEPO_LOTHAREKET.Add(new TBL_DEPO_LOTHAREKET { LOTNO = "LS-LOT", TUR = 1, ANAMIKTAR = 40 });
+                for (int i = 0; i < 2; i++)
+                    c.LotSevkiyatlari.Add(new LotSevkiyatlari { UretimSiparisId = satir.UretimSiparisId, UretimSiparisDetayId = satir.Id, LotNo = "LS-LOT", SevkMiktar = 1 });
+                c.SaveChanges();
+            }
+            var v = Alan<GridView>(SiparisiAc(satir), "gridViewliste");
+            Assert.Equal(20m, Convert.ToDecimal(v.GetRowCellValue(0, "LotStogu")));
+        }
+
         // "Uretim Makine İş Emirleri" lists the order lines with their order; "hide closed" leaves out the lines that are
         // closed and fully produced.
         [Fact]
@@ -132,6 +193,32 @@ namespace LanneDex.Tests.ScreensErp
             string Hucre(string satir) => v.GetRowCellValue(Enumerable.Range(0, v.DataRowCount).Single(i => v.GetRowCellValue(i, "Makine Adı").ToString() == "Kapasite Makinesi" && v.GetRowCellValue(i, "Rapor").ToString() == satir), "DE-KAP-1").ToString();
             Assert.Equal(500m.ToString("N2"), Hucre("Sipariş Toplam Kg"));
             Assert.Equal(5m.ToString("N1"), Hucre("Sipariş Toplam Gün"));
+        }
+
+        // With no shift ticked the capacity report is still built, and an order's days on the machine stay 0.
+        [Fact]
+        public void KapasiteRaporuVardiyaSecilmedenGunSifirKalir()
+        {
+            using (var c = new OtomasyonSistemleriEntities())
+            {
+                var grup = new MakineGrubu { Kodu = "VAR-G", Adi = "Vardiyasız Grup" };
+                c.MakineGrubu.Add(grup);
+                c.SaveChanges();
+                c.Makineler.Add(new Makineler { Kodu = "VAR-M", Adi = "Vardiyasız Makine", MakineGrupId = grup.Id, KapasiteDegeriGunluk = 240, GuncelDurum = 1 });
+                c.MakineGrubuMalzemeleri.Add(new MakineGrubuMalzemeleri { MakineGrubuId = grup.Id, MalzemeKodu = "VAR-U", MalzemeLogref = 9079 });
+                var s = new UretimSiparisi { FisNo = "VAR-1", Ulke = "DE", YonetimOnayladi = true, IhracatOlustu = false, UretimDurumTuru = 1, OncelikSira = 1, Tarih = DateTime.Today };
+                c.UretimSiparisi.Add(s);
+                c.SaveChanges();
+                c.UretimSiparisDetaylari.Add(new UretimSiparisDetaylari { UretimSiparisId = s.Id, MalzemeKodu = "VAR-U", MalzemeLogref = 9079, Miktar = 5, ToplamAgirlikKg = 300 });
+                c.SaveChanges();
+            }
+            var f = ErpEkran.Ac<FormUretimKapasiteMakineDagilimRaporu>("Üretim Kapasite Makine Dağılım Raporu");
+            foreach (var ad in new[] { "checkEditGunduz", "checkEditGece", "checkEditMesaili" })
+                Alan<CheckEdit>(f, ad).Checked = false;
+            Olay(f, "simpleButtonRaporla_Click");
+            var v = Alan<GridView>(f, "gridView1");
+            int satir = Enumerable.Range(0, v.DataRowCount).Single(i => v.GetRowCellValue(i, "Makine Adı").ToString() == "Vardiyasız Makine" && v.GetRowCellValue(i, "Rapor").ToString() == "Sipariş Toplam Gün");
+            Assert.Equal(0m.ToString("N1"), v.GetRowCellValue(satir, "DE-VAR-1").ToString());
         }
 
         // The machine work order board shows each machine's open work orders in priority order; "completed-closed" on

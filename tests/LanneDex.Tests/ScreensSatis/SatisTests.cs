@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
 using LanneDex.SatisOtomasyonSistemi;
+using LanneDex.SatisOtomasyonSistemi.PrimSistemi;
 using LanneDex.Tests.Start;
 using Xunit;
 using static LanneDex.Tests.Start.Yansima;
@@ -110,6 +111,48 @@ namespace LanneDex.Tests.ScreensSatis
             var r = fx.Sql("OtomasyonSistemleri", "SELECT ORAN,SIRKETKODU,PRIMTURU FROM ST_TABLO_PRIM WHERE ACIKLAMA='Mart Primi'").Rows[0];
             Assert.Equal(2m, Convert.ToDecimal(r["ORAN"]));
             Assert.Equal("001", r["SIRKETKODU"]);
+        }
+
+        // A saved bonus definition with targets of 100 and 50 for a new rep in two new product groups, opened from "Prim Tanımları".
+        FormPrimTanimYeni PrimTanimiAc(LanneDex.FormListe liste, string ek)
+        {
+            fx.Sql("LOGO", "INSERT INTO LG_SLSMAN (FIRMNR, CODE, ACTIVE, DEFINITION_) VALUES (1, 'PS" + ek + "', 0, N'Prim Satıcısı')");
+            fx.Sql("OtomasyonSistemleri", "INSERT INTO ST_TABLO_RAPOR_URUNGRUP (GRUPADI) VALUES ('PG" + ek + "-A'),('PG" + ek + "-B')");
+            fx.Sql("OtomasyonSistemleri", "INSERT INTO ST_TABLO_PRIM (ACIKLAMA,BASLANGICTARIHI,BITISTARIHI,PRIMTURU,SIRKETKODU) VALUES ('Prim " + ek + "','2026-03-01','2026-03-31',1,'001')");
+            int id = Convert.ToInt32(fx.Deger("OtomasyonSistemleri", "SELECT ID FROM ST_TABLO_PRIM WHERE ACIKLAMA='Prim " + ek + "'"));
+            fx.Sql("OtomasyonSistemleri", "INSERT INTO ST_TABLO_PRIMDETAY (PRIMID,STKODU,URUN_GRUP,HEDEF) VALUES (" + id + ",'PS" + ek + "','PG" + ek + "-A',100),(" + id + ",'PS" + ek + "','PG" + ek + "-B',50)");
+            FormMenu.TicariProgramTuru = 1;
+            liste.Ac(id);
+            return Application.OpenForms.OfType<FormPrimTanimYeni>().Last();
+        }
+
+        // The closing "Hedef Toplamı" row's Toplamlar holds the grand total of the targets.
+        [Fact]
+        public void PrimTanimiHedefToplamiSatirindaGenelToplamGosterilir()
+        {
+            using (var m = new Mesajlar())
+            using (var liste = Ekran.Ac<LanneDex.FormListe>("Prim Tanımları"))
+            using (var f = PrimTanimiAc(liste, "T"))
+            {
+                var v = Alan<GridView>(f, "gridView1");
+                Assert.Equal(150m, Convert.ToDecimal(v.GetRowCellValue(v.DataRowCount - 1, "Toplamlar")));
+            }
+        }
+
+        // Saving while the grid is filtered to one product group keeps the other group's targets.
+        [Fact]
+        public void PrimTanimiSuzulmusKayittaDigerGrubunHedefleriKalir()
+        {
+            int id;
+            using (var m = new Mesajlar())
+            using (var liste = Ekran.Ac<LanneDex.FormListe>("Prim Tanımları"))
+            using (var f = PrimTanimiAc(liste, "S"))
+            {
+                Alan<GridView>(f, "gridView1").ActiveFilterString = "[Kategori] = 'PGS-A'";
+                id = f.gelenid;
+                Olay(f, "simpleButton1_Click");
+            }
+            Assert.Equal(50m, Convert.ToDecimal(fx.Deger("OtomasyonSistemleri", "SELECT HEDEF FROM ST_TABLO_PRIMDETAY WHERE PRIMID=" + id + " AND URUN_GRUP='PGS-B'")));
         }
 
         // "Satış Koşulları" → Aç: the condition screen's Load (which joins the clipboard viewer chain through user32) shows the row.
