@@ -4,7 +4,7 @@ using System;
 namespace NetOpenX50
 {
     /// <summary>
-    /// The declarations in 003_NetsisKutuphanesi/src/NetOpenX50 were copied from an assembly that
+    /// The declarations in Netsis_Kutuphanesi/src/NetOpenX50 were copied from an assembly that
     /// embedded them, and TypeIdentifier marks such embedded copies, which no other assembly can
     /// use. Built here they are the interop assembly's own types, so inside this namespace the name
     /// binds to this attribute, which means nothing.

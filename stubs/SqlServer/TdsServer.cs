@@ -63,7 +63,7 @@ namespace SqlServerStandIn
     internal static class Program
     {
         // mono SqlServerStandIn.exe [--port N] [--data DIR] [--sql DIR]...   (default: port 1433, databases in memory,
-        // scripts from ../../001_SeltaNo/Sql and ./Sql beside the repository's stubs/SqlServer, and ./Sql beside the exe)
+        // scripts from ../../SeltaNo/Sql and ./Sql beside the repository's stubs/SqlServer, and ./Sql beside the exe)
         static int Main(string[] args)
         {
             int port = 1433; string veri = null; var klasorler = new System.Collections.Generic.List<string>();
@@ -77,7 +77,7 @@ namespace SqlServerStandIn
             {
                 string burasi = AppDomain.CurrentDomain.BaseDirectory;
                 string kaynak = Bul(burasi);
-                if (kaynak != null) { klasorler.Add(Path.Combine(kaynak, "..", "..", "001_SeltaNo", "Sql")); klasorler.Add(Path.Combine(kaynak, "Sql")); }
+                if (kaynak != null) { klasorler.Add(Path.Combine(kaynak, "..", "..", "SeltaNo", "Sql")); klasorler.Add(Path.Combine(kaynak, "Sql")); }
                 else klasorler.Add(Path.Combine(burasi, "Sql"));
             }
             using (var s = new TdsServer(veri))

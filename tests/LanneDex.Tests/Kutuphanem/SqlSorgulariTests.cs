@@ -16,7 +16,7 @@ namespace LanneDex.Tests.Yardimcilar
         {
             string kok = AppDomain.CurrentDomain.BaseDirectory; // the repository, above the test output
             while (!File.Exists(Path.Combine(kok, "LanneDex.sln"))) kok = Path.GetDirectoryName(kok.TrimEnd(Path.DirectorySeparatorChar));
-            sunucu.LoadScripts(Path.Combine(kok, "001_SeltaNo", "Sql"), Path.Combine(kok, "stubs", "SqlServer", "Sql"));
+            sunucu.LoadScripts(Path.Combine(kok, "SeltaNo", "Sql"), Path.Combine(kok, "stubs", "SqlServer", "Sql"));
             sunucu.Start(0);
             mytype.sqlbaglantiayarla("127.0.0.1," + sunucu.Port, "sa", "LOGO", "x");
         }

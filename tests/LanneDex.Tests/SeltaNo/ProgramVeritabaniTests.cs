@@ -8,7 +8,7 @@ using Xunit;
 
 namespace LanneDex.Tests.Model
 {
-    // The SQL Server stand-in on a free port, holding the program database built from 001_SeltaNo/Sql.
+    // The SQL Server stand-in on a free port, holding the program database built from SeltaNo/Sql.
     public sealed class ProgramVeritabaniFixture : IDisposable
     {
         readonly TdsServer sunucu = new TdsServer(null);
@@ -16,8 +16,8 @@ namespace LanneDex.Tests.Model
         public ProgramVeritabaniFixture()
         {
             var d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(d.FullName, "001_SeltaNo"))) d = d.Parent;
-            sunucu.LoadScripts(Path.Combine(d.FullName, "001_SeltaNo", "Sql"));
+            while (!Directory.Exists(Path.Combine(d.FullName, "SeltaNo", "Sql"))) d = d.Parent;
+            sunucu.LoadScripts(Path.Combine(d.FullName, "SeltaNo", "Sql"));
             sunucu.Start(0);
         }
 

@@ -25,7 +25,7 @@ namespace LanneDex.Tests.Start
         {
             string kok = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(kok, "LanneDex.sln"))) kok = Path.GetDirectoryName(kok.TrimEnd(Path.DirectorySeparatorChar));
-            Sunucu.LoadScripts(Path.Combine(kok, "001_SeltaNo", "Sql"), Path.Combine(kok, "stubs", "SqlServer", "Sql"));
+            Sunucu.LoadScripts(Path.Combine(kok, "SeltaNo", "Sql"), Path.Combine(kok, "stubs", "SqlServer", "Sql"));
             Sunucu.Start(0);
             string sunucu = "127.0.0.1," + Sunucu.Port;
 
@@ -36,7 +36,7 @@ namespace LanneDex.Tests.Start
             cs.ConnectionString = cs.ConnectionString.Replace("data source=127.0.0.1;", "data source=" + sunucu + ";");
 
             AyarDosyasi = Path.Combine(Path.GetTempPath(), "LanneDexStart" + Sunucu.Port + ".ini");
-            File.WriteAllText(AyarDosyasi, File.ReadAllText(Path.Combine(kok, "004_LanneDex", "Ayarlar.ini"))
+            File.WriteAllText(AyarDosyasi, File.ReadAllText(Path.Combine(kok, "LanneDex", "Ayarlar.ini"))
                 .Replace("TicariSqlName=127.0.0.1", "TicariSqlName=" + sunucu));
             Ayarla();
             // The shipped program carries its log folders beside the exe: it writes into them and never makes them.
