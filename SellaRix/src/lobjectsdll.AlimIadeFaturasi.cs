@@ -7,7 +7,7 @@ namespace SellaRix
 {
     public partial class lobjectsdll
     {
-#if DERLENMEZ // the same helper stands in lobjectsdll.5.cs (its null gives "": the same SQL text, every call concatenates it)
+#if DERLENMEZ // the same helper stands in lobjectsdll.SatisIadeIrsaliyesi.cs (its null gives "": the same SQL text, every call concatenates it)
         /// <summary>
         /// Doubles single quotes so a code value can sit inside a quoted SQL literal; null passes
         /// through unchanged. Used for every value spliced into the lookup queries below.

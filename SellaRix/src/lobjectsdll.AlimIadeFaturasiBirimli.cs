@@ -9,7 +9,7 @@ namespace SellaRix
 {
     public partial class lobjectsdll
     {
-#if DERLENMEZ // the same helper stands in lobjectsdll.20.cs (its null gives "": the same SQL text, every call concatenates it)
+#if DERLENMEZ // the same helper stands in lobjectsdll.SatisIadeFaturasiBirimli.cs (its null gives "": the same SQL text, every call concatenates it)
         /// <summary>
         /// Doubles single quotes so a value can sit inside a quoted SQL literal; null passes
         /// through as null.

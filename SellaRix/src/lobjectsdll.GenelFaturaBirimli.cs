@@ -25,7 +25,7 @@ namespace SellaRix
         public int bolum { get; set; }
 #endif
 
-#if DERLENMEZ // the same helper stands in lobjectsdll.20.cs (its null gives "": the same SQL text, every call concatenates it)
+#if DERLENMEZ // the same helper stands in lobjectsdll.SatisIadeFaturasiBirimli.cs (its null gives "": the same SQL text, every call concatenates it)
         /// <summary>
         /// Doubles single quotes so a value can sit inside a SQL string literal. null becomes an
         /// empty string.
