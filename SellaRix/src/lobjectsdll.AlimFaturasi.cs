@@ -33,7 +33,7 @@ namespace SellaRix
             {
             // A fresh data object is made on each pass, so nothing written during a failed attempt
             // carries over to the retry.
-            UnityObjects.Data SatisFaturasi = unity.NewDataObject(DataObjectType.doPurchInvoice);
+            UnityObjects.Data alimfaturasi = unity.NewDataObject(DataObjectType.doPurchInvoice);
             try
             {
                 // Both message fields are cleared on every attempt, so after a retry the caller
@@ -106,59 +106,59 @@ namespace SellaRix
               
             // New() must run before any field is set. Every FieldByName write below goes to the
             // record it creates.
-            SatisFaturasi.New();
-                    SatisFaturasi.DataFields.FieldByName("NUMBER").Value = fatno;
-                    SatisFaturasi.DataFields.FieldByName("DATE").Value = tarih;
-                    SatisFaturasi.DataFields.FieldByName("DOC_DATE").Value = tarih;
+            alimfaturasi.New();
+                    alimfaturasi.DataFields.FieldByName("NUMBER").Value = fatno;
+                    alimfaturasi.DataFields.FieldByName("DATE").Value = tarih;
+                    alimfaturasi.DataFields.FieldByName("DOC_DATE").Value = tarih;
                     
-                    SatisFaturasi.DataFields.FieldByName("TIME").Value = Saat;
-                    SatisFaturasi.DataFields.FieldByName("ARP_CODE").Value = carikod;
+                    alimfaturasi.DataFields.FieldByName("TIME").Value = Saat;
+                    alimfaturasi.DataFields.FieldByName("ARP_CODE").Value = carikod;
                     // TYPE "1" is written on both the invoice and its dispatch, so the two records
                     // carry the same type code.
-                    SatisFaturasi.DataFields.FieldByName("TYPE").Value = "1";
+                    alimfaturasi.DataFields.FieldByName("TYPE").Value = "1";
                     // The caller's total is written as the header net amount. The line totals and
                     // discounts below are calculated separately and are not checked against it.
-                    SatisFaturasi.DataFields.FieldByName("TOTAL_NET").Value = toplamtutar;
-                    SatisFaturasi.DataFields.FieldByName("SOURCE_WH").Value = ambarkod;
-                    SatisFaturasi.DataFields.FieldByName("AUXIL_CODE").Value = ozelkod;
-                    SatisFaturasi.DataFields.FieldByName("GL_CODE").Value = M1;
-                    SatisFaturasi.DataFields.FieldByName("CREATED_BY").Value = 1;
-                    SatisFaturasi.DataFields.FieldByName("DOC_NUMBER").Value = belgeno;
-                    SatisFaturasi.DataFields.FieldByName("DIVISION").Value = isyeri;
-                    SatisFaturasi.DataFields.FieldByName("DEPARTMENT").Value = bolum;
-                    SatisFaturasi.DataFields.FieldByName("NOTES1").Value = not1;
-                    SatisFaturasi.DataFields.FieldByName("NOTES2").Value = not2;
-                    SatisFaturasi.DataFields.FieldByName("NOTES3").Value = not3;
-                    SatisFaturasi.DataFields.FieldByName("NOTES4").Value = not4;
+                    alimfaturasi.DataFields.FieldByName("TOTAL_NET").Value = toplamtutar;
+                    alimfaturasi.DataFields.FieldByName("SOURCE_WH").Value = ambarkod;
+                    alimfaturasi.DataFields.FieldByName("AUXIL_CODE").Value = ozelkod;
+                    alimfaturasi.DataFields.FieldByName("GL_CODE").Value = M1;
+                    alimfaturasi.DataFields.FieldByName("CREATED_BY").Value = 1;
+                    alimfaturasi.DataFields.FieldByName("DOC_NUMBER").Value = belgeno;
+                    alimfaturasi.DataFields.FieldByName("DIVISION").Value = isyeri;
+                    alimfaturasi.DataFields.FieldByName("DEPARTMENT").Value = bolum;
+                    alimfaturasi.DataFields.FieldByName("NOTES1").Value = not1;
+                    alimfaturasi.DataFields.FieldByName("NOTES2").Value = not2;
+                    alimfaturasi.DataFields.FieldByName("NOTES3").Value = not3;
+                    alimfaturasi.DataFields.FieldByName("NOTES4").Value = not4;
             // Exactly one dispatch is attached. It reuses the invoice number, date, time, supplier
             // and warehouse.
-            Lines LofsetBaslik = SatisFaturasi.DataFields.FieldByName("DISPATCHES").Lines;
-            if (LofsetBaslik.AppendLine())
+            Lines irsaliyeler = alimfaturasi.DataFields.FieldByName("DISPATCHES").Lines;
+            if (irsaliyeler.AppendLine())
             {
                 // Index 0 is only valid because this is the first line appended to DISPATCHES. If
                 // AppendLine returns false, no dispatch fields are set.
-                LofsetBaslik[0].FieldByName("TYPE").Value = "1";
-                LofsetBaslik[0].FieldByName("NUMBER").Value = fatno;
-                LofsetBaslik[0].FieldByName("INVOICE_NUMBER").Value = fatno;
-                LofsetBaslik[0].FieldByName("DATE").Value = tarih;
-                LofsetBaslik[0].FieldByName("TIME").Value = Saat;
-                LofsetBaslik[0].FieldByName("DOC_NUMBER").Value = belgeno;
-                LofsetBaslik[0].FieldByName("INVOICE_NUMBER").Value = fatno;
-                LofsetBaslik[0].FieldByName("ARP_CODE").Value = carikod;
+                irsaliyeler[0].FieldByName("TYPE").Value = "1";
+                irsaliyeler[0].FieldByName("NUMBER").Value = fatno;
+                irsaliyeler[0].FieldByName("INVOICE_NUMBER").Value = fatno;
+                irsaliyeler[0].FieldByName("DATE").Value = tarih;
+                irsaliyeler[0].FieldByName("TIME").Value = Saat;
+                irsaliyeler[0].FieldByName("DOC_NUMBER").Value = belgeno;
+                irsaliyeler[0].FieldByName("INVOICE_NUMBER").Value = fatno;
+                irsaliyeler[0].FieldByName("ARP_CODE").Value = carikod;
                 // INVOICED = 1 marks the dispatch as already invoiced by this invoice.
-                LofsetBaslik[0].FieldByName("INVOICED").Value = 1;
-                LofsetBaslik[0].FieldByName("GL_CODE").Value = M1;
+                irsaliyeler[0].FieldByName("INVOICED").Value = 1;
+                irsaliyeler[0].FieldByName("GL_CODE").Value = M1;
 
-                LofsetBaslik[0].FieldByName("DIVISION").Value = isyeri;
-                LofsetBaslik[0].FieldByName("SOURCE_WH").Value = ambarkod;
+                irsaliyeler[0].FieldByName("DIVISION").Value = isyeri;
+                irsaliyeler[0].FieldByName("SOURCE_WH").Value = ambarkod;
                 // The warehouse number is also used as the cost group, here and in SOURCECOSTGRP
                 // on every item line.
-                LofsetBaslik[0].FieldByName("SOURCE_COST_GRP").Value = ambarkod;
+                irsaliyeler[0].FieldByName("SOURCE_COST_GRP").Value = ambarkod;
             }
             // icount holds the index of the next line in TRANSACTIONS. It has to go up once for
             // every line appended, both item lines and discount lines, or later writes land on the
             // wrong line.
-            Lines lines = SatisFaturasi.DataFields.FieldByName("TRANSACTIONS").Lines;
+            Lines lines = alimfaturasi.DataFields.FieldByName("TRANSACTIONS").Lines;
             int icount = 0;
             foreach (DataRow sat in satirlar.Rows)
             {
@@ -1023,12 +1023,12 @@ namespace SellaRix
 
 
             // The error list is taken before Post and read only when Post returns false.
-            ValidateErrors valError = SatisFaturasi.ValidateErrors;
+            ValidateErrors valError = alimfaturasi.ValidateErrors;
 
            
                 // A false result from Post is not retried; only exceptions lead to another
                 // attempt.
-                if (SatisFaturasi.Post())
+                if (alimfaturasi.Post())
                 {
                     // On success donen_bilgi_hata holds a confirmation text, not an error.
                     donen_bilgi_hata = fatno + " Nolu " + tarih.ToString() + " Tarihli  Fatura Eklendi";
@@ -1058,11 +1058,11 @@ namespace SellaRix
                     // After the notice, the loop starts over with a new data object and runs every
                     // query again.
                     MessageBox.Show("Yeniden Aktarmayı Deniyor...Lütfen Bekleyiniz.");
-                    SatisFaturasi = null; continue;
+                    alimfaturasi = null; continue;
                 }
                 // From the second exception on, the method gives up and shows the message, inner
                 // exception, stack trace and base exception together.
-                SatisFaturasi = null; ;
+                alimfaturasi = null; ;
                 MessageBox.Show(ex.Message + " " + ex.InnerException + " " + ex.StackTrace + " " + ex.GetBaseException(), "Hata Logo Object Dll Tiger 1 " );
                 return false;
             }

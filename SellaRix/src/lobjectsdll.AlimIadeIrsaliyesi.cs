@@ -33,7 +33,7 @@ namespace SellaRix
         {
             // Açıklama 49'ar karakterlik satırlara bölünür
 
-            Data faturaid = unity.NewDataObject(DataObjectType.doPurchDispatch);
+            Data irsaliye = unity.NewDataObject(DataObjectType.doPurchDispatch);
 
             try
             {
@@ -100,34 +100,34 @@ namespace SellaRix
                 }
 
                 //New() fonksiyonu yeniden initialize eder
-                faturaid.New();
+                irsaliye.New();
                 //Faturanın üst fiş bilgileri
-                faturaid.DataFields.FieldByName("NUMBER").Value = fatno; // Fatura No
-                faturaid.DataFields.FieldByName("DATE").Value = tarih; //Fatura Tarihi
-                faturaid.DataFields.FieldByName("TIME").Value = time; // Fatura Saati
-                faturaid.DataFields.FieldByName("ARP_CODE").Value = carikod; // Cari Kodu
+                irsaliye.DataFields.FieldByName("NUMBER").Value = fatno; // Fatura No
+                irsaliye.DataFields.FieldByName("DATE").Value = tarih; //Fatura Tarihi
+                irsaliye.DataFields.FieldByName("TIME").Value = time; // Fatura Saati
+                irsaliye.DataFields.FieldByName("ARP_CODE").Value = carikod; // Cari Kodu
                 // TYPE "6" marks the slip type for this kind of dispatch note.
-                faturaid.DataFields.FieldByName("TYPE").Value = "6"; // İrsaliye türü
-                faturaid.DataFields.FieldByName("TOTAL_NET").Value = toplamtutar; // Faturanın Toplam Net Tutari
-                faturaid.DataFields.FieldByName("SOURCE_WH").Value = ambarkod; // Çikiş Ambar Kodu, SOURCE_WH
-                faturaid.DataFields.FieldByName("AUXIL_CODE").Value = ozelkod; // Özel Kodu
+                irsaliye.DataFields.FieldByName("TYPE").Value = "6"; // İrsaliye türü
+                irsaliye.DataFields.FieldByName("TOTAL_NET").Value = toplamtutar; // Faturanın Toplam Net Tutari
+                irsaliye.DataFields.FieldByName("SOURCE_WH").Value = ambarkod; // Çikiş Ambar Kodu, SOURCE_WH
+                irsaliye.DataFields.FieldByName("AUXIL_CODE").Value = ozelkod; // Özel Kodu
 
-                faturaid.DataFields.FieldByName("GL_CODE").Value = hesapkodu;
+                irsaliye.DataFields.FieldByName("GL_CODE").Value = hesapkodu;
 
-                faturaid.DataFields.FieldByName("CREATED_BY").Value = 1; // kaydı oluşturan kullanıcı number;
+                irsaliye.DataFields.FieldByName("CREATED_BY").Value = 1; // kaydı oluşturan kullanıcı number;
 
-                faturaid.DataFields.FieldByName("DOC_NUMBER").Value = belgeno;//Belge No
-                faturaid.DataFields.FieldByName("DIVISION").Value = isyeri; // İşyeri
-                faturaid.DataFields.FieldByName("DEPARTMENT").Value = bolum; // Bölüm
-                faturaid.DataFields.FieldByName("NOTES1").Value = notes1; //Faturanın Açıklaması.
-                faturaid.DataFields.FieldByName("NOTES2").Value = notes2; // Altına 2.Satir
-                faturaid.DataFields.FieldByName("NOTES3").Value = notes3; // Altına 3.Satir
-                faturaid.DataFields.FieldByName("NOTES4").Value = notes4; // Altına 4.Satir
+                irsaliye.DataFields.FieldByName("DOC_NUMBER").Value = belgeno;//Belge No
+                irsaliye.DataFields.FieldByName("DIVISION").Value = isyeri; // İşyeri
+                irsaliye.DataFields.FieldByName("DEPARTMENT").Value = bolum; // Bölüm
+                irsaliye.DataFields.FieldByName("NOTES1").Value = notes1; //Faturanın Açıklaması.
+                irsaliye.DataFields.FieldByName("NOTES2").Value = notes2; // Altına 2.Satir
+                irsaliye.DataFields.FieldByName("NOTES3").Value = notes3; // Altına 3.Satir
+                irsaliye.DataFields.FieldByName("NOTES4").Value = notes4; // Altına 4.Satir
 
 
 
                 //Faturanın detay bilgileri
-                UnityObjects.Lines lines = faturaid.DataFields.FieldByName("TRANSACTIONS").Lines;
+                UnityObjects.Lines lines = irsaliye.DataFields.FieldByName("TRANSACTIONS").Lines;
 
                 // j is the position of the next transaction line. It has to advance exactly once
                 // for every appended line, item and discount alike, or the fields are written to
@@ -459,9 +459,9 @@ namespace SellaRix
 
                 // The validation error collection is taken from the data object. It is read after
                 // Post only when Post fails.
-                UnityObjects.ValidateErrors hatadon = faturaid.ValidateErrors;
+                UnityObjects.ValidateErrors hatadon = irsaliye.ValidateErrors;
 
-                if ((faturaid.Post()))
+                if ((irsaliye.Post()))
                 {
                     donen_bilgi_hata = fatno + " Nolu " + tarih.ToString() + " Tarihli   Alım İade İrsaliyesi Eklendi";
                     return true;
@@ -489,7 +489,7 @@ namespace SellaRix
             {
                 // Any exception aborts the whole note and is shown with its inner exception and
                 // stack trace. Nothing is posted in that case.
-                faturaid = null;
+                irsaliye = null;
                 MessageBox.Show(Ex.Message + " " + Ex.InnerException + " " + Ex.StackTrace + " " + Ex.GetBaseException(), "Hata Logo Object Dll Tiger 1 ");
                 return false;
             }

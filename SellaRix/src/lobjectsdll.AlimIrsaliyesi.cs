@@ -23,7 +23,7 @@ namespace SellaRix
             
             // Created before the try block so the catch block can still reach it and drop the
             // reference.
-            UnityObjects.Data kybfis_kayit = unity.NewDataObject(UnityObjects.DataObjectType.doPurchDispatch); //Uynitey Fatura Kaydı Oluştur.
+            UnityObjects.Data irsaliye = unity.NewDataObject(UnityObjects.DataObjectType.doPurchDispatch); //Uynitey Fatura Kaydı Oluştur.
 
             try
             {
@@ -55,30 +55,30 @@ namespace SellaRix
                 // 49..97 and not3 = 98..119 (22 characters), with not4 left empty. Text beyond 196
                 // characters is dropped.
                 str1 = Strings.UCase(BüyükAciklama);
-                int harsayfonk;
-                harsayfonk = Strings.Len(str1);
+                int uzunluk;
+                uzunluk = Strings.Len(str1);
                 // The split boundaries are 49, 98 and 147. A text of exactly 49 characters falls
                 // into the next branch and leaves not2 empty through Substring(49, 0).
-                if (harsayfonk < 49)
+                if (uzunluk < 49)
                 {
-                    not1 = str1.Substring(0, harsayfonk);
+                    not1 = str1.Substring(0, uzunluk);
                 }
                 else
                 {
                     //1.cü 
-                    if (harsayfonk < 98)
+                    if (uzunluk < 98)
                     {
                         not1 = str1.Substring(0, 49);
-                        not2 = str1.Substring(49, harsayfonk - 49);
+                        not2 = str1.Substring(49, uzunluk - 49);
                     }
                     else
                     {
                         //2.cü
-                        if (harsayfonk < 147)
+                        if (uzunluk < 147)
                         {
                             not1 = str1.Substring(0, 49);
                             not2 = str1.Substring(49, 49);
-                            not3 = str1.Substring(98, harsayfonk - 98);
+                            not3 = str1.Substring(98, uzunluk - 98);
                         }
                         else
                         {
@@ -86,7 +86,7 @@ namespace SellaRix
                             not1 = str1.Substring(0, 49);
                             not2 = str1.Substring(49, 49);
                             not3 = str1.Substring(98, 49);
-                            not4 = str1.Substring(147, harsayfonk - 147);
+                            not4 = str1.Substring(147, uzunluk - 147);
 
                             // Caps the fourth piece at 49 characters; everything after position
                             // 196 is discarded.
@@ -101,32 +101,32 @@ namespace SellaRix
 
                 //Uynitey Satır nesneleri Faturaya eklenir.
 
-                kybfis_kayit.New(); //Nesne Boşalt
-                kybfis_kayit.DataFields.FieldByName("NUMBER").Value = fatno; //Fatura No
-                kybfis_kayit.DataFields.FieldByName("DATE").Value = tarih; //Fatura Tarihi
-                kybfis_kayit.DataFields.FieldByName("TIME").Value = zaman;
-                kybfis_kayit.DataFields.FieldByName("ARP_CODE").Value = carikod; //Cari Hesap Kodu
+                irsaliye.New(); //Nesne Boşalt
+                irsaliye.DataFields.FieldByName("NUMBER").Value = fatno; //Fatura No
+                irsaliye.DataFields.FieldByName("DATE").Value = tarih; //Fatura Tarihi
+                irsaliye.DataFields.FieldByName("TIME").Value = zaman;
+                irsaliye.DataFields.FieldByName("ARP_CODE").Value = carikod; //Cari Hesap Kodu
                 // Slip type is passed as the string "1".
-                kybfis_kayit.DataFields.FieldByName("TYPE").Value = "1"; //Fiş Türü
-                kybfis_kayit.DataFields.FieldByName("TOTAL_NET").Value = toplamtutar;
-                kybfis_kayit.DataFields.FieldByName("SOURCE_WH").Value = ambarkod; //Ambar
-                kybfis_kayit.DataFields.FieldByName("AUXIL_CODE").Value = ozelkod;
-                kybfis_kayit.DataFields.FieldByName("GL_CODE").Value = hesapkod;
+                irsaliye.DataFields.FieldByName("TYPE").Value = "1"; //Fiş Türü
+                irsaliye.DataFields.FieldByName("TOTAL_NET").Value = toplamtutar;
+                irsaliye.DataFields.FieldByName("SOURCE_WH").Value = ambarkod; //Ambar
+                irsaliye.DataFields.FieldByName("AUXIL_CODE").Value = ozelkod;
+                irsaliye.DataFields.FieldByName("GL_CODE").Value = hesapkod;
                 
-                kybfis_kayit.DataFields.FieldByName("CREATED_BY").Value = 1;
-                kybfis_kayit.DataFields.FieldByName("DOC_NUMBER").Value = belgeno;
-                kybfis_kayit.DataFields.FieldByName("DIVISION").Value = isyeri;
-                kybfis_kayit.DataFields.FieldByName("DEPARTMENT").Value = bolum;
+                irsaliye.DataFields.FieldByName("CREATED_BY").Value = 1;
+                irsaliye.DataFields.FieldByName("DOC_NUMBER").Value = belgeno;
+                irsaliye.DataFields.FieldByName("DIVISION").Value = isyeri;
+                irsaliye.DataFields.FieldByName("DEPARTMENT").Value = bolum;
 
-                kybfis_kayit.DataFields.FieldByName("NOTES1").Value = (string)not1;
-                kybfis_kayit.DataFields.FieldByName("NOTES2").Value = (string)not2;
-                kybfis_kayit.DataFields.FieldByName("NOTES3").Value = (string)not3;
-                kybfis_kayit.DataFields.FieldByName("NOTES4").Value = (string)not4;
+                irsaliye.DataFields.FieldByName("NOTES1").Value = (string)not1;
+                irsaliye.DataFields.FieldByName("NOTES2").Value = (string)not2;
+                irsaliye.DataFields.FieldByName("NOTES3").Value = (string)not3;
+                irsaliye.DataFields.FieldByName("NOTES4").Value = (string)not4;
 
-                // srck is the slip's line collection. satir_sayaci must always equal the index of
+                // irsaliyesatirlari is the slip's line collection. satir_sayaci must always equal the index of
                 // the line just appended, because every field write below addresses
-                // srck[satir_sayaci].
-                UnityObjects.Lines srck = kybfis_kayit.DataFields.FieldByName("TRANSACTIONS").Lines;
+                // irsaliyesatirlari[satir_sayaci].
+                UnityObjects.Lines irsaliyesatirlari = irsaliye.DataFields.FieldByName("TRANSACTIONS").Lines;
 
                 int satir_sayaci = 0;
 
@@ -364,21 +364,21 @@ namespace SellaRix
                                 if (miktr > uygunmiktar)
                                 {
                                     {
-                                        if (srck.AppendLine())
+                                        if (irsaliyesatirlari.AppendLine())
                                         {
 
-                                            srck[satir_sayaci].FieldByName("TYPE").Value = 0;
-                                            srck[satir_sayaci].FieldByName("MASTER_CODE").Value = malkod;
+                                            irsaliyesatirlari[satir_sayaci].FieldByName("TYPE").Value = 0;
+                                            irsaliyesatirlari[satir_sayaci].FieldByName("MASTER_CODE").Value = malkod;
                                             // Links the slip line to the purchase order line it
                                             // ships, using the order line's LOGICALREF.
-                                            srck[satir_sayaci].FieldByName("ORDER_REFERENCE").Value = sipno;
-                                            srck[satir_sayaci].FieldByName("QUANTITY").Value = uygunmiktar;
-                                            srck[satir_sayaci].FieldByName("PRICE").Value = sipfiyat;
-                                            srck[satir_sayaci].FieldByName("TOTAL").Value = satir_toplam;
-                                            srck[satir_sayaci].FieldByName("UNIT_CODE").Value = Birim;
-                                            srck[satir_sayaci].FieldByName("PC_PRICE").Value = sipfiyat;
-                                            srck[satir_sayaci].FieldByName("TOTAL_NET").Value = satir_toplam;
-                                            srck[satir_sayaci].FieldByName("VAT_RATE").Value = satir_kdv;
+                                            irsaliyesatirlari[satir_sayaci].FieldByName("ORDER_REFERENCE").Value = sipno;
+                                            irsaliyesatirlari[satir_sayaci].FieldByName("QUANTITY").Value = uygunmiktar;
+                                            irsaliyesatirlari[satir_sayaci].FieldByName("PRICE").Value = sipfiyat;
+                                            irsaliyesatirlari[satir_sayaci].FieldByName("TOTAL").Value = satir_toplam;
+                                            irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CODE").Value = Birim;
+                                            irsaliyesatirlari[satir_sayaci].FieldByName("PC_PRICE").Value = sipfiyat;
+                                            irsaliyesatirlari[satir_sayaci].FieldByName("TOTAL_NET").Value = satir_toplam;
+                                            irsaliyesatirlari[satir_sayaci].FieldByName("VAT_RATE").Value = satir_kdv;
 
                                             // Unit conversion data is read again for each line
                                             // that is written. CONVFACT1*CONVFACT2 from unit line
@@ -411,23 +411,23 @@ namespace SellaRix
 
                                                 if (unitsetline > 1)
                                                 {
-                                                    srck[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
-                                                    srck[satir_sayaci].FieldByName("UNIT_CONV1").Value = malunitconvfact1;
+                                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
+                                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV1").Value = malunitconvfact1;
                                                 }
                                                 if (unitsetline > 2)
                                                 {
-                                                    srck[satir_sayaci].FieldByName("UNIT_CONV3").Value = 1;
-                                                    srck[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
-                                                    srck[satir_sayaci].FieldByName("UNIT_CONV1").Value = malunitconvfact1;
+                                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV3").Value = 1;
+                                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
+                                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV1").Value = malunitconvfact1;
                                                 }
                                                 if (unitsetline > 3)
                                                 {
-                                                    srck[satir_sayaci].FieldByName("UNIT_CONV4").Value = 1;
-                                                    srck[satir_sayaci].FieldByName("UNIT_CONV3").Value = 1;
-                                                    srck[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
-                                                    srck[satir_sayaci].FieldByName("UNIT_CONV1").Value = malunitconvfact1;
+                                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV4").Value = 1;
+                                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV3").Value = 1;
+                                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
+                                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV1").Value = malunitconvfact1;
                                                 }
-                                                srck[satir_sayaci].FieldByName("UNIT_CONV8").Value = (double)malunitconvWeight;
+                                                irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV8").Value = (double)malunitconvWeight;
                                             }
                                             else
                                             {
@@ -443,33 +443,33 @@ namespace SellaRix
                                                 }
                                                 if (unitsetline > 1)
                                                 {
-                                                    srck[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
-                                                    srck[satir_sayaci].FieldByName("UNIT_CONV1").Value = 1;
+                                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
+                                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV1").Value = 1;
                                                 }
                                                 if (unitsetline > 2)
                                                 {
-                                                    srck[satir_sayaci].FieldByName("UNIT_CONV3").Value = 1;
-                                                    srck[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
-                                                    srck[satir_sayaci].FieldByName("UNIT_CONV1").Value = 1;
+                                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV3").Value = 1;
+                                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
+                                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV1").Value = 1;
                                                 }
                                                 if (unitsetline > 3)
                                                 {
-                                                    srck[satir_sayaci].FieldByName("UNIT_CONV4").Value = 1;
-                                                    srck[satir_sayaci].FieldByName("UNIT_CONV3").Value = 1;
-                                                    srck[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
-                                                    srck[satir_sayaci].FieldByName("UNIT_CONV1").Value = 1;
+                                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV4").Value = 1;
+                                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV3").Value = 1;
+                                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
+                                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV1").Value = 1;
                                                 }
 
-                                                srck[satir_sayaci].FieldByName("UNIT_CONV8").Value = (double)malunitconvWeight;
+                                                irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV8").Value = (double)malunitconvWeight;
                                             }
-                                            srck[satir_sayaci].FieldByName("GL_CODE1").Value = satirGibkod;
-                                            srck[satir_sayaci].FieldByName("GL_CODE2").Value = satirkarsikod;
+                                            irsaliyesatirlari[satir_sayaci].FieldByName("GL_CODE1").Value = satirGibkod;
+                                            irsaliyesatirlari[satir_sayaci].FieldByName("GL_CODE2").Value = satirkarsikod;
                                             // Lines matched to an order take the order's payment
                                             // plan, not the plan from the input row.
-                                            srck[satir_sayaci].FieldByName("PAYMENT_CODE").Value = odplankod;
-                                            srck[satir_sayaci].FieldByName("DESCRIPTION").Value = "";
-                                            srck[satir_sayaci].FieldByName("SOURCEINDEX").Value = ambarkod;
-                                            srck[satir_sayaci].FieldByName("SOURCECOSTGRP").Value = ambarkod;
+                                            irsaliyesatirlari[satir_sayaci].FieldByName("PAYMENT_CODE").Value = odplankod;
+                                            irsaliyesatirlari[satir_sayaci].FieldByName("DESCRIPTION").Value = "";
+                                            irsaliyesatirlari[satir_sayaci].FieldByName("SOURCEINDEX").Value = ambarkod;
+                                            irsaliyesatirlari[satir_sayaci].FieldByName("SOURCECOSTGRP").Value = ambarkod;
                                             // The index advances past the item line before any
                                             // discount lines, so each discount follows the item
                                             // line it applies to.
@@ -509,42 +509,42 @@ namespace SellaRix
                                             // each one whether or not AppendLine succeeded.
                                             if (iskt1 != 0)
                                             {
-                                                if (srck.AppendLine())
+                                                if (irsaliyesatirlari.AppendLine())
                                                 {
-                                                    srck[satir_sayaci].FieldByName("TYPE").Value = 2;
-                                                    srck[satir_sayaci].FieldByName("DISCOUNT_RATE").Value = iskt1;
-                                                    srck[satir_sayaci].FieldByName("TOTAL").Value = its11;
+                                                    irsaliyesatirlari[satir_sayaci].FieldByName("TYPE").Value = 2;
+                                                    irsaliyesatirlari[satir_sayaci].FieldByName("DISCOUNT_RATE").Value = iskt1;
+                                                    irsaliyesatirlari[satir_sayaci].FieldByName("TOTAL").Value = its11;
 
                                                 }
                                                 satir_sayaci = satir_sayaci + 1;
                                             }
                                             if (iskt2 != 0)
                                             {
-                                                if (srck.AppendLine())
+                                                if (irsaliyesatirlari.AppendLine())
                                                 {
-                                                    srck[satir_sayaci].FieldByName("TYPE").Value = 2;
-                                                    srck[satir_sayaci].FieldByName("DISCOUNT_RATE").Value = iskt2;
-                                                    srck[satir_sayaci].FieldByName("TOTAL").Value = its22;
+                                                    irsaliyesatirlari[satir_sayaci].FieldByName("TYPE").Value = 2;
+                                                    irsaliyesatirlari[satir_sayaci].FieldByName("DISCOUNT_RATE").Value = iskt2;
+                                                    irsaliyesatirlari[satir_sayaci].FieldByName("TOTAL").Value = its22;
                                                 }
                                                 satir_sayaci = satir_sayaci + 1;
                                             }
                                             if (iskt3 != 0)
                                             {
-                                                if (srck.AppendLine())
+                                                if (irsaliyesatirlari.AppendLine())
                                                 {
-                                                    srck[satir_sayaci].FieldByName("TYPE").Value = 2;
-                                                    srck[satir_sayaci].FieldByName("DISCOUNT_RATE").Value = iskt3;
-                                                    srck[satir_sayaci].FieldByName("TOTAL").Value = its33;
+                                                    irsaliyesatirlari[satir_sayaci].FieldByName("TYPE").Value = 2;
+                                                    irsaliyesatirlari[satir_sayaci].FieldByName("DISCOUNT_RATE").Value = iskt3;
+                                                    irsaliyesatirlari[satir_sayaci].FieldByName("TOTAL").Value = its33;
                                                 }
                                                 satir_sayaci = satir_sayaci + 1;
                                             }
                                             if (iskt4 != 0)
                                             {
-                                                if (srck.AppendLine())
+                                                if (irsaliyesatirlari.AppendLine())
                                                 {
-                                                    srck[satir_sayaci].FieldByName("TYPE").Value = 2;
-                                                    srck[satir_sayaci].FieldByName("DISCOUNT_RATE").Value = iskt4;
-                                                    srck[satir_sayaci].FieldByName("TOTAL").Value = its44;
+                                                    irsaliyesatirlari[satir_sayaci].FieldByName("TYPE").Value = 2;
+                                                    irsaliyesatirlari[satir_sayaci].FieldByName("DISCOUNT_RATE").Value = iskt4;
+                                                    irsaliyesatirlari[satir_sayaci].FieldByName("TOTAL").Value = its44;
                                                 }
                                                 satir_sayaci = satir_sayaci + 1;
                                             }
@@ -565,19 +565,19 @@ namespace SellaRix
                                         satir_toplam = miktr * sipfiyat;
 
                                         {
-                                            if (srck.AppendLine())
+                                            if (irsaliyesatirlari.AppendLine())
                                             {
 
-                                                srck[satir_sayaci].FieldByName("TYPE").Value = 0;
-                                                srck[satir_sayaci].FieldByName("MASTER_CODE").Value = malkod;
-                                                srck[satir_sayaci].FieldByName("ORDER_REFERENCE").Value = sipno;
-                                                srck[satir_sayaci].FieldByName("QUANTITY").Value = miktr;
-                                                srck[satir_sayaci].FieldByName("PRICE").Value = sipfiyat;
-                                                srck[satir_sayaci].FieldByName("TOTAL").Value = satir_toplam;
-                                                srck[satir_sayaci].FieldByName("UNIT_CODE").Value = Birim;
-                                                srck[satir_sayaci].FieldByName("PC_PRICE").Value = sipfiyat;
-                                                srck[satir_sayaci].FieldByName("TOTAL_NET").Value = satir_toplam;
-                                                srck[satir_sayaci].FieldByName("VAT_RATE").Value = satir_kdv;
+                                                irsaliyesatirlari[satir_sayaci].FieldByName("TYPE").Value = 0;
+                                                irsaliyesatirlari[satir_sayaci].FieldByName("MASTER_CODE").Value = malkod;
+                                                irsaliyesatirlari[satir_sayaci].FieldByName("ORDER_REFERENCE").Value = sipno;
+                                                irsaliyesatirlari[satir_sayaci].FieldByName("QUANTITY").Value = miktr;
+                                                irsaliyesatirlari[satir_sayaci].FieldByName("PRICE").Value = sipfiyat;
+                                                irsaliyesatirlari[satir_sayaci].FieldByName("TOTAL").Value = satir_toplam;
+                                                irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CODE").Value = Birim;
+                                                irsaliyesatirlari[satir_sayaci].FieldByName("PC_PRICE").Value = sipfiyat;
+                                                irsaliyesatirlari[satir_sayaci].FieldByName("TOTAL_NET").Value = satir_toplam;
+                                                irsaliyesatirlari[satir_sayaci].FieldByName("VAT_RATE").Value = satir_kdv;
 
                                                 double malunitconvfact1 = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=2 AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + malkodSql + "') ORDER BY IT.ITEMREF", false));
                                                 int unitsetline = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu(" SELECT COUNT(CODE) FROM LG_" + mytype_logo.Sirketno + "_UNITSETL  WHERE  UNITSETREF IN (SELECT UNITSETREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + malkodSql + "' ) ", false));
@@ -597,23 +597,23 @@ namespace SellaRix
 
                                                     if (unitsetline > 1)
                                                     {
-                                                        srck[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
-                                                        srck[satir_sayaci].FieldByName("UNIT_CONV1").Value = malunitconvfact1;
+                                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
+                                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV1").Value = malunitconvfact1;
                                                     }
                                                     if (unitsetline > 2)
                                                     {
-                                                        srck[satir_sayaci].FieldByName("UNIT_CONV3").Value = 1;
-                                                        srck[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
-                                                        srck[satir_sayaci].FieldByName("UNIT_CONV1").Value = malunitconvfact1;
+                                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV3").Value = 1;
+                                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
+                                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV1").Value = malunitconvfact1;
                                                     }
                                                     if (unitsetline > 3)
                                                     {
-                                                        srck[satir_sayaci].FieldByName("UNIT_CONV4").Value = 1;
-                                                        srck[satir_sayaci].FieldByName("UNIT_CONV3").Value = 1;
-                                                        srck[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
-                                                        srck[satir_sayaci].FieldByName("UNIT_CONV1").Value = malunitconvfact1;
+                                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV4").Value = 1;
+                                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV3").Value = 1;
+                                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
+                                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV1").Value = malunitconvfact1;
                                                     }
-                                                    srck[satir_sayaci].FieldByName("UNIT_CONV8").Value = (double)malunitconvWeight;
+                                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV8").Value = (double)malunitconvWeight;
                                                 }
                                                 else
                                                 {
@@ -628,32 +628,32 @@ namespace SellaRix
                                                     }
                                                     if (unitsetline > 1)
                                                     {
-                                                        srck[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
-                                                        srck[satir_sayaci].FieldByName("UNIT_CONV1").Value = 1;
+                                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
+                                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV1").Value = 1;
                                                     }
                                                     if (unitsetline > 2)
                                                     {
-                                                        srck[satir_sayaci].FieldByName("UNIT_CONV3").Value = 1;
-                                                        srck[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
-                                                        srck[satir_sayaci].FieldByName("UNIT_CONV1").Value = 1;
+                                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV3").Value = 1;
+                                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
+                                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV1").Value = 1;
                                                     }
                                                     if (unitsetline > 3)
                                                     {
-                                                        srck[satir_sayaci].FieldByName("UNIT_CONV4").Value = 1;
-                                                        srck[satir_sayaci].FieldByName("UNIT_CONV3").Value = 1;
-                                                        srck[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
-                                                        srck[satir_sayaci].FieldByName("UNIT_CONV1").Value = 1;
+                                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV4").Value = 1;
+                                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV3").Value = 1;
+                                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
+                                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV1").Value = 1;
                                                     }
 
-                                                    srck[satir_sayaci].FieldByName("UNIT_CONV8").Value = (double)malunitconvWeight;
+                                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV8").Value = (double)malunitconvWeight;
                                                 }
 
-                                                srck[satir_sayaci].FieldByName("GL_CODE1").Value = satirGibkod;
-                                                srck[satir_sayaci].FieldByName("GL_CODE2").Value = satirkarsikod;
-                                                srck[satir_sayaci].FieldByName("PAYMENT_CODE").Value = odplankod;
-                                                srck[satir_sayaci].FieldByName("DESCRIPTION").Value = "";
-                                                srck[satir_sayaci].FieldByName("SOURCEINDEX").Value = ambarkod;
-                                                srck[satir_sayaci].FieldByName("SOURCECOSTGRP").Value = ambarkod;
+                                                irsaliyesatirlari[satir_sayaci].FieldByName("GL_CODE1").Value = satirGibkod;
+                                                irsaliyesatirlari[satir_sayaci].FieldByName("GL_CODE2").Value = satirkarsikod;
+                                                irsaliyesatirlari[satir_sayaci].FieldByName("PAYMENT_CODE").Value = odplankod;
+                                                irsaliyesatirlari[satir_sayaci].FieldByName("DESCRIPTION").Value = "";
+                                                irsaliyesatirlari[satir_sayaci].FieldByName("SOURCEINDEX").Value = ambarkod;
+                                                irsaliyesatirlari[satir_sayaci].FieldByName("SOURCECOSTGRP").Value = ambarkod;
                                                 satir_sayaci = satir_sayaci + 1;
                                                 // The request is now fully placed, so later order
                                                 // rows and the closing step below add nothing more.
@@ -691,41 +691,41 @@ namespace SellaRix
 
                                                 if (iskt1 != 0)
                                                 {
-                                                    if (srck.AppendLine())
+                                                    if (irsaliyesatirlari.AppendLine())
                                                     {
-                                                        srck[satir_sayaci].FieldByName("TYPE").Value = 2;
-                                                        srck[satir_sayaci].FieldByName("DISCOUNT_RATE").Value = iskt1;
-                                                        srck[satir_sayaci].FieldByName("TOTAL").Value = its11;
+                                                        irsaliyesatirlari[satir_sayaci].FieldByName("TYPE").Value = 2;
+                                                        irsaliyesatirlari[satir_sayaci].FieldByName("DISCOUNT_RATE").Value = iskt1;
+                                                        irsaliyesatirlari[satir_sayaci].FieldByName("TOTAL").Value = its11;
                                                     }
                                                     satir_sayaci = satir_sayaci + 1;
                                                 }
                                                 if (iskt2 != 0)
                                                 {
-                                                    if (srck.AppendLine())
+                                                    if (irsaliyesatirlari.AppendLine())
                                                     {
-                                                        srck[satir_sayaci].FieldByName("TYPE").Value = 2;
-                                                        srck[satir_sayaci].FieldByName("DISCOUNT_RATE").Value = iskt2;
-                                                        srck[satir_sayaci].FieldByName("TOTAL").Value = its22;
+                                                        irsaliyesatirlari[satir_sayaci].FieldByName("TYPE").Value = 2;
+                                                        irsaliyesatirlari[satir_sayaci].FieldByName("DISCOUNT_RATE").Value = iskt2;
+                                                        irsaliyesatirlari[satir_sayaci].FieldByName("TOTAL").Value = its22;
                                                     }
                                                     satir_sayaci = satir_sayaci + 1;
                                                 }
                                                 if (iskt3 != 0)
                                                 {
-                                                    if (srck.AppendLine())
+                                                    if (irsaliyesatirlari.AppendLine())
                                                     {
-                                                        srck[satir_sayaci].FieldByName("TYPE").Value = 2;
-                                                        srck[satir_sayaci].FieldByName("DISCOUNT_RATE").Value = iskt3;
-                                                        srck[satir_sayaci].FieldByName("TOTAL").Value = its33;
+                                                        irsaliyesatirlari[satir_sayaci].FieldByName("TYPE").Value = 2;
+                                                        irsaliyesatirlari[satir_sayaci].FieldByName("DISCOUNT_RATE").Value = iskt3;
+                                                        irsaliyesatirlari[satir_sayaci].FieldByName("TOTAL").Value = its33;
                                                     }
                                                     satir_sayaci = satir_sayaci + 1;
                                                 }
                                                 if (iskt4 != 0)
                                                 {
-                                                    if (srck.AppendLine())
+                                                    if (irsaliyesatirlari.AppendLine())
                                                     {
-                                                        srck[satir_sayaci].FieldByName("TYPE").Value = 2;
-                                                        srck[satir_sayaci].FieldByName("DISCOUNT_RATE").Value = iskt4;
-                                                        srck[satir_sayaci].FieldByName("TOTAL").Value = its44;
+                                                        irsaliyesatirlari[satir_sayaci].FieldByName("TYPE").Value = 2;
+                                                        irsaliyesatirlari[satir_sayaci].FieldByName("DISCOUNT_RATE").Value = iskt4;
+                                                        irsaliyesatirlari[satir_sayaci].FieldByName("TOTAL").Value = its44;
                                                     }
                                                     satir_sayaci = satir_sayaci + 1;
                                                 }
@@ -741,18 +741,18 @@ namespace SellaRix
                         if (miktr > 0)
                         {       //Toplam Fiyat Hesabı
                             satir_toplam = miktr * fiyat;
-                            if (srck.AppendLine())
+                            if (irsaliyesatirlari.AppendLine())
                             {
 
-                                srck[satir_sayaci].FieldByName("TYPE").Value = 0;
-                                srck[satir_sayaci].FieldByName("MASTER_CODE").Value = malkod;
-                                srck[satir_sayaci].FieldByName("QUANTITY").Value = miktr;
-                                srck[satir_sayaci].FieldByName("PRICE").Value = fiyat;
-                                srck[satir_sayaci].FieldByName("TOTAL").Value = satir_toplam;
-                                srck[satir_sayaci].FieldByName("UNIT_CODE").Value = Birim;
-                                srck[satir_sayaci].FieldByName("PC_PRICE").Value = fiyat;
-                                srck[satir_sayaci].FieldByName("TOTAL_NET").Value = satir_toplam;
-                                srck[satir_sayaci].FieldByName("VAT_RATE").Value = satir_kdv;
+                                irsaliyesatirlari[satir_sayaci].FieldByName("TYPE").Value = 0;
+                                irsaliyesatirlari[satir_sayaci].FieldByName("MASTER_CODE").Value = malkod;
+                                irsaliyesatirlari[satir_sayaci].FieldByName("QUANTITY").Value = miktr;
+                                irsaliyesatirlari[satir_sayaci].FieldByName("PRICE").Value = fiyat;
+                                irsaliyesatirlari[satir_sayaci].FieldByName("TOTAL").Value = satir_toplam;
+                                irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CODE").Value = Birim;
+                                irsaliyesatirlari[satir_sayaci].FieldByName("PC_PRICE").Value = fiyat;
+                                irsaliyesatirlari[satir_sayaci].FieldByName("TOTAL_NET").Value = satir_toplam;
+                                irsaliyesatirlari[satir_sayaci].FieldByName("VAT_RATE").Value = satir_kdv;
 
                                 double malunitconvfact1 = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=2 AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + malkodSql + "') ORDER BY IT.ITEMREF", false));
                                 int unitsetline = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu(" SELECT COUNT(CODE) FROM LG_" + mytype_logo.Sirketno + "_UNITSETL  WHERE  UNITSETREF IN (SELECT UNITSETREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + malkodSql + "' ) ", false));
@@ -772,23 +772,23 @@ namespace SellaRix
 
                                     if (unitsetline > 1)
                                     {
-                                        srck[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
-                                        srck[satir_sayaci].FieldByName("UNIT_CONV1").Value = malunitconvfact1;
+                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
+                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV1").Value = malunitconvfact1;
                                     }
                                     if (unitsetline > 2)
                                     {
-                                        srck[satir_sayaci].FieldByName("UNIT_CONV3").Value = 1;
-                                        srck[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
-                                        srck[satir_sayaci].FieldByName("UNIT_CONV1").Value = malunitconvfact1;
+                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV3").Value = 1;
+                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
+                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV1").Value = malunitconvfact1;
                                     }
                                     if (unitsetline > 3)
                                     {
-                                        srck[satir_sayaci].FieldByName("UNIT_CONV4").Value = 1;
-                                        srck[satir_sayaci].FieldByName("UNIT_CONV3").Value = 1;
-                                        srck[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
-                                        srck[satir_sayaci].FieldByName("UNIT_CONV1").Value = malunitconvfact1;
+                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV4").Value = 1;
+                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV3").Value = 1;
+                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
+                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV1").Value = malunitconvfact1;
                                     }
-                                    srck[satir_sayaci].FieldByName("UNIT_CONV8").Value = (double)malunitconvWeight;
+                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV8").Value = (double)malunitconvWeight;
                                 }
                                 else
                                 {
@@ -803,31 +803,31 @@ namespace SellaRix
                                     }
                                     if (unitsetline > 1)
                                     {
-                                        srck[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
-                                        srck[satir_sayaci].FieldByName("UNIT_CONV1").Value = 1;
+                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
+                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV1").Value = 1;
                                     }
                                     if (unitsetline > 2)
                                     {
-                                        srck[satir_sayaci].FieldByName("UNIT_CONV3").Value = 1;
-                                        srck[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
-                                        srck[satir_sayaci].FieldByName("UNIT_CONV1").Value = 1;
+                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV3").Value = 1;
+                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
+                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV1").Value = 1;
                                     }
                                     if (unitsetline > 3)
                                     {
-                                        srck[satir_sayaci].FieldByName("UNIT_CONV4").Value = 1;
-                                        srck[satir_sayaci].FieldByName("UNIT_CONV3").Value = 1;
-                                        srck[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
-                                        srck[satir_sayaci].FieldByName("UNIT_CONV1").Value = 1;
+                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV4").Value = 1;
+                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV3").Value = 1;
+                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
+                                        irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV1").Value = 1;
                                     }
 
-                                    srck[satir_sayaci].FieldByName("UNIT_CONV8").Value = (double)malunitconvWeight;
+                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV8").Value = (double)malunitconvWeight;
                                 }
-                                srck[satir_sayaci].FieldByName("GL_CODE1").Value = satirGibkod;
-                                srck[satir_sayaci].FieldByName("GL_CODE2").Value = satirkarsikod;
-                                srck[satir_sayaci].FieldByName("PAYMENT_CODE").Value = satirOdPlan;
-                                srck[satir_sayaci].FieldByName("DESCRIPTION").Value = "";
-                                srck[satir_sayaci].FieldByName("SOURCEINDEX").Value = ambarkod;
-                                srck[satir_sayaci].FieldByName("SOURCECOSTGRP").Value = ambarkod;
+                                irsaliyesatirlari[satir_sayaci].FieldByName("GL_CODE1").Value = satirGibkod;
+                                irsaliyesatirlari[satir_sayaci].FieldByName("GL_CODE2").Value = satirkarsikod;
+                                irsaliyesatirlari[satir_sayaci].FieldByName("PAYMENT_CODE").Value = satirOdPlan;
+                                irsaliyesatirlari[satir_sayaci].FieldByName("DESCRIPTION").Value = "";
+                                irsaliyesatirlari[satir_sayaci].FieldByName("SOURCEINDEX").Value = ambarkod;
+                                irsaliyesatirlari[satir_sayaci].FieldByName("SOURCECOSTGRP").Value = ambarkod;
                                 satir_sayaci = satir_sayaci + 1;
                             }
                         }
@@ -836,18 +836,18 @@ namespace SellaRix
                     {
                         // Without order matching, each input row becomes exactly one item line at
                         // the resolved price, followed by the row's own discount lines.
-                        if (srck.AppendLine())
+                        if (irsaliyesatirlari.AppendLine())
                         {
 
-                            srck[satir_sayaci].FieldByName("TYPE").Value = 0;
-                            srck[satir_sayaci].FieldByName("MASTER_CODE").Value = malkod;
-                            srck[satir_sayaci].FieldByName("QUANTITY").Value = miktr;
-                            srck[satir_sayaci].FieldByName("PRICE").Value = fiyat;
-                            srck[satir_sayaci].FieldByName("TOTAL").Value = satir_toplam;
-                            srck[satir_sayaci].FieldByName("UNIT_CODE").Value = Birim;
-                            srck[satir_sayaci].FieldByName("PC_PRICE").Value = fiyat;
-                            srck[satir_sayaci].FieldByName("TOTAL_NET").Value = satir_toplam;
-                            srck[satir_sayaci].FieldByName("VAT_RATE").Value = satir_kdv;
+                            irsaliyesatirlari[satir_sayaci].FieldByName("TYPE").Value = 0;
+                            irsaliyesatirlari[satir_sayaci].FieldByName("MASTER_CODE").Value = malkod;
+                            irsaliyesatirlari[satir_sayaci].FieldByName("QUANTITY").Value = miktr;
+                            irsaliyesatirlari[satir_sayaci].FieldByName("PRICE").Value = fiyat;
+                            irsaliyesatirlari[satir_sayaci].FieldByName("TOTAL").Value = satir_toplam;
+                            irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CODE").Value = Birim;
+                            irsaliyesatirlari[satir_sayaci].FieldByName("PC_PRICE").Value = fiyat;
+                            irsaliyesatirlari[satir_sayaci].FieldByName("TOTAL_NET").Value = satir_toplam;
+                            irsaliyesatirlari[satir_sayaci].FieldByName("VAT_RATE").Value = satir_kdv;
                             double malunitconvfact1 = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=2 AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + malkodSql + "') ORDER BY IT.ITEMREF", false));
                             int unitsetline = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu(" SELECT COUNT(CODE) FROM LG_" + mytype_logo.Sirketno + "_UNITSETL  WHERE  UNITSETREF IN (SELECT UNITSETREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + malkodSql + "' ) ", false));
                             string unitKod2 = sqlsorgularım_logo.sqloku_sorgu("SELECT CODE FROM LG_" + mytype_logo.Sirketno + "_UNITSETL WHERE CODE LIKE 'AD%'  AND  UNITSETREF IN (SELECT UNITSETREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + malkodSql + "') ", false);
@@ -866,23 +866,23 @@ namespace SellaRix
 
                                 if (unitsetline > 1)
                                 {
-                                    srck[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
-                                    srck[satir_sayaci].FieldByName("UNIT_CONV1").Value = malunitconvfact1;
+                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
+                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV1").Value = malunitconvfact1;
                                 }
                                 if (unitsetline > 2)
                                 {
-                                    srck[satir_sayaci].FieldByName("UNIT_CONV3").Value = 1;
-                                    srck[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
-                                    srck[satir_sayaci].FieldByName("UNIT_CONV1").Value = malunitconvfact1;
+                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV3").Value = 1;
+                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
+                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV1").Value = malunitconvfact1;
                                 }
                                 if (unitsetline > 3)
                                 {
-                                    srck[satir_sayaci].FieldByName("UNIT_CONV4").Value = 1;
-                                    srck[satir_sayaci].FieldByName("UNIT_CONV3").Value = 1;
-                                    srck[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
-                                    srck[satir_sayaci].FieldByName("UNIT_CONV1").Value = malunitconvfact1;
+                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV4").Value = 1;
+                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV3").Value = 1;
+                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
+                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV1").Value = malunitconvfact1;
                                 }
-                                srck[satir_sayaci].FieldByName("UNIT_CONV8").Value = (double)malunitconvWeight;
+                                irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV8").Value = (double)malunitconvWeight;
                             }
                             else
                             {
@@ -897,31 +897,31 @@ namespace SellaRix
                                 }
                                 if (unitsetline > 1)
                                 {
-                                    srck[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
-                                    srck[satir_sayaci].FieldByName("UNIT_CONV1").Value = 1;
+                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
+                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV1").Value = 1;
                                 }
                                 if (unitsetline > 2)
                                 {
-                                    srck[satir_sayaci].FieldByName("UNIT_CONV3").Value = 1;
-                                    srck[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
-                                    srck[satir_sayaci].FieldByName("UNIT_CONV1").Value = 1;
+                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV3").Value = 1;
+                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
+                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV1").Value = 1;
                                 }
                                 if (unitsetline > 3)
                                 {
-                                    srck[satir_sayaci].FieldByName("UNIT_CONV4").Value = 1;
-                                    srck[satir_sayaci].FieldByName("UNIT_CONV3").Value = 1;
-                                    srck[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
-                                    srck[satir_sayaci].FieldByName("UNIT_CONV1").Value = 1;
+                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV4").Value = 1;
+                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV3").Value = 1;
+                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV2").Value = 1;
+                                    irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV1").Value = 1;
                                 }
 
-                                srck[satir_sayaci].FieldByName("UNIT_CONV8").Value = (double)malunitconvWeight;
+                                irsaliyesatirlari[satir_sayaci].FieldByName("UNIT_CONV8").Value = (double)malunitconvWeight;
                             }
-                            srck[satir_sayaci].FieldByName("GL_CODE1").Value = satirGibkod;
-                            srck[satir_sayaci].FieldByName("GL_CODE2").Value = satirkarsikod;
-                            srck[satir_sayaci].FieldByName("PAYMENT_CODE").Value = satirOdPlan;
-                            srck[satir_sayaci].FieldByName("DESCRIPTION").Value = "";
-                            srck[satir_sayaci].FieldByName("SOURCEINDEX").Value = ambarkod;
-                            srck[satir_sayaci].FieldByName("SOURCECOSTGRP").Value = ambarkod;
+                            irsaliyesatirlari[satir_sayaci].FieldByName("GL_CODE1").Value = satirGibkod;
+                            irsaliyesatirlari[satir_sayaci].FieldByName("GL_CODE2").Value = satirkarsikod;
+                            irsaliyesatirlari[satir_sayaci].FieldByName("PAYMENT_CODE").Value = satirOdPlan;
+                            irsaliyesatirlari[satir_sayaci].FieldByName("DESCRIPTION").Value = "";
+                            irsaliyesatirlari[satir_sayaci].FieldByName("SOURCEINDEX").Value = ambarkod;
+                            irsaliyesatirlari[satir_sayaci].FieldByName("SOURCECOSTGRP").Value = ambarkod;
                             satir_sayaci = satir_sayaci + 1;
                         }
 
@@ -961,52 +961,52 @@ namespace SellaRix
                         // A zero rate writes no line and does not advance the index.
                         if (t1 != 0)
                         {
-                            if (srck.AppendLine())
+                            if (irsaliyesatirlari.AppendLine())
                             {
-                                srck[satir_sayaci].FieldByName("TYPE").Value = 2;
-                                srck[satir_sayaci].FieldByName("DISCOUNT_RATE").Value = t1;
-                                srck[satir_sayaci].FieldByName("TOTAL").Value = its1;
+                                irsaliyesatirlari[satir_sayaci].FieldByName("TYPE").Value = 2;
+                                irsaliyesatirlari[satir_sayaci].FieldByName("DISCOUNT_RATE").Value = t1;
+                                irsaliyesatirlari[satir_sayaci].FieldByName("TOTAL").Value = its1;
 
                             }
                             satir_sayaci = satir_sayaci + 1;
                         }
                         if (t2 != 0)
                         {
-                            if (srck.AppendLine())
+                            if (irsaliyesatirlari.AppendLine())
                             {
-                                srck[satir_sayaci].FieldByName("TYPE").Value = 2;
-                                srck[satir_sayaci].FieldByName("DISCOUNT_RATE").Value = t2;
-                                srck[satir_sayaci].FieldByName("TOTAL").Value = its2;
+                                irsaliyesatirlari[satir_sayaci].FieldByName("TYPE").Value = 2;
+                                irsaliyesatirlari[satir_sayaci].FieldByName("DISCOUNT_RATE").Value = t2;
+                                irsaliyesatirlari[satir_sayaci].FieldByName("TOTAL").Value = its2;
                             }
                             satir_sayaci = satir_sayaci + 1;
                         }
                         if (t3 != 0)
                         {
-                            if (srck.AppendLine())
+                            if (irsaliyesatirlari.AppendLine())
                             {
-                                srck[satir_sayaci].FieldByName("TYPE").Value = 2;
-                                srck[satir_sayaci].FieldByName("DISCOUNT_RATE").Value = t3;
-                                srck[satir_sayaci].FieldByName("TOTAL").Value = its3;
+                                irsaliyesatirlari[satir_sayaci].FieldByName("TYPE").Value = 2;
+                                irsaliyesatirlari[satir_sayaci].FieldByName("DISCOUNT_RATE").Value = t3;
+                                irsaliyesatirlari[satir_sayaci].FieldByName("TOTAL").Value = its3;
                             }
                             satir_sayaci = satir_sayaci + 1;
                         }
                         if (t4 != 0)
                         {
-                            if (srck.AppendLine())
+                            if (irsaliyesatirlari.AppendLine())
                             {
-                                srck[satir_sayaci].FieldByName("TYPE").Value = 2;
-                                srck[satir_sayaci].FieldByName("DISCOUNT_RATE").Value = t4;
-                                srck[satir_sayaci].FieldByName("TOTAL").Value = its4;
+                                irsaliyesatirlari[satir_sayaci].FieldByName("TYPE").Value = 2;
+                                irsaliyesatirlari[satir_sayaci].FieldByName("DISCOUNT_RATE").Value = t4;
+                                irsaliyesatirlari[satir_sayaci].FieldByName("TOTAL").Value = its4;
                             }
                             satir_sayaci = satir_sayaci + 1;
                         }
                         if (t5 != 0)
                         {
-                            if (srck.AppendLine())
+                            if (irsaliyesatirlari.AppendLine())
                             {
-                                srck[satir_sayaci].FieldByName("TYPE").Value = 2;
-                                srck[satir_sayaci].FieldByName("DISCOUNT_RATE").Value = t5;
-                                srck[satir_sayaci].FieldByName("TOTAL").Value = its5;
+                                irsaliyesatirlari[satir_sayaci].FieldByName("TYPE").Value = 2;
+                                irsaliyesatirlari[satir_sayaci].FieldByName("DISCOUNT_RATE").Value = t5;
+                                irsaliyesatirlari[satir_sayaci].FieldByName("TOTAL").Value = its5;
                             }
                             satir_sayaci = satir_sayaci + 1;
                         }
@@ -1014,9 +1014,9 @@ namespace SellaRix
                 }
 
                 // The error collection is taken before Post and is read only when Post fails.
-                UnityObjects.ValidateErrors hatalar = kybfis_kayit.ValidateErrors;
+                UnityObjects.ValidateErrors hatalar = irsaliye.ValidateErrors;
 
-                if (kybfis_kayit.Post())
+                if (irsaliye.Post())
                 {
                     // On success, only this confirmation text is set. Any line warnings collected
                     // in donene_satir_hatasi remain for the caller.
@@ -1041,7 +1041,7 @@ namespace SellaRix
             {
                 // Any exception, including conversion failures in the row loop, abandons the whole
                 // slip. Nothing is posted, and the caller gets false with empty message fields.
-                kybfis_kayit = null;
+                irsaliye = null;
                 MessageBox.Show(r.Message + " " + r.InnerException + " " + r.StackTrace + " " + r.GetBaseException(), "Hata Logo Object Dll Tiger 1 ");
                 return false;
             }

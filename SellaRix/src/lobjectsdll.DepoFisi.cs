@@ -33,8 +33,8 @@ namespace SellaRix
                 donen_bilgi_hata = "";
                 donene_satir_hatasi = "";
 
-                Data odeme;
-                odeme = unity.NewDataObject(DataObjectType.doMaterialSlip);
+                Data malzemefisi;
+                malzemefisi = unity.NewDataObject(DataObjectType.doMaterialSlip);
                 object TempTime = 0;
                 unity.PackTime(tarih.Hour, tarih.Minute, tarih.Second, ref TempTime);
                 string aciklama2 = Strings.UCase(Aciklama);
@@ -79,30 +79,30 @@ namespace SellaRix
 
 
 
-                odeme.New();
+                malzemefisi.New();
 
-                odeme.DataFields.FieldByName("GROUP").Value = 3;    // Fiş Grubu Global Depo Fişi Olduğu İçin Değiştirmeyeceğiz.
-                odeme.DataFields.FieldByName("NUMBER").Value = "~";  //Fiş Numarası Otomatik Atanacağı için Geçiyoruz
-                odeme.DataFields.FieldByName("DATE").Value = tarih;  //Fiş Tarihi
-                odeme.DataFields.FieldByName("TIME").Value = TempTime; //fiş saati
-                odeme.DataFields.FieldByName("TYPE").Value = fisturu; // fiş tipi
-                odeme.DataFields.FieldByName("TOTAL_NET").Value = 0; //fiş toplam net tutarı
-                odeme.DataFields.FieldByName("SOURCE_WH").Value = ambarkod;
-                odeme.DataFields.FieldByName("AUXIL_CODE").Value = ozelkod; //Özel Kodu ile Doldurduk
-                odeme.DataFields.FieldByName("DOC_NUMBER").Value = belgeno;  //Giriş Çıkış Ambar Fişi Belge No
-                odeme.DataFields.FieldByName("SOURCE_DIVISION_NR").Value = isyeri; //İşyeri
-                odeme.DataFields.FieldByName("SOURCE_DEPARTMENT_NR").Value = bolum; //Bölüm
-                odeme.DataFields.FieldByName("FOOTNOTE1").Value = fotr1; //Açıklama
-                odeme.DataFields.FieldByName("FOOTNOTE2").Value = fotr2; //Açıklama               
-                odeme.DataFields.FieldByName("FOOTNOTE3").Value = fotr3; //Açıklama               
-                odeme.DataFields.FieldByName("FOOTNOTE4").Value = fotr4; //Açıklama
-                odeme.DataFields.FieldByName("ITEXT").Value = "Ekstra bilgi alanı";
+                malzemefisi.DataFields.FieldByName("GROUP").Value = 3;    // Fiş Grubu Global Depo Fişi Olduğu İçin Değiştirmeyeceğiz.
+                malzemefisi.DataFields.FieldByName("NUMBER").Value = "~";  //Fiş Numarası Otomatik Atanacağı için Geçiyoruz
+                malzemefisi.DataFields.FieldByName("DATE").Value = tarih;  //Fiş Tarihi
+                malzemefisi.DataFields.FieldByName("TIME").Value = TempTime; //fiş saati
+                malzemefisi.DataFields.FieldByName("TYPE").Value = fisturu; // fiş tipi
+                malzemefisi.DataFields.FieldByName("TOTAL_NET").Value = 0; //fiş toplam net tutarı
+                malzemefisi.DataFields.FieldByName("SOURCE_WH").Value = ambarkod;
+                malzemefisi.DataFields.FieldByName("AUXIL_CODE").Value = ozelkod; //Özel Kodu ile Doldurduk
+                malzemefisi.DataFields.FieldByName("DOC_NUMBER").Value = belgeno;  //Giriş Çıkış Ambar Fişi Belge No
+                malzemefisi.DataFields.FieldByName("SOURCE_DIVISION_NR").Value = isyeri; //İşyeri
+                malzemefisi.DataFields.FieldByName("SOURCE_DEPARTMENT_NR").Value = bolum; //Bölüm
+                malzemefisi.DataFields.FieldByName("FOOTNOTE1").Value = fotr1; //Açıklama
+                malzemefisi.DataFields.FieldByName("FOOTNOTE2").Value = fotr2; //Açıklama               
+                malzemefisi.DataFields.FieldByName("FOOTNOTE3").Value = fotr3; //Açıklama               
+                malzemefisi.DataFields.FieldByName("FOOTNOTE4").Value = fotr4; //Açıklama
+                malzemefisi.DataFields.FieldByName("ITEXT").Value = "Ekstra bilgi alanı";
 
-                Lines satirlar2 = odeme.DataFields.FieldByName("TRANSACTIONS").Lines;
+                Lines satirlar2 = malzemefisi.DataFields.FieldByName("TRANSACTIONS").Lines;
 
                 int i = 0;
                 // This is read before posting, so it is used only as a label in row messages.
-                string fisno_string = odeme.DataFields.FieldByName("NUMBER").ToString();
+                string fisno_string = malzemefisi.DataFields.FieldByName("NUMBER").ToString();
                 // Each input row is expected to hold the item code in column 0, the quantity in
                 // column 1 and the price in column 2.
                 foreach (DataRow satirlari in satirlar.Rows)
@@ -355,15 +355,15 @@ namespace SellaRix
                 ValidateErrors errors;
                 // The error collection is taken before Post and read afterwards when posting
                 // fails.
-                errors = odeme.ValidateErrors;
-                if (odeme.Post())
+                errors = malzemefisi.ValidateErrors;
+                if (malzemefisi.Post())
                 {
                     try
                     {
                         // The number is read back after Post because the header set it to "~" so
                         // it would be assigned automatically.
-                        donen_bilgi_hata = (odeme.DataFields.FieldByName("NUMBER").Value.ToString() + " Nolu " + tarih.ToString() + " Tarihli  Fiş Eklendi");
-                        return odeme.DataFields.FieldByName("NUMBER").Value.ToString();
+                        donen_bilgi_hata = (malzemefisi.DataFields.FieldByName("NUMBER").Value.ToString() + " Nolu " + tarih.ToString() + " Tarihli  Fiş Eklendi");
+                        return malzemefisi.DataFields.FieldByName("NUMBER").Value.ToString();
                     }
                     catch
                     {
@@ -383,8 +383,8 @@ namespace SellaRix
                     {
                       
                         {
-                            this.donen_bilgi_hata = this.donen_bilgi_hata + "Hata : " + odeme + " Nolu " + tarih.ToString() + " Tarihli Fis Eklenemedi." +
-                        "Hata Detayı =" + errors[error].Error + " " + odeme.ErrorDesc + " " + odeme.ErrorDescDetail;
+                            this.donen_bilgi_hata = this.donen_bilgi_hata + "Hata : " + malzemefisi + " Nolu " + tarih.ToString() + " Tarihli Fis Eklenemedi." +
+                        "Hata Detayı =" + errors[error].Error + " " + malzemefisi.ErrorDesc + " " + malzemefisi.ErrorDescDetail;
                         }
                         if (mesajgoster == true)
                         {

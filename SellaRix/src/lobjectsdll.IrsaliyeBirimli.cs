@@ -310,36 +310,36 @@ namespace SellaRix
                         double dsktut4 = 0;
                         double dsktut5 = 0;
                         double dsktut6 = 0;
-                        double iskhngiun = tutar;
+                        double iskontolututar = tutar;
                         if (iskr1 != 0)
                         {
                             dsktut1 = (tutar / 100) * iskr1;
                             dsktut6 = dsktut6 + dsktut1;
-                            iskhngiun = tutar - dsktut6;
+                            iskontolututar = tutar - dsktut6;
                         }
                         if (iskr2 != 0)
                         {
-                            dsktut2 = (iskhngiun / 100) * iskr2;
+                            dsktut2 = (iskontolututar / 100) * iskr2;
                             dsktut6 = dsktut6 + dsktut2;
-                            iskhngiun = tutar - dsktut6;
+                            iskontolututar = tutar - dsktut6;
                         }
                         if (iskr3 != 0)
                         {
-                            dsktut3 = (iskhngiun / 100) * iskr3;
+                            dsktut3 = (iskontolututar / 100) * iskr3;
                             dsktut6 = dsktut6 + dsktut3;
-                            iskhngiun = tutar - dsktut6;
+                            iskontolututar = tutar - dsktut6;
                         }
                         if (iskr4 != 0)
                         {
-                            dsktut4 = (iskhngiun / 100) * iskr4;
+                            dsktut4 = (iskontolututar / 100) * iskr4;
                             dsktut6 = dsktut6 + dsktut4;
-                            iskhngiun = tutar - dsktut6;
+                            iskontolututar = tutar - dsktut6;
                         }
                         if (iskr5 != 0)
                         {
-                            dsktut5 = (iskhngiun / 100) * iskr5;
+                            dsktut5 = (iskontolututar / 100) * iskr5;
                             dsktut6 = dsktut6 + dsktut5;
-                            iskhngiun = tutar - dsktut6;
+                            iskontolututar = tutar - dsktut6;
                         }
                         lines[line_no].FieldByName("PAYMENT_CODE").Value = odeme;
 

@@ -29,7 +29,7 @@ namespace SellaRix
                 donen_bilgi_hata = "";
                 donene_satir_hatasi = "";
               
-                Data sipdata = unity.NewDataObject(DataObjectType.doSalesInvoice);
+                Data fatura = unity.NewDataObject(DataObjectType.doSalesInvoice);
                 // PackTime writes the packed hour, minute and second of tarih into this object.
                 // The same value goes to the header and to the dispatch line.
                 object time = 0;
@@ -54,86 +54,86 @@ namespace SellaRix
                 string notestr = Strings.UCase(Aciklama);
                 int len;
                 len = Strings.Len(notestr);
-                string a;
-                string b;
-                string c;
-                string d;
-                a = ""; b = ""; c = ""; d = "";
+                string not1;
+                string not2;
+                string not3;
+                string not4;
+                not1 = ""; not2 = ""; not3 = ""; not4 = "";
                
-                // A length of exactly 49 takes the next branch, so a holds all 49 characters and b
+                // A length of exactly 49 takes the next branch, so not1 holds all 49 characters and not2
                 // stays empty.
                 if (len < 49)
                 {
-                    a = notestr.Substring(0, len);
+                    not1 = notestr.Substring(0, len);
                 }
                 else if (len < 98)
                 {
-                    a = notestr.Substring(0, 49);
-                    b = notestr.Substring(49, len - (49));
+                    not1 = notestr.Substring(0, 49);
+                    not2 = notestr.Substring(49, len - (49));
                 }
                 else if (len < 147)
                 {
-                    a = notestr.Substring(0, 49);
-                    b = notestr.Substring(49, 49);
-                    c = notestr.Substring(98, len - (98));
+                    not1 = notestr.Substring(0, 49);
+                    not2 = notestr.Substring(49, 49);
+                    not3 = notestr.Substring(98, len - (98));
                 }
                 else
                 {
-                    a = notestr.Substring(0, 49);
-                    b = notestr.Substring(49, 49);
-                    c = notestr.Substring(98, 49);
-                    d = notestr.Substring(147, len - (147));
+                    not1 = notestr.Substring(0, 49);
+                    not2 = notestr.Substring(49, 49);
+                    not3 = notestr.Substring(98, 49);
+                    not4 = notestr.Substring(147, len - (147));
                     // This caps the fourth piece so it never goes past 49 characters.
-                    if (d.Length > 49)
+                    if (not4.Length > 49)
                     {
-                        d = notestr.Substring(147, 49);
+                        not4 = notestr.Substring(147, 49);
                     }
                 }                
 
 
 
-                sipdata.New();
-                sipdata.DataFields.FieldByName("NUMBER").Value = fatno;
-                sipdata.DataFields.FieldByName("DATE").Value = tarih;
-                sipdata.DataFields.FieldByName("DOC_DATE").Value = tarih;
-                sipdata.DataFields.FieldByName("TIME").Value = time;
-                sipdata.DataFields.FieldByName("ARP_CODE").Value = carikod;
+                fatura.New();
+                fatura.DataFields.FieldByName("NUMBER").Value = fatno;
+                fatura.DataFields.FieldByName("DATE").Value = tarih;
+                fatura.DataFields.FieldByName("DOC_DATE").Value = tarih;
+                fatura.DataFields.FieldByName("TIME").Value = time;
+                fatura.DataFields.FieldByName("ARP_CODE").Value = carikod;
                 // Type 8 is used on both the invoice header and its dispatch line, so the two
                 // values must stay the same.
-                sipdata.DataFields.FieldByName("TYPE").Value = "8";
-                sipdata.DataFields.FieldByName("TOTAL_NET").Value = toplamtutar;
-                sipdata.DataFields.FieldByName("SOURCE_WH").Value = ambarkod;
-                sipdata.DataFields.FieldByName("AUXIL_CODE").Value = ozelkod;
-                sipdata.DataFields.FieldByName("AUTH_CODE").Value = yetkikodu;
-                sipdata.DataFields.FieldByName("GL_CODE").Value = muhasebekodu;
-                sipdata.DataFields.FieldByName("CREATED_BY").Value = 1;
-                sipdata.DataFields.FieldByName("DOC_NUMBER").Value = belgeno;
-                sipdata.DataFields.FieldByName("DIVISION").Value = isyeri;
-                sipdata.DataFields.FieldByName("DEPARTMENT").Value = bolum;
-                sipdata.DataFields.FieldByName("NOTES1").Value =a;
-                sipdata.DataFields.FieldByName("NOTES2").Value = b;
-                sipdata.DataFields.FieldByName("NOTES3").Value = c;
-                sipdata.DataFields.FieldByName("NOTES4").Value = d;
-                sipdata.DataFields.FieldByName("SALESMAN_CODE").Value = stkod;
-                sipdata.DataFields.FieldByName("TRADING_GRP").Value = cariticaribaglantıgrubu;  
+                fatura.DataFields.FieldByName("TYPE").Value = "8";
+                fatura.DataFields.FieldByName("TOTAL_NET").Value = toplamtutar;
+                fatura.DataFields.FieldByName("SOURCE_WH").Value = ambarkod;
+                fatura.DataFields.FieldByName("AUXIL_CODE").Value = ozelkod;
+                fatura.DataFields.FieldByName("AUTH_CODE").Value = yetkikodu;
+                fatura.DataFields.FieldByName("GL_CODE").Value = muhasebekodu;
+                fatura.DataFields.FieldByName("CREATED_BY").Value = 1;
+                fatura.DataFields.FieldByName("DOC_NUMBER").Value = belgeno;
+                fatura.DataFields.FieldByName("DIVISION").Value = isyeri;
+                fatura.DataFields.FieldByName("DEPARTMENT").Value = bolum;
+                fatura.DataFields.FieldByName("NOTES1").Value =not1;
+                fatura.DataFields.FieldByName("NOTES2").Value = not2;
+                fatura.DataFields.FieldByName("NOTES3").Value = not3;
+                fatura.DataFields.FieldByName("NOTES4").Value = not4;
+                fatura.DataFields.FieldByName("SALESMAN_CODE").Value = stkod;
+                fatura.DataFields.FieldByName("TRADING_GRP").Value = cariticaribaglantıgrubu;  
                 // The shipping address and payment plan are set only when they are given. The
                 // empty-string checks are what keep these fields unset.
                 if (sevkadreskodu != "")
                 {
-                    sipdata.DataFields.FieldByName("SHIPLOC_CODE").Value = sevkadreskodu;
+                    fatura.DataFields.FieldByName("SHIPLOC_CODE").Value = sevkadreskodu;
                 }
              
         
               
                 if (genelvade != "")
                 {
-                    sipdata.DataFields.FieldByName("PAYMENT_CODE").Value = genelvade;
+                    fatura.DataFields.FieldByName("PAYMENT_CODE").Value = genelvade;
                 }
             
                
              
                 Lines linesirsaliyeler;
-                linesirsaliyeler = sipdata.DataFields.FieldByName("DISPATCHES").Lines;
+                linesirsaliyeler = fatura.DataFields.FieldByName("DISPATCHES").Lines;
                 // Exactly one dispatch line is added, and it mirrors the header's number, date,
                 // time, customer and warehouse. INVOICED = 1 ties it to this invoice.
                 if (linesirsaliyeler.AppendLine())
@@ -158,7 +158,7 @@ namespace SellaRix
 
                  // From here on the variable refers to the invoice's transaction lines, not the
                  // dispatches.
-                 linesirsaliyeler = sipdata.DataFields.FieldByName("TRANSACTIONS").Lines;
+                 linesirsaliyeler = fatura.DataFields.FieldByName("TRANSACTIONS").Lines;
                
                 // j is the index of the next transaction line. It counts item lines and discount
                 // lines together, so each write through linesirsaliyeler[j] must go to the line
@@ -255,7 +255,7 @@ namespace SellaRix
                             // This is the product of the two conversion factors of the item's unit
                             // at the given line number. It is used as UNIT_CONV1 only for the
                             // "AD." case below.
-                            string satLINENR = sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=" + Convert.ToInt32(katsayi_LINENR).ToString() + " AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + ltxtSql + "') ORDER BY IT.ITEMREF", false);
+                            string birimcarpani = sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=" + Convert.ToInt32(katsayi_LINENR).ToString() + " AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + ltxtSql + "') ORDER BY IT.ITEMREF", false);
 
                             // This counts the units in the item's unit set. The conversion fields
                             // are written only when the set has more than one unit.
@@ -270,7 +270,7 @@ namespace SellaRix
                                     if (birimkontrolsayisi > 1)
                                     {
                                         linesirsaliyeler[j].FieldByName("UNIT_CONV2").Value = 1;
-                                        linesirsaliyeler[j].FieldByName("UNIT_CONV1").Value = Convert.ToDouble(satLINENR);
+                                        linesirsaliyeler[j].FieldByName("UNIT_CONV1").Value = Convert.ToDouble(birimcarpani);
                                         
                                     }
 
@@ -497,9 +497,9 @@ namespace SellaRix
 
                
                 // The error collection is taken before Post and then read in the failure branch.
-                var errors = sipdata.ValidateErrors;
+                var errors = fatura.ValidateErrors;
                
-                if (sipdata.Post())
+                if (fatura.Post())
                 {               
 
 
@@ -507,7 +507,7 @@ namespace SellaRix
                     // the stored number stays empty.
                     try 
 	                {	    
-		                 LastSavedNumber_Satis_Faturasi_Ekle_birimli =sipdata.DataFields.FieldByName("NUMBER").Value.ToString();    
+		                 LastSavedNumber_Satis_Faturasi_Ekle_birimli =fatura.DataFields.FieldByName("NUMBER").Value.ToString();    
                   
 	                }
 	                catch 

@@ -56,40 +56,40 @@ namespace SellaRix
                 string geciciengel_hesap = sqlsorgularım_logo.sqloku_sorgu(" SELECT CODE FROM LG_" + mytype_logo.Sirketno + "_EMUHACC WHERE LOGICALREF IN(SELECT ACCOUNTREF  FROM LG_" + mytype_logo.Sirketno + "_CRDACREF WHERE TRCODE=5 AND CARDREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_CLCARD WHERE CODE = '" + carikodSql + "') AND TYP=1)", false);
                 string tradinggrup = sqlsorgularım_logo.sqloku_sorgu("select TRADINGGRP FROM LG_" + mytype_logo.Sirketno + "_CLCARD WHERE CODE LIKE '" + carikodSql + "'", false);
 
-                string hredfg = Strings.UCase(Aciklama);
-                int acielen = Strings.Len(hredfg);
-                string notesss1 = "";
-                string noteeess2 = "";
-                string notesss3 = "";
-                string noterss4 = "";
+                string buyukaciklama = Strings.UCase(Aciklama);
+                int acielen = Strings.Len(buyukaciklama);
+                string not1 = "";
+                string not2 = "";
+                string not3 = "";
+                string not4 = "";
                 if (acielen < 49)
                 {
-                    notesss1 = hredfg.Substring(0, acielen);
+                    not1 = buyukaciklama.Substring(0, acielen);
                 }
                 else
                 {
                     if (acielen < 98)
                     {
-                        notesss1 = hredfg.Substring(0, 49);
-                        noteeess2 = hredfg.Substring(49, acielen - 49);
+                        not1 = buyukaciklama.Substring(0, 49);
+                        not2 = buyukaciklama.Substring(49, acielen - 49);
                     }
                     else
                     {
                         if (acielen < 147)
                         {
-                            notesss1 = hredfg.Substring(0, 49);
-                            noteeess2 = hredfg.Substring(49, 49);
-                            notesss3 = hredfg.Substring(98, acielen - 98);
+                            not1 = buyukaciklama.Substring(0, 49);
+                            not2 = buyukaciklama.Substring(49, 49);
+                            not3 = buyukaciklama.Substring(98, acielen - 98);
                         }
                         else
                         {
-                            notesss1 = hredfg.Substring(0, 49);
-                            noteeess2 = hredfg.Substring(49, 49);
-                            notesss3 = hredfg.Substring(98, 49);
-                            noterss4 = hredfg.Substring(147, acielen - 147);
-                            if (noterss4.Length > 49)
+                            not1 = buyukaciklama.Substring(0, 49);
+                            not2 = buyukaciklama.Substring(49, 49);
+                            not3 = buyukaciklama.Substring(98, 49);
+                            not4 = buyukaciklama.Substring(147, acielen - 147);
+                            if (not4.Length > 49)
                             {
-                                noterss4 = hredfg.Substring(147, 49);
+                                not4 = buyukaciklama.Substring(147, 49);
                             }
                         }
                     }
@@ -110,10 +110,10 @@ namespace SellaRix
                 nesne.DataFields.FieldByName("DOC_NUMBER").Value = belgeno;
                 nesne.DataFields.FieldByName("DIVISION").Value = this.isyeri;
                 nesne.DataFields.FieldByName("DEPARTMENT").Value = this.bolum;
-                nesne.DataFields.FieldByName("NOTES1").Value = notesss1;
-                nesne.DataFields.FieldByName("NOTES2").Value = noteeess2;
-                nesne.DataFields.FieldByName("NOTES3").Value = notesss3;
-                nesne.DataFields.FieldByName("NOTES4").Value = noterss4;
+                nesne.DataFields.FieldByName("NOTES1").Value = not1;
+                nesne.DataFields.FieldByName("NOTES2").Value = not2;
+                nesne.DataFields.FieldByName("NOTES3").Value = not3;
+                nesne.DataFields.FieldByName("NOTES4").Value = not4;
                 nesne.DataFields.FieldByName("SALESMAN_CODE").Value = stkod;
                 nesne.DataFields.FieldByName("TRADING_GRP").Value = tradinggrup;
                 if (genelvade != "")
@@ -128,29 +128,29 @@ namespace SellaRix
                 {
                     nesne.DataFields.FieldByName("SHIPLOC_CODE").Value = sevkadreskodu;
                 }
-                Lines lergyc;
-                lergyc = nesne.DataFields.FieldByName("DISPATCHES").Lines;
-                if (lergyc.AppendLine())
+                Lines irsaliyeler;
+                irsaliyeler = nesne.DataFields.FieldByName("DISPATCHES").Lines;
+                if (irsaliyeler.AppendLine())
                 {
-                    lergyc[0].FieldByName("TYPE").Value = "8";
-                    lergyc[0].FieldByName("NUMBER").Value = fatno;
-                    lergyc[0].FieldByName("INVOICE_NUMBER").Value = fatno;
-                    lergyc[0].FieldByName("AUTH_CODE").Value = yetkikodu;
-                    lergyc[0].FieldByName("AUXIL_CODE").Value = ozelkod;
-                    lergyc[0].FieldByName("DATE").Value = tarih;
-                    lergyc[0].FieldByName("TIME").Value = time;
-                    lergyc[0].FieldByName("DOC_NUMBER").Value = belgeno;
-                    lergyc[0].FieldByName("INVOICE_NUMBER").Value = fatno;
-                    lergyc[0].FieldByName("ARP_CODE").Value = carikod;
-                    lergyc[0].FieldByName("INVOICED").Value = 1;
-                    lergyc[0].FieldByName("GL_CODE").Value = geciciengel_hesap;
-                    lergyc[0].FieldByName("DIVISION").Value = this.isyeri;
-                    lergyc[0].FieldByName("SOURCE_WH").Value = ambarkod;
-                    lergyc[0].FieldByName("SOURCE_COST_GRP").Value = ambarkod;
-                    lergyc[0].FieldByName("SALESMANCODE").Value = stkod;
+                    irsaliyeler[0].FieldByName("TYPE").Value = "8";
+                    irsaliyeler[0].FieldByName("NUMBER").Value = fatno;
+                    irsaliyeler[0].FieldByName("INVOICE_NUMBER").Value = fatno;
+                    irsaliyeler[0].FieldByName("AUTH_CODE").Value = yetkikodu;
+                    irsaliyeler[0].FieldByName("AUXIL_CODE").Value = ozelkod;
+                    irsaliyeler[0].FieldByName("DATE").Value = tarih;
+                    irsaliyeler[0].FieldByName("TIME").Value = time;
+                    irsaliyeler[0].FieldByName("DOC_NUMBER").Value = belgeno;
+                    irsaliyeler[0].FieldByName("INVOICE_NUMBER").Value = fatno;
+                    irsaliyeler[0].FieldByName("ARP_CODE").Value = carikod;
+                    irsaliyeler[0].FieldByName("INVOICED").Value = 1;
+                    irsaliyeler[0].FieldByName("GL_CODE").Value = geciciengel_hesap;
+                    irsaliyeler[0].FieldByName("DIVISION").Value = this.isyeri;
+                    irsaliyeler[0].FieldByName("SOURCE_WH").Value = ambarkod;
+                    irsaliyeler[0].FieldByName("SOURCE_COST_GRP").Value = ambarkod;
+                    irsaliyeler[0].FieldByName("SALESMANCODE").Value = stkod;
                     if (MasrafKodu != "")
                     {
-                        lergyc[0].FieldByName("OHP_CODE").Value = MasrafKodu;
+                        irsaliyeler[0].FieldByName("OHP_CODE").Value = MasrafKodu;
                     }
                 }
 
@@ -196,37 +196,37 @@ namespace SellaRix
                         }
                         catch { }
 
-                        string sifcehkn2323 = row[9].ToString();///birim gelicek için eklendi
-                        double pak23 = 1;//birim gelicek için eklendi
-                        pak23 = System.Convert.ToDouble(row[1]);
-                        if (pak23 == 0)
+                        string birimkodu = row[9].ToString();///birim gelicek için eklendi
+                        double miktar = 1;//birim gelicek için eklendi
+                        miktar = System.Convert.ToDouble(row[1]);
+                        if (miktar == 0)
                         {
                             this.donene_satir_hatasi = fatno + "  Nolu Faturada Malzeme Miktarı Hatalı Ürün Var.Logodan Kontrol Ediniz!";
                             MessageBox.Show(fatno + "  Nolu Faturada Malzeme Miktarı Hatalı Ürün Var.Logodan Kontrol Ediniz!", "Miktar Hatası !", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            pak23 = 1;
+                            miktar = 1;
                         }
-                        double och6 = System.Convert.ToDouble(row[2]);
-                        double och23 = och6 * pak23;
+                        double birimfiyat = System.Convert.ToDouble(row[2]);
+                        double satirtutari = birimfiyat * miktar;
                         satir[index_gelen_satirlar].FieldByName("TYPE").Value = 0;//malzeme
                         satir[index_gelen_satirlar].FieldByName("MASTER_CODE").Value = ss;
                         if (SiparisFaturala == true)
                         {
                             satir[index_gelen_satirlar].FieldByName("ORDER_REFERENCE").Value = row[12].ToString();//irsaliyeonayla( eğer sipraiş faturalı ise sipariş referansı ekleniyor
                         }
-                        satir[index_gelen_satirlar].FieldByName("QUANTITY").Value = pak23;
-                        satir[index_gelen_satirlar].FieldByName("PRICE").Value = och6;
-                        satir[index_gelen_satirlar].FieldByName("TOTAL").Value = och23;
-                        satir[index_gelen_satirlar].FieldByName("UNIT_CODE").Value = sifcehkn2323;
-                        satir[index_gelen_satirlar].FieldByName("PC_PRICE").Value = och6;
-                        satir[index_gelen_satirlar].FieldByName("TOTAL_NET").Value = och23;
+                        satir[index_gelen_satirlar].FieldByName("QUANTITY").Value = miktar;
+                        satir[index_gelen_satirlar].FieldByName("PRICE").Value = birimfiyat;
+                        satir[index_gelen_satirlar].FieldByName("TOTAL").Value = satirtutari;
+                        satir[index_gelen_satirlar].FieldByName("UNIT_CODE").Value = birimkodu;
+                        satir[index_gelen_satirlar].FieldByName("PC_PRICE").Value = birimfiyat;
+                        satir[index_gelen_satirlar].FieldByName("TOTAL_NET").Value = satirtutari;
                         satir[index_gelen_satirlar].FieldByName("VAT_RATE").Value = VATRAT;
                         if (MasrafKodu != "")
                         {
                             satir[index_gelen_satirlar].FieldByName("OHP_CODE1").Value = MasrafKodu;
                             satir[index_gelen_satirlar].FieldByName("OHP_CODE2").Value = MasrafKodu;
                         }
-                        double laasdde2 = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=" + Convert.ToInt32(archivedUnitsetLines).ToString() + " AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + ssSql + "') ORDER BY IT.ITEMREF", false));
-                        int varo23 = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu(" SELECT COUNT(CODE) FROM LG_" + mytype_logo.Sirketno + "_UNITSETL  WHERE  UNITSETREF IN (SELECT UNITSETREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + ssSql + "' ) ", false));
+                        double birimcarpani = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=" + Convert.ToInt32(archivedUnitsetLines).ToString() + " AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + ssSql + "') ORDER BY IT.ITEMREF", false));
+                        int birimsayisi = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu(" SELECT COUNT(CODE) FROM LG_" + mytype_logo.Sirketno + "_UNITSETL  WHERE  UNITSETREF IN (SELECT UNITSETREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + ssSql + "' ) ", false));
 
                         if (UNIT_CONV == 1)
                         {
@@ -234,39 +234,39 @@ namespace SellaRix
                             //Ölçü Birimi 2 Tanedir.
                             if (System.Convert.ToString(sqlsorgularım_logo.sqloku_sorgu("SELECT CODE FROM LG_" + mytype_logo.Sirketno + "_UNITSETL WHERE CODE LIKE 'AD%'  AND  UNITSETREF IN (SELECT UNITSETREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + ssSql + "') ", false)) == "AD.")
                             {
-                                if (varo23 > 1)
+                                if (birimsayisi > 1)
                                 {
                                     satir[index_gelen_satirlar].FieldByName("UNIT_CONV2").Value = 1;
-                                    satir[index_gelen_satirlar].FieldByName("UNIT_CONV1").Value = laasdde2;
+                                    satir[index_gelen_satirlar].FieldByName("UNIT_CONV1").Value = birimcarpani;
                                 }
-                                if (varo23 > 2)
+                                if (birimsayisi > 2)
                                 {
                                     satir[index_gelen_satirlar].FieldByName("UNIT_CONV3").Value = 1;
                                     satir[index_gelen_satirlar].FieldByName("UNIT_CONV2").Value = 1;
-                                    satir[index_gelen_satirlar].FieldByName("UNIT_CONV1").Value = laasdde2;
+                                    satir[index_gelen_satirlar].FieldByName("UNIT_CONV1").Value = birimcarpani;
                                 }
-                                if (varo23 > 3)
+                                if (birimsayisi > 3)
                                 {
                                     satir[index_gelen_satirlar].FieldByName("UNIT_CONV4").Value = 1;
                                     satir[index_gelen_satirlar].FieldByName("UNIT_CONV3").Value = 1;
                                     satir[index_gelen_satirlar].FieldByName("UNIT_CONV2").Value = 1;
-                                    satir[index_gelen_satirlar].FieldByName("UNIT_CONV1").Value = laasdde2;
+                                    satir[index_gelen_satirlar].FieldByName("UNIT_CONV1").Value = birimcarpani;
                                 }
                             }
                             else
                             {
-                                if (varo23 > 1)
+                                if (birimsayisi > 1)
                                 {
                                     satir[index_gelen_satirlar].FieldByName("UNIT_CONV2").Value = 1;
                                     satir[index_gelen_satirlar].FieldByName("UNIT_CONV1").Value = 1;
                                 }
-                                if (varo23 > 2)
+                                if (birimsayisi > 2)
                                 {
                                     satir[index_gelen_satirlar].FieldByName("UNIT_CONV3").Value = 1;
                                     satir[index_gelen_satirlar].FieldByName("UNIT_CONV2").Value = 1;
                                     satir[index_gelen_satirlar].FieldByName("UNIT_CONV1").Value = 1;
                                 }
-                                if (varo23 > 3)
+                                if (birimsayisi > 3)
                                 {
                                     satir[index_gelen_satirlar].FieldByName("UNIT_CONV4").Value = 1;
                                     satir[index_gelen_satirlar].FieldByName("UNIT_CONV3").Value = 1;
@@ -280,20 +280,20 @@ namespace SellaRix
                         else
                         {
                             #region Unit Conf 2 ve Unit Conf 3 Boş Geldiği Zaman Burası Çalışacak.
-                            if (sifcehkn2323 == "KL.")
+                            if (birimkodu == "KL.")
                             {
-                                if (varo23 > 1)
+                                if (birimsayisi > 1)
                                 {
                                     satir[index_gelen_satirlar].FieldByName("UNIT_CONV2").Value = 1;
                                     satir[index_gelen_satirlar].FieldByName("UNIT_CONV1").Value = 1;
                                 }
-                                if (varo23 > 2)
+                                if (birimsayisi > 2)
                                 {
                                     satir[index_gelen_satirlar].FieldByName("UNIT_CONV3").Value = 1;
                                     satir[index_gelen_satirlar].FieldByName("UNIT_CONV2").Value = 1;
                                     satir[index_gelen_satirlar].FieldByName("UNIT_CONV1").Value = 1;
                                 }
-                                if (varo23 > 3)
+                                if (birimsayisi > 3)
                                 {
                                     satir[index_gelen_satirlar].FieldByName("UNIT_CONV4").Value = 1;
                                     satir[index_gelen_satirlar].FieldByName("UNIT_CONV3").Value = 1;
@@ -303,12 +303,12 @@ namespace SellaRix
                             }
                             else
                             {
-                                if (varo23 > 1)
+                                if (birimsayisi > 1)
                                 {
                                     satir[index_gelen_satirlar].FieldByName("UNIT_CONV2").Value = UNIT_CONV;
                                     satir[index_gelen_satirlar].FieldByName("UNIT_CONV1").Value = 1;
                                 }
-                                if (varo23 > 2)
+                                if (birimsayisi > 2)
                                 {
                                     if (archivedUnitsetLines == 2)
                                     {
@@ -327,7 +327,7 @@ namespace SellaRix
                                     }
                                     satir[index_gelen_satirlar].FieldByName("UNIT_CONV1").Value = 1;
                                 }
-                                if (varo23 > 3)
+                                if (birimsayisi > 3)
                                 {
                                     if (archivedUnitsetLines == 2)
                                     {
@@ -360,23 +360,23 @@ namespace SellaRix
                             #endregion
 
                         }
-                        double satiriskkatsıno1asd = System.Convert.ToDouble(row[4]);
-                        double satiriskkatsıno2asd = System.Convert.ToDouble(row[5]);
-                        double satiriskkatsıno3asd = System.Convert.ToDouble(row[6]);
-                        double satiriskkatsıno4asd = System.Convert.ToDouble(row[7]);
-                        double satiriskkatsıno5asd = System.Convert.ToDouble(row[8]);
+                        double iskorani1 = System.Convert.ToDouble(row[4]);
+                        double iskorani2 = System.Convert.ToDouble(row[5]);
+                        double iskorani3 = System.Convert.ToDouble(row[6]);
+                        double iskorani4 = System.Convert.ToDouble(row[7]);
+                        double iskorani5 = System.Convert.ToDouble(row[8]);
                         double isk11 = 0;
                         double isk22 = 0;
                         double isk33 = 0;
                         double isk44 = 0;
                         double isk55 = 0;
-                        double tutarartiissız = 0;
-                        double tutarartiisskliiistutaro = och23;
-                        if (satiriskkatsıno1asd != 0) { isk11 = och23 / 100 * satiriskkatsıno1asd; tutarartiissız = tutarartiissız + isk11; tutarartiisskliiistutaro = tutarartiisskliiistutaro - isk11; }
-                        if (satiriskkatsıno2asd != 0) { isk22 = tutarartiisskliiistutaro / 100 * satiriskkatsıno2asd; tutarartiissız = tutarartiissız + isk22; tutarartiisskliiistutaro = tutarartiisskliiistutaro - isk22; }
-                        if (satiriskkatsıno3asd != 0) { isk33 = tutarartiisskliiistutaro / 100 * satiriskkatsıno3asd; tutarartiissız = tutarartiissız + isk33; tutarartiisskliiistutaro = tutarartiisskliiistutaro - isk33; }
-                        if (satiriskkatsıno4asd != 0) { isk44 = tutarartiisskliiistutaro / 100 * satiriskkatsıno4asd; tutarartiissız = tutarartiissız + isk44; tutarartiisskliiistutaro = tutarartiisskliiistutaro - isk44; }
-                        if (satiriskkatsıno5asd != 0) { isk55 = tutarartiisskliiistutaro / 100 * satiriskkatsıno5asd; tutarartiissız = tutarartiissız + isk55; tutarartiisskliiistutaro = tutarartiisskliiistutaro - isk55; }
+                        double iskontotoplami = 0;
+                        double iskontolututar = satirtutari;
+                        if (iskorani1 != 0) { isk11 = satirtutari / 100 * iskorani1; iskontotoplami = iskontotoplami + isk11; iskontolututar = iskontolututar - isk11; }
+                        if (iskorani2 != 0) { isk22 = iskontolututar / 100 * iskorani2; iskontotoplami = iskontotoplami + isk22; iskontolututar = iskontolututar - isk22; }
+                        if (iskorani3 != 0) { isk33 = iskontolututar / 100 * iskorani3; iskontotoplami = iskontotoplami + isk33; iskontolututar = iskontolututar - isk33; }
+                        if (iskorani4 != 0) { isk44 = iskontolututar / 100 * iskorani4; iskontotoplami = iskontotoplami + isk44; iskontolututar = iskontolututar - isk44; }
+                        if (iskorani5 != 0) { isk55 = iskontolututar / 100 * iskorani5; iskontotoplami = iskontotoplami + isk55; iskontolututar = iskontolututar - isk55; }
                         satir[index_gelen_satirlar].FieldByName("GL_CODE1").Value = SATISKODU;//satır satış hesap kodu
                         satir[index_gelen_satirlar].FieldByName("GL_CODE2").Value = KDVKODU;//kdv hesabı kodu
                         satir[index_gelen_satirlar].FieldByName("PAYMENT_CODE").Value = satirodemeplankodu;//satır ödeme plan kodu
@@ -396,7 +396,7 @@ namespace SellaRix
                         {
                             string EKKDVTUTARKODU = sqlsorgularım_logo.sqloku_sorgu("SELECT TAXCODE  FROM LG_" + mytype_logo.Sirketno + "_ADDTAX  WHERE LOGICALREF =(select ADDTAXREF  from LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + ssSql + "') ", false);
                             satir[index_gelen_satirlar].FieldByName("ADD_TAX_AMOUNT").Value = eksiutar;
-                            satir[index_gelen_satirlar].FieldByName("ADD_TAX_CONV_FACT").Value = eksiutar / pak23;
+                            satir[index_gelen_satirlar].FieldByName("ADD_TAX_CONV_FACT").Value = eksiutar / miktar;
                             satir[index_gelen_satirlar].FieldByName("GL_CODE5").Value = ekkvhesabi;
                             satir[index_gelen_satirlar].FieldByName("ADD_TAX_CODE").Value = EKKDVTUTARKODU;
                         }
@@ -404,56 +404,56 @@ namespace SellaRix
                         satir[index_gelen_satirlar].FieldByName("BILLED").Value = 1;
                         index_gelen_satirlar++;
 
-                        if (satiriskkatsıno1asd != 0)
+                        if (iskorani1 != 0)
                         {
                             if (satir.AppendLine())
                             {
                                 satir[index_gelen_satirlar].FieldByName("TYPE").Value = 2;//iskonto
-                                satir[index_gelen_satirlar].FieldByName("DISCOUNT_RATE").Value = satiriskkatsıno1asd;
+                                satir[index_gelen_satirlar].FieldByName("DISCOUNT_RATE").Value = iskorani1;
                                 satir[index_gelen_satirlar].FieldByName("TOTAL").Value = isk11;
                                 satir[index_gelen_satirlar].FieldByName("SALEMANCODE").Value = stkod;
                             }
                             index_gelen_satirlar++;
                         }
-                        if (satiriskkatsıno2asd != 0)
+                        if (iskorani2 != 0)
                         {
                             if (satir.AppendLine())
                             {
                                 satir[index_gelen_satirlar].FieldByName("TYPE").Value = 2;//iskonto
-                                satir[index_gelen_satirlar].FieldByName("DISCOUNT_RATE").Value = satiriskkatsıno2asd;
+                                satir[index_gelen_satirlar].FieldByName("DISCOUNT_RATE").Value = iskorani2;
                                 satir[index_gelen_satirlar].FieldByName("TOTAL").Value = isk22;
                                 satir[index_gelen_satirlar].FieldByName("SALEMANCODE").Value = stkod;
                             }
                             index_gelen_satirlar++;
                         }
-                        if (satiriskkatsıno3asd != 0)
+                        if (iskorani3 != 0)
                         {
                             if (satir.AppendLine())
                             {
                                 satir[index_gelen_satirlar].FieldByName("TYPE").Value = 2;//iskonto
-                                satir[index_gelen_satirlar].FieldByName("DISCOUNT_RATE").Value = satiriskkatsıno3asd;
+                                satir[index_gelen_satirlar].FieldByName("DISCOUNT_RATE").Value = iskorani3;
                                 satir[index_gelen_satirlar].FieldByName("TOTAL").Value = isk33;
                                 satir[index_gelen_satirlar].FieldByName("SALEMANCODE").Value = stkod;
                             }
                             index_gelen_satirlar++;
                         }
-                        if (satiriskkatsıno4asd != 0)
+                        if (iskorani4 != 0)
                         {
                             if (satir.AppendLine())
                             {
                                 satir[index_gelen_satirlar].FieldByName("TYPE").Value = 2;//iskonto
-                                satir[index_gelen_satirlar].FieldByName("DISCOUNT_RATE").Value = satiriskkatsıno4asd;
+                                satir[index_gelen_satirlar].FieldByName("DISCOUNT_RATE").Value = iskorani4;
                                 satir[index_gelen_satirlar].FieldByName("TOTAL").Value = isk44;
                                 satir[index_gelen_satirlar].FieldByName("SALEMANCODE").Value = stkod;
                             }
                             index_gelen_satirlar++;
                         }
-                        if (satiriskkatsıno5asd != 0)
+                        if (iskorani5 != 0)
                         {
                             if (satir.AppendLine())
                             {
                                 satir[index_gelen_satirlar].FieldByName("TYPE").Value = 2;//iskonto
-                                satir[index_gelen_satirlar].FieldByName("DISCOUNT_RATE").Value = satiriskkatsıno5asd;
+                                satir[index_gelen_satirlar].FieldByName("DISCOUNT_RATE").Value = iskorani5;
                                 satir[index_gelen_satirlar].FieldByName("TOTAL").Value = isk55;
                                 satir[index_gelen_satirlar].FieldByName("SALEMANCODE").Value = stkod;
                             }
@@ -494,9 +494,9 @@ namespace SellaRix
                     return false;
                 }
             }
-            catch (NullReferenceException tryh)
+            catch (NullReferenceException ex)
             {
-                SellaRix.messageboxlarım_logo.EkranaHataDetaylalarınıVerNullReferenceException(tryh, "");
+                SellaRix.messageboxlarım_logo.EkranaHataDetaylalarınıVerNullReferenceException(ex, "");
                 return false;
             }
         }

@@ -20,7 +20,7 @@ namespace SellaRix
                 // earlier call. If an exception is caught below, donen_bilgi_hata stays empty.
                 donen_bilgi_hata = "";
                 donene_satir_hatasi = "";
-                Data daire = unity.NewDataObject(DataObjectType.doSalesInvoice);
+                Data fatura = unity.NewDataObject(DataObjectType.doSalesInvoice);
                 object h = 0;
                 // The packed time in h is written to both the invoice header and the dispatch
                 // line, so the two carry the same time.
@@ -66,30 +66,30 @@ namespace SellaRix
                     if (acl4.Length > 49)
                         acl4 = aciklama.Substring(147, 49);
                 }
-                daire.New();
-                daire.DataFields.FieldByName("NUMBER").Value = fatno;
-                daire.DataFields.FieldByName("DATE").Value = tarih;
-                daire.DataFields.FieldByName("TIME").Value = h;
-                daire.DataFields.FieldByName("ARP_CODE").Value = carikod;
+                fatura.New();
+                fatura.DataFields.FieldByName("NUMBER").Value = fatno;
+                fatura.DataFields.FieldByName("DATE").Value = tarih;
+                fatura.DataFields.FieldByName("TIME").Value = h;
+                fatura.DataFields.FieldByName("ARP_CODE").Value = carikod;
                 // TYPE 3 is used on both the header and the dispatch line, so the two must be
                 // changed together.
-                daire.DataFields.FieldByName("TYPE").Value = 3;
-                daire.DataFields.FieldByName("TOTAL_NET").Value = toplamtutar;
-                daire.DataFields.FieldByName("SALESMAN_CODE").Value = stkod;
-                daire.DataFields.FieldByName("SOURCE_WH").Value = ambarkod;
-                daire.DataFields.FieldByName("AUXIL_CODE").Value = ozelkod;
-                daire.DataFields.FieldByName("GL_CODE").Value = glcode;
-                daire.DataFields.FieldByName("CREATED_BY").Value = 1;
-                daire.DataFields.FieldByName("DOC_NUMBER").Value = belgeno;
-                daire.DataFields.FieldByName("DIVISION").Value = isyeri;
-                daire.DataFields.FieldByName("AUTH_CODE").Value = "";
-                daire.DataFields.FieldByName("DEPARTMENT").Value = bolum;
-                daire.DataFields.FieldByName("TRADING_GRP").Value = tradinggrp;
-                daire.DataFields.FieldByName("NOTES1").Value = acl1;
-                daire.DataFields.FieldByName("NOTES2").Value = acl2;
-                daire.DataFields.FieldByName("NOTES3").Value = acl3;
-                daire.DataFields.FieldByName("NOTES4").Value = acl4;
-                Lines irsaliyesatirlar = daire.DataFields.FieldByName("DISPATCHES").Lines;
+                fatura.DataFields.FieldByName("TYPE").Value = 3;
+                fatura.DataFields.FieldByName("TOTAL_NET").Value = toplamtutar;
+                fatura.DataFields.FieldByName("SALESMAN_CODE").Value = stkod;
+                fatura.DataFields.FieldByName("SOURCE_WH").Value = ambarkod;
+                fatura.DataFields.FieldByName("AUXIL_CODE").Value = ozelkod;
+                fatura.DataFields.FieldByName("GL_CODE").Value = glcode;
+                fatura.DataFields.FieldByName("CREATED_BY").Value = 1;
+                fatura.DataFields.FieldByName("DOC_NUMBER").Value = belgeno;
+                fatura.DataFields.FieldByName("DIVISION").Value = isyeri;
+                fatura.DataFields.FieldByName("AUTH_CODE").Value = "";
+                fatura.DataFields.FieldByName("DEPARTMENT").Value = bolum;
+                fatura.DataFields.FieldByName("TRADING_GRP").Value = tradinggrp;
+                fatura.DataFields.FieldByName("NOTES1").Value = acl1;
+                fatura.DataFields.FieldByName("NOTES2").Value = acl2;
+                fatura.DataFields.FieldByName("NOTES3").Value = acl3;
+                fatura.DataFields.FieldByName("NOTES4").Value = acl4;
+                Lines irsaliyesatirlar = fatura.DataFields.FieldByName("DISPATCHES").Lines;
 
                 // Only one dispatch is appended, so index 0 is always that line. It shares number,
                 // date, time and customer with the header.
@@ -116,7 +116,7 @@ namespace SellaRix
                 // satirno is the index of the next line in TRANSACTIONS. Item lines and their
                 // discount lines share this index, so it must advance once for every line
                 // appended.
-                Lines satirlar1 = daire.DataFields.FieldByName("TRANSACTIONS").Lines;
+                Lines satirlar1 = fatura.DataFields.FieldByName("TRANSACTIONS").Lines;
                 int satirno = 0;
                 foreach (DataRow dr in satirlar.Rows)
                 {
@@ -485,9 +485,9 @@ namespace SellaRix
 
                 // The error list is taken before Post but is only read when Post fails. Every
                 // error is shown, but only the last one stays in donen_bilgi_hata.
-                ValidateErrors dogruluk = daire.ValidateErrors;
+                ValidateErrors dogruluk = fatura.ValidateErrors;
 
-                if (daire.Post())
+                if (fatura.Post())
                 {
 
                     donen_bilgi_hata = fatno + " Nolu " + tarih + " Tarihli  Fatura Eklendi.";

@@ -45,40 +45,40 @@ namespace SellaRix
                 // A null description throws here, before any document field is set, and the outer
                 // catch returns false.
                 int sayimiktar = (aciklammahazır.Length);
-                string notestamamm = ("");
-                string notes1 = ("");
-                string notes2 = ("");
-                string notes3 = ("");
+                string not1 = ("");
+                string not2 = ("");
+                string not3 = ("");
+                string not4 = ("");
                 // Splits the upper-cased note into 49-character pieces for NOTES1 to NOTES4. Text
                 // beyond 196 characters is dropped. Example: 120 characters gives 49, 49 and 22.
                 // The boundaries are strict "<", so exactly 49 characters goes to the second
                 // branch with an empty second piece.
                 if (sayimiktar < 49) //49*1
                 {
-                    notestamamm = (aciklammahazır.Substring(0, sayimiktar));
+                    not1 = (aciklammahazır.Substring(0, sayimiktar));
                 }
                 else if (sayimiktar < 98) //49*2
                 {
-                    notestamamm = (aciklammahazır.Substring(0, 49));
-                    notes1 = (aciklammahazır.Substring(49, sayimiktar - 49));
+                    not1 = (aciklammahazır.Substring(0, 49));
+                    not2 = (aciklammahazır.Substring(49, sayimiktar - 49));
                 }
                 else if (sayimiktar < 147) //49*3
                 {
-                    notestamamm = (aciklammahazır.Substring(0, 49));
-                    notes1 = (aciklammahazır.Substring(49, 49));
-                    notes2 = (aciklammahazır.Substring(98, sayimiktar - 98));
+                    not1 = (aciklammahazır.Substring(0, 49));
+                    not2 = (aciklammahazır.Substring(49, 49));
+                    not3 = (aciklammahazır.Substring(98, sayimiktar - 98));
                 }
                 else
                 {
-                    notestamamm = (aciklammahazır.Substring(0, 49));
-                    notes1 = (aciklammahazır.Substring(49, 49));
-                    notes2 = (aciklammahazır.Substring(98, 49));
-                    notes3 = (aciklammahazır.Substring(147, sayimiktar - 147));
+                    not1 = (aciklammahazır.Substring(0, 49));
+                    not2 = (aciklammahazır.Substring(49, 49));
+                    not3 = (aciklammahazır.Substring(98, 49));
+                    not4 = (aciklammahazır.Substring(147, sayimiktar - 147));
                     // Caps the last piece at 49 characters. The Substring above has already taken
                     // the full remainder, so this only trims it.
-                    if (notes3.Length > 49)
+                    if (not4.Length > 49)
                     {
-                        notes3 = (aciklammahazır.Substring(147, 49));
+                        not4 = (aciklammahazır.Substring(147, 49));
                     }
                 }
                 oDataIrsaliye.New();
@@ -102,10 +102,10 @@ namespace SellaRix
                 oDataIrsaliye.DataFields.FieldByName("AUTH_CODE").Value = "";
                 oDataIrsaliye.DataFields.FieldByName("DEPARTMENT").Value = bolum;
                 oDataIrsaliye.DataFields.FieldByName("TRADING_GRP").Value = socarigrubu;
-                oDataIrsaliye.DataFields.FieldByName("NOTES1").Value = notestamamm;
-                oDataIrsaliye.DataFields.FieldByName("NOTES2").Value = notes1;
-                oDataIrsaliye.DataFields.FieldByName("NOTES3").Value = notes2;
-                oDataIrsaliye.DataFields.FieldByName("NOTES4").Value = notes3;
+                oDataIrsaliye.DataFields.FieldByName("NOTES1").Value = not1;
+                oDataIrsaliye.DataFields.FieldByName("NOTES2").Value = not2;
+                oDataIrsaliye.DataFields.FieldByName("NOTES3").Value = not3;
+                oDataIrsaliye.DataFields.FieldByName("NOTES4").Value = not4;
                 Lines oIrsaliyeSatirlar = oDataIrsaliye.DataFields.FieldByName("TRANSACTIONS").Lines;
                 // Index of the next line in TRANSACTIONS. A data row can add up to six lines (one
                 // item plus five discounts), so this counts lines, not rows.

@@ -56,44 +56,44 @@ namespace SellaRix
                 // NOTES4; anything past 196 characters is dropped. Example: a 120-character note
                 // gives 49, 49 and 22 characters in NOTES1, NOTES2 and NOTES3. An empty note
                 // leaves all four fields empty.
-                string y = Microsoft.VisualBasic.Strings.UCase(Aciklama);
-                int x = Microsoft.VisualBasic.Strings.Len(y);
+                string buyukaciklama = Microsoft.VisualBasic.Strings.UCase(Aciklama);
+                int uzunluk = Microsoft.VisualBasic.Strings.Len(buyukaciklama);
                 string notes1, notes2, notes3, notes4;
                 notes1 = "";
                 notes2 = "";
                 notes3 = "";
                 notes4 = "";
 
-                if (x < 49)
+                if (uzunluk < 49)
                 {
-                    notes1 = y.Substring(0, x);
+                    notes1 = buyukaciklama.Substring(0, uzunluk);
                 }
                 else
                 {
-                    if (x < 98)
+                    if (uzunluk < 98)
                     {
-                        notes1 = y.Substring(0, 49);
-                        notes2 = y.Substring(49, x - 49);
+                        notes1 = buyukaciklama.Substring(0, 49);
+                        notes2 = buyukaciklama.Substring(49, uzunluk - 49);
                     }
                     else
                     {
-                        if (x < 147)
+                        if (uzunluk < 147)
                         {
-                            notes1 = y.Substring(0, 49);
-                            notes2 = y.Substring(49, 49);
-                            notes3 = y.Substring(98, x - 98);
+                            notes1 = buyukaciklama.Substring(0, 49);
+                            notes2 = buyukaciklama.Substring(49, 49);
+                            notes3 = buyukaciklama.Substring(98, uzunluk - 98);
                         }
                         else
                         {
-                            notes1 = y.Substring(0, 49);
-                            notes2 = y.Substring(49, 49);
-                            notes3 = y.Substring(98, 49);
-                            notes4 = y.Substring(147, x - 147);
+                            notes1 = buyukaciklama.Substring(0, 49);
+                            notes2 = buyukaciklama.Substring(49, 49);
+                            notes3 = buyukaciklama.Substring(98, 49);
+                            notes4 = buyukaciklama.Substring(147, uzunluk - 147);
                             // Trims the last chunk to 49 characters so text beyond the fourth
                             // field never reaches NOTES4.
                             if (notes4.Length > 49)
                             {
-                                notes4 = y.Substring(147, 49);
+                                notes4 = buyukaciklama.Substring(147, 49);
                             }
                         }
                     }

@@ -68,39 +68,39 @@ namespace SellaRix
                 // The description is upper-cased and split into up to four 49-character note
                 // lines. Example: 100 characters give 49, 49 and 2. Anything past 196 characters
                 // is dropped.
-                string kelimedebir = Strings.UCase(Aciklama);
-                int length = Strings.Len(kelimedebir);
-                string satir1 = "";
-                string satir2 = "";
-                string satir3 = "";
-                string satir4 = "";
+                string buyukaciklama = Strings.UCase(Aciklama);
+                int length = Strings.Len(buyukaciklama);
+                string not1 = "";
+                string not2 = "";
+                string not3 = "";
+                string not4 = "";
                 // A length below 49 fits in the first line. An empty description gives empty notes
                 // in all four lines.
                 if (length < 49)
                 {
-                    satir1 = kelimedebir.Substring(0, length);
+                    not1 = buyukaciklama.Substring(0, length);
                 }
                 else if (length < 98)
                 {
-                    satir1 = kelimedebir.Substring(0, 49);
-                    satir2 = kelimedebir.Substring(49, length - 49);
+                    not1 = buyukaciklama.Substring(0, 49);
+                    not2 = buyukaciklama.Substring(49, length - 49);
                 }
 
                 else if (length < 147)
                 {
-                    satir1 = kelimedebir.Substring(0, 49);
-                    satir2 = kelimedebir.Substring(49, 49);
-                    satir3 = kelimedebir.Substring(98, length - 98);
+                    not1 = buyukaciklama.Substring(0, 49);
+                    not2 = buyukaciklama.Substring(49, 49);
+                    not3 = buyukaciklama.Substring(98, length - 98);
                 }
 
                 else
                 {
-                    satir1 = kelimedebir.Substring(0, 49);
-                    satir2 = kelimedebir.Substring(49, 49);
-                    satir3 = kelimedebir.Substring(98, 49);
-                    satir4 = kelimedebir.Substring(147, length - 147);
-                    if (satir4.Length > 49) {
-                        satir4 = kelimedebir.Substring(147, 49);
+                    not1 = buyukaciklama.Substring(0, 49);
+                    not2 = buyukaciklama.Substring(49, 49);
+                    not3 = buyukaciklama.Substring(98, 49);
+                    not4 = buyukaciklama.Substring(147, length - 147);
+                    if (not4.Length > 49) {
+                        not4 = buyukaciklama.Substring(147, 49);
                     }
                 }
                 sp.New();
@@ -113,10 +113,10 @@ namespace SellaRix
                 sp.DataFields.FieldByName("TOTAL_NET").Value = toplamtutar;
                 sp.DataFields.FieldByName("CREATED_BY").Value = 1;
                 sp.DataFields.FieldByName("TRADING_GRP").Value = cariTicaretGrubu;
-                sp.DataFields.FieldByName("NOTES1").Value = satir1;
-                sp.DataFields.FieldByName("NOTES2").Value = satir2;
-                sp.DataFields.FieldByName("NOTES3").Value = satir3;
-                sp.DataFields.FieldByName("NOTES4").Value = satir4;
+                sp.DataFields.FieldByName("NOTES1").Value = not1;
+                sp.DataFields.FieldByName("NOTES2").Value = not2;
+                sp.DataFields.FieldByName("NOTES3").Value = not3;
+                sp.DataFields.FieldByName("NOTES4").Value = not4;
                 sp.DataFields.FieldByName("SOURCE_WH").Value = ambarkod;
                 sp.DataFields.FieldByName("DOC_NUMBER").Value = belgeno;               
                 sp.DataFields.FieldByName("ORDER_STATUS").Value = durumu;               
