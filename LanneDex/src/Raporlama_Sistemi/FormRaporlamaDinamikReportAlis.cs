@@ -57,170 +57,170 @@ namespace LanneDex.Raporlama_Sistemi
 
 
 
-                PivotGridField fiscekcikarti = new PivotGridField("Tarih", PivotArea.FilterArea);
-                fiscekcikarti.Caption = "Tarih";
+                PivotGridField fieldTarih = new PivotGridField("Tarih", PivotArea.FilterArea);
+                fieldTarih.Caption = "Tarih";
                 
                 
-                fiscekcikarti.CellFormat.FormatString = "d";
-                fiscekcikarti.ValueFormat.FormatString = "dd-MM-yyyy";
-                PivotGridField aybekile = new PivotGridField("Ay", PivotArea.FilterArea);
-                aybekile.Caption = "Ay";
+                fieldTarih.CellFormat.FormatString = "d";
+                fieldTarih.ValueFormat.FormatString = "dd-MM-yyyy";
+                PivotGridField fieldAy = new PivotGridField("Ay", PivotArea.FilterArea);
+                fieldAy.Caption = "Ay";
 
-                PivotGridField evrak = new PivotGridField("Stokkod", PivotArea.FilterArea);
-                evrak.Caption = "Stok Kodu";
-                PivotGridField cleaner = new PivotGridField("Ürün", PivotArea.FilterArea);
-                cleaner.Caption = "Ürün";
-                PivotGridField clean = new PivotGridField("Kategori", PivotArea.RowArea);
-                clean.Caption = "Kategori (Malz ÖzelKod Açıklama)";
-                PivotGridField clean2 = new PivotGridField("AltKategori", PivotArea.FilterArea);
-                clean2.Caption = "Alt Kategori (Malz ÖzelKod2 Açıklama)";
+                PivotGridField fieldStokkod = new PivotGridField("Stokkod", PivotArea.FilterArea);
+                fieldStokkod.Caption = "Stok Kodu";
+                PivotGridField fieldUrun = new PivotGridField("Ürün", PivotArea.FilterArea);
+                fieldUrun.Caption = "Ürün";
+                PivotGridField fieldKategori = new PivotGridField("Kategori", PivotArea.RowArea);
+                fieldKategori.Caption = "Kategori (Malz ÖzelKod Açıklama)";
+                PivotGridField fieldAltKategori = new PivotGridField("AltKategori", PivotArea.FilterArea);
+                fieldAltKategori.Caption = "Alt Kategori (Malz ÖzelKod2 Açıklama)";
 
 
-                PivotGridField brut = new PivotGridField("Fisno", PivotArea.FilterArea);
-                brut.Caption = "Fiş No";
+                PivotGridField fieldFisno = new PivotGridField("Fisno", PivotArea.FilterArea);
+                fieldFisno.Caption = "Fiş No";
                 
 
 
-                PivotGridField isk2 = new PivotGridField("Tür", PivotArea.FilterArea);
-                isk2.Caption = "Tür";
+                PivotGridField fieldTur = new PivotGridField("Tür", PivotArea.FilterArea);
+                fieldTur.Caption = "Tür";
 
-                PivotGridField br3=new PivotGridField("CariKodu",PivotArea.FilterArea);
-                br3.Caption="Cari Kodu";
+                PivotGridField fieldCariKodu=new PivotGridField("CariKodu",PivotArea.FilterArea);
+                fieldCariKodu.Caption="Cari Kodu";
 
-                PivotGridField br5 = new PivotGridField("CariAna", PivotArea.FilterArea);
-                br5.Caption = "Cari Hesap";
+                PivotGridField fieldCariAna = new PivotGridField("CariAna", PivotArea.FilterArea);
+                fieldCariAna.Caption = "Cari Hesap";
 
-                PivotGridField iartus17 = new PivotGridField("Adet", PivotArea.FilterArea);
-                iartus17.Caption = "Miktar Ana Brm(Adet)";
-                iartus17.CellFormat.FormatType = FormatType.Numeric;
-                iartus17.CellFormat.FormatString = "N0";
+                PivotGridField fieldAdet = new PivotGridField("Adet", PivotArea.FilterArea);
+                fieldAdet.Caption = "Miktar Ana Brm(Adet)";
+                fieldAdet.CellFormat.FormatType = FormatType.Numeric;
+                fieldAdet.CellFormat.FormatString = "N0";
 
-                PivotGridField koli = new PivotGridField("Koli", PivotArea.FilterArea);
-                koli.Caption = "Miktar 2.Brm";
-                koli.CellFormat.FormatType = FormatType.Numeric;
-                koli.CellFormat.FormatString = "N1";
+                PivotGridField fieldKoli = new PivotGridField("Koli", PivotArea.FilterArea);
+                fieldKoli.Caption = "Miktar 2.Brm";
+                fieldKoli.CellFormat.FormatType = FormatType.Numeric;
+                fieldKoli.CellFormat.FormatString = "N1";
 
-                PivotGridField iskonto3 = new PivotGridField("İlçe", PivotArea.FilterArea);
-                iskonto3.Caption = "İlçe";
-                PivotGridField iskonto = new PivotGridField("İl", PivotArea.FilterArea);
-                iskonto.Caption = "İl";
+                PivotGridField fieldIlce = new PivotGridField("İlçe", PivotArea.FilterArea);
+                fieldIlce.Caption = "İlçe";
+                PivotGridField fieldIl = new PivotGridField("İl", PivotArea.FilterArea);
+                fieldIl.Caption = "İl";
 
-                PivotGridField aciklama = new PivotGridField("Aciklama", PivotArea.FilterArea);
-                aciklama.Caption = "Fatura Açıklaması";
-                PivotGridField stems = new PivotGridField("Stems", PivotArea.FilterArea);
-                stems.Caption = "Satış Temsilcisi";
-                PivotGridField achosf = new PivotGridField("VDaire", PivotArea.FilterArea);
-                achosf.Caption = "Vergi Dairesi";
-                PivotGridField clock = new PivotGridField("VNo", PivotArea.FilterArea);
-                clock.Caption = "Vergi No";
-                PivotGridField clock2 = new PivotGridField("Tckno", PivotArea.FilterArea);
-                clock2.Caption = "Tc Kimlik No";
+                PivotGridField fieldAciklama = new PivotGridField("Aciklama", PivotArea.FilterArea);
+                fieldAciklama.Caption = "Fatura Açıklaması";
+                PivotGridField fieldStems = new PivotGridField("Stems", PivotArea.FilterArea);
+                fieldStems.Caption = "Satış Temsilcisi";
+                PivotGridField fieldVDaire = new PivotGridField("VDaire", PivotArea.FilterArea);
+                fieldVDaire.Caption = "Vergi Dairesi";
+                PivotGridField fieldVNo = new PivotGridField("VNo", PivotArea.FilterArea);
+                fieldVNo.Caption = "Vergi No";
+                PivotGridField fieldTckno = new PivotGridField("Tckno", PivotArea.FilterArea);
+                fieldTckno.Caption = "Tc Kimlik No";
 
-                PivotGridField br = new PivotGridField("Brüt", PivotArea.FilterArea);
-                br.CellFormat.FormatType = FormatType.Numeric;
-                br.CellFormat.FormatString = "C";
+                PivotGridField fieldBrut = new PivotGridField("Brüt", PivotArea.FilterArea);
+                fieldBrut.CellFormat.FormatType = FormatType.Numeric;
+                fieldBrut.CellFormat.FormatString = "C";
 
-                PivotGridField br2 = new PivotGridField("Net", PivotArea.FilterArea);
-                br2.Caption = "Net (Kdv Hariç)Tutarı";
-                br2.CellFormat.FormatType = FormatType.Numeric;
-                br2.CellFormat.FormatString = "C";
-                PivotGridField br22kdv = new PivotGridField("KdvTut", PivotArea.FilterArea);
-                br22kdv.Caption = "Kdv Tutarı";
-                br22kdv.CellFormat.FormatType = FormatType.Numeric;
-                br22kdv.CellFormat.FormatString = "C";
+                PivotGridField fieldNet = new PivotGridField("Net", PivotArea.FilterArea);
+                fieldNet.Caption = "Net (Kdv Hariç)Tutarı";
+                fieldNet.CellFormat.FormatType = FormatType.Numeric;
+                fieldNet.CellFormat.FormatString = "C";
+                PivotGridField fieldKdvTut = new PivotGridField("KdvTut", PivotArea.FilterArea);
+                fieldKdvTut.Caption = "Kdv Tutarı";
+                fieldKdvTut.CellFormat.FormatType = FormatType.Numeric;
+                fieldKdvTut.CellFormat.FormatString = "C";
 
-                PivotGridField br22kdv2 = new PivotGridField("GenelTut", PivotArea.FilterArea);
-                br22kdv2.Caption = "Genel(Kdv Dahil) Tutarı";
-                br22kdv2.CellFormat.FormatType = FormatType.Numeric;
-                br22kdv2.CellFormat.FormatString = "C";
+                PivotGridField fieldGenelTut = new PivotGridField("GenelTut", PivotArea.FilterArea);
+                fieldGenelTut.Caption = "Genel(Kdv Dahil) Tutarı";
+                fieldGenelTut.CellFormat.FormatType = FormatType.Numeric;
+                fieldGenelTut.CellFormat.FormatString = "C";
 
-                PivotGridField br4 = new PivotGridField("IskTut", PivotArea.FilterArea);
+                PivotGridField fieldIskTut = new PivotGridField("IskTut", PivotArea.FilterArea);
                 
-                br4.CellFormat.FormatType = FormatType.Numeric;
-                br4.CellFormat.FormatString = "C";
-                br4.Caption = "İskonto Tutarı";
+                fieldIskTut.CellFormat.FormatType = FormatType.Numeric;
+                fieldIskTut.CellFormat.FormatString = "C";
+                fieldIskTut.Caption = "İskonto Tutarı";
 
 
-                PivotGridField tur1 = new PivotGridField("TürGenel", PivotArea.FilterArea);
-                tur1.Caption = "Genel Kanal Türü";
-                PivotGridField tur2 = new PivotGridField("TicariIslem", PivotArea.FilterArea);
-                tur2.Caption = "Ticari İşlem Grubu";
+                PivotGridField fieldTurGenel = new PivotGridField("TürGenel", PivotArea.FilterArea);
+                fieldTurGenel.Caption = "Genel Kanal Türü";
+                PivotGridField fieldTicariIslem = new PivotGridField("TicariIslem", PivotArea.FilterArea);
+                fieldTicariIslem.Caption = "Ticari İşlem Grubu";
 
-                PivotGridField tur3 = new PivotGridField("CariOzelkod", PivotArea.FilterArea);
-                tur3.Caption = "Cari Özelkod 1";
-                PivotGridField tur4 = new PivotGridField("CariOzelkod2", PivotArea.FilterArea);
-                tur4.Caption = "Cari Özelkod 2";
-                PivotGridField tur35 = new PivotGridField("CariOzelkod3", PivotArea.FilterArea);
-                tur35.Caption = "Cari Özelkod 3"; PivotGridField acikhesap = new PivotGridField("CariOzelkod4", PivotArea.FilterArea);
-                acikhesap.Caption = "Cari Özelkod 4"; PivotGridField tur5 = new PivotGridField("CariOzelkod5", PivotArea.FilterArea);
-                tur5.Caption = "Cari Özelkod 5";
-                PivotGridField tur6 = new PivotGridField("CariYetki", PivotArea.FilterArea);
-                tur6.Caption = "Cari Yetki Kodu";
+                PivotGridField fieldCariOzelkod = new PivotGridField("CariOzelkod", PivotArea.FilterArea);
+                fieldCariOzelkod.Caption = "Cari Özelkod 1";
+                PivotGridField fieldCariOzelkod2 = new PivotGridField("CariOzelkod2", PivotArea.FilterArea);
+                fieldCariOzelkod2.Caption = "Cari Özelkod 2";
+                PivotGridField fieldCariOzelkod3 = new PivotGridField("CariOzelkod3", PivotArea.FilterArea);
+                fieldCariOzelkod3.Caption = "Cari Özelkod 3"; PivotGridField fieldCariOzelkod4 = new PivotGridField("CariOzelkod4", PivotArea.FilterArea);
+                fieldCariOzelkod4.Caption = "Cari Özelkod 4"; PivotGridField fieldCariOzelkod5 = new PivotGridField("CariOzelkod5", PivotArea.FilterArea);
+                fieldCariOzelkod5.Caption = "Cari Özelkod 5";
+                PivotGridField fieldCariYetki = new PivotGridField("CariYetki", PivotArea.FilterArea);
+                fieldCariYetki.Caption = "Cari Yetki Kodu";
 
-                    PivotGridField tur7 = new PivotGridField("MalzOzelKod3Aciklama", PivotArea.FilterArea);
-                tur7.Caption = "Malzeme OzelKod3 Aciklama";
-                PivotGridField gun = new PivotGridField("MalzOzelKod4Aciklama", PivotArea.FilterArea);
-                gun.Caption = "Malzeme OzelKod4 Aciklama";
-                PivotGridField tur8 = new PivotGridField("MalzOzelKod5Aciklama", PivotArea.FilterArea);
-                tur8.Caption = "Malzeme OzelKod5 Aciklama";
-                PivotGridField tur9 = new PivotGridField("IrsNo", PivotArea.FilterArea);
-                tur9.Caption = "İrsaliye No";
+                    PivotGridField fieldMalzOzelKod3Aciklama = new PivotGridField("MalzOzelKod3Aciklama", PivotArea.FilterArea);
+                fieldMalzOzelKod3Aciklama.Caption = "Malzeme OzelKod3 Aciklama";
+                PivotGridField fieldMalzOzelKod4Aciklama = new PivotGridField("MalzOzelKod4Aciklama", PivotArea.FilterArea);
+                fieldMalzOzelKod4Aciklama.Caption = "Malzeme OzelKod4 Aciklama";
+                PivotGridField fieldMalzOzelKod5Aciklama = new PivotGridField("MalzOzelKod5Aciklama", PivotArea.FilterArea);
+                fieldMalzOzelKod5Aciklama.Caption = "Malzeme OzelKod5 Aciklama";
+                PivotGridField fieldIrsNo = new PivotGridField("IrsNo", PivotArea.FilterArea);
+                fieldIrsNo.Caption = "İrsaliye No";
 
-                PivotGridField ts = new PivotGridField("FaturalanmaDurumu", PivotArea.FilterArea);
-                ts.Caption = "Faturalanma Durumu";
+                PivotGridField fieldFaturalanmaDurumu = new PivotGridField("FaturalanmaDurumu", PivotArea.FilterArea);
+                fieldFaturalanmaDurumu.Caption = "Faturalanma Durumu";
 
-                PivotGridField tur10 = new PivotGridField("Quarter", PivotArea.FilterArea);
-                tur10.Caption = "Quarter (Çeyrek Yıl)";
+                PivotGridField fieldQuarter = new PivotGridField("Quarter", PivotArea.FilterArea);
+                fieldQuarter.Caption = "Quarter (Çeyrek Yıl)";
 
-                PivotGridField tur11 = new PivotGridField("Yil", PivotArea.FilterArea);
-                tur11.Caption = "Yıl";
-                PivotGridField kontrol = new PivotGridField("Depo", PivotArea.FilterArea);
-                kontrol.Caption = "Ambar(Depo)";
-                PivotGridField kilometre = new PivotGridField("GrupSirketi", PivotArea.FilterArea);
-                kilometre.Caption = "Grup Şirketi(Depo)";
-                PivotGridField von = new PivotGridField("MalzOzelKod1", PivotArea.FilterArea);
-                von.Caption = "Malzeme OzelKod1";
-                PivotGridField bis = new PivotGridField("MalzOzelKod2", PivotArea.FilterArea);
-                bis.Caption = "Malzeme OzelKod2";
-                PivotGridField bis2 = new PivotGridField("MalzOzelKod3", PivotArea.FilterArea);
-                bis2.Caption = "Malzeme OzelKod3";
-                PivotGridField bis3 = new PivotGridField("MalzOzelKod4", PivotArea.FilterArea);
-                bis3.Caption = "Malzeme OzelKod4";
-                PivotGridField bis4 = new PivotGridField("MalzOzelKod5", PivotArea.FilterArea);
-                bis4.Caption = "Malzeme OzelKod5";
+                PivotGridField fieldYil = new PivotGridField("Yil", PivotArea.FilterArea);
+                fieldYil.Caption = "Yıl";
+                PivotGridField fieldDepo = new PivotGridField("Depo", PivotArea.FilterArea);
+                fieldDepo.Caption = "Ambar(Depo)";
+                PivotGridField fieldGrupSirketi = new PivotGridField("GrupSirketi", PivotArea.FilterArea);
+                fieldGrupSirketi.Caption = "Grup Şirketi(Depo)";
+                PivotGridField fieldMalzOzelKod1 = new PivotGridField("MalzOzelKod1", PivotArea.FilterArea);
+                fieldMalzOzelKod1.Caption = "Malzeme OzelKod1";
+                PivotGridField fieldMalzOzelKod2 = new PivotGridField("MalzOzelKod2", PivotArea.FilterArea);
+                fieldMalzOzelKod2.Caption = "Malzeme OzelKod2";
+                PivotGridField fieldMalzOzelKod3 = new PivotGridField("MalzOzelKod3", PivotArea.FilterArea);
+                fieldMalzOzelKod3.Caption = "Malzeme OzelKod3";
+                PivotGridField fieldMalzOzelKod4 = new PivotGridField("MalzOzelKod4", PivotArea.FilterArea);
+                fieldMalzOzelKod4.Caption = "Malzeme OzelKod4";
+                PivotGridField fieldMalzOzelKod5 = new PivotGridField("MalzOzelKod5", PivotArea.FilterArea);
+                fieldMalzOzelKod5.Caption = "Malzeme OzelKod5";
 
-                PivotGridField malgrupkodu = new PivotGridField("MalGrupKodu", PivotArea.FilterArea);
-                malgrupkodu.Caption = "Malzeme Grup Kodu";
-                PivotGridField malgrupadi = new PivotGridField("MalGrupAdi", PivotArea.FilterArea);
-                malgrupadi.Caption = "Malzeme Grup Adı";
-                PivotGridField agirlik = new PivotGridField("Agirlik", PivotArea.FilterArea);
-                agirlik.Caption = "Ağırlık";
-                agirlik.CellFormat.FormatType = FormatType.Numeric;
-                agirlik.CellFormat.FormatString = "N2";
-                PivotGridField brutagirlik = new PivotGridField("BrutAgirlik", PivotArea.FilterArea);
-                brutagirlik.Caption = "Brüt Ağırlık";
-                brutagirlik.CellFormat.FormatType = FormatType.Numeric;
-                brutagirlik.CellFormat.FormatString = "N2";
+                PivotGridField fieldMalGrupKodu = new PivotGridField("MalGrupKodu", PivotArea.FilterArea);
+                fieldMalGrupKodu.Caption = "Malzeme Grup Kodu";
+                PivotGridField fieldMalGrupAdi = new PivotGridField("MalGrupAdi", PivotArea.FilterArea);
+                fieldMalGrupAdi.Caption = "Malzeme Grup Adı";
+                PivotGridField fieldAgirlik = new PivotGridField("Agirlik", PivotArea.FilterArea);
+                fieldAgirlik.Caption = "Ağırlık";
+                fieldAgirlik.CellFormat.FormatType = FormatType.Numeric;
+                fieldAgirlik.CellFormat.FormatString = "N2";
+                PivotGridField fieldBrutAgirlik = new PivotGridField("BrutAgirlik", PivotArea.FilterArea);
+                fieldBrutAgirlik.Caption = "Brüt Ağırlık";
+                fieldBrutAgirlik.CellFormat.FormatType = FormatType.Numeric;
+                fieldBrutAgirlik.CellFormat.FormatString = "N2";
                 
-                PivotGridField ieii = new PivotGridField("MalKdvsi", PivotArea.FilterArea);
-                ieii.Caption = "Malzeme Kdv Oranı";
+                PivotGridField fieldMalKdvsi = new PivotGridField("MalKdvsi", PivotArea.FilterArea);
+                fieldMalKdvsi.Caption = "Malzeme Kdv Oranı";
 
-                PivotGridField eac = new PivotGridField("UreticiKodu", PivotArea.FilterArea);
-                eac.Caption = "Malzeme Üretici Kodu";
-                PivotGridField fdg = new PivotGridField("Kur", PivotArea.FilterArea);
-                fdg.Caption = "Döviz Kuru";
-                fdg.CellFormat.FormatType = FormatType.Numeric;
-                fdg.CellFormat.FormatString = "N3";
-                PivotGridField asq = new PivotGridField("DovizTuru", PivotArea.FilterArea);
-                asq.Caption = "Döviz Türü";
-                PivotGridField asq2 = new PivotGridField("DovizliNet", PivotArea.FilterArea);
-                asq2.Caption = "Dövizli Net";
-                asq2.CellFormat.FormatType = FormatType.Numeric;
-                asq2.CellFormat.FormatString = "N2";
-                PivotGridField asq3 = new PivotGridField("DovizliGenelTut", PivotArea.FilterArea);
-                asq3.Caption = "Dövizli Genel";
-                asq3.CellFormat.FormatType = FormatType.Numeric;
-                asq3.CellFormat.FormatString = "N2";
+                PivotGridField fieldUreticiKodu = new PivotGridField("UreticiKodu", PivotArea.FilterArea);
+                fieldUreticiKodu.Caption = "Malzeme Üretici Kodu";
+                PivotGridField fieldKur = new PivotGridField("Kur", PivotArea.FilterArea);
+                fieldKur.Caption = "Döviz Kuru";
+                fieldKur.CellFormat.FormatType = FormatType.Numeric;
+                fieldKur.CellFormat.FormatString = "N3";
+                PivotGridField fieldDovizTuru = new PivotGridField("DovizTuru", PivotArea.FilterArea);
+                fieldDovizTuru.Caption = "Döviz Türü";
+                PivotGridField fieldDovizliNet = new PivotGridField("DovizliNet", PivotArea.FilterArea);
+                fieldDovizliNet.Caption = "Dövizli Net";
+                fieldDovizliNet.CellFormat.FormatType = FormatType.Numeric;
+                fieldDovizliNet.CellFormat.FormatString = "N2";
+                PivotGridField fieldDovizliGenelTut = new PivotGridField("DovizliGenelTut", PivotArea.FilterArea);
+                fieldDovizliGenelTut.Caption = "Dövizli Genel";
+                fieldDovizliGenelTut.CellFormat.FormatType = FormatType.Numeric;
+                fieldDovizliGenelTut.CellFormat.FormatString = "N2";
                 string Sorgu = "";
 
                 Sorgu = " select  ";
@@ -306,11 +306,11 @@ namespace LanneDex.Raporlama_Sistemi
                
                 pivotGridControl1.DataSource = kaynak_tablo;
                 pivotGridControl1.Fields.Clear();
-                pivotGridControl1.Fields.AddRange(new DevExpress.XtraPivotGrid.PivotGridField[] {isk2 ,
-                aybekile, fiscekcikarti,brut, iskonto, iskonto3,br3, br5, clean, clean2, cleaner,stems,achosf,clock,clock2,evrak,tur1,tur2,
-                tur3,tur4,tur35,acikhesap,tur5,tur6,tur7,gun,tur8,ts,tur9,tur10,tur11,kontrol
-                ,kilometre,von,bis,bis2,bis3,bis4,malgrupkodu,malgrupadi
-                ,iartus17 , koli   , br , br2 ,br22kdv, br4, br22kdv2,agirlik,brutagirlik,ieii,eac,fdg,asq,asq2,asq3});
+                pivotGridControl1.Fields.AddRange(new DevExpress.XtraPivotGrid.PivotGridField[] {fieldTur ,
+                fieldAy, fieldTarih,fieldFisno, fieldIl, fieldIlce,fieldCariKodu, fieldCariAna, fieldKategori, fieldAltKategori, fieldUrun,fieldStems,fieldVDaire,fieldVNo,fieldTckno,fieldStokkod,fieldTurGenel,fieldTicariIslem,
+                fieldCariOzelkod,fieldCariOzelkod2,fieldCariOzelkod3,fieldCariOzelkod4,fieldCariOzelkod5,fieldCariYetki,fieldMalzOzelKod3Aciklama,fieldMalzOzelKod4Aciklama,fieldMalzOzelKod5Aciklama,fieldFaturalanmaDurumu,fieldIrsNo,fieldQuarter,fieldYil,fieldDepo
+                ,fieldGrupSirketi,fieldMalzOzelKod1,fieldMalzOzelKod2,fieldMalzOzelKod3,fieldMalzOzelKod4,fieldMalzOzelKod5,fieldMalGrupKodu,fieldMalGrupAdi
+                ,fieldAdet , fieldKoli   , fieldBrut , fieldNet ,fieldKdvTut, fieldIskTut, fieldGenelTut,fieldAgirlik,fieldBrutAgirlik,fieldMalKdvsi,fieldUreticiKodu,fieldKur,fieldDovizTuru,fieldDovizliNet,fieldDovizliGenelTut});
                 chartControl1.DataSource = pivotGridControl1;
 
                 chartControl1.SeriesDataMember = "Series";
@@ -344,159 +344,159 @@ namespace LanneDex.Raporlama_Sistemi
             {
        
 
-                  PivotGridField suburProgressBarControl = new PivotGridField("Şube", PivotArea.FilterArea);
-                suburProgressBarControl.Caption = "Şube";
+                  PivotGridField fieldSube = new PivotGridField("Şube", PivotArea.FilterArea);
+                fieldSube.Caption = "Şube";
                
-                  PivotGridField merkezProgressBarControl = new PivotGridField("İlçe", PivotArea.FilterArea);
-                merkezProgressBarControl.Caption = "İlçe";
+                  PivotGridField fieldIlceNetsis = new PivotGridField("İlçe", PivotArea.FilterArea);
+                fieldIlceNetsis.Caption = "İlçe";
 
 
-                 PivotGridField ilProgressBarControl = new PivotGridField("İl", PivotArea.FilterArea);
-                ilProgressBarControl.Caption = "İl";
+                 PivotGridField fieldIlNetsis = new PivotGridField("İl", PivotArea.FilterArea);
+                fieldIlNetsis.Caption = "İl";
 
-                 PivotGridField cariGrupProgressBarControl = new PivotGridField("CariGrup", PivotArea.FilterArea);
-                cariGrupProgressBarControl.Caption = "Cari Grubu";
+                 PivotGridField fieldCariGrup = new PivotGridField("CariGrup", PivotArea.FilterArea);
+                fieldCariGrup.Caption = "Cari Grubu";
                
-                 PivotGridField ProgressBarControl = new PivotGridField("Ürün", PivotArea.FilterArea);
-                ProgressBarControl.Caption = "Ürün";
-                 PivotGridField deposuProgressBarControl = new PivotGridField("Depo", PivotArea.FilterArea);
-                deposuProgressBarControl.Caption = "Depo";
-                 PivotGridField ayProgressBarControl = new PivotGridField("Ay", PivotArea.FilterArea);
-                ayProgressBarControl.Caption = "Ay";
-                 PivotGridField merkezoldugupazarProgressBarControl = new PivotGridField("Quarter", PivotArea.FilterArea);
-                merkezoldugupazarProgressBarControl.Caption = "Quarter";
+                 PivotGridField fieldUrunNetsis = new PivotGridField("Ürün", PivotArea.FilterArea);
+                fieldUrunNetsis.Caption = "Ürün";
+                 PivotGridField fieldDepoNetsis = new PivotGridField("Depo", PivotArea.FilterArea);
+                fieldDepoNetsis.Caption = "Depo";
+                 PivotGridField fieldAyNetsis = new PivotGridField("Ay", PivotArea.FilterArea);
+                fieldAyNetsis.Caption = "Ay";
+                 PivotGridField fieldQuarterNetsis = new PivotGridField("Quarter", PivotArea.FilterArea);
+                fieldQuarterNetsis.Caption = "Quarter";
         
 
-                PivotGridField gundurumuProgressBarControl = new PivotGridField("Hafta", PivotArea.FilterArea);
-                gundurumuProgressBarControl.Caption = "Hafta";
+                PivotGridField fieldHafta = new PivotGridField("Hafta", PivotArea.FilterArea);
+                fieldHafta.Caption = "Hafta";
 
-                PivotGridField tipkonusuProgressBarControl = new PivotGridField("Tür", PivotArea.FilterArea);
-                tipkonusuProgressBarControl.Caption = "Tür";
-                PivotGridField FaturaTipiProgressBarControl = new PivotGridField("StokTürü", PivotArea.FilterArea);
-                FaturaTipiProgressBarControl.Caption = "Stok Kart Türü";
+                PivotGridField fieldTurNetsis = new PivotGridField("Tür", PivotArea.FilterArea);
+                fieldTurNetsis.Caption = "Tür";
+                PivotGridField fieldStokTuru = new PivotGridField("StokTürü", PivotArea.FilterArea);
+                fieldStokTuru.Caption = "Stok Kart Türü";
            
-                PivotGridField yonProgressBarControl = new PivotGridField("Yön", PivotArea.FilterArea);
-                yonProgressBarControl.Caption = "Giriş/Çıkış";
+                PivotGridField fieldYon = new PivotGridField("Yön", PivotArea.FilterArea);
+                fieldYon.Caption = "Giriş/Çıkış";
         
-                PivotGridField FisNoProgressBarControl = new PivotGridField("Fisno", PivotArea.FilterArea);
-                FisNoProgressBarControl.Caption = "Fiş No";
+                PivotGridField fieldFisnoNetsis = new PivotGridField("Fisno", PivotArea.FilterArea);
+                fieldFisnoNetsis.Caption = "Fiş No";
              
-                PivotGridField tarihProgressBarControl = new PivotGridField("Tarih", PivotArea.FilterArea);
-                tarihProgressBarControl.Caption = "Tarih";
-                tarihProgressBarControl.CellFormat.FormatString = "d";
-                tarihProgressBarControl.ValueFormat.FormatString = "dd-MM-yyyy";
-                PivotGridField gunlukKategoriSocialButton = new PivotGridField("Kategori", PivotArea.RowArea);
-                gunlukKategoriSocialButton.Caption = "Kategori";
+                PivotGridField fieldTarihNetsis = new PivotGridField("Tarih", PivotArea.FilterArea);
+                fieldTarihNetsis.Caption = "Tarih";
+                fieldTarihNetsis.CellFormat.FormatString = "d";
+                fieldTarihNetsis.ValueFormat.FormatString = "dd-MM-yyyy";
+                PivotGridField fieldKategoriNetsis = new PivotGridField("Kategori", PivotArea.RowArea);
+                fieldKategoriNetsis.Caption = "Kategori";
 
-                 PivotGridField ncuPivotSocialButton = new PivotGridField("AltKategori", PivotArea.FilterArea);
-                ncuPivotSocialButton.Caption = "Grup";
+                 PivotGridField fieldAltKategoriNetsis = new PivotGridField("AltKategori", PivotArea.FilterArea);
+                fieldAltKategoriNetsis.Caption = "Grup";
             
-                 PivotGridField buGunSocialButton = new PivotGridField("Kod1", PivotArea.FilterArea);
-                buGunSocialButton.Caption = "Kod 1";
+                 PivotGridField fieldKod1 = new PivotGridField("Kod1", PivotArea.FilterArea);
+                fieldKod1.Caption = "Kod 1";
               
-                 PivotGridField geldigikisiSocialButton = new PivotGridField("Kod2", PivotArea.FilterArea);
-                geldigikisiSocialButton.Caption = "Kod 2";
+                 PivotGridField fieldKod2 = new PivotGridField("Kod2", PivotArea.FilterArea);
+                fieldKod2.Caption = "Kod 2";
               
-                PivotGridField lineyaGorelerSocialButton = new PivotGridField("Stems", PivotArea.FilterArea);
-                lineyaGorelerSocialButton.Caption = "Satış Temsilcisi";
+                PivotGridField fieldStemsNetsis = new PivotGridField("Stems", PivotArea.FilterArea);
+                fieldStemsNetsis.Caption = "Satış Temsilcisi";
              
-                PivotGridField keskinlikBildirimSocialButton = new PivotGridField("Cari", PivotArea.FilterArea);
-                keskinlikBildirimSocialButton.Caption = "Cari Şb";
+                PivotGridField fieldCari = new PivotGridField("Cari", PivotArea.FilterArea);
+                fieldCari.Caption = "Cari Şb";
 
-                 PivotGridField buBildirimSocialButton = new PivotGridField("CariAna", PivotArea.FilterArea);
-                buBildirimSocialButton.Caption = "Cari Hesap";
+                 PivotGridField fieldCariAnaNetsis = new PivotGridField("CariAna", PivotArea.FilterArea);
+                fieldCariAnaNetsis.Caption = "Cari Hesap";
 
-               PivotGridField CariHesapAdresSocialButton = new PivotGridField("CariAdres", PivotArea.FilterArea);
-                CariHesapAdresSocialButton.Caption = "Cari Adres";
-                PivotGridField istekkiSocialButton = new PivotGridField("CariTel", PivotArea.FilterArea);
-                istekkiSocialButton.Caption = "Cari Tel";
-                PivotGridField isteğimizeSocialButton = new PivotGridField("CariKodu", PivotArea.FilterArea);
-                isteğimizeSocialButton.Caption = "Cari Kodu";
-                PivotGridField tamamlandimSocialButton = new PivotGridField("Adet", PivotArea.FilterArea);
-                tamamlandimSocialButton.Caption = "Miktar Ana Brm(Adet)";
-                tamamlandimSocialButton.CellFormat.FormatType = FormatType.Numeric;
-                tamamlandimSocialButton.CellFormat.FormatString = "N0";
-                PivotGridField iptalProgressBarControl = new PivotGridField("Koli", PivotArea.FilterArea);
-                iptalProgressBarControl.Caption = "Miktar 2.Brm";
-                iptalProgressBarControl.CellFormat.FormatType = FormatType.Numeric;
-                iptalProgressBarControl.CellFormat.FormatString = "N1";
-                PivotGridField iptalne3ProgressBarControl = new PivotGridField("3Brm", PivotArea.FilterArea);
-                iptalne3ProgressBarControl.CellFormat.FormatType = FormatType.Numeric;
-                iptalne3ProgressBarControl.CellFormat.FormatString = "N2";
-                iptalne3ProgressBarControl.Caption = "Miktar 3.Brm";
-                PivotGridField sonucProgressBarControl = new PivotGridField("Brüt", PivotArea.FilterArea);
-                sonucProgressBarControl.CellFormat.FormatType = FormatType.Numeric;
-                sonucProgressBarControl.CellFormat.FormatString = "C";
+               PivotGridField fieldCariAdres = new PivotGridField("CariAdres", PivotArea.FilterArea);
+                fieldCariAdres.Caption = "Cari Adres";
+                PivotGridField fieldCariTel = new PivotGridField("CariTel", PivotArea.FilterArea);
+                fieldCariTel.Caption = "Cari Tel";
+                PivotGridField fieldCariKoduNetsis = new PivotGridField("CariKodu", PivotArea.FilterArea);
+                fieldCariKoduNetsis.Caption = "Cari Kodu";
+                PivotGridField fieldAdetNetsis = new PivotGridField("Adet", PivotArea.FilterArea);
+                fieldAdetNetsis.Caption = "Miktar Ana Brm(Adet)";
+                fieldAdetNetsis.CellFormat.FormatType = FormatType.Numeric;
+                fieldAdetNetsis.CellFormat.FormatString = "N0";
+                PivotGridField fieldKoliNetsis = new PivotGridField("Koli", PivotArea.FilterArea);
+                fieldKoliNetsis.Caption = "Miktar 2.Brm";
+                fieldKoliNetsis.CellFormat.FormatType = FormatType.Numeric;
+                fieldKoliNetsis.CellFormat.FormatString = "N1";
+                PivotGridField field3Brm = new PivotGridField("3Brm", PivotArea.FilterArea);
+                field3Brm.CellFormat.FormatType = FormatType.Numeric;
+                field3Brm.CellFormat.FormatString = "N2";
+                field3Brm.Caption = "Miktar 3.Brm";
+                PivotGridField fieldBrutNetsis = new PivotGridField("Brüt", PivotArea.FilterArea);
+                fieldBrutNetsis.CellFormat.FormatType = FormatType.Numeric;
+                fieldBrutNetsis.CellFormat.FormatString = "C";
 
-                PivotGridField sonucSocialButton = new PivotGridField("Net", PivotArea.FilterArea);
-                sonucSocialButton.CellFormat.FormatType = FormatType.Numeric;
-                sonucSocialButton.CellFormat.FormatString = "C";
+                PivotGridField fieldNetNetsis = new PivotGridField("Net", PivotArea.FilterArea);
+                fieldNetNetsis.CellFormat.FormatType = FormatType.Numeric;
+                fieldNetNetsis.CellFormat.FormatString = "C";
 
-               PivotGridField sonucneSocialButton = new PivotGridField("İskTut", PivotArea.FilterArea);
-                sonucneSocialButton.CellFormat.FormatType = FormatType.Numeric;
-                sonucneSocialButton.CellFormat.FormatString = "C";
-                sonucneSocialButton.Caption = "İskonto Tutarı";
-                PivotGridField isk2SocialButton = new PivotGridField("KdvTut", PivotArea.FilterArea);
-                isk2SocialButton.CellFormat.FormatType = FormatType.Numeric;
-                isk2SocialButton.CellFormat.FormatString = "C";
+               PivotGridField fieldIskTutNetsis = new PivotGridField("İskTut", PivotArea.FilterArea);
+                fieldIskTutNetsis.CellFormat.FormatType = FormatType.Numeric;
+                fieldIskTutNetsis.CellFormat.FormatString = "C";
+                fieldIskTutNetsis.Caption = "İskonto Tutarı";
+                PivotGridField fieldKdvTutNetsis = new PivotGridField("KdvTut", PivotArea.FilterArea);
+                fieldKdvTutNetsis.CellFormat.FormatType = FormatType.Numeric;
+                fieldKdvTutNetsis.CellFormat.FormatString = "C";
 
-                PivotGridField isk2aSocialButton = new PivotGridField("GenelTut", PivotArea.FilterArea);
-                isk2aSocialButton.CellFormat.FormatType = FormatType.Numeric;
-                isk2aSocialButton.CellFormat.FormatString = "C";
-               PivotGridField açıkHesapSocialButton = new PivotGridField("AcikTutar", PivotArea.FilterArea);
-                açıkHesapSocialButton.CellFormat.FormatType = FormatType.Numeric;
-                açıkHesapSocialButton.CellFormat.FormatString = "C";
+                PivotGridField fieldGenelTutNetsis = new PivotGridField("GenelTut", PivotArea.FilterArea);
+                fieldGenelTutNetsis.CellFormat.FormatType = FormatType.Numeric;
+                fieldGenelTutNetsis.CellFormat.FormatString = "C";
+               PivotGridField fieldAcikTutar = new PivotGridField("AcikTutar", PivotArea.FilterArea);
+                fieldAcikTutar.CellFormat.FormatType = FormatType.Numeric;
+                fieldAcikTutar.CellFormat.FormatString = "C";
 
-                 PivotGridField asdryuSocialButton = new PivotGridField("Alisfiyat1", PivotArea.FilterArea);
-                asdryuSocialButton.Caption = "Alış Fiyatı 1";
-                PivotGridField assfryuSocialButton = new PivotGridField("Satisfiyat1", PivotArea.FilterArea);
-                assfryuSocialButton.Caption = "Satış Fiyatı 1";
-                PivotGridField evrakProgressBarControl = new PivotGridField("Stokkod", PivotArea.FilterArea);
-                evrakProgressBarControl.Caption = "Stok Kodu";
-               PivotGridField evrak2SocialButton = new PivotGridField("AlimSatis", PivotArea.FilterArea);
-                evrak2SocialButton.CellFormat.FormatType = FormatType.Numeric;
-                evrak2SocialButton.CellFormat.FormatString = "C";
-                evrak2SocialButton.Caption = "Alış/Satış";
-                PivotGridField aciklamaSocialButton = new PivotGridField("Aciklama", PivotArea.FilterArea);
-                aciklamaSocialButton.Caption = "Fatura Açıklaması";
-                PivotGridField cariplasiyerSocialButton = new PivotGridField("CariPlasiyer", PivotArea.FilterArea);
-                cariplasiyerSocialButton.Caption = "Cari Hesap Plasiyeri";
-                PivotGridField cariOzelkod1SocialButton = new PivotGridField("CariAciklama1", PivotArea.FilterArea);
-                cariOzelkod1SocialButton.Caption = "Cari Hesap Aciklama1";
-                PivotGridField cariSaticiHesabiSocialButton = new PivotGridField("CariSaticiHesabı", PivotArea.FilterArea);
-                cariSaticiHesabiSocialButton.Caption = "Ürün Satıcı Hesabı";
-                PivotGridField StemsGrupSocialButton = new PivotGridField("StemsGrup", PivotArea.FilterArea);
-                StemsGrupSocialButton.Caption = "Plasiyer Grubu";
-                PivotGridField MFMiktarSocialButton = new PivotGridField("MFMiktar", PivotArea.FilterArea);
-                MFMiktarSocialButton.CellFormat.FormatType = FormatType.Numeric;
-                MFMiktarSocialButton.CellFormat.FormatString = "N2";
-                MFMiktarSocialButton.Caption = "Mal Fazlası Miktarı";
-                PivotGridField MFTutarSocialButton = new PivotGridField("MFTutar", PivotArea.FilterArea);
-                MFTutarSocialButton.CellFormat.FormatType = FormatType.Numeric;
-                MFTutarSocialButton.CellFormat.FormatString = "C";
-                PivotGridField bedelsizDurumuSocialButton = new PivotGridField("BedelsizDurumu", PivotArea.FilterArea);
-                bedelsizDurumuSocialButton.Caption = "Bedelsiz / Normal Satış";
-                PivotGridField kdvoranProgressBarControl = new PivotGridField("Kdvoran", PivotArea.FilterArea);
-                kdvoranProgressBarControl.Caption = "Ürün Kdv Oranı";
+                 PivotGridField fieldAlisfiyat1 = new PivotGridField("Alisfiyat1", PivotArea.FilterArea);
+                fieldAlisfiyat1.Caption = "Alış Fiyatı 1";
+                PivotGridField fieldSatisfiyat1 = new PivotGridField("Satisfiyat1", PivotArea.FilterArea);
+                fieldSatisfiyat1.Caption = "Satış Fiyatı 1";
+                PivotGridField fieldStokkodNetsis = new PivotGridField("Stokkod", PivotArea.FilterArea);
+                fieldStokkodNetsis.Caption = "Stok Kodu";
+               PivotGridField fieldAlimSatis = new PivotGridField("AlimSatis", PivotArea.FilterArea);
+                fieldAlimSatis.CellFormat.FormatType = FormatType.Numeric;
+                fieldAlimSatis.CellFormat.FormatString = "C";
+                fieldAlimSatis.Caption = "Alış/Satış";
+                PivotGridField fieldAciklamaNetsis = new PivotGridField("Aciklama", PivotArea.FilterArea);
+                fieldAciklamaNetsis.Caption = "Fatura Açıklaması";
+                PivotGridField fieldCariPlasiyer = new PivotGridField("CariPlasiyer", PivotArea.FilterArea);
+                fieldCariPlasiyer.Caption = "Cari Hesap Plasiyeri";
+                PivotGridField fieldCariAciklama1 = new PivotGridField("CariAciklama1", PivotArea.FilterArea);
+                fieldCariAciklama1.Caption = "Cari Hesap Aciklama1";
+                PivotGridField fieldCariSaticiHesabi = new PivotGridField("CariSaticiHesabı", PivotArea.FilterArea);
+                fieldCariSaticiHesabi.Caption = "Ürün Satıcı Hesabı";
+                PivotGridField fieldStemsGrup = new PivotGridField("StemsGrup", PivotArea.FilterArea);
+                fieldStemsGrup.Caption = "Plasiyer Grubu";
+                PivotGridField fieldMFMiktar = new PivotGridField("MFMiktar", PivotArea.FilterArea);
+                fieldMFMiktar.CellFormat.FormatType = FormatType.Numeric;
+                fieldMFMiktar.CellFormat.FormatString = "N2";
+                fieldMFMiktar.Caption = "Mal Fazlası Miktarı";
+                PivotGridField fieldMFTutar = new PivotGridField("MFTutar", PivotArea.FilterArea);
+                fieldMFTutar.CellFormat.FormatType = FormatType.Numeric;
+                fieldMFTutar.CellFormat.FormatString = "C";
+                PivotGridField fieldBedelsizDurumu = new PivotGridField("BedelsizDurumu", PivotArea.FilterArea);
+                fieldBedelsizDurumu.Caption = "Bedelsiz / Normal Satış";
+                PivotGridField fieldKdvoran = new PivotGridField("Kdvoran", PivotArea.FilterArea);
+                fieldKdvoran.Caption = "Ürün Kdv Oranı";
 
 
-                PivotGridField C14SocialButton = new PivotGridField("Kod3", PivotArea.FilterArea);
-                C14SocialButton.Caption = "Kod 3";
+                PivotGridField fieldKod3 = new PivotGridField("Kod3", PivotArea.FilterArea);
+                fieldKod3.Caption = "Kod 3";
 
-                 PivotGridField teklifikelimesiSocialButton = new PivotGridField("Kod4", PivotArea.FilterArea);
-                teklifikelimesiSocialButton.Caption = "Kod 4";
-                PivotGridField sigortaTarihSocialButton = new PivotGridField("Kod5", PivotArea.FilterArea);
-                sigortaTarihSocialButton.Caption = "Kod 5";
-                PivotGridField bitisTarihiSocialButton = new PivotGridField("CariKod1", PivotArea.FilterArea);
-                bitisTarihiSocialButton.Caption = "Cari Kod 1";
-                PivotGridField sonucsuSocialButton = new PivotGridField("CariKod2", PivotArea.FilterArea);
-                sonucsuSocialButton.Caption = "Cari Kod 2";
-                PivotGridField teklifSocialButton = new PivotGridField("CariKod3", PivotArea.FilterArea);
-                teklifSocialButton.Caption = "Cari Kod 3";
-                PivotGridField teklifnoSocialButton = new PivotGridField("CariKod4", PivotArea.FilterArea);
-                teklifnoSocialButton.Caption = "Cari Kod 4";
-                PivotGridField sonucsunedeniSocialButton = new PivotGridField("CariKod5", PivotArea.FilterArea);
-                sonucsunedeniSocialButton.Caption = "Cari Kod 5";
+                 PivotGridField fieldKod4 = new PivotGridField("Kod4", PivotArea.FilterArea);
+                fieldKod4.Caption = "Kod 4";
+                PivotGridField fieldKod5 = new PivotGridField("Kod5", PivotArea.FilterArea);
+                fieldKod5.Caption = "Kod 5";
+                PivotGridField fieldCariKod1 = new PivotGridField("CariKod1", PivotArea.FilterArea);
+                fieldCariKod1.Caption = "Cari Kod 1";
+                PivotGridField fieldCariKod2 = new PivotGridField("CariKod2", PivotArea.FilterArea);
+                fieldCariKod2.Caption = "Cari Kod 2";
+                PivotGridField fieldCariKod3 = new PivotGridField("CariKod3", PivotArea.FilterArea);
+                fieldCariKod3.Caption = "Cari Kod 3";
+                PivotGridField fieldCariKod4 = new PivotGridField("CariKod4", PivotArea.FilterArea);
+                fieldCariKod4.Caption = "Cari Kod 4";
+                PivotGridField fieldCariKod5 = new PivotGridField("CariKod5", PivotArea.FilterArea);
+                fieldCariKod5.Caption = "Cari Kod 5";
                 string Sorgu = "";
                 Sorgu = " SELECT [Tarih]=TBLFATUIRS.TARIH,[Fisno]=TBLFATUIRS.FATIRS_NO,";
 
@@ -660,7 +660,7 @@ Sorgu+=" (SELECT case  when ISNULL(PAYDA2,1)=0  THEN 1 ELSE ISNULL(PAYDA2,1) END
                 Datatable_islem.data_tablo_doldur_sql_d_source_met(kaynak_tablo, Sorgu);
                 pivotGridControl1.DataSource = kaynak_tablo;
                 pivotGridControl1.Fields.Clear();
-                pivotGridControl1.Fields.AddRange(new DevExpress.XtraPivotGrid.PivotGridField[] { suburProgressBarControl, tipkonusuProgressBarControl, FaturaTipiProgressBarControl, deposuProgressBarControl, yonProgressBarControl, merkezoldugupazarProgressBarControl, ayProgressBarControl, tarihProgressBarControl, FisNoProgressBarControl, ilProgressBarControl, cariGrupProgressBarControl, merkezProgressBarControl, keskinlikBildirimSocialButton, buBildirimSocialButton, gunlukKategoriSocialButton, ncuPivotSocialButton, ProgressBarControl, lineyaGorelerSocialButton, tamamlandimSocialButton, iptalProgressBarControl, sonucProgressBarControl, sonucneSocialButton, sonucSocialButton, isk2SocialButton, isk2aSocialButton, CariHesapAdresSocialButton, istekkiSocialButton, iptalne3ProgressBarControl, asdryuSocialButton, assfryuSocialButton, evrakProgressBarControl, evrak2SocialButton, aciklamaSocialButton, cariplasiyerSocialButton, cariOzelkod1SocialButton, buGunSocialButton, geldigikisiSocialButton, cariSaticiHesabiSocialButton, StemsGrupSocialButton, bedelsizDurumuSocialButton, isteğimizeSocialButton, MFMiktarSocialButton, MFTutarSocialButton, gundurumuProgressBarControl, kdvoranProgressBarControl, C14SocialButton, teklifikelimesiSocialButton, sigortaTarihSocialButton, bitisTarihiSocialButton, sonucsuSocialButton, teklifSocialButton, teklifnoSocialButton, sonucsunedeniSocialButton});
+                pivotGridControl1.Fields.AddRange(new DevExpress.XtraPivotGrid.PivotGridField[] { fieldSube, fieldTurNetsis, fieldStokTuru, fieldDepoNetsis, fieldYon, fieldQuarterNetsis, fieldAyNetsis, fieldTarihNetsis, fieldFisnoNetsis, fieldIlNetsis, fieldCariGrup, fieldIlceNetsis, fieldCari, fieldCariAnaNetsis, fieldKategoriNetsis, fieldAltKategoriNetsis, fieldUrunNetsis, fieldStemsNetsis, fieldAdetNetsis, fieldKoliNetsis, fieldBrutNetsis, fieldIskTutNetsis, fieldNetNetsis, fieldKdvTutNetsis, fieldGenelTutNetsis, fieldCariAdres, fieldCariTel, field3Brm, fieldAlisfiyat1, fieldSatisfiyat1, fieldStokkodNetsis, fieldAlimSatis, fieldAciklamaNetsis, fieldCariPlasiyer, fieldCariAciklama1, fieldKod1, fieldKod2, fieldCariSaticiHesabi, fieldStemsGrup, fieldBedelsizDurumu, fieldCariKoduNetsis, fieldMFMiktar, fieldMFTutar, fieldHafta, fieldKdvoran, fieldKod3, fieldKod4, fieldKod5, fieldCariKod1, fieldCariKod2, fieldCariKod3, fieldCariKod4, fieldCariKod5});
                 chartControl1.DataSource = pivotGridControl1;
                 chartControl1.SeriesDataMember = "Series";
                 chartControl1.SeriesTemplate.ArgumentDataMember = "Arguments";
