@@ -545,47 +545,47 @@ namespace LanneDex.DepoOtomasyonSistemi
                 DateTime now = DateTime.Today;
                 string mcari = "";
                 string mcariad = "";
-                string invoiceDetailAddress = "";
-                string invoiceDetailTownName = "";
+                string adres = "";
+                string ilce = "";
                 string mil = "";
-                string mnum = "";
-                int num1 = 0;
-                string mtip = "";
-                string mbolge = "";
-                string mplasiyer = "";
-                string mbarkod = "";
-                double mtutar = 0.0;
-                double minv = 1.0;
-                string invoiceDetailDepartmentCode = "";
-                double mmul = 1.0;
-                double mori = 1.0;
-                double num2 = 1.0;
-                string mont = "";
-                int mkod = 1;
-                int num3 = 0;
-                int num4 = 0;
-                double mson = 0.0;
-                double num5 = 0.0;
-                double num6 = 0.0;
-                string minf = "";
-                string mtime = "";
-                double mdet = 1.0;
-                string mrec = "";
-                int num7 = 0;
-                // Columns feed fields by position, whatever the variable names suggest. Column 7
+                string aciklama = "";
+                int satirlogref = 0;
+                string urunkod = "";
+                string barkod1 = "";
+                string urunad = "";
+                string barkod2 = "";
+                double miktar = 0.0;
+                double carpan = 1.0;
+                string ambar = "";
+                double kalemmiktar = 1.0;
+                double birimhacim = 1.0;
+                double kalemkgbrut = 1.0;
+                string kalembrm = "";
+                int kalembrmsira = 1;
+                int urunlogref = 0;
+                int toplamadurumu = 0;
+                double toplananmiktar = 0.0;
+                double kalemtutar = 0.0;
+                double kalemkgnet = 0.0;
+                string carisevksube = "";
+                string carisevkadres = "";
+                double koliici = 1.0;
+                string barkod3 = "";
+                int sipkont = 0;
+                // Columns feed fields by position. Column 7
                 // goes to ACIKLAMA, 8 to LINELOGREF, 9 to URUNKOD, 10 to URUNAD, 11 to BARKOD1 and
                 // 12 to BARKOD2.
                 mid = dataTable.Rows[index][0].ToString();
                 mcari = dataTable.Rows[index][2].ToString();
                 mcariad = dataTable.Rows[index][3].ToString();
-                invoiceDetailAddress = dataTable.Rows[index][4].ToString();
-                invoiceDetailTownName = dataTable.Rows[index][5].ToString();
+                adres = dataTable.Rows[index][4].ToString();
+                ilce = dataTable.Rows[index][5].ToString();
                 mil = dataTable.Rows[index][6].ToString();
-                mnum = dataTable.Rows[index][7].ToString();
-                mtip = dataTable.Rows[index][9].ToString();
-                mplasiyer = dataTable.Rows[index][10].ToString();
-                mbolge = dataTable.Rows[index][11].ToString();
-                mbarkod = dataTable.Rows[index][12].ToString();
+                aciklama = dataTable.Rows[index][7].ToString();
+                urunkod = dataTable.Rows[index][9].ToString();
+                urunad = dataTable.Rows[index][10].ToString();
+                barkod1 = dataTable.Rows[index][11].ToString();
+                barkod2 = dataTable.Rows[index][12].ToString();
                 // Each conversion has its own try, so a NULL (read as an empty string) or
                 // non-numeric value in one column leaves only that field at its default rather
                 // than losing the row. Reading past the last column of a shorter query also throws
@@ -600,14 +600,14 @@ namespace LanneDex.DepoOtomasyonSistemi
                 }
                 try
                 {
-                    num1 = Convert.ToInt32(dataTable.Rows[index][8].ToString());
+                    satirlogref = Convert.ToInt32(dataTable.Rows[index][8].ToString());
                 }
                 catch
                 {
                 }
                 try
                 {
-                    mtutar = Convert.ToDouble(dataTable.Rows[index][13].ToString());
+                    miktar = Convert.ToDouble(dataTable.Rows[index][13].ToString());
                 }
                 catch
                 {
@@ -615,15 +615,15 @@ namespace LanneDex.DepoOtomasyonSistemi
                 try
                 {
                     // With the default of 1, MIKTAR equals ADET when CARPAN is NULL.
-                    minv = Convert.ToDouble(dataTable.Rows[index][14].ToString());
+                    carpan = Convert.ToDouble(dataTable.Rows[index][14].ToString());
                 }
                 catch
                 {
                 }
-                invoiceDetailDepartmentCode = dataTable.Rows[index][15].ToString();
+                ambar = dataTable.Rows[index][15].ToString();
                 try
                 {
-                    mmul = Convert.ToDouble(dataTable.Rows[index][18].ToString());
+                    kalemmiktar = Convert.ToDouble(dataTable.Rows[index][18].ToString());
                 }
                 catch
                 {
@@ -633,7 +633,7 @@ namespace LanneDex.DepoOtomasyonSistemi
                     // This is the column 17 volume, which is multiplied by ADET into KALEMHACIM.
                     // Example: ADET 60 × 0.5 = 30. When the volume is NULL the default of 1 makes
                     // KALEMHACIM equal to ADET.
-                    mori = Convert.ToDouble(dataTable.Rows[index][17].ToString());
+                    birimhacim = Convert.ToDouble(dataTable.Rows[index][17].ToString());
                 }
                 catch
                 {
@@ -642,93 +642,93 @@ namespace LanneDex.DepoOtomasyonSistemi
                 {
                     // This is the column 16 gross weight. It is stored in KALEMKGBRUT as is, not
                     // multiplied by the quantity.
-                    num2 = Convert.ToDouble(dataTable.Rows[index][16].ToString());
+                    kalemkgbrut = Convert.ToDouble(dataTable.Rows[index][16].ToString());
                 }
                 catch
                 {
                 }
-                mont = dataTable.Rows[index][19].ToString();
+                kalembrm = dataTable.Rows[index][19].ToString();
                 try
                 {
-                    mkod = Convert.ToInt32(dataTable.Rows[index][20].ToString());
-                }
-                catch
-                {
-                }
-                try
-                {
-                    num3 = Convert.ToInt32(dataTable.Rows[index][21].ToString());
+                    kalembrmsira = Convert.ToInt32(dataTable.Rows[index][20].ToString());
                 }
                 catch
                 {
                 }
                 try
                 {
-                    num4 = Convert.ToInt32(dataTable.Rows[index][22].ToString());
+                    urunlogref = Convert.ToInt32(dataTable.Rows[index][21].ToString());
                 }
                 catch
                 {
                 }
                 try
                 {
-                    mson = Convert.ToDouble(dataTable.Rows[index][23].ToString());
+                    toplamadurumu = Convert.ToInt32(dataTable.Rows[index][22].ToString());
                 }
                 catch
                 {
                 }
                 try
                 {
-                    num5 = Convert.ToDouble(dataTable.Rows[index][24].ToString());
+                    toplananmiktar = Convert.ToDouble(dataTable.Rows[index][23].ToString());
                 }
                 catch
                 {
                 }
                 try
                 {
-                    num6 = Convert.ToDouble(dataTable.Rows[index][25].ToString());
+                    kalemtutar = Convert.ToDouble(dataTable.Rows[index][24].ToString());
                 }
                 catch
                 {
                 }
                 try
                 {
-                    minf = dataTable.Rows[index][26].ToString();
+                    kalemkgnet = Convert.ToDouble(dataTable.Rows[index][25].ToString());
                 }
                 catch
                 {
                 }
                 try
                 {
-                    mtime = dataTable.Rows[index][27].ToString();
+                    carisevksube = dataTable.Rows[index][26].ToString();
                 }
                 catch
                 {
                 }
                 try
                 {
-                    mdet = Convert.ToDouble(dataTable.Rows[index][28].ToString());
+                    carisevkadres = dataTable.Rows[index][27].ToString();
                 }
                 catch
                 {
                 }
                 try
                 {
-                    mrec = dataTable.Rows[index][29].ToString();
+                    koliici = Convert.ToDouble(dataTable.Rows[index][28].ToString());
                 }
                 catch
                 {
                 }
                 try
                 {
-                    num7 = Convert.ToInt32(dataTable.Rows[index][30].ToString());
+                    barkod3 = dataTable.Rows[index][29].ToString();
                 }
                 catch
                 {
                 }
-                string mtwo = "";
                 try
                 {
-                    mtwo = dataTable.Rows[index][31].ToString();
+                    sipkont = Convert.ToInt32(dataTable.Rows[index][30].ToString());
+                }
+                catch
+                {
+                }
+                string belgeno = "";
+                try
+                {
+                    belgeno = dataTable.Rows[index][31].ToString();
                 }
                 catch
                 {
@@ -780,39 +780,39 @@ namespace LanneDex.DepoOtomasyonSistemi
                 sqlCommand.Parameters.Add("@P6", SqlDbType.VarChar).Value = (object)FormMenu.SirketNo;
                 sqlCommand.Parameters.Add("@P7", SqlDbType.VarChar).Value = (object)mcari;
                 sqlCommand.Parameters.Add("@P8", SqlDbType.VarChar).Value = (object)mcariad;
-                sqlCommand.Parameters.Add("@P9", SqlDbType.VarChar).Value = (object)invoiceDetailAddress;
-                sqlCommand.Parameters.Add("@P10", SqlDbType.VarChar).Value = (object)invoiceDetailTownName;
+                sqlCommand.Parameters.Add("@P9", SqlDbType.VarChar).Value = (object)adres;
+                sqlCommand.Parameters.Add("@P10", SqlDbType.VarChar).Value = (object)ilce;
                 sqlCommand.Parameters.Add("@P11", SqlDbType.VarChar).Value = (object)mil;
                 // The region is taken from the combo box, so it is the same for every line.
                 sqlCommand.Parameters.Add("@P12", SqlDbType.VarChar).Value = (object)this.comboBoxBolge.Text;
                 sqlCommand.Parameters.Add("@P13", SqlDbType.Decimal).Value = (object)kg;
                 sqlCommand.Parameters.Add("@P14", SqlDbType.Decimal).Value = (object)tutar;
-                sqlCommand.Parameters.Add("@P15", SqlDbType.VarChar).Value = (object)mnum;
-                sqlCommand.Parameters.Add("@P16", SqlDbType.Int).Value = (object)num1;
-                sqlCommand.Parameters.Add("@P17", SqlDbType.VarChar).Value = (object)mtip;
-                sqlCommand.Parameters.Add("@P18", SqlDbType.VarChar).Value = (object)mplasiyer;
-                sqlCommand.Parameters.Add("@P19", SqlDbType.VarChar).Value = (object)mbolge;
-                sqlCommand.Parameters.Add("@P20", SqlDbType.VarChar).Value = (object)mbarkod;
+                sqlCommand.Parameters.Add("@P15", SqlDbType.VarChar).Value = (object)aciklama;
+                sqlCommand.Parameters.Add("@P16", SqlDbType.Int).Value = (object)satirlogref;
+                sqlCommand.Parameters.Add("@P17", SqlDbType.VarChar).Value = (object)urunkod;
+                sqlCommand.Parameters.Add("@P18", SqlDbType.VarChar).Value = (object)urunad;
+                sqlCommand.Parameters.Add("@P19", SqlDbType.VarChar).Value = (object)barkod1;
+                sqlCommand.Parameters.Add("@P20", SqlDbType.VarChar).Value = (object)barkod2;
                 // Mode 0 stores ADET × CARPAN, so ADET 3 with CARPAN 12 gives 36; any other mode
                 // stores 3.
                 if (FormMenu.YuklemeSekli == 0)
-                    sqlCommand.Parameters.Add("@P21", SqlDbType.Decimal).Value = (object)(mtutar * minv);
+                    sqlCommand.Parameters.Add("@P21", SqlDbType.Decimal).Value = (object)(miktar * carpan);
                 else
-                    sqlCommand.Parameters.Add("@P21", SqlDbType.Decimal).Value = (object)mtutar;
-                sqlCommand.Parameters.Add("@P22", SqlDbType.Decimal).Value = (object)minv;
+                    sqlCommand.Parameters.Add("@P21", SqlDbType.Decimal).Value = (object)miktar;
+                sqlCommand.Parameters.Add("@P22", SqlDbType.Decimal).Value = (object)carpan;
                 sqlCommand.Parameters.Add("@P23", SqlDbType.DateTime).Value = (object)DateTime.Now;
                 sqlCommand.Parameters.Add("@P24", SqlDbType.SmallInt).Value = (object)0;
-                sqlCommand.Parameters.Add("@P25", SqlDbType.VarChar).Value = (object)invoiceDetailDepartmentCode;
-                sqlCommand.Parameters.Add("@P26", SqlDbType.Decimal).Value = (object)(mtutar * mori);
-                sqlCommand.Parameters.Add("@P27", SqlDbType.Decimal).Value = (object)num2;
-                sqlCommand.Parameters.Add("@P28", SqlDbType.Decimal).Value = (object)mmul;
-                sqlCommand.Parameters.Add("@P29", SqlDbType.VarChar).Value = (object)mont;
-                sqlCommand.Parameters.Add("@P30", SqlDbType.Int).Value = (object)mkod;
-                sqlCommand.Parameters.Add("@P31", SqlDbType.Int).Value = (object)num3;
+                sqlCommand.Parameters.Add("@P25", SqlDbType.VarChar).Value = (object)ambar;
+                sqlCommand.Parameters.Add("@P26", SqlDbType.Decimal).Value = (object)(miktar * birimhacim);
+                sqlCommand.Parameters.Add("@P27", SqlDbType.Decimal).Value = (object)kalemkgbrut;
+                sqlCommand.Parameters.Add("@P28", SqlDbType.Decimal).Value = (object)kalemmiktar;
+                sqlCommand.Parameters.Add("@P29", SqlDbType.VarChar).Value = (object)kalembrm;
+                sqlCommand.Parameters.Add("@P30", SqlDbType.Int).Value = (object)kalembrmsira;
+                sqlCommand.Parameters.Add("@P31", SqlDbType.Int).Value = (object)urunlogref;
                 sqlCommand.Parameters.Add("@P32", SqlDbType.TinyInt).Value = (object)0;
-                sqlCommand.Parameters.Add("@P33", SqlDbType.TinyInt).Value = (object)num4;
+                sqlCommand.Parameters.Add("@P33", SqlDbType.TinyInt).Value = (object)toplamadurumu;
                 // Lines flagged by the auto-collect filter are recorded as collected by "Oto".
-                if (num4 == 1)
+                if (toplamadurumu == 1)
                 {
                     sqlCommand.Parameters.Add("@P34", SqlDbType.VarChar).Value = (object)"Oto";
                     sqlCommand.Parameters.Add("@P35", SqlDbType.VarChar).Value = (object)"Diğer Sistemden Yükleme";
@@ -832,24 +832,24 @@ namespace LanneDex.DepoOtomasyonSistemi
                 // Flagged lines store the same value as MIKTAR as their collected quantity. Other
                 // lines store column 23, which is 0 when no filter is set but is computed for
                 // unflagged lines too when one is.
-                if (num4 == 1)
+                if (toplamadurumu == 1)
                 {
                     if (FormMenu.YuklemeSekli == 0)
-                        sqlCommand.Parameters.Add("@P38", SqlDbType.Decimal).Value = (object)(mtutar * minv);
+                        sqlCommand.Parameters.Add("@P38", SqlDbType.Decimal).Value = (object)(miktar * carpan);
                     else
-                        sqlCommand.Parameters.Add("@P38", SqlDbType.Decimal).Value = (object)mtutar;
+                        sqlCommand.Parameters.Add("@P38", SqlDbType.Decimal).Value = (object)miktar;
                 }
                 else
-                    sqlCommand.Parameters.Add("@P38", SqlDbType.Decimal).Value = (object)mson;
-                sqlCommand.Parameters.Add("@P39", SqlDbType.Decimal).Value = (object)num6;
-                sqlCommand.Parameters.Add("@P40", SqlDbType.Decimal).Value = (object)num5;
-                sqlCommand.Parameters.Add("@P41", SqlDbType.VarChar).Value = (object)minf;
-                sqlCommand.Parameters.Add("@P42", SqlDbType.VarChar).Value = (object)mtime;
-                sqlCommand.Parameters.Add("@P43", SqlDbType.Decimal).Value = (object)mdet;
+                    sqlCommand.Parameters.Add("@P38", SqlDbType.Decimal).Value = (object)toplananmiktar;
+                sqlCommand.Parameters.Add("@P39", SqlDbType.Decimal).Value = (object)kalemkgnet;
+                sqlCommand.Parameters.Add("@P40", SqlDbType.Decimal).Value = (object)kalemtutar;
+                sqlCommand.Parameters.Add("@P41", SqlDbType.VarChar).Value = (object)carisevksube;
+                sqlCommand.Parameters.Add("@P42", SqlDbType.VarChar).Value = (object)carisevkadres;
+                sqlCommand.Parameters.Add("@P43", SqlDbType.Decimal).Value = (object)koliici;
                 sqlCommand.Parameters.Add("@P44", SqlDbType.Int).Value = (object)count;
-                sqlCommand.Parameters.Add("@P45", SqlDbType.VarChar).Value = (object)mrec;
-                sqlCommand.Parameters.Add("@P46", SqlDbType.Int).Value = (object)num7;
-                sqlCommand.Parameters.Add("@P47", SqlDbType.VarChar).Value = (object)mtwo;
+                sqlCommand.Parameters.Add("@P45", SqlDbType.VarChar).Value = (object)barkod3;
+                sqlCommand.Parameters.Add("@P46", SqlDbType.Int).Value = (object)sipkont;
+                sqlCommand.Parameters.Add("@P47", SqlDbType.VarChar).Value = (object)belgeno;
                 // Only order lines are checked against stock.
                 if (turu == FormAracYukleme.tur.Siparis)
                 {
@@ -861,12 +861,12 @@ namespace LanneDex.DepoOtomasyonSistemi
                             // Reads the main-unit stock of the item code in column 9 at the
                             // warehouse in column 15, from the helper's date for month 1 of the
                             // current year up to now.
-                            mstok = SellaRix.logo_rapor.stok_getir_anabrm(mtip, invoiceDetailDepartmentCode, tarihsaatisle.belirli_tarihin_aybas_tarihi(1, DateTime.Today.Year), DateTime.Now, true);
+                            mstok = SellaRix.logo_rapor.stok_getir_anabrm(urunkod, ambar, tarihsaatisle.belirli_tarihin_aybas_tarihi(1, DateTime.Today.Year), DateTime.Now, true);
                         }
                         else
                         {
                             // Uses the active user's NetsisSube with the same item and warehouse.
-                            mstok = NetsisRaporlari.StokDurumuGetirMiktarAnaBrm(FormMenu.AktifKullanici.NetsisSube, invoiceDetailDepartmentCode, DateTime.Now, true, mtip);
+                            mstok = NetsisRaporlari.StokDurumuGetirMiktarAnaBrm(FormMenu.AktifKullanici.NetsisSube, ambar, DateTime.Now, true, urunkod);
                         }
                         // Any positive stock inserts the whole line, however much it asks for.
                         // Zero or negative stock drops the line without notice, and the loop moves
