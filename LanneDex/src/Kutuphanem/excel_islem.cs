@@ -58,7 +58,7 @@ namespace Kutuphanem
                         else if (tur == "inlineStr")
                             deger = Metin(c);
                         else if (tur == null || tur == "n")
-                            deger = v == null ? (object)"" : double.Parse(v, CultureInfo.InvariantCulture);
+                            deger = v == null ? "" : double.Parse(v, CultureInfo.InvariantCulture);
                         else
                             deger = v ?? "";
                         hucreler[(string)c.Attribute("r")] = deger;

@@ -56,12 +56,12 @@ namespace LanneDex.MalzemeYonetimi
                     foreach (var f in db.Fiyatlar.Where(f => f.MalzemeId == gelenid && f.SirketKodu == FormMenu.SirketNo).ToList())
                     {
                         decimal kdv = (f.Turu == 1 ? m.AlisKdv : m.Kdv) ?? 0;
-                        fiyatlar.Rows.Add(gelenkopya ? DBNull.Value : (object)f.ID, gelenkopya ? "" : f.No, f.Aciklama, f.CariGrupKodu, f.CariKodu, f.OzelKodu,
+                        fiyatlar.Rows.Add(gelenkopya ? DBNull.Value : f.ID, gelenkopya ? "" : f.No, f.Aciklama, f.CariGrupKodu, f.CariKodu, f.OzelKodu,
                             db.Dovizturleri.Where(d => d.DovizTuru == f.DovizTuru).Select(d => d.MerkezBankasıKodu).FirstOrDefault() ?? "TRY", f.Turu == 1 ? "Alış" : "Satış",
                             (object)f.BaslangicTarihi ?? DBNull.Value, (object)f.BitisTarihi ?? DBNull.Value, (f.Fiyat ?? 0) * (f.KdvDahil == true ? 1 + kdv / 100 : 1), f.Aktif == true, f.KdvDahil == true);
                     }
                     foreach (var o in db.MalzemeOzellik.Where(o => o.MalzemeId == gelenid).ToList())
-                        ozellikler.Rows.Add(gelenkopya ? DBNull.Value : (object)o.Id, o.Ozellik, o.OzellikDeger, o.Aciklama, o.Resim);
+                        ozellikler.Rows.Add(gelenkopya ? DBNull.Value : o.Id, o.Ozellik, o.OzellikDeger, o.Aciklama, o.Resim);
                     if (gelenkopya)
                     {
                         gelenid = 0;

@@ -62,7 +62,7 @@ namespace LanneDex.SatisOtomasyonSistemi
         public static void siparis_hareket_kaydet_karmakoli_satir_birimli(DateTime tarih, string carikod, int vadegun, string plasiyerkod, string fisref, string stokkodu,
             double tutar, int miktar, double birimfiyat, double kdv, string birimref, int uinfo1, int uinfo2, int carpan1, int carpan2, bool rezerve)
         {
-            Satir(fisref, carikod, 0, StokRef(stokkodu), string.IsNullOrEmpty(birimref) ? null : (object)Convert.ToInt32(birimref), miktar, tutar, 0, kdv);
+            Satir(fisref, carikod, 0, StokRef(stokkodu), string.IsNullOrEmpty(birimref) ? null : Convert.ToInt32(birimref), miktar, tutar, 0, kdv);
         }
 
         /// <summary>Bir önceki malzeme satırına yüzde indirim satırı.</summary>

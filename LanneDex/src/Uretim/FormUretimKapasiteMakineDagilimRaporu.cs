@@ -275,7 +275,7 @@ namespace LanneDex.Uretim
                                 // Example: 2400 kg capacity with only the day shift gives
                                 // 2400/24×10 = 1000 kg per day, so 3000 kg takes 3.0 days.
                                 decimal gunlukuretimkg = maki.KapasiteDegeriGunluk.Value / 24 * calismagunkapasitesi;
-                                decimal sipariskalangun = gunlukuretimkg > 0 ? (decimal)(siparistoplamkg / gunlukuretimkg) : (decimal)0;
+                                decimal sipariskalangun = gunlukuretimkg > 0 ? (decimal)(siparistoplamkg / gunlukuretimkg) : 0;
                                 dt.Rows[dt.Rows.Count - 1][saycount] = sipariskalangun.ToString("N1");
 
 
