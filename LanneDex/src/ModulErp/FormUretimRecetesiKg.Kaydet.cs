@@ -667,7 +667,7 @@ namespace LanneDex.ModulErp
 
                 // The generated ReceteId is shown so a newly created recipe can be identified.
                 FormMesaj.ShowBox(uretim.No + " Numaralı Üretim Reçetesi Kayıt Edildi.(" + uretim.ReceteId.ToString() + ")", "Kayıt Başarılı.", 1, FormMesaj.MesajTuru.Ok);
-#if DERLENMEZ // FormUretimReceteleri (the production recipe list) is absent from the first commit
+#if DERLENMEZ // FormUretimReceteleri (the production recipe list) is not in the project
                 try
                 {
                     // Refreshes open recipe lists; when a form is not open, the cast gives null

@@ -483,7 +483,7 @@ namespace LanneDex.Uretim
                         var iem = mSEntities.UretimIsEmri.Where(em => em.Id == AktifId).FirstOrDefault();
                         if (iem != null)
                         {
-#if DERLENMEZ // FormUretimIsEmri (the work order screen) is absent from the first commit
+#if DERLENMEZ // FormUretimIsEmri (the work order screen) is not in the project
                             FormUretimIsEmri cs = new FormUretimIsEmri();
                             cs.GelenId = iem.Id;
                             cs.ShowDialog();
@@ -514,7 +514,7 @@ namespace LanneDex.Uretim
                         var iem = mSEntities.UretimIsEmri.Where(em => em.Id == AktifId).FirstOrDefault();
                         if (iem != null)
                         {
-#if DERLENMEZ // the work order print (LanneDex.Uretim.FormUretimIsEmirleri.Yazdir) is absent from the first commit
+#if DERLENMEZ // the work order print (LanneDex.Uretim.FormUretimIsEmirleri.Yazdir) is not in the project
                             FormUretimIsEmirleri cs = new FormUretimIsEmirleri();
                             cs.Yazdir(iem.Id, false);
 #endif

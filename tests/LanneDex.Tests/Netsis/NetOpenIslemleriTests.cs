@@ -65,7 +65,7 @@ namespace LanneDex.Tests.NetsisIslemleri
         }
 
         [Fact]
-        public void SiparisKaydetUrunDepo_004unGonderdigiSatirlarlaSiparisYazar()
+        public void SiparisKaydetUrunDepo_GelenSiparislerinGonderdigiSatirlarlaSiparisYazar()
         {
             // FormGelenSiparisler: STOKKOD, MIKTAR, BRM, CARPAN, BRMSIRA, BRMFIYAT, ISK1..6, VADEGUN
             DataTable dt = new DataTable();
