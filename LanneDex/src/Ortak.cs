@@ -852,16 +852,16 @@ namespace LanneDex
                     if (System.Windows.Forms.MessageBox.Show("Dikkat Tüm Yüklenmemiş  Durumda Olan Yüklemeler Silinecek!", "Dikkat",
                         MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
-                        var conn = new SqlCommand();
+                        var komut = new SqlCommand();
                         // The table is addressed with a three-part name, using the database name
                         // held in FormMenu.DepoOtomasyonSistemiSqlDatabase. Only rows whose
                         // YUKLEME_DURUM is 0 are removed; rows with any other status stay.
-                        conn.CommandText =
+                        komut.CommandText =
                             " DELETE FROM " + FormMenu.DepoOtomasyonSistemiSqlDatabase +
                             ".DBO.TBL_MOBIL_YUKLEMELER WHERE YUKLEME_DURUM=0 ";
                         // The completion message appears only when the helper reports success. Any
                         // other result adds no message here.
-                        if (sqlkomutcalistir_komut_nesne_islem_durumu(conn, true))
+                        if (sqlkomutcalistir_komut_nesne_islem_durumu(komut, true))
                         {
                             bilgi_mesaj("İşlem Tamamlandı.", "Tamam.");
                         }

@@ -149,28 +149,28 @@ namespace LanneDex.DisTicaret
             {
                 gridViewliste.ActiveFilter.Clear();
             }
-            DevExpress.Utils.OptionsLayoutGrid stream = new DevExpress.Utils.OptionsLayoutGrid();
+            DevExpress.Utils.OptionsLayoutGrid optionsLayoutGrid = new DevExpress.Utils.OptionsLayoutGrid();
             // Reset returns every option to its default before the store flags below are switched
             // on.
-            stream.Reset();
-            stream.Columns.StoreAllOptions = true;
-            stream.Columns.StoreAppearance = true;
-            stream.Columns.StoreLayout = true;
-            stream.StoreAllOptions = true;
-            stream.StoreAppearance = true;
-            stream.StoreDataSettings = true;
-            stream.StoreVisualOptions = true;
+            optionsLayoutGrid.Reset();
+            optionsLayoutGrid.Columns.StoreAllOptions = true;
+            optionsLayoutGrid.Columns.StoreAppearance = true;
+            optionsLayoutGrid.Columns.StoreLayout = true;
+            optionsLayoutGrid.StoreAllOptions = true;
+            optionsLayoutGrid.StoreAppearance = true;
+            optionsLayoutGrid.StoreDataSettings = true;
+            optionsLayoutGrid.StoreVisualOptions = true;
             // Saving and restoring use the same key. Renaming it leaves previously saved layouts
             // unread.
             string layout = @"HKEY_CURRENT_USER\Software\EvroRel\OtomasyonSistemleri\GridReportLayout\IhracatFisleriPrimTakip3";
             if (save)
             {
-                gridViewliste.SaveLayoutToRegistry(layout, stream);
+                gridViewliste.SaveLayoutToRegistry(layout, optionsLayoutGrid);
                 Kutuphanem.Utilty.FormAyarlariniRegeditteSakla("EvroRel\\OtomasyonSistemleri", this, true);
             }
             else
             {
-                gridViewliste.RestoreLayoutFromRegistry(layout, stream);
+                gridViewliste.RestoreLayoutFromRegistry(layout, optionsLayoutGrid);
                 Kutuphanem.Utilty.FormAyarlariniRegedittenGetir("EvroRel\\OtomasyonSistemleri", this, true);
             }
         }

@@ -28,7 +28,7 @@ namespace LanneDex.MailEngine
                     // The SMTP settings come from the first active parameter row for the current
                     // company.
                     var epostabilgileri = db.EmailParametre.Where(para => para.Aktif == true && para.SirketNo == FormMenu.SirketNo).FirstOrDefault();
-                    EmailEngineTimer emaztempm = db.EmailEngineTimer.Where(eng => eng.Id == GonderilecekEmailEngineTimerId).FirstOrDefault();
+                    EmailEngineTimer engintimer = db.EmailEngineTimer.Where(eng => eng.Id == GonderilecekEmailEngineTimerId).FirstOrDefault();
 
 
                     try
@@ -176,7 +176,7 @@ namespace LanneDex.MailEngine
                         // records the exception and SonBasariliZamani keeps its old value.
                         smtpClient.Send(email);
 
-                        emaztempm.SonBasariliZamani = DateTime.Now;
+                        engintimer.SonBasariliZamani = DateTime.Now;
                         engin.SonCalismaZaman = DateTime.Now;
                         engin.AcikKuyrukta = false;
                         engin.SonLog = "Başarılı Gönderildi." + DateTime.Now.ToString();

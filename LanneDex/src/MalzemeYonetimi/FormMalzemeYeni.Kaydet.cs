@@ -494,8 +494,8 @@ namespace LanneDex.MalzemeYonetimi
                                 {
                                     // A row that has an ID updates the existing price record. The
                                     // VAT handling and date defaults match the insert path.
-                                    int fgsa = (int)gridViewFiyatlar.GetRowCellValue(i, "ID");
-                                    var fr = db.Fiyatlar.Where(p => p.ID == fgsa).SingleOrDefault();
+                                    int fiyatId = (int)gridViewFiyatlar.GetRowCellValue(i, "ID");
+                                    var fr = db.Fiyatlar.Where(p => p.ID == fiyatId).SingleOrDefault();
                                     fr.Aciklama = aciklama;
                                     fr.Aktif = (bool)gridViewFiyatlar.GetRowCellValue(i, "Aktif");
                                     fr.BaslangicTarihi = bastrh;

@@ -51,11 +51,11 @@ namespace LanneDex.OnlineMutabakat
 
         private void simpleButtonKaydet_Click(object sender, EventArgs e)
         {
-            using (SeltaNo.OtomasyonSistemleriEntities form = new SeltaNo.OtomasyonSistemleriEntities())
+            using (SeltaNo.OtomasyonSistemleriEntities db = new SeltaNo.OtomasyonSistemleriEntities())
             {
                 // Only the first record of this type is read or updated, so one record per Turu is
                 // assumed.
-                var get = form.OnlineMutabakatParametreleri.Where(mutabakatform => mutabakatform.Turu == GelenTur).FirstOrDefault();
+                var get = db.OnlineMutabakatParametreleri.Where(mutabakatform => mutabakatform.Turu == GelenTur).FirstOrDefault();
                 if (get != null)
                 {
                     get.MailYaziButce = textEditMailYaziButce.Text;
@@ -88,7 +88,7 @@ namespace LanneDex.OnlineMutabakat
                     }
                     // If SaveChanges throws, Close is skipped and the form stays open with the
                     // user's input.
-                    form.SaveChanges();
+                    db.SaveChanges();
                     Close();
                 }
                 else
@@ -111,8 +111,8 @@ namespace LanneDex.OnlineMutabakat
                     get.WebKullaniciAdi = textEditWebKullaniciAdi.Text;
                     get.WebParola = textEditWebParola.Text;
 
-                    form.OnlineMutabakatParametreleri.Add(get);
-                    form.SaveChanges();
+                    db.OnlineMutabakatParametreleri.Add(get);
+                    db.SaveChanges();
                     Close();
                 }
 
@@ -121,11 +121,11 @@ namespace LanneDex.OnlineMutabakat
 
         private void FormOnlineMutabakatParametreleri_Load(object sender, EventArgs e)
         {
-            using (SeltaNo.OtomasyonSistemleriEntities form = new SeltaNo.OtomasyonSistemleriEntities())
+            using (SeltaNo.OtomasyonSistemleriEntities db = new SeltaNo.OtomasyonSistemleriEntities())
             {
                 // With no record of this type, the fields stay empty, but the letter fields are
                 // still hidden below.
-                var get = form.OnlineMutabakatParametreleri.Where(mutabakatform => mutabakatform.Turu == GelenTur).FirstOrDefault();
+                var get = db.OnlineMutabakatParametreleri.Where(mutabakatform => mutabakatform.Turu == GelenTur).FirstOrDefault();
                 if (get != null)
                 {
                     textEditMailYaziButce.Text = get.MailYaziButce;

@@ -852,19 +852,19 @@ namespace LanneDex.Raporlama_Sistemi
             // The auto-filter row's filter is cleared first, so it is never stored with the layout
             // nor carried over into a restored one.
             gridView1.ActiveFilter.Clear();
-            DevExpress.Utils.OptionsLayoutGrid htm = new DevExpress.Utils.OptionsLayoutGrid();
-            htm.Reset();
-            htm.Columns.StoreAllOptions = true;
-            htm.Columns.StoreAppearance = true;
-            htm.Columns.StoreLayout = true;
-            htm.StoreAllOptions = true;
-            htm.StoreAppearance = true;
-            htm.StoreDataSettings = true;
-            htm.StoreVisualOptions = true;
+            DevExpress.Utils.OptionsLayoutGrid optionsLayoutGrid = new DevExpress.Utils.OptionsLayoutGrid();
+            optionsLayoutGrid.Reset();
+            optionsLayoutGrid.Columns.StoreAllOptions = true;
+            optionsLayoutGrid.Columns.StoreAppearance = true;
+            optionsLayoutGrid.Columns.StoreLayout = true;
+            optionsLayoutGrid.StoreAllOptions = true;
+            optionsLayoutGrid.StoreAppearance = true;
+            optionsLayoutGrid.StoreDataSettings = true;
+            optionsLayoutGrid.StoreVisualOptions = true;
             // The key is under HKEY_CURRENT_USER, so each Windows user keeps a separate layout.
             // RaporNo keeps each report's layout apart.
             string alt = "HKEY_CURRENT_USER\\Software\\EvroRel\\RaporlamaSistemi\\GridReportLayout\\BankaKonsol" + "+" + RaporNo + "";
-            if (save) { gridView1.SaveLayoutToRegistry(alt, htm); } else { gridView1.RestoreLayoutFromRegistry(alt, htm); }
+            if (save) { gridView1.SaveLayoutToRegistry(alt, optionsLayoutGrid); } else { gridView1.RestoreLayoutFromRegistry(alt, optionsLayoutGrid); }
 
         }
         #endregion

@@ -313,17 +313,17 @@ namespace LanneDex.Raporlama_Sistemi
             // auto-filter row is not written with the layout.
             gridView1.ActiveFilter.Clear();
 
-            OptionsLayoutGrid ol = new OptionsLayoutGrid();
-            ol.Reset();
+            OptionsLayoutGrid optionsLayoutGrid = new OptionsLayoutGrid();
+            optionsLayoutGrid.Reset();
 
-            ol.Columns.StoreAllOptions = true;
-            ol.Columns.StoreAppearance = true;
-            ol.Columns.StoreLayout = true;
+            optionsLayoutGrid.Columns.StoreAllOptions = true;
+            optionsLayoutGrid.Columns.StoreAppearance = true;
+            optionsLayoutGrid.Columns.StoreLayout = true;
 
-            ol.StoreAllOptions = true;
-            ol.StoreAppearance = true;
-            ol.StoreDataSettings = true;
-            ol.StoreVisualOptions = true;
+            optionsLayoutGrid.StoreAllOptions = true;
+            optionsLayoutGrid.StoreAppearance = true;
+            optionsLayoutGrid.StoreDataSettings = true;
+            optionsLayoutGrid.StoreVisualOptions = true;
 
             string rr;
             // RaporNo in the key keeps a separate layout for each report, using the same suffix as
@@ -331,9 +331,9 @@ namespace LanneDex.Raporlama_Sistemi
             rr = @"HKEY_CURRENT_USER\Software\EvroRel\RaporlamaSistemi\GridReportLayout\BankaKonsol" + "+" + RaporNo;
 
             if (save)
-                gridView1.SaveLayoutToRegistry(rr, ol);
+                gridView1.SaveLayoutToRegistry(rr, optionsLayoutGrid);
             else
-                gridView1.RestoreLayoutFromRegistry(rr, ol);
+                gridView1.RestoreLayoutFromRegistry(rr, optionsLayoutGrid);
         }
     }
 }

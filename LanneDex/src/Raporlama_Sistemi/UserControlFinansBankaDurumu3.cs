@@ -365,24 +365,24 @@ namespace LanneDex.Raporlama_Sistemi
 
             // Reset then enabling every Store option saves appearance, sorting and visual options
             // along with column layout.
-            OptionsLayoutGrid a = new OptionsLayoutGrid();
-            a.Reset();
-            a.Columns.StoreAllOptions = true;
-            a.Columns.StoreAppearance = true;
-            a.Columns.StoreLayout = true;
-            a.StoreAllOptions = true;
-            a.StoreAppearance = true;
-            a.StoreDataSettings = true;
-            a.StoreVisualOptions = true;
+            OptionsLayoutGrid optionsLayoutGrid = new OptionsLayoutGrid();
+            optionsLayoutGrid.Reset();
+            optionsLayoutGrid.Columns.StoreAllOptions = true;
+            optionsLayoutGrid.Columns.StoreAppearance = true;
+            optionsLayoutGrid.Columns.StoreLayout = true;
+            optionsLayoutGrid.StoreAllOptions = true;
+            optionsLayoutGrid.StoreAppearance = true;
+            optionsLayoutGrid.StoreDataSettings = true;
+            optionsLayoutGrid.StoreVisualOptions = true;
             if (save)
             {
                 // Save and restore must use the same key. It ends in RaporNo so each report
                 // instance keeps its own layout under HKEY_CURRENT_USER.
-                gridView1.SaveLayoutToRegistry(@"HKEY_CURRENT_USER\Software\EvroRel\RaporlamaSistemi\GridReportLayout\BankaKonsol" + "+" + RaporNo, a);
+                gridView1.SaveLayoutToRegistry(@"HKEY_CURRENT_USER\Software\EvroRel\RaporlamaSistemi\GridReportLayout\BankaKonsol" + "+" + RaporNo, optionsLayoutGrid);
             }
             else
             {
-                gridView1.RestoreLayoutFromRegistry(@"HKEY_CURRENT_USER\Software\EvroRel\RaporlamaSistemi\GridReportLayout\BankaKonsol" + "+" + RaporNo, a);
+                gridView1.RestoreLayoutFromRegistry(@"HKEY_CURRENT_USER\Software\EvroRel\RaporlamaSistemi\GridReportLayout\BankaKonsol" + "+" + RaporNo, optionsLayoutGrid);
             }
         }
     }

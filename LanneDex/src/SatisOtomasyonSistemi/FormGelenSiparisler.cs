@@ -45,30 +45,30 @@ namespace LanneDex.SatisOtomasyonSistemi
             // One options object drives both saving and restoring, so both directions cover the
             // same set of settings. Reset first, then turn every category on, so nothing is left
             // out of either side.
-            OptionsLayoutGrid disposecontrol = new OptionsLayoutGrid();
-            disposecontrol.Reset();
-            disposecontrol.Columns.StoreAllOptions = true;
-            disposecontrol.Columns.StoreAppearance = true;
-            disposecontrol.Columns.StoreLayout = true;
-            disposecontrol.StoreAllOptions = true;
-            disposecontrol.StoreAppearance = true;
-            disposecontrol.StoreDataSettings = true;
-            disposecontrol.StoreVisualOptions = true;
+            OptionsLayoutGrid optionsLayoutGrid = new OptionsLayoutGrid();
+            optionsLayoutGrid.Reset();
+            optionsLayoutGrid.Columns.StoreAllOptions = true;
+            optionsLayoutGrid.Columns.StoreAppearance = true;
+            optionsLayoutGrid.Columns.StoreLayout = true;
+            optionsLayoutGrid.StoreAllOptions = true;
+            optionsLayoutGrid.StoreAppearance = true;
+            optionsLayoutGrid.StoreDataSettings = true;
+            optionsLayoutGrid.StoreVisualOptions = true;
             // The key ends with the form's Name, so each form keeps its own layout. Renaming the
             // form makes it stop finding layouts saved under the old name.
             string key = @"HKEY_CURRENT_USER\Software\EvroRel\OtomasyonSistemleri\GridReportLayout\" + Name;
             if (save)
             {
-                gridViewSiparisler.SaveLayoutToRegistry(key, disposecontrol);
+                gridViewSiparisler.SaveLayoutToRegistry(key, optionsLayoutGrid);
                 // The second view gets the "Kalem" suffix so that its layout does not overwrite
                 // the first view's layout under the same key.
-                gridViewKalemler.SaveLayoutToRegistry(key + "Kalem", disposecontrol);
+                gridViewKalemler.SaveLayoutToRegistry(key + "Kalem", optionsLayoutGrid);
                 Kutuphanem.Utilty.FormAyarlariniRegeditteSakla("EvroRel\\OtomasyonSistemleri", this, true);
             }
             else
             {
-                gridViewSiparisler.RestoreLayoutFromRegistry(key, disposecontrol);
-                gridViewKalemler.RestoreLayoutFromRegistry(key + "Kalem", disposecontrol);
+                gridViewSiparisler.RestoreLayoutFromRegistry(key, optionsLayoutGrid);
+                gridViewKalemler.RestoreLayoutFromRegistry(key + "Kalem", optionsLayoutGrid);
                 Kutuphanem.Utilty.FormAyarlariniRegedittenGetir("EvroRel\\OtomasyonSistemleri", this, true);
             }
 

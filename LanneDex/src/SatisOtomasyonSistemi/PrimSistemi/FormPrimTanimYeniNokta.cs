@@ -124,23 +124,23 @@ namespace LanneDex.SatisOtomasyonSistemi.PrimSistemi
             int yuzde = 100;
             using (OtomasyonSistemleriEntities dbnesne = new OtomasyonSistemleriEntities())
             {
-                string ss = "";
+                string sorgu_1 = "";
                 if (FormMenu.TicariProgramTuru == 1 || FormMenu.TicariProgramTuru == 2)
                 {
-                    ss = "  SELECT CODE+'&'+DEFINITION_,CODE, DEFINITION_ FROM [" + FormMenu.TicariSqlDatabaseNameSystem + "].[dbo].LG_SLSMAN WHERE FIRMNR=" +
+                    sorgu_1 = "  SELECT CODE+'&'+DEFINITION_,CODE, DEFINITION_ FROM [" + FormMenu.TicariSqlDatabaseNameSystem + "].[dbo].LG_SLSMAN WHERE FIRMNR=" +
                      Convert.ToInt32(FormMenu.SirketNo).ToString() + " AND ACTIVE=0 ORDER BY CODE ";
                 }
                 else
                 {
-                    ss = " select PLASIYER_KODU+'&'+dbo.TRK(PLASIYER_ACIKLAMA), PLASIYER_KODU, dbo.TRK(PLASIYER_ACIKLAMA) from TBLCARIPLASIYER where SUBE_KODU IN(" + FormMenu.BolumNo + ",-1) AND (PLASIYER_KODU NOT LIKE'MAS%' ) ORDER BY PLASIYER_KODU ";
+                    sorgu_1 = " select PLASIYER_KODU+'&'+dbo.TRK(PLASIYER_ACIKLAMA), PLASIYER_KODU, dbo.TRK(PLASIYER_ACIKLAMA) from TBLCARIPLASIYER where SUBE_KODU IN(" + FormMenu.BolumNo + ",-1) AND (PLASIYER_KODU NOT LIKE'MAS%' ) ORDER BY PLASIYER_KODU ";
                 }
 
 
-                string ee = "SELECT grupadi FROM " + FormMenu.SqlDatabaseName + ".DBO.ST_TABLO_RAPOR_URUNGRUP order by grupadi";
-                System.Data.DataTable tabke1 = new DataTable();
-                Kutuphanem.Datatable_islem.data_tablo_doldur_sql_d_source_met(tabke1, ss);
-                System.Data.DataTable tabke2 = new DataTable();
-                Kutuphanem.Datatable_islem.data_tablo_doldur_sql_d_source_met(tabke2, ee);
+                string sorgu_2 = "SELECT grupadi FROM " + FormMenu.SqlDatabaseName + ".DBO.ST_TABLO_RAPOR_URUNGRUP order by grupadi";
+                System.Data.DataTable dt_plasiyerlistesi = new DataTable();
+                Kutuphanem.Datatable_islem.data_tablo_doldur_sql_d_source_met(dt_plasiyerlistesi, sorgu_1);
+                System.Data.DataTable dt_urungruplistesi = new DataTable();
+                Kutuphanem.Datatable_islem.data_tablo_doldur_sql_d_source_met(dt_urungruplistesi, sorgu_2);
                 // The grid layout is fixed: column 0 is Kategori, 1 is Tur, then one decimal
                 // column per salesperson (named by code, captioned with the name), and Toplamlar
                 // last. Totals and save walk indexes 2 to Count - 2 on that basis. Columns are
@@ -149,7 +149,7 @@ namespace LanneDex.SatisOtomasyonSistemi.PrimSistemi
                 tablogrid.Columns.Add("Kategori");
                 tablogrid.Columns.Add("Tur");
 
-                foreach (DataRow dr in tabke1.Rows)
+                foreach (DataRow dr in dt_plasiyerlistesi.Rows)
                 {
                     // The salesperson query must return the code in its second column and the name
                     // in its third.
@@ -158,7 +158,7 @@ namespace LanneDex.SatisOtomasyonSistemi.PrimSistemi
                 }
                 tablogrid.Columns.Add("Toplamlar", Type.GetType("System.Decimal"));
                 int sayac = 0;
-                foreach (DataRow dr in tabke2.Rows)
+                foreach (DataRow dr in dt_urungruplistesi.Rows)
                 {
                     // Only Hedef rows carry the product group in Kategori. Saving uses a non-empty
                     // Kategori to pick out target rows.
@@ -171,7 +171,7 @@ namespace LanneDex.SatisOtomasyonSistemi.PrimSistemi
                             tablogrid.Rows.Add(new object[] { "", "Prim" });
 
                             ST_TABLO_PRIM primana = (from d in dbnesne.ST_TABLO_PRIM where d.ID == gelenid select d).FirstOrDefault();
-                            foreach (DataRow dr2 in tabke1.Rows)
+                            foreach (DataRow dr2 in dt_plasiyerlistesi.Rows)
                             {
                                 string plskodu = dr2[1].ToString();
                                 string urungrup = dr[0].ToString();
@@ -238,7 +238,7 @@ namespace LanneDex.SatisOtomasyonSistemi.PrimSistemi
                         }
                         else
                         {
-                            foreach (DataRow dr2 in tabke1.Rows)
+                            foreach (DataRow dr2 in dt_plasiyerlistesi.Rows)
                             {
                                 string plskodu = dr2[1].ToString();
                                 string urungrup = dr[0].ToString();
