@@ -280,7 +280,7 @@ namespace SellaRix
                     // "30" is only a starting value. Each order row replaces it with its own
                     // payment plan, which can be empty.
                     string OdemePlani = "30";
-                    double SIDStr = 0, SIDStr2 = 0, SIDStr3 = 0, SIDStr4 = 0, TotalTutar = 0, CarpilacagDeger = 0;
+                    double SIDStr = 0, SIDStr2 = 0, SIDStr3 = 0, SIDStr4 = 0, birimfiyat = 0, CarpilacagDeger = 0;
                     double tOprofDiscount = 0;
                     double tOprofDiscount2 = 0;
                     double tOprofDiscount3 = 0;
@@ -332,7 +332,7 @@ namespace SellaRix
                         try
                         {
                             // When the full ordered quantity can't be read, 1 is used as the
-                            // divisor, so TotalTutar becomes the order line's TOTAL itself.
+                            // divisor, so birimfiyat becomes the order line's TOTAL itself.
                             CarpilacagDeger = Convert.ToDouble(dtDokum.Rows[i][8].ToString());
                         }
                         catch
@@ -344,15 +344,15 @@ namespace SellaRix
                             // The order's unit price is its TOTAL divided by its full quantity.
                             // For example, TOTAL 600 over 40 units gives 15. If TOTAL can't be
                             // read, the invoice row's own price is used instead.
-                            TotalTutar = (Convert.ToDouble(dtDokum.Rows[i][7].ToString())) / CarpilacagDeger;
+                            birimfiyat = (Convert.ToDouble(dtDokum.Rows[i][7].ToString())) / CarpilacagDeger;
                         }
                         catch
                         {
-                            TotalTutar = fiyat;
+                            birimfiyat = fiyat;
                         }
                         // The amount of this order line is its open quantity times the order's
                         // unit price. For example, 10 open × 15 = 150.
-                        ToplamTutar = SiparisTutar * TotalTutar;
+                        ToplamTutar = SiparisTutar * birimfiyat;
                         // Once the quantity has been used up (miktar = 0), the remaining order
                         // rows are read but nothing is booked against them.
                         if (miktar != 0)
@@ -374,10 +374,10 @@ namespace SellaRix
                                     lines[icount].FieldByName("ORDER_SITE").Value = 1;
 
                                     lines[icount].FieldByName("QUANTITY").Value = (SiparisTutar);
-                                    lines[icount].FieldByName("PRICE").Value = TotalTutar;
+                                    lines[icount].FieldByName("PRICE").Value = birimfiyat;
                                     lines[icount].FieldByName("TOTAL").Value = ToplamTutar;
                                     lines[icount].FieldByName("UNIT_CODE").Value = BirimKodu;
-                                    lines[icount].FieldByName("PC_PRICE").Value = TotalTutar;
+                                    lines[icount].FieldByName("PC_PRICE").Value = birimfiyat;
                                     lines[icount].FieldByName("TOTAL_NET").Value = ToplamTutar;
 
                                     lines[icount].FieldByName("VAT_RATE").Value = KDV;
@@ -563,7 +563,7 @@ namespace SellaRix
                                 // When the remaining quantity fits within this order (including an
                                 // exact match), only that remainder is booked at the order's
                                 // price.
-                                ToplamTutar = miktar * TotalTutar;
+                                ToplamTutar = miktar * birimfiyat;
 
                                 if (lines.AppendLine())
                                 {
@@ -573,10 +573,10 @@ namespace SellaRix
                                     lines[icount].FieldByName("ORDER_SITE").Value = 1;
 
                                     lines[icount].FieldByName("QUANTITY").Value = (miktar);
-                                    lines[icount].FieldByName("PRICE").Value = (TotalTutar);
+                                    lines[icount].FieldByName("PRICE").Value = (birimfiyat);
                                     lines[icount].FieldByName("TOTAL").Value = (ToplamTutar);
                                     lines[icount].FieldByName("UNIT_CODE").Value = (BirimKodu);
-                                    lines[icount].FieldByName("PC_PRICE").Value = (TotalTutar);
+                                    lines[icount].FieldByName("PC_PRICE").Value = (birimfiyat);
                                     lines[icount].FieldByName("TOTAL_NET").Value = (ToplamTutar);
 
                                     lines[icount].FieldByName("VAT_RATE").Value = KDV;

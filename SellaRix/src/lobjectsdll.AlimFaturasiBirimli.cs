@@ -51,7 +51,7 @@ namespace SellaRix
                 // The notes are cut into four slices of 49 characters each. Text beyond 196
                 // characters is dropped. Example: 120 characters gives slices of 49, 49 and 22,
                 // and NOTES4 stays empty.
-                int notesleninacaklar = Strings.Len(tempaciklama);
+                int uzunluk = Strings.Len(tempaciklama);
                 string Aciklama1 = "";
                 string Aciklama2 = "";
                 string Aciklama3 = "";
@@ -59,20 +59,20 @@ namespace SellaRix
 
                 // Length 49 fails this test and falls to the next branch, where Aciklama2 becomes
                 // an empty substring. The result is the same as taking the whole text here.
-                if (notesleninacaklar < 49)
+                if (uzunluk < 49)
                 {
-                    Aciklama1 = tempaciklama.Substring(0, notesleninacaklar);
+                    Aciklama1 = tempaciklama.Substring(0, uzunluk);
                 }
                 else
                 {
-                    if (notesleninacaklar < 98)
+                    if (uzunluk < 98)
                     {
                         Aciklama1 = tempaciklama.Substring(0, 49);
                         Aciklama2 = tempaciklama.Substring(49, tempaciklama.Length - 49);
                     }
                     else
                     {
-                        if (notesleninacaklar < 147)
+                        if (uzunluk < 147)
                         {
                             Aciklama1 = tempaciklama.Substring(0, 49);
                             Aciklama2 = tempaciklama.Substring(49, 49);

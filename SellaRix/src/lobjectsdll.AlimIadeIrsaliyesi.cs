@@ -59,8 +59,8 @@ namespace SellaRix
 
                 // The description is upper-cased and then cut into four note lines of at most 49
                 // characters each. Anything after the 196th character is dropped.
-                string aciklamaceviriyor = Strings.UCase(Aciklama);
-                int karakter = Strings.Len(aciklamaceviriyor);
+                string buyukaciklama = Strings.UCase(Aciklama);
+                int karakter = Strings.Len(buyukaciklama);
 
                 string notes1 = "";
                 string notes2 = "";
@@ -72,30 +72,30 @@ namespace SellaRix
                 // exactly 49 characters takes the next branch and leaves notes2 empty.
                 if (karakter < 49)
                 {
-                    notes1 = aciklamaceviriyor.Substring(0, karakter); //1-49 aralığı
+                    notes1 = buyukaciklama.Substring(0, karakter); //1-49 aralığı
                 }
                 else if (karakter < 98)
                 {
-                    notes1 = aciklamaceviriyor.Substring(0, 49);
-                    notes2 = aciklamaceviriyor.Substring(49, karakter - 49);
+                    notes1 = buyukaciklama.Substring(0, 49);
+                    notes2 = buyukaciklama.Substring(49, karakter - 49);
                 }
                 else if (karakter < 147)
                 {
-                    notes1 = aciklamaceviriyor.Substring(0, 49);
-                    notes2 = aciklamaceviriyor.Substring(49, 49);
-                    notes3 = aciklamaceviriyor.Substring(98, karakter - 98);
+                    notes1 = buyukaciklama.Substring(0, 49);
+                    notes2 = buyukaciklama.Substring(49, 49);
+                    notes3 = buyukaciklama.Substring(98, karakter - 98);
                 }
                 else
                 {
-                    notes1 = aciklamaceviriyor.Substring(0, 49);
-                    notes2 = aciklamaceviriyor.Substring(49, 49);
-                    notes3 = aciklamaceviriyor.Substring(98, 49);
-                    notes4 = aciklamaceviriyor.Substring(147, karakter - 147);
+                    notes1 = buyukaciklama.Substring(0, 49);
+                    notes2 = buyukaciklama.Substring(49, 49);
+                    notes3 = buyukaciklama.Substring(98, 49);
+                    notes4 = buyukaciklama.Substring(147, karakter - 147);
                     // Only here can the remainder exceed one line. For a 300-character text,
                     // notes4 would be 153 characters long, so it is trimmed back to 49.
                     if (notes4.Length > 49)
                     {
-                        notes4 = aciklamaceviriyor.Substring(147, 49);
+                        notes4 = buyukaciklama.Substring(147, 49);
                     }
                 }
 

@@ -221,7 +221,7 @@ namespace SellaRix
                         // Convert.ToDouble throws on an empty or non-numeric query result, for
                         // example when there is no unit line with this number. The outer catch
                         // then shows the error and the whole invoice returns false.
-                        double konvfattoplanAD = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno.ToString() + "_ITMUNITA IT where LINENR=" + Convert.ToInt32(linenr).ToString() + " AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno.ToString() + "_ITEMS WHERE CODE LIKE '" + SqlMetni(MALZEME_STR) + "') ORDER BY IT.ITEMREF", false));
+                        double birimcarpani = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno.ToString() + "_ITMUNITA IT where LINENR=" + Convert.ToInt32(linenr).ToString() + " AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno.ToString() + "_ITEMS WHERE CODE LIKE '" + SqlMetni(MALZEME_STR) + "') ORDER BY IT.ITEMREF", false));
 
                         int BirimSetSatırSayısı = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu(" SELECT COUNT(CODE) FROM LG_" + mytype_logo.Sirketno.ToString() + "_UNITSETL  WHERE  UNITSETREF IN (SELECT UNITSETREF FROM LG_" + mytype_logo.Sirketno.ToString() + "_ITEMS WHERE CODE LIKE '" + SqlMetni(MALZEME_STR) + "' ) ", false));
 
@@ -241,7 +241,7 @@ namespace SellaRix
                                 if (BirimSetSatırSayısı > 1)
                                 {
                                     salesInvoiceTransactions[sirano].FieldByName("UNIT_CONV2").Value = 1;
-                                    salesInvoiceTransactions[sirano].FieldByName("UNIT_CONV1").Value = konvfattoplanAD;
+                                    salesInvoiceTransactions[sirano].FieldByName("UNIT_CONV1").Value = birimcarpani;
                                 }
                             }
                             else

@@ -251,7 +251,7 @@ namespace SellaRix
                         oIrsaliyeSatirlar[lnsay].FieldByName("TOTAL_NET").Value = miktarfiyattoplam;
                         oIrsaliyeSatirlar[lnsay].FieldByName("VAT_RATE").Value = kdv_orani;
                         //-------      kolileme ismı MİKTAR ADET BİLGİLERİNİ LOG AKTAR 
-                        double logokolileme = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_" + "ITMUNITA IT where LINENR=2 AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_" + "ITEMS WHERE CODE LIKE '" + sqlmetin(malkodu) + "') ORDER BY IT.ITEMREF", false));
+                        double birimcarpani = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_" + "ITMUNITA IT where LINENR=2 AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_" + "ITEMS WHERE CODE LIKE '" + sqlmetin(malkodu) + "') ORDER BY IT.ITEMREF", false));
                         // The number of units in the item's unit set decides how many UNIT_CONV
                         // fields are filled below.
                         int  malbirimadetsay = Convert.ToInt32(sqlsorgularım_logo.sqloku_sorgu(
@@ -280,20 +280,20 @@ namespace SellaRix
                             if (malbirimadetsay > 1)
                             {
                                 oIrsaliyeSatirlar[lnsay].FieldByName("UNIT_CONV2").Value = 1;
-                                oIrsaliyeSatirlar[lnsay].FieldByName("UNIT_CONV1").Value = logokolileme;
+                                oIrsaliyeSatirlar[lnsay].FieldByName("UNIT_CONV1").Value = birimcarpani;
                             }
                             if (malbirimadetsay > 2)
                             {
                                 oIrsaliyeSatirlar[lnsay].FieldByName("UNIT_CONV3").Value = 1;
                                 oIrsaliyeSatirlar[lnsay].FieldByName("UNIT_CONV2").Value = 1;
-                                oIrsaliyeSatirlar[lnsay].FieldByName("UNIT_CONV1").Value = logokolileme;
+                                oIrsaliyeSatirlar[lnsay].FieldByName("UNIT_CONV1").Value = birimcarpani;
                             }
                             if (malbirimadetsay > 3)
                             {
                                 oIrsaliyeSatirlar[lnsay].FieldByName("UNIT_CONV4").Value = 1;
                                 oIrsaliyeSatirlar[lnsay].FieldByName("UNIT_CONV3").Value = 1;
                                 oIrsaliyeSatirlar[lnsay].FieldByName("UNIT_CONV2").Value = 1;
-                                oIrsaliyeSatirlar[lnsay].FieldByName("UNIT_CONV1").Value = logokolileme;
+                                oIrsaliyeSatirlar[lnsay].FieldByName("UNIT_CONV1").Value = birimcarpani;
                             }
                             oIrsaliyeSatirlar[lnsay].FieldByName("UNIT_CONV8").Value = malagirlik;
                         }

@@ -255,12 +255,12 @@ namespace SellaRix
                             Kalemler[sayac].FieldByName("PC_PRICE").Value = satirdakimalzemebirimfiyati;
                             Kalemler[sayac].FieldByName("TOTAL_NET").Value = satirdakimalzemetoplamtutar;
                             Kalemler[sayac].FieldByName("VAT_RATE").Value = satirdakimalzemesvkorani;
-                            double birimnosuSatekk = 1;
+                            double birimcarpani = 1;
                             try
                             {
                                 // The factor is the product of the two conversion fields on unit
                                 // line 2 of the item, fraction included. A failed conversion keeps 1.
-                                birimnosuSatekk = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=2 AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + tirnakKacir(satirdakimalzemekodu) + "') ORDER BY IT.ITEMREF", false));
+                                birimcarpani = Convert.ToDouble(sqlsorgularım_logo.sqloku_sorgu("SELECT CONVFACT1 * CONVFACT2  FROM LG_" + mytype_logo.Sirketno + "_ITMUNITA IT where LINENR=2 AND ITEMREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_ITEMS WHERE CODE LIKE '" + tirnakKacir(satirdakimalzemekodu) + "') ORDER BY IT.ITEMREF", false));
                             }
                             catch { }
                             // The number of units in the item's unit set decides how many
@@ -279,20 +279,20 @@ namespace SellaRix
                                     if (BirimSetiSatirsayisi > 1)
                                     {
                                         Kalemler[sayac].FieldByName("UNIT_CONV2").Value = 1;//Aded Olduuğu İçin
-                                        Kalemler[sayac].FieldByName("UNIT_CONV1").Value = birimnosuSatekk;
+                                        Kalemler[sayac].FieldByName("UNIT_CONV1").Value = birimcarpani;
                                     }
                                     if (BirimSetiSatirsayisi > 2)
                                     {
                                         Kalemler[sayac].FieldByName("UNIT_CONV3").Value = 1;
                                         Kalemler[sayac].FieldByName("UNIT_CONV2").Value = 1;
-                                        Kalemler[sayac].FieldByName("UNIT_CONV1").Value = birimnosuSatekk;
+                                        Kalemler[sayac].FieldByName("UNIT_CONV1").Value = birimcarpani;
                                     }
                                     if (BirimSetiSatirsayisi > 3)
                                     {
                                         Kalemler[sayac].FieldByName("UNIT_CONV4").Value = 1;
                                         Kalemler[sayac].FieldByName("UNIT_CONV3").Value = 1;
                                         Kalemler[sayac].FieldByName("UNIT_CONV2").Value = 1;
-                                        Kalemler[sayac].FieldByName("UNIT_CONV1").Value = birimnosuSatekk;
+                                        Kalemler[sayac].FieldByName("UNIT_CONV1").Value = birimcarpani;
                                     }
                                 }
                                 else
