@@ -111,7 +111,7 @@ namespace LanneDex.Raporlama_Sistemi
                 Datatable_islem.data_tablo_doldur_sql_d_source_met(tablo, SQLCOMUT);
 
                 string Sw_CariIsim = "";
-                this.Invoke(new EmptyDelegate(NewMethod));
+                this.Invoke(new EmptyDelegate(GunuGecCariTemizle));
                 for (int i = 0; i < tablo.Rows.Count; i++)
                 {
                     // Invoke blocks until the delegate has run, so the captured loop variable i
@@ -196,7 +196,7 @@ namespace LanneDex.Raporlama_Sistemi
                         }
                     }));
                 }
-                this.Invoke(new EmptyDelegate(() => NewMethod7(tablo)));
+                this.Invoke(new EmptyDelegate(() => GunuGecCariTop100Yaz(tablo)));
 
 
             }

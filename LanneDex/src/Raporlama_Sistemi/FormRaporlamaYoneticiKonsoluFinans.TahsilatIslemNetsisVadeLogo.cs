@@ -10,13 +10,8 @@ namespace LanneDex.Raporlama_Sistemi
 {
     public partial class FormRaporlamaYoneticiKonsoluFinans
     {
-        private void NewMethod()
-        {
-            GunuGecCariTemizle();
-        }
-
         /// <summary>İlk 100 cari tablosunu (cari adı, 7 vade dilimi, toplam, grup) satır satır tabloya yazar; 13. kolon detay menülerinin okuduğu cari adıdır.</summary>
-        private void NewMethod7(DataTable tablo)
+        private void GunuGecCariTop100Yaz(DataTable tablo)
         {
             foreach (DataRow satir in tablo.Rows)
             {
