@@ -548,8 +548,8 @@ namespace LanneDex.Raporlama_Sistemi
 
 
 
-                     TimeSpan tsuck = DateTime.Now - Raporlamabaslangici;
-                     labelControlRaporlamaZamani.Text = "Raporlama Zamanı : " + tsuck.Hours.ToString() + "Saat, " + tsuck.Minutes.ToString() + " Dakika, " + tsuck.Seconds.ToString() + " Saniye, " + tsuck.Milliseconds.ToString() + " Milisaniyedir.";
+                     TimeSpan timeSpan = DateTime.Now - Raporlamabaslangici;
+                     labelControlRaporlamaZamani.Text = "Raporlama Zamanı : " + timeSpan.Hours.ToString() + "Saat, " + timeSpan.Minutes.ToString() + " Dakika, " + timeSpan.Seconds.ToString() + " Saniye, " + timeSpan.Milliseconds.ToString() + " Milisaniyedir.";
                      this.simpleButtonRaporla.Enabled = true;
                  };
                  this.Invoke(donustur);

@@ -277,12 +277,12 @@ namespace LanneDex.SatisOtomasyonSistemi
                 catch
                 {
                 }
-                double thmktr = 0;
-                thmktr = Convert.ToInt32(dr[1]);
-                if (thmktr == 0)
+                double miktar = 0;
+                miktar = Convert.ToInt32(dr[1]);
+                if (miktar == 0)
                 {
                     MessageBox.Show(sipno + "  Nolu Siparişte Malzeme Miktarı Hatalı Ürün Var.Logodan Kontrol Ediniz!", "Miktar Hatası !", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                    thmktr = 1;
+                    miktar = 1;
                 }
                 if (FormMenu.ProjeKodu != "Şekerciler")
                 {
@@ -294,7 +294,7 @@ namespace LanneDex.SatisOtomasyonSistemi
                 }
                 eklenecekdegerlerkalem.Cevrim1 = 1;
                 eklenecekdegerlerkalem.Cevrim2 = carpan;
-                eklenecekdegerlerkalem.Miktar = thmktr;
+                eklenecekdegerlerkalem.Miktar = miktar;
                 double urunfiyat = Convert.ToDouble(dr[2]);
                 if (urunfiyat == 0)
                 {

@@ -630,61 +630,61 @@ namespace LanneDex.SatisOtomasyonSistemi
             }
             else if (radioButtonAnaTotal.Checked == true)
             {
-                string cumlexxx = "";
-                DataTable dtxxx = new DataTable();
-                cumlexxx = "SELECT ID,URUN_GRUP,HEDEF_TUR,TARIH_BAS,TARIH_BIT,HEDEF_TOP ";
+                string hedefcumle = "";
+                DataTable dthedefler = new DataTable();
+                hedefcumle = "SELECT ID,URUN_GRUP,HEDEF_TUR,TARIH_BAS,TARIH_BIT,HEDEF_TOP ";
                 if (Logoraporu)
                 {
-                    cumlexxx += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + bittarh.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + bastarh.ToShortDateString() + "',104) )) ";
+                    hedefcumle += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + bittarh.ToShortDateString() + "',104) AND TARIH_BIT>=CONVERT(datetime,'" + bastarh.ToShortDateString() + "',104) )) ";
                 }
                 if (Netsisraporu)
                 {
-                    cumlexxx += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + bittarh.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + bastarh.ToShortDateString() + "',103) )) ";
+                    hedefcumle += " FROM " + FormMenu.SqlDatabaseName + ".DBO.REPORT_TBL_RAPORHEDEF HD WHERE ((TARIH_BAS<=CONVERT(datetime,'" + bittarh.ToShortDateString() + "',103) AND TARIH_BIT>=CONVERT(datetime,'" + bastarh.ToShortDateString() + "',103) )) ";
                 }
-                cumlexxx = cumlexxx + " AND SIRKETNO = '" + FormMenu.SirketNo + "' ";
-                cumlexxx += " AND TAKIPTE=1 ";
+                hedefcumle = hedefcumle + " AND SIRKETNO = '" + FormMenu.SirketNo + "' ";
+                hedefcumle += " AND TAKIPTE=1 ";
                 if (CheckBox_ana.Checked == true)
                 {
                     if (CheckBox_diger.Checked == false)
                     {
-                        cumlexxx += "AND ANA_HEDEF=1";
+                        hedefcumle += "AND ANA_HEDEF=1";
                     }
                 }
                 else
                 {
-                    cumlexxx += "AND ANA_HEDEF=0";
+                    hedefcumle += "AND ANA_HEDEF=0";
                 }
                 if (ComboBox_hedef_tur.SelectedIndex != 0)
                 {
-                    cumlexxx = cumlexxx + " AND HEDEF_TUR LIKE'" + ComboBox_hedef_tur.Text.Replace("'", "''") + "'";
+                    hedefcumle = hedefcumle + " AND HEDEF_TUR LIKE'" + ComboBox_hedef_tur.Text.Replace("'", "''") + "'";
                 }
-                Kutuphanem.Datatable_islem.data_tablo_doldur_sql_d_source_met(dtxxx, cumlexxx);
+                Kutuphanem.Datatable_islem.data_tablo_doldur_sql_d_source_met(dthedefler, hedefcumle);
                 // hedef ne ise 
                 double hedef = 0;
                 double satis = 0;
-                for (int b = 0; b < dtxxx.Rows.Count; b++)
+                for (int b = 0; b < dthedefler.Rows.Count; b++)
                 {
                     DateTime bt = DateTime.Today;
                     DateTime bb = DateTime.Today;
                     // hedef başlangıç ve bitiş tarihleri alındı
                     try
                     {
-                        bt = Convert.ToDateTime(dtxxx.Rows[b][3].ToString());
+                        bt = Convert.ToDateTime(dthedefler.Rows[b][3].ToString());
                     }
                     catch { }
                     try
                     {
-                        bb = Convert.ToDateTime(dtxxx.Rows[b][4].ToString());
+                        bb = Convert.ToDateTime(dthedefler.Rows[b][4].ToString());
                     }
                     catch { }
 
                     dt.Rows.Add();
-                    dt.Rows[dt.Rows.Count - 1][0] = dtxxx.Rows[b][1].ToString();
+                    dt.Rows[dt.Rows.Count - 1][0] = dthedefler.Rows[b][1].ToString();
                     dt.Rows[dt.Rows.Count - 1][1] = "Toplamlar";
                     dt.Rows[dt.Rows.Count - 1][2] = "Toplamlar";
                     try
                     {
-                        hedef = Convert.ToDouble(dtxxx.Rows[b][5].ToString());
+                        hedef = Convert.ToDouble(dthedefler.Rows[b][5].ToString());
                     }
                     catch
                     {
@@ -694,13 +694,13 @@ namespace LanneDex.SatisOtomasyonSistemi
                     string sorgu = "";
                     if (Logoraporu)
                     {
-                        sorgu = Kutuphanem.sqlsorgularım.sqloku("cumle", FormMenu.SqlDatabaseName + ".DBO.ST_TABLO_RAPOR_URUNGRUP", "grupadi like '" + dtxxx.Rows[b][1].ToString() + "'").Replace("+", "'").Replace("_XXX_", "_" + Text_sirketno1.Text + "_").Replace("!", ",");
+                        sorgu = Kutuphanem.sqlsorgularım.sqloku("cumle", FormMenu.SqlDatabaseName + ".DBO.ST_TABLO_RAPOR_URUNGRUP", "grupadi like '" + dthedefler.Rows[b][1].ToString() + "'").Replace("+", "'").Replace("_XXX_", "_" + Text_sirketno1.Text + "_").Replace("!", ",");
                     }
                     if (Netsisraporu)
                     {
-                        sorgu = Kutuphanem.sqlsorgularım.sqloku("cumle", FormMenu.SqlDatabaseName + ".DBO.ST_TABLO_RAPOR_URUNGRUP", "grupadi like '" + dtxxx.Rows[b][1].ToString() + "'").Replace("+", "'").Replace("!", ",");
+                        sorgu = Kutuphanem.sqlsorgularım.sqloku("cumle", FormMenu.SqlDatabaseName + ".DBO.ST_TABLO_RAPOR_URUNGRUP", "grupadi like '" + dthedefler.Rows[b][1].ToString() + "'").Replace("+", "'").Replace("!", ",");
                     }
-                    if (dtxxx.Rows[b][2].ToString() == "Nokta")
+                    if (dthedefler.Rows[b][2].ToString() == "Nokta")
                     {
                         if (Logoraporu)
                         {
@@ -792,12 +792,12 @@ namespace LanneDex.SatisOtomasyonSistemi
                             sqlcumlesi1 += " GROUP BY TBLSTHAR.STOK_KODU  ";
                         }
                         Kutuphanem.Datatable_islem.data_tablo_doldur_sql_d_source_met(dt2, sqlcumlesi1);
-                        if (dtxxx.Rows[b][2].ToString() == "Net TL") { satis = Kutuphanem.Datatable_islem.datatable_sutun_alttopla(dt2, 3); }
-                        if (dtxxx.Rows[b][2].ToString() == "Genel TL") { satis = Kutuphanem.Datatable_islem.datatable_sutun_alttopla(dt2, 5); }
-                        if (dtxxx.Rows[b][2].ToString() == "Brüt TL") { satis = Kutuphanem.Datatable_islem.datatable_sutun_alttopla(dt2, 2); }
-                        if (dtxxx.Rows[b][2].ToString() == "Koli") { satis = Kutuphanem.Datatable_islem.datatable_sutun_alttopla(dt2, 1); }
-                        if (dtxxx.Rows[b][2].ToString() == "Adet") { satis = Kutuphanem.Datatable_islem.datatable_sutun_alttopla(dt2, 0); }
-                        if (dtxxx.Rows[b][2].ToString() == "Kg")
+                        if (dthedefler.Rows[b][2].ToString() == "Net TL") { satis = Kutuphanem.Datatable_islem.datatable_sutun_alttopla(dt2, 3); }
+                        if (dthedefler.Rows[b][2].ToString() == "Genel TL") { satis = Kutuphanem.Datatable_islem.datatable_sutun_alttopla(dt2, 5); }
+                        if (dthedefler.Rows[b][2].ToString() == "Brüt TL") { satis = Kutuphanem.Datatable_islem.datatable_sutun_alttopla(dt2, 2); }
+                        if (dthedefler.Rows[b][2].ToString() == "Koli") { satis = Kutuphanem.Datatable_islem.datatable_sutun_alttopla(dt2, 1); }
+                        if (dthedefler.Rows[b][2].ToString() == "Adet") { satis = Kutuphanem.Datatable_islem.datatable_sutun_alttopla(dt2, 0); }
+                        if (dthedefler.Rows[b][2].ToString() == "Kg")
                         {
                             if (Netsisraporu)
                             {
@@ -836,7 +836,7 @@ namespace LanneDex.SatisOtomasyonSistemi
                         }
                     }
                     catch { dt.Rows[dt.Rows.Count - 1][6] = 0; }
-                    dt.Rows[dt.Rows.Count - 1][7] = dtxxx.Rows[b][2].ToString(); ;
+                    dt.Rows[dt.Rows.Count - 1][7] = dthedefler.Rows[b][2].ToString(); ;
                     dt.Rows[dt.Rows.Count - 1][8] = bt.Date;
                     dt.Rows[dt.Rows.Count - 1][9] = bb.Date;
 

@@ -84,9 +84,9 @@ namespace LanneDex.Uretim
             {
                 // EnUzun is the longest open queue over all machines. It fixes how many order
                 // columns every row gets, so the longest queue fits.
-                var iemGroq = mSEntities.UretimIsEmri.Where(em => em.Tamamlandi == false).GroupBy(em => em.MakineNo).Select(g => new { Key = g.Key, Say = g.Count() });
+                var makineIsEmriSayilari = mSEntities.UretimIsEmri.Where(em => em.Tamamlandi == false).GroupBy(em => em.MakineNo).Select(g => new { Key = g.Key, Say = g.Count() });
 
-                foreach (var makgur in iemGroq.ToList())
+                foreach (var makgur in makineIsEmriSayilari.ToList())
                 {
                     if (EnUzun < makgur.Say)
                     {
