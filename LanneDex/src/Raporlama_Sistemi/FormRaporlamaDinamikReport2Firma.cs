@@ -33,72 +33,72 @@ namespace LanneDex.Raporlama_Sistemi
 
                 // Every field except Kategori starts in the filter area, so the first view shows
                 // only Kategori rows until the user moves fields.
-                PivotGridField field5 = new PivotGridField("Tarih", PivotArea.FilterArea);
-                field5.Caption = "Tarih";
+                PivotGridField fieldTarih = new PivotGridField("Tarih", PivotArea.FilterArea);
+                fieldTarih.Caption = "Tarih";
                 // CellFormat is used when the date is summarised in a cell. ValueFormat sets the
                 // dd-MM-yyyy text of the row and column headers.
-                field5.CellFormat.FormatString = "d";
-                field5.ValueFormat.FormatString = "dd-MM-yyyy";
+                fieldTarih.CellFormat.FormatString = "d";
+                fieldTarih.ValueFormat.FormatString = "dd-MM-yyyy";
 
-                PivotGridField field21 = new PivotGridField("Ay", PivotArea.FilterArea);
-                field21.Caption = "Ay";
+                PivotGridField fieldAy = new PivotGridField("Ay", PivotArea.FilterArea);
+                fieldAy.Caption = "Ay";
 
-                PivotGridField field12 = new PivotGridField("Stokkod", PivotArea.FilterArea);
-                field12.Caption = "Stok Kodu";
+                PivotGridField fieldStokkod = new PivotGridField("Stokkod", PivotArea.FilterArea);
+                fieldStokkod.Caption = "Stok Kodu";
 
-                PivotGridField field18 = new PivotGridField("Ürün", PivotArea.FilterArea);
-                field18.Caption = "Malzeme Adı";
+                PivotGridField fieldUrun = new PivotGridField("Ürün", PivotArea.FilterArea);
+                fieldUrun.Caption = "Malzeme Adı";
 
-                PivotGridField field = new PivotGridField("Kategori", PivotArea.RowArea);
-                field.Caption = "Malz ÖzelKod Açıklama (Kategori)";
+                PivotGridField fieldKategori = new PivotGridField("Kategori", PivotArea.RowArea);
+                fieldKategori.Caption = "Malz ÖzelKod Açıklama (Kategori)";
 
-                PivotGridField field2 = new PivotGridField("AltKategori", PivotArea.FilterArea);
-                field2.Caption = "Malz ÖzelKod2 Açıklama (Alt Kategori )";
+                PivotGridField fieldAltKategori = new PivotGridField("AltKategori", PivotArea.FilterArea);
+                fieldAltKategori.Caption = "Malz ÖzelKod2 Açıklama (Alt Kategori )";
 
-                PivotGridField field8 = new PivotGridField("Fisno", PivotArea.FilterArea);
-                field8.Caption = "Fatura No";
+                PivotGridField fieldFisno = new PivotGridField("Fisno", PivotArea.FilterArea);
+                fieldFisno.Caption = "Fatura No";
 
-                PivotGridField field9 = new PivotGridField("Tür", PivotArea.FilterArea);
-                field9.Caption = "Tür";
+                PivotGridField fieldTur = new PivotGridField("Tür", PivotArea.FilterArea);
+                fieldTur.Caption = "Tür";
 
-                PivotGridField field10 = new PivotGridField("CariKodu", PivotArea.FilterArea);
-                field10.Caption = "Cari Kodu";
+                PivotGridField fieldCariKodu = new PivotGridField("CariKodu", PivotArea.FilterArea);
+                fieldCariKodu.Caption = "Cari Kodu";
 
-                PivotGridField field19 = new PivotGridField("CariAna", PivotArea.FilterArea);
-                field19.Caption = "Cari Hesap";
+                PivotGridField fieldCariAna = new PivotGridField("CariAna", PivotArea.FilterArea);
+                fieldCariAna.Caption = "Cari Hesap";
 
-                PivotGridField field28 = new PivotGridField("Adet", PivotArea.FilterArea);
-                field28.Caption = "Miktar Ana Brm(Adet)";
+                PivotGridField fieldAdet = new PivotGridField("Adet", PivotArea.FilterArea);
+                fieldAdet.Caption = "Miktar Ana Brm(Adet)";
                 // The format only changes the display. Fractional quantities are still summed at
                 // full precision.
-                field28.CellFormat.FormatType = FormatType.Numeric;
-                field28.CellFormat.FormatString = "N0";
+                fieldAdet.CellFormat.FormatType = FormatType.Numeric;
+                fieldAdet.CellFormat.FormatString = "N0";
                 
-                PivotGridField field29 = new PivotGridField("Koli", PivotArea.FilterArea);
-                field29.Caption = "Miktar 2.Brm";
-                field29.CellFormat.FormatType = FormatType.Numeric;
-                field29.CellFormat.FormatString = "N1";
+                PivotGridField fieldKoli = new PivotGridField("Koli", PivotArea.FilterArea);
+                fieldKoli.Caption = "Miktar 2.Brm";
+                fieldKoli.CellFormat.FormatType = FormatType.Numeric;
+                fieldKoli.CellFormat.FormatString = "N1";
 
-                PivotGridField field30 = new PivotGridField("İlçe", PivotArea.FilterArea);
-                field30.Caption = "İlçe";
+                PivotGridField fieldIlce = new PivotGridField("İlçe", PivotArea.FilterArea);
+                fieldIlce.Caption = "İlçe";
 
-                PivotGridField field31 = new PivotGridField("İl", PivotArea.FilterArea);
-                field31.Caption = "İl";
+                PivotGridField fieldIl = new PivotGridField("İl", PivotArea.FilterArea);
+                fieldIl.Caption = "İl";
 
-                PivotGridField field32 = new PivotGridField("Aciklama", PivotArea.FilterArea);
-                field32.Caption = "Fatura Açıklaması";
+                PivotGridField fieldAciklama = new PivotGridField("Aciklama", PivotArea.FilterArea);
+                fieldAciklama.Caption = "Fatura Açıklaması";
 
-                PivotGridField field34 = new PivotGridField("Stems", PivotArea.FilterArea);
-                field34.Caption = "Satış Temsilcisi";
+                PivotGridField fieldStems = new PivotGridField("Stems", PivotArea.FilterArea);
+                fieldStems.Caption = "Satış Temsilcisi";
 
-                PivotGridField field35 = new PivotGridField("VDaire", PivotArea.FilterArea);
-                field35.Caption = "Vergi Dairesi";
+                PivotGridField fieldVDaire = new PivotGridField("VDaire", PivotArea.FilterArea);
+                fieldVDaire.Caption = "Vergi Dairesi";
 
-                PivotGridField field36 = new PivotGridField("VNo", PivotArea.FilterArea);
-                field36.Caption = "Vergi No";
+                PivotGridField fieldVNo = new PivotGridField("VNo", PivotArea.FilterArea);
+                fieldVNo.Caption = "Vergi No";
 
-                PivotGridField field37 = new PivotGridField("Tckno", PivotArea.FilterArea);
-                field37.Caption = "Tc Kimlik No";
+                PivotGridField fieldTckno = new PivotGridField("Tckno", PivotArea.FilterArea);
+                fieldTckno.Caption = "Tc Kimlik No";
 
                 PivotGridField fieldBrut = new PivotGridField("Brüt", PivotArea.FilterArea);
                 fieldBrut.CellFormat.FormatType = FormatType.Numeric;
@@ -109,118 +109,118 @@ namespace LanneDex.Raporlama_Sistemi
                 fieldNet.CellFormat.FormatType = FormatType.Numeric;
                 fieldNet.CellFormat.FormatString = "C";
                 
-                PivotGridField fieldVAT = new PivotGridField("KdvTut", PivotArea.FilterArea);
-                fieldVAT.Caption = "Kdv Tutarı";
-                fieldVAT.CellFormat.FormatType = FormatType.Numeric;
-                fieldVAT.CellFormat.FormatString = "C";
+                PivotGridField fieldKdvTut = new PivotGridField("KdvTut", PivotArea.FilterArea);
+                fieldKdvTut.Caption = "Kdv Tutarı";
+                fieldKdvTut.CellFormat.FormatType = FormatType.Numeric;
+                fieldKdvTut.CellFormat.FormatString = "C";
 
-                PivotGridField fieldGenel = new PivotGridField("GenelTut", PivotArea.FilterArea);
-                fieldGenel.Caption = "Genel(Kdv Dahil) Tutarı";
-                fieldGenel.CellFormat.FormatType = FormatType.Numeric;
-                fieldGenel.CellFormat.FormatString = "C";
+                PivotGridField fieldGenelTut = new PivotGridField("GenelTut", PivotArea.FilterArea);
+                fieldGenelTut.Caption = "Genel(Kdv Dahil) Tutarı";
+                fieldGenelTut.CellFormat.FormatType = FormatType.Numeric;
+                fieldGenelTut.CellFormat.FormatString = "C";
 
-                PivotGridField fieldScon = new PivotGridField("IskTut", PivotArea.FilterArea);
-                fieldScon.CellFormat.FormatType = FormatType.Numeric;
-                fieldScon.CellFormat.FormatString = "C";
-                fieldScon.Caption = "İskonto Tutarı";
+                PivotGridField fieldIskTut = new PivotGridField("IskTut", PivotArea.FilterArea);
+                fieldIskTut.CellFormat.FormatType = FormatType.Numeric;
+                fieldIskTut.CellFormat.FormatString = "C";
+                fieldIskTut.Caption = "İskonto Tutarı";
 
 
-                PivotGridField field50 = new PivotGridField("TürGenel", PivotArea.FilterArea);
-                field50.Caption = "Genel Kanal Türü";
+                PivotGridField fieldTurGenel = new PivotGridField("TürGenel", PivotArea.FilterArea);
+                fieldTurGenel.Caption = "Genel Kanal Türü";
 
-                PivotGridField field51 = new PivotGridField("TicariIslem", PivotArea.FilterArea);
-                field51.Caption = "Ticari İşlem Grubu";
+                PivotGridField fieldTicariIslem = new PivotGridField("TicariIslem", PivotArea.FilterArea);
+                fieldTicariIslem.Caption = "Ticari İşlem Grubu";
 
-                PivotGridField field52 = new PivotGridField("CariOzelkod", PivotArea.FilterArea);
-                field52.Caption = "Cari Özelkod 1";
+                PivotGridField fieldCariOzelkod = new PivotGridField("CariOzelkod", PivotArea.FilterArea);
+                fieldCariOzelkod.Caption = "Cari Özelkod 1";
 
-                PivotGridField field53 = new PivotGridField("CariOzelkod2", PivotArea.FilterArea);
-                field53.Caption = "Cari Özelkod 2";
+                PivotGridField fieldCariOzelkod2 = new PivotGridField("CariOzelkod2", PivotArea.FilterArea);
+                fieldCariOzelkod2.Caption = "Cari Özelkod 2";
 
-                PivotGridField field54 = new PivotGridField("CariOzelkod3", PivotArea.FilterArea);
-                field54.Caption = "Cari Özelkod 3";
+                PivotGridField fieldCariOzelkod3 = new PivotGridField("CariOzelkod3", PivotArea.FilterArea);
+                fieldCariOzelkod3.Caption = "Cari Özelkod 3";
 
-                PivotGridField field55 = new PivotGridField("CariOzelkod4", PivotArea.FilterArea);
-                field55.Caption = "Cari Özelkod 4";
+                PivotGridField fieldCariOzelkod4 = new PivotGridField("CariOzelkod4", PivotArea.FilterArea);
+                fieldCariOzelkod4.Caption = "Cari Özelkod 4";
 
-                PivotGridField field56 = new PivotGridField("CariOzelkod5", PivotArea.FilterArea);
-                field56.Caption = "Cari Özelkod 5";
+                PivotGridField fieldCariOzelkod5 = new PivotGridField("CariOzelkod5", PivotArea.FilterArea);
+                fieldCariOzelkod5.Caption = "Cari Özelkod 5";
 
-                PivotGridField field57 = new PivotGridField("CariYetki", PivotArea.FilterArea);
-                field57.Caption = "Cari Yetki Kodu";
+                PivotGridField fieldCariYetki = new PivotGridField("CariYetki", PivotArea.FilterArea);
+                fieldCariYetki.Caption = "Cari Yetki Kodu";
 
-                PivotGridField field58 = new PivotGridField("MalzOzelKod3Aciklama", PivotArea.FilterArea);
-                field58.Caption = "Malzeme OzelKod3 Aciklama";
+                PivotGridField fieldMalzOzelKod3Aciklama = new PivotGridField("MalzOzelKod3Aciklama", PivotArea.FilterArea);
+                fieldMalzOzelKod3Aciklama.Caption = "Malzeme OzelKod3 Aciklama";
 
-                PivotGridField field59 = new PivotGridField("MalzOzelKod4Aciklama", PivotArea.FilterArea);
-                field59.Caption = "Malzeme OzelKod4 Aciklama";
+                PivotGridField fieldMalzOzelKod4Aciklama = new PivotGridField("MalzOzelKod4Aciklama", PivotArea.FilterArea);
+                fieldMalzOzelKod4Aciklama.Caption = "Malzeme OzelKod4 Aciklama";
 
-                PivotGridField field60 = new PivotGridField("MalzOzelKod5Aciklama", PivotArea.FilterArea);
-                field60.Caption = "Malzeme OzelKod5 Aciklama";
+                PivotGridField fieldMalzOzelKod5Aciklama = new PivotGridField("MalzOzelKod5Aciklama", PivotArea.FilterArea);
+                fieldMalzOzelKod5Aciklama.Caption = "Malzeme OzelKod5 Aciklama";
 
-                PivotGridField field61 = new PivotGridField("IrsNo", PivotArea.FilterArea);
-                field61.Caption = "İrsaliye No";
+                PivotGridField fieldIrsNo = new PivotGridField("IrsNo", PivotArea.FilterArea);
+                fieldIrsNo.Caption = "İrsaliye No";
 
-                PivotGridField field62 = new PivotGridField("FaturalanmaDurumu", PivotArea.FilterArea);
-                field62.Caption = "Faturalanma Durumu";
+                PivotGridField fieldFaturalanmaDurumu = new PivotGridField("FaturalanmaDurumu", PivotArea.FilterArea);
+                fieldFaturalanmaDurumu.Caption = "Faturalanma Durumu";
 
-                PivotGridField field63 = new PivotGridField("Quarter", PivotArea.FilterArea);
-                field63.Caption = "Quarter (Çeyrek Yıl)";
+                PivotGridField fieldQuarter = new PivotGridField("Quarter", PivotArea.FilterArea);
+                fieldQuarter.Caption = "Quarter (Çeyrek Yıl)";
 
-                PivotGridField field64 = new PivotGridField("Yil", PivotArea.FilterArea);
-                field64.Caption = "Yıl";
+                PivotGridField fieldYil = new PivotGridField("Yil", PivotArea.FilterArea);
+                fieldYil.Caption = "Yıl";
 
-                PivotGridField field65 = new PivotGridField("Ambar", PivotArea.FilterArea);
-                field65.Caption = "Ambar(Depo)";
+                PivotGridField fieldAmbar = new PivotGridField("Ambar", PivotArea.FilterArea);
+                fieldAmbar.Caption = "Ambar(Depo)";
 
-                PivotGridField field66 = new PivotGridField("GrupSirketi", PivotArea.FilterArea);
-                field66.Caption = "Grup Şirketi(Depo)";
+                PivotGridField fieldGrupSirketi = new PivotGridField("GrupSirketi", PivotArea.FilterArea);
+                fieldGrupSirketi.Caption = "Grup Şirketi(Depo)";
                 
 
-                PivotGridField field68 = new PivotGridField("MalzOzelKod1", PivotArea.FilterArea);
-                field68.Caption = "Malzeme OzelKod1";
+                PivotGridField fieldMalzOzelKod1 = new PivotGridField("MalzOzelKod1", PivotArea.FilterArea);
+                fieldMalzOzelKod1.Caption = "Malzeme OzelKod1";
 
 
-                PivotGridField field69 = new PivotGridField("MalzOzelKod2", PivotArea.FilterArea);
-                field69.Caption = "Malzeme OzelKod2";
+                PivotGridField fieldMalzOzelKod2 = new PivotGridField("MalzOzelKod2", PivotArea.FilterArea);
+                fieldMalzOzelKod2.Caption = "Malzeme OzelKod2";
 
 
-                PivotGridField field70 = new PivotGridField("MalzOzelKod3", PivotArea.FilterArea);
-                field70.Caption = "Malzeme OzelKod3";
+                PivotGridField fieldMalzOzelKod3 = new PivotGridField("MalzOzelKod3", PivotArea.FilterArea);
+                fieldMalzOzelKod3.Caption = "Malzeme OzelKod3";
 
 
-                PivotGridField field71 = new PivotGridField("MalzOzelKod4", PivotArea.FilterArea);
-                field71.Caption = "Malzeme OzelKod4";
+                PivotGridField fieldMalzOzelKod4 = new PivotGridField("MalzOzelKod4", PivotArea.FilterArea);
+                fieldMalzOzelKod4.Caption = "Malzeme OzelKod4";
 
 
-                PivotGridField field72 = new PivotGridField("MalzOzelKod5", PivotArea.FilterArea);
-                field72.Caption = "Malzeme OzelKod5";
+                PivotGridField fieldMalzOzelKod5 = new PivotGridField("MalzOzelKod5", PivotArea.FilterArea);
+                fieldMalzOzelKod5.Caption = "Malzeme OzelKod5";
 
-                PivotGridField field73 = new PivotGridField("MalGrupKodu", PivotArea.FilterArea);
-                field73.Caption = "Malzeme Grup Kodu";
+                PivotGridField fieldMalGrupKodu = new PivotGridField("MalGrupKodu", PivotArea.FilterArea);
+                fieldMalGrupKodu.Caption = "Malzeme Grup Kodu";
 
-                PivotGridField field74 = new PivotGridField("MalGrupAdi", PivotArea.FilterArea);
-                field74.Caption = "Malzeme Grup Adı";
-
-
-                PivotGridField field38 = new PivotGridField("MalKdvsi", PivotArea.FilterArea);
-                field38.Caption = "Malzeme Kdv Oranı";
-
-                PivotGridField enAGIRLIK = new PivotGridField("Agirlik", PivotArea.FilterArea);
-                enAGIRLIK.Caption = "Ağırlık";
-                enAGIRLIK.CellFormat.FormatType = FormatType.Numeric;
-                enAGIRLIK.CellFormat.FormatString = "N2";
+                PivotGridField fieldMalGrupAdi = new PivotGridField("MalGrupAdi", PivotArea.FilterArea);
+                fieldMalGrupAdi.Caption = "Malzeme Grup Adı";
 
 
-                PivotGridField enBRUTAGIRLIK = new PivotGridField("BrutAgirlik", PivotArea.FilterArea);
-                enBRUTAGIRLIK.Caption = "Brüt Ağırlık";
-                enBRUTAGIRLIK.CellFormat.FormatType = FormatType.Numeric;
-                enBRUTAGIRLIK.CellFormat.FormatString = "N2";
+                PivotGridField fieldMalKdvsi = new PivotGridField("MalKdvsi", PivotArea.FilterArea);
+                fieldMalKdvsi.Caption = "Malzeme Kdv Oranı";
+
+                PivotGridField fieldAgirlik = new PivotGridField("Agirlik", PivotArea.FilterArea);
+                fieldAgirlik.Caption = "Ağırlık";
+                fieldAgirlik.CellFormat.FormatType = FormatType.Numeric;
+                fieldAgirlik.CellFormat.FormatString = "N2";
+
+
+                PivotGridField fieldBrutAgirlik = new PivotGridField("BrutAgirlik", PivotArea.FilterArea);
+                fieldBrutAgirlik.Caption = "Brüt Ağırlık";
+                fieldBrutAgirlik.CellFormat.FormatType = FormatType.Numeric;
+                fieldBrutAgirlik.CellFormat.FormatString = "N2";
                 
 
 
-                PivotGridField field42 = new PivotGridField("UreticiKodu", PivotArea.FilterArea);
-                field42.Caption = "Malzeme Üretici Kodu";
+                PivotGridField fieldUreticiKodu = new PivotGridField("UreticiKodu", PivotArea.FilterArea);
+                fieldUreticiKodu.Caption = "Malzeme Üretici Kodu";
 
 
 
@@ -448,10 +448,10 @@ namespace LanneDex.Raporlama_Sistemi
                 // Each field's name must equal a column alias in the query, including the Turkish
                 // letters. A field whose name matches no column stays empty. This branch uses
                 // IskTut, while the other branch uses İskTut.
-                pivotGridControl1.Fields.AddRange(new PivotGridField[] { field9, field21, field5, field8, field31, field30, field10, field19,
-                field, field2, field18, field34, field35, field36, field37, field12, field50,field51,field52,field53,field54,field55,field56,field57,field58,field59,field60,
-                field62,field61,field63,field64,field65,field66,field68,field69,field70,field71,field72,field73,field74,field38,field42,field28,field29,
-                fieldBrut,fieldNet,fieldVAT,fieldScon,fieldGenel,enAGIRLIK,enBRUTAGIRLIK});
+                pivotGridControl1.Fields.AddRange(new PivotGridField[] { fieldTur, fieldAy, fieldTarih, fieldFisno, fieldIl, fieldIlce, fieldCariKodu, fieldCariAna,
+                fieldKategori, fieldAltKategori, fieldUrun, fieldStems, fieldVDaire, fieldVNo, fieldTckno, fieldStokkod, fieldTurGenel,fieldTicariIslem,fieldCariOzelkod,fieldCariOzelkod2,fieldCariOzelkod3,fieldCariOzelkod4,fieldCariOzelkod5,fieldCariYetki,fieldMalzOzelKod3Aciklama,fieldMalzOzelKod4Aciklama,fieldMalzOzelKod5Aciklama,
+                fieldFaturalanmaDurumu,fieldIrsNo,fieldQuarter,fieldYil,fieldAmbar,fieldGrupSirketi,fieldMalzOzelKod1,fieldMalzOzelKod2,fieldMalzOzelKod3,fieldMalzOzelKod4,fieldMalzOzelKod5,fieldMalGrupKodu,fieldMalGrupAdi,fieldMalKdvsi,fieldUreticiKodu,fieldAdet,fieldKoli,
+                fieldBrut,fieldNet,fieldKdvTut,fieldIskTut,fieldGenelTut,fieldAgirlik,fieldBrutAgirlik});
 
                 // The chart is bound to the grid, not to kaynak_tablo, so it follows the grid's
                 // current layout. "Series", "Arguments" and "Values" are the member names the
@@ -490,165 +490,165 @@ namespace LanneDex.Raporlama_Sistemi
 
                 // This branch reads a different schema: TBLFATUIRS document headers joined to
                 // TBLSTHAR lines, one row per GROUP BY key.
-                PivotGridField field29 = new PivotGridField("Şube", PivotArea.FilterArea);
-                field29.Caption = "Şube";
+                PivotGridField fieldSube = new PivotGridField("Şube", PivotArea.FilterArea);
+                fieldSube.Caption = "Şube";
 
-                PivotGridField field30 = new PivotGridField("İlçe", PivotArea.FilterArea);
-                field30.Caption = "İlçe";
+                PivotGridField fieldIlceNetsis = new PivotGridField("İlçe", PivotArea.FilterArea);
+                fieldIlceNetsis.Caption = "İlçe";
 
-                PivotGridField field31 = new PivotGridField("İl", PivotArea.FilterArea);
-                field31.Caption = "İl";
+                PivotGridField fieldIlNetsis = new PivotGridField("İl", PivotArea.FilterArea);
+                fieldIlNetsis.Caption = "İl";
 
-                PivotGridField field32 = new PivotGridField("CariGrup", PivotArea.FilterArea);
-                field32.Caption = "Cari Grubu";
+                PivotGridField fieldCariGrup = new PivotGridField("CariGrup", PivotArea.FilterArea);
+                fieldCariGrup.Caption = "Cari Grubu";
 
-                PivotGridField field33 = new PivotGridField("Ürün", PivotArea.FilterArea);
-                field33.Caption = "Ürün";
+                PivotGridField fieldUrunNetsis = new PivotGridField("Ürün", PivotArea.FilterArea);
+                fieldUrunNetsis.Caption = "Ürün";
 
-                PivotGridField field34 = new PivotGridField("Depo", PivotArea.FilterArea);
-                field34.Caption = "Depo";
+                PivotGridField fieldDepoNetsis = new PivotGridField("Depo", PivotArea.FilterArea);
+                fieldDepoNetsis.Caption = "Depo";
 
-                PivotGridField field35 = new PivotGridField("Ay", PivotArea.FilterArea);
-                field35.Caption = "Ay";
+                PivotGridField fieldAyNetsis = new PivotGridField("Ay", PivotArea.FilterArea);
+                fieldAyNetsis.Caption = "Ay";
 
-                PivotGridField field36 = new PivotGridField("Quarter", PivotArea.FilterArea);
-                field36.Caption = "Quarter";
+                PivotGridField fieldQuarterNetsis = new PivotGridField("Quarter", PivotArea.FilterArea);
+                fieldQuarterNetsis.Caption = "Quarter";
 
-                PivotGridField field37 = new PivotGridField("Hafta", PivotArea.FilterArea);
-                field37.Caption = "Hafta";
+                PivotGridField fieldHafta = new PivotGridField("Hafta", PivotArea.FilterArea);
+                fieldHafta.Caption = "Hafta";
 
 
-                PivotGridField field39 = new PivotGridField("Tür", PivotArea.FilterArea);
-                field39.Caption = "Tür";
+                PivotGridField fieldTurNetsis = new PivotGridField("Tür", PivotArea.FilterArea);
+                fieldTurNetsis.Caption = "Tür";
 
-                PivotGridField field40 = new PivotGridField("StokTürü", PivotArea.FilterArea);
-                field40.Caption = "Stok Kart Türü";
+                PivotGridField fieldStokTuru = new PivotGridField("StokTürü", PivotArea.FilterArea);
+                fieldStokTuru.Caption = "Stok Kart Türü";
 
-                PivotGridField field41 = new PivotGridField("Yön", PivotArea.FilterArea);
-                field41.Caption = "Giriş/Çıkış";
+                PivotGridField fieldYon = new PivotGridField("Yön", PivotArea.FilterArea);
+                fieldYon.Caption = "Giriş/Çıkış";
 
-                PivotGridField field8 = new PivotGridField("Fisno", PivotArea.FilterArea);
-                field8.Caption = "Fiş No";
+                PivotGridField fieldFisnoNetsis = new PivotGridField("Fisno", PivotArea.FilterArea);
+                fieldFisnoNetsis.Caption = "Fiş No";
 
-                PivotGridField field5 = new PivotGridField("Tarih", PivotArea.FilterArea);
-                field5.Caption = "Tarih";
-                field5.CellFormat.FormatString = "d";
-                field5.ValueFormat.FormatString = "dd-MM-yyyy";
+                PivotGridField fieldTarihNetsis = new PivotGridField("Tarih", PivotArea.FilterArea);
+                fieldTarihNetsis.Caption = "Tarih";
+                fieldTarihNetsis.CellFormat.FormatString = "d";
+                fieldTarihNetsis.ValueFormat.FormatString = "dd-MM-yyyy";
 
-                PivotGridField field = new PivotGridField("Kategori", PivotArea.RowArea);
-                field.Caption = "Kategori";
+                PivotGridField fieldKategoriNetsis = new PivotGridField("Kategori", PivotArea.RowArea);
+                fieldKategoriNetsis.Caption = "Kategori";
 
-                PivotGridField field2 = new PivotGridField("AltKategori", PivotArea.FilterArea);
-                field2.Caption = "Grup";
+                PivotGridField fieldAltKategoriNetsis = new PivotGridField("AltKategori", PivotArea.FilterArea);
+                fieldAltKategoriNetsis.Caption = "Grup";
 
-                PivotGridField field3 = new PivotGridField("Kod1", PivotArea.FilterArea);
-                field3.Caption = "Kod 1";
+                PivotGridField fieldKod1 = new PivotGridField("Kod1", PivotArea.FilterArea);
+                fieldKod1.Caption = "Kod 1";
 
-                PivotGridField field4 = new PivotGridField("Kod2", PivotArea.FilterArea);
-                field4.Caption = "Kod 2";
+                PivotGridField fieldKod2 = new PivotGridField("Kod2", PivotArea.FilterArea);
+                fieldKod2.Caption = "Kod 2";
 
-                PivotGridField field30x = new PivotGridField("Stems", PivotArea.FilterArea);
-                field30x.Caption = "Satış Temsilcisi";
+                PivotGridField fieldStemsNetsis = new PivotGridField("Stems", PivotArea.FilterArea);
+                fieldStemsNetsis.Caption = "Satış Temsilcisi";
 
-                PivotGridField field23 = new PivotGridField("Cari", PivotArea.FilterArea);
-                field23.Caption = "Cari Şb";
+                PivotGridField fieldCari = new PivotGridField("Cari", PivotArea.FilterArea);
+                fieldCari.Caption = "Cari Şb";
 
-                PivotGridField field24 = new PivotGridField("CariAna", PivotArea.FilterArea);
-                field24.Caption = "Cari Hesap";
+                PivotGridField fieldCariAnaNetsis = new PivotGridField("CariAna", PivotArea.FilterArea);
+                fieldCariAnaNetsis.Caption = "Cari Hesap";
 
-                PivotGridField field25 = new PivotGridField("CariAdres", PivotArea.FilterArea);
-                field25.Caption = "Cari Adres";
+                PivotGridField fieldCariAdres = new PivotGridField("CariAdres", PivotArea.FilterArea);
+                fieldCariAdres.Caption = "Cari Adres";
 
-                PivotGridField field26 = new PivotGridField("CariTel", PivotArea.FilterArea);
-                field26.Caption = "Cari Tel";
+                PivotGridField fieldCariTel = new PivotGridField("CariTel", PivotArea.FilterArea);
+                fieldCariTel.Caption = "Cari Tel";
 
-                PivotGridField field27 = new PivotGridField("CariKodu", PivotArea.FilterArea);
-                field27.Caption = "Cari Kodu";
+                PivotGridField fieldCariKoduNetsis = new PivotGridField("CariKodu", PivotArea.FilterArea);
+                fieldCariKoduNetsis.Caption = "Cari Kodu";
 
-                PivotGridField field28 = new PivotGridField("Adet", PivotArea.FilterArea);
-                field28.Caption = "Miktar Ana Brm (Adet)";
-                field28.CellFormat.FormatType = FormatType.Numeric;
-                field28.CellFormat.FormatString = "N0";
+                PivotGridField fieldAdetNetsis = new PivotGridField("Adet", PivotArea.FilterArea);
+                fieldAdetNetsis.Caption = "Miktar Ana Brm (Adet)";
+                fieldAdetNetsis.CellFormat.FormatType = FormatType.Numeric;
+                fieldAdetNetsis.CellFormat.FormatString = "N0";
                 
-                PivotGridField field28b = new PivotGridField("Koli", PivotArea.FilterArea);
-                field28b.Caption = "Miktar 2.Brm";
-                field28b.CellFormat.FormatType = FormatType.Numeric;
-                field28b.CellFormat.FormatString = "N1";
+                PivotGridField fieldKoliNetsis = new PivotGridField("Koli", PivotArea.FilterArea);
+                fieldKoliNetsis.Caption = "Miktar 2.Brm";
+                fieldKoliNetsis.CellFormat.FormatType = FormatType.Numeric;
+                fieldKoliNetsis.CellFormat.FormatString = "N1";
 
-                PivotGridField field28c = new PivotGridField("3Brm", PivotArea.FilterArea);
-                field28c.CellFormat.FormatType = FormatType.Numeric;
-                field28c.CellFormat.FormatString = "N2";
-                field28c.Caption = "Miktar 3.Brm";
+                PivotGridField field3Brm = new PivotGridField("3Brm", PivotArea.FilterArea);
+                field3Brm.CellFormat.FormatType = FormatType.Numeric;
+                field3Brm.CellFormat.FormatString = "N2";
+                field3Brm.Caption = "Miktar 3.Brm";
 
-                PivotGridField fieldBrut = new PivotGridField("Brüt", PivotArea.FilterArea);
-                fieldBrut.CellFormat.FormatType = FormatType.Numeric;
-                fieldBrut.CellFormat.FormatString = "C";
+                PivotGridField fieldBrutNetsis = new PivotGridField("Brüt", PivotArea.FilterArea);
+                fieldBrutNetsis.CellFormat.FormatType = FormatType.Numeric;
+                fieldBrutNetsis.CellFormat.FormatString = "C";
 
-                PivotGridField fieldNet = new PivotGridField("Net", PivotArea.FilterArea);
-                fieldNet.CellFormat.FormatType = FormatType.Numeric;
-                fieldNet.CellFormat.FormatString = "C";
+                PivotGridField fieldNetNetsis = new PivotGridField("Net", PivotArea.FilterArea);
+                fieldNetNetsis.CellFormat.FormatType = FormatType.Numeric;
+                fieldNetNetsis.CellFormat.FormatString = "C";
 
-                PivotGridField fieldIsc = new PivotGridField("İskTut", PivotArea.FilterArea);
-                fieldIsc.CellFormat.FormatType = FormatType.Numeric;
-                fieldIsc.CellFormat.FormatString = "C";
-                fieldIsc.Caption = "İskonto Tutarı";
+                PivotGridField fieldIskTutNetsis = new PivotGridField("İskTut", PivotArea.FilterArea);
+                fieldIskTutNetsis.CellFormat.FormatType = FormatType.Numeric;
+                fieldIskTutNetsis.CellFormat.FormatString = "C";
+                fieldIskTutNetsis.Caption = "İskonto Tutarı";
 
-                PivotGridField fieldKdv = new PivotGridField("KdvTut", PivotArea.FilterArea);
-                fieldKdv.CellFormat.FormatType = FormatType.Numeric;
-                fieldKdv.CellFormat.FormatString = "C";
+                PivotGridField fieldKdvTutNetsis = new PivotGridField("KdvTut", PivotArea.FilterArea);
+                fieldKdvTutNetsis.CellFormat.FormatType = FormatType.Numeric;
+                fieldKdvTutNetsis.CellFormat.FormatString = "C";
 
-                PivotGridField fieldGenel = new PivotGridField("GenelTut", PivotArea.FilterArea);
-                fieldGenel.CellFormat.FormatType = FormatType.Numeric;
-                fieldGenel.CellFormat.FormatString = "C";
+                PivotGridField fieldGenelTutNetsis = new PivotGridField("GenelTut", PivotArea.FilterArea);
+                fieldGenelTutNetsis.CellFormat.FormatType = FormatType.Numeric;
+                fieldGenelTutNetsis.CellFormat.FormatString = "C";
                 
 
-                PivotGridField fieldAcik = new PivotGridField("AcikTutar", PivotArea.FilterArea);
-                fieldAcik.CellFormat.FormatType = FormatType.Numeric;
-                fieldAcik.CellFormat.FormatString = "C";
+                PivotGridField fieldAcikTutar = new PivotGridField("AcikTutar", PivotArea.FilterArea);
+                fieldAcikTutar.CellFormat.FormatType = FormatType.Numeric;
+                fieldAcikTutar.CellFormat.FormatString = "C";
 
-                PivotGridField field45 = new PivotGridField("Alisfiyat1", PivotArea.FilterArea);
-                field45.Caption = "Alış Fiyatı 1";
+                PivotGridField fieldAlisfiyat1 = new PivotGridField("Alisfiyat1", PivotArea.FilterArea);
+                fieldAlisfiyat1.Caption = "Alış Fiyatı 1";
 
-                PivotGridField field46 = new PivotGridField("Satisfiyat1", PivotArea.FilterArea);
-                field46.Caption = "Satış Fiyatı 1";
+                PivotGridField fieldSatisfiyat1 = new PivotGridField("Satisfiyat1", PivotArea.FilterArea);
+                fieldSatisfiyat1.Caption = "Satış Fiyatı 1";
 
-                PivotGridField field47= new PivotGridField("AlimSatis", PivotArea.FilterArea);
-                field47.CellFormat.FormatType = FormatType.Numeric;
-                field47.CellFormat.FormatString = "C";
-                field47.Caption = "Alış/Satış";
+                PivotGridField fieldAlimSatis= new PivotGridField("AlimSatis", PivotArea.FilterArea);
+                fieldAlimSatis.CellFormat.FormatType = FormatType.Numeric;
+                fieldAlimSatis.CellFormat.FormatString = "C";
+                fieldAlimSatis.Caption = "Alış/Satış";
 
-                PivotGridField field48 = new PivotGridField("Stokkod", PivotArea.FilterArea);
-                field48.Caption = "Stok Kodu";
+                PivotGridField fieldStokkodNetsis = new PivotGridField("Stokkod", PivotArea.FilterArea);
+                fieldStokkodNetsis.Caption = "Stok Kodu";
 
-                PivotGridField field49 = new PivotGridField("Aciklama", PivotArea.FilterArea);
-                field49.Caption = "Fatura Açıklaması";
+                PivotGridField fieldAciklamaNetsis = new PivotGridField("Aciklama", PivotArea.FilterArea);
+                fieldAciklamaNetsis.Caption = "Fatura Açıklaması";
 
-                PivotGridField field50 = new PivotGridField("CariPlasiyer", PivotArea.FilterArea);
-                field50.Caption = "Cari Hesap Plasiyeri";
+                PivotGridField fieldCariPlasiyer = new PivotGridField("CariPlasiyer", PivotArea.FilterArea);
+                fieldCariPlasiyer.Caption = "Cari Hesap Plasiyeri";
 
-                PivotGridField field51 = new PivotGridField("CariAciklama1", PivotArea.FilterArea);
-                field51.Caption = "Cari Hesap Aciklama1";
+                PivotGridField fieldCariAciklama1 = new PivotGridField("CariAciklama1", PivotArea.FilterArea);
+                fieldCariAciklama1.Caption = "Cari Hesap Aciklama1";
 
-                PivotGridField field52 = new PivotGridField("CariSaticiHesabı", PivotArea.FilterArea);
-                field52.Caption = "Ürün Satıcı Hesabı";
+                PivotGridField fieldCariSaticiHesabi = new PivotGridField("CariSaticiHesabı", PivotArea.FilterArea);
+                fieldCariSaticiHesabi.Caption = "Ürün Satıcı Hesabı";
 
-                PivotGridField field53 = new PivotGridField("StemsGrup", PivotArea.FilterArea);
-                field53.Caption = "Plasiyer Grubu";
+                PivotGridField fieldStemsGrup = new PivotGridField("StemsGrup", PivotArea.FilterArea);
+                fieldStemsGrup.Caption = "Plasiyer Grubu";
 
-                PivotGridField enMFMiktar = new PivotGridField("MFMiktar", PivotArea.FilterArea);
-                enMFMiktar.CellFormat.FormatType = FormatType.Numeric;
-                enMFMiktar.CellFormat.FormatString = "N2";
-                enMFMiktar.Caption = "Mal Fazlası Miktarı";
+                PivotGridField fieldMFMiktar = new PivotGridField("MFMiktar", PivotArea.FilterArea);
+                fieldMFMiktar.CellFormat.FormatType = FormatType.Numeric;
+                fieldMFMiktar.CellFormat.FormatString = "N2";
+                fieldMFMiktar.Caption = "Mal Fazlası Miktarı";
 
-                PivotGridField field55 = new PivotGridField("MFTutar", PivotArea.FilterArea);
-                field55.CellFormat.FormatType = FormatType.Numeric;
-                field55.CellFormat.FormatString = "C";
+                PivotGridField fieldMFTutar = new PivotGridField("MFTutar", PivotArea.FilterArea);
+                fieldMFTutar.CellFormat.FormatType = FormatType.Numeric;
+                fieldMFTutar.CellFormat.FormatString = "C";
 
-                PivotGridField field56 = new PivotGridField("BedelsizDurumu", PivotArea.FilterArea);
-                field56.Caption = "Bedelsiz / Normal Satış";
+                PivotGridField fieldBedelsizDurumu = new PivotGridField("BedelsizDurumu", PivotArea.FilterArea);
+                fieldBedelsizDurumu.Caption = "Bedelsiz / Normal Satış";
 
-                PivotGridField field57 = new PivotGridField("Kdvoran", PivotArea.FilterArea);
-                field57.Caption = "Ürün Kdv Oranı";
+                PivotGridField fieldKdvoran = new PivotGridField("Kdvoran", PivotArea.FilterArea);
+                fieldKdvoran.Caption = "Ürün Kdv Oranı";
 
 
                 string sorgu = "";
@@ -829,9 +829,9 @@ namespace LanneDex.Raporlama_Sistemi
 
                 pivotGridControl1.Fields.Clear();
                 // Field names here must equal this branch's aliases, including İskTut and 3Brm.
-                pivotGridControl1.Fields.AddRange(new PivotGridField[] { field29, field39, field40, field34, field41, field36, field35, field5, field8, field31, field32, field30, field23, field24,
-                    field, field2, field33, field30x, field28, field28b, fieldBrut,fieldIsc,fieldNet,fieldKdv,fieldGenel,field25,field26,field28c,
-                field45,field46,field48,field47,field49,field50,field51,field3,field4,field52,field53,field56,field27,enMFMiktar,field55,field37,field57});
+                pivotGridControl1.Fields.AddRange(new PivotGridField[] { fieldSube, fieldTurNetsis, fieldStokTuru, fieldDepoNetsis, fieldYon, fieldQuarterNetsis, fieldAyNetsis, fieldTarihNetsis, fieldFisnoNetsis, fieldIlNetsis, fieldCariGrup, fieldIlceNetsis, fieldCari, fieldCariAnaNetsis,
+                    fieldKategoriNetsis, fieldAltKategoriNetsis, fieldUrunNetsis, fieldStemsNetsis, fieldAdetNetsis, fieldKoliNetsis, fieldBrutNetsis,fieldIskTutNetsis,fieldNetNetsis,fieldKdvTutNetsis,fieldGenelTutNetsis,fieldCariAdres,fieldCariTel,field3Brm,
+                fieldAlisfiyat1,fieldSatisfiyat1,fieldStokkodNetsis,fieldAlimSatis,fieldAciklamaNetsis,fieldCariPlasiyer,fieldCariAciklama1,fieldKod1,fieldKod2,fieldCariSaticiHesabi,fieldStemsGrup,fieldBedelsizDurumu,fieldCariKoduNetsis,fieldMFMiktar,fieldMFTutar,fieldHafta,fieldKdvoran});
 
                 chartControl1.DataSource = pivotGridControl1;
                 chartControl1.SeriesDataMember = "Series";
