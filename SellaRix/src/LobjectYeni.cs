@@ -866,10 +866,14 @@ namespace SellaRix
                                                 MessageBox.Show("Lot Açıldı","");
                                             }
                                             UnityObjects.Lines line2 = line[sayac].FieldByName("SL_DETAILS").Lines;
-                                            line2.AppendLine();
                                             int sLine = 0;
                                             foreach (KalemLot klot in kalem.Lotlar)
                                             {
+                                                // Each lot gets its own detail line; the one AddSeriLots opened is the first lot's.
+                                                if (sLine >= line2.Count)
+                                                {
+                                                    line2.AppendLine();
+                                                }
                                                 line2[sLine].FieldByName("SL_CODE").Value = klot.LotKodu;
                                                 line2[sLine].FieldByName("QUANTITY").Value = klot.Miktar;
                                                 line2[sLine].FieldByName("MU_QUANTITY").Value = klot.Miktar;
