@@ -475,29 +475,32 @@ namespace SellaRix
                                     // The index moves past the item line before the discount lines
                                     // are appended after it.
                                     icount++;
+                                    // Each order row starts its own discount chain from its line amount.
+                                    topTotalDiscAmnt = 0;
+                                    tRemainingAmnt = ToplamTutar;
                                     if (!(SIDStr == 0))
                                     {
                                         tOprofDiscount = ToplamTutar / 100 * SIDStr;
                                         topTotalDiscAmnt = topTotalDiscAmnt + tOprofDiscount;
-                                        tRemainingAmnt = tRemainingAmnt - topTotalDiscAmnt;
+                                        tRemainingAmnt = tRemainingAmnt - tOprofDiscount;
                                     }
                                     if (!(SIDStr2 == 0))
                                     {
                                         tOprofDiscount2 = tRemainingAmnt / 100 * SIDStr2;
                                         topTotalDiscAmnt = topTotalDiscAmnt + tOprofDiscount2;
-                                        tRemainingAmnt = tRemainingAmnt - topTotalDiscAmnt;
+                                        tRemainingAmnt = tRemainingAmnt - tOprofDiscount2;
                                     }
                                     if (!(SIDStr3 == 0))
                                     {
                                         tOprofDiscount3 = tRemainingAmnt / 100 * SIDStr3;
                                         topTotalDiscAmnt = topTotalDiscAmnt + tOprofDiscount3;
-                                        tRemainingAmnt = tRemainingAmnt - topTotalDiscAmnt;
+                                        tRemainingAmnt = tRemainingAmnt - tOprofDiscount3;
                                     }
                                     if (!(SIDStr4 == 0))
                                     {
                                         tOprofDiscount4 = tRemainingAmnt / 100 * SIDStr4;
                                         topTotalDiscAmnt = topTotalDiscAmnt + tOprofDiscount4;
-                                        tRemainingAmnt = tRemainingAmnt - topTotalDiscAmnt;
+                                        tRemainingAmnt = tRemainingAmnt - tOprofDiscount4;
                                     }
                                     // Each non-zero order discount becomes its own TYPE 2 line
                                     // directly after the item line, in the order ISK1 to ISK4.
@@ -659,29 +662,32 @@ namespace SellaRix
                                     // With the quantity set to 0 here, the later order rows and
                                     // the plain remainder line are skipped.
                                     miktar = 0;
+                                    // Each order row starts its own discount chain from its line amount.
+                                    topTotalDiscAmnt = 0;
+                                    tRemainingAmnt = ToplamTutar;
                                     if (!(SIDStr == 0))
                                     {
                                         tOprofDiscount = ToplamTutar / 100 * SIDStr;
                                         topTotalDiscAmnt = topTotalDiscAmnt + tOprofDiscount;
-                                        tRemainingAmnt = tRemainingAmnt - topTotalDiscAmnt;
+                                        tRemainingAmnt = tRemainingAmnt - tOprofDiscount;
                                     }
                                     if (!(SIDStr2 == 0))
                                     {
                                         tOprofDiscount2 = tRemainingAmnt / 100 * SIDStr2;
                                         topTotalDiscAmnt = topTotalDiscAmnt + tOprofDiscount2;
-                                        tRemainingAmnt = tRemainingAmnt - topTotalDiscAmnt;
+                                        tRemainingAmnt = tRemainingAmnt - tOprofDiscount2;
                                     }
                                     if (!(SIDStr3 == 0))
                                     {
                                         tOprofDiscount3 = tRemainingAmnt / 100 * SIDStr3;
                                         topTotalDiscAmnt = topTotalDiscAmnt + tOprofDiscount3;
-                                        tRemainingAmnt = tRemainingAmnt - topTotalDiscAmnt;
+                                        tRemainingAmnt = tRemainingAmnt - tOprofDiscount3;
                                     }
                                     if (!(SIDStr4 == 0))
                                     {
                                         tOprofDiscount4 = tRemainingAmnt / 100 * SIDStr4;
                                         topTotalDiscAmnt = topTotalDiscAmnt + tOprofDiscount4;
-                                        tRemainingAmnt = tRemainingAmnt - topTotalDiscAmnt;
+                                        tRemainingAmnt = tRemainingAmnt - tOprofDiscount4;
                                     }
                                     if (!(SIDStr == 0))
                                     {
@@ -928,30 +934,30 @@ namespace SellaRix
                     }
                     // Dis1Tutar is a percentage of the gross line amount. For example, dis1 = 10
                     // on 50 gives 5. The later discounts are taken from DokumIskontoToplami, which
-                    // every active discount reduces by the running total DisToplam.
+                    // every active discount reduces by its own amount.
                     if (!(dis1 == 0))
                         {
                             Dis1Tutar = ToplamTutar / 100 * dis1;
                             DisToplam = DisToplam + Dis1Tutar;
-                        DokumIskontoToplami = DokumIskontoToplami - DisToplam;
+                        DokumIskontoToplami = DokumIskontoToplami - Dis1Tutar;
                         }
                         if (!(dis2 == 0))
                         {
                             Dis2Tutar = DokumIskontoToplami / 100 * dis2;
                             DisToplam = DisToplam + Dis2Tutar;
-                        DokumIskontoToplami = DokumIskontoToplami - DisToplam;
+                        DokumIskontoToplami = DokumIskontoToplami - Dis2Tutar;
                         }
                         if (!(dis3 == 0))
                         {
                             Dis3Tutar = DokumIskontoToplami / 100 * dis3;
                             DisToplam = DisToplam + Dis3Tutar;
-                        DokumIskontoToplami = DokumIskontoToplami - DisToplam;
+                        DokumIskontoToplami = DokumIskontoToplami - Dis3Tutar;
                         }
                         if (!(dis4 == 0))
                         {
                             Dis4Tutar = DokumIskontoToplami / 100 * dis4;
                             DisToplam = DisToplam + Dis4Tutar;
-                        DokumIskontoToplami = DokumIskontoToplami - DisToplam;
+                        DokumIskontoToplami = DokumIskontoToplami - Dis4Tutar;
                         }
                         // The extra percent in column 8 is applied last in the chain and gets its
                         // own discount line.
@@ -959,7 +965,7 @@ namespace SellaRix
                         {
                             OransalIskontoTutar = DokumIskontoToplami / 100 * oransal_iskonto;
                             DisToplam = DisToplam + OransalIskontoTutar;
-                        DokumIskontoToplami = DokumIskontoToplami - DisToplam;
+                        DokumIskontoToplami = DokumIskontoToplami - OransalIskontoTutar;
                         }
 
                         // Discount lines are appended only for non-zero rates, in the order dis1,
