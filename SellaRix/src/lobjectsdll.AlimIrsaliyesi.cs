@@ -931,31 +931,31 @@ namespace SellaRix
                         {
                             its1 = genisiskmikt / 100 * t1;
                             toplaniskm = toplaniskm + its1;
-                            genisiskmikt = genisiskmikt - toplaniskm;
+                            genisiskmikt = satir_toplam - toplaniskm;
                         }
                         if (t2 != 0)
                         {
                             its2 = genisiskmikt / 100 * t2;
                             toplaniskm = toplaniskm + its2;
-                            genisiskmikt = genisiskmikt - toplaniskm;
+                            genisiskmikt = satir_toplam - toplaniskm;
                         }
                         if (t3 != 0)
                         {
                             its3 = genisiskmikt / 100 * t3;
                             toplaniskm = toplaniskm + its3;
-                            genisiskmikt = genisiskmikt - toplaniskm;
+                            genisiskmikt = satir_toplam - toplaniskm;
                         }
                         if (t4 != 0)
                         {
                             its4 = genisiskmikt / 100 * t4;
                             toplaniskm = toplaniskm + its4;
-                            genisiskmikt = genisiskmikt - toplaniskm;
+                            genisiskmikt = satir_toplam - toplaniskm;
                         }
                         if (t5 != 0)
                         {
                             its5 = genisiskmikt / 100 * t5;
                             toplaniskm = toplaniskm + its5;
-                            genisiskmikt = genisiskmikt - toplaniskm;
+                            genisiskmikt = satir_toplam - toplaniskm;
                         }
                         // Discount lines are appended only after the item line, in t1 to t5 order.
                         // A zero rate writes no line and does not advance the index.

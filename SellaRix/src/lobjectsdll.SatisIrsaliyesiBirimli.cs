@@ -315,31 +315,31 @@ namespace SellaRix
                         {
                             disk1 = toplam / 100 * d1;
                             yuzde = yuzde + (disk1);
-                            diskil1 = diskil1 - yuzde;
+                            diskil1 = toplam - yuzde;
                         }
                         if (d2 != 0)
                         {
                             disk2 = diskil1 / 100 * d2;
                             yuzde = yuzde + (disk2);
-                            diskil1 = diskil1 - yuzde;
+                            diskil1 = toplam - yuzde;
                         }
                         if (d3 != 0)
                         {
                             disk3 = diskil1 / 100 * d3;
                             yuzde = yuzde + (disk3);
-                            diskil1 = diskil1 - yuzde;
+                            diskil1 = toplam - yuzde;
                         }
                         if (d4 != 0)
                         {
                             disk4 = diskil1 / 100 * d4;
                             yuzde = yuzde + (disk4);
-                            diskil1 = diskil1 - yuzde;
+                            diskil1 = toplam - yuzde;
                         }
                         if (d5 != 0)
                         {
                             disk5 = diskil1 / 100 * d5;
                             yuzde = yuzde + (disk5);
-                            diskil1 = diskil1 - yuzde;
+                            diskil1 = toplam - yuzde;
                         }
 
                         sat[satir].FieldByName("GL_CODE1").Value = GLCODEMUHASEBTSATIR1;
