@@ -122,6 +122,36 @@ namespace LanneDex.Tests.LogoNesneleri
             Assert.Equal(new[] { 100d, 10d, 9d, 8.1d }, Enumerable.Range(0, 4).Select(i => Math.Round(Convert.ToDouble(Alan(satirlar[i], "TOTAL")), 6)));
         }
 
+        // The sales dispatch, the purchase dispatch without an order and the purchase invoice each chain
+        // 10/10/10 % on 100 from what the earlier discounts left: 10, then 10 % of 90, then 10 % of 81.
+        [Fact]
+        public void IrsaliyeVeFaturaIskontolariKalanTutaraZincirlenir()
+        {
+            DataTable Satirlar(int kolon)
+            {
+                var dt = new DataTable();
+                for (int i = 0; i < kolon; i++) dt.Columns.Add("K" + i, typeof(object));
+                dt.Rows.Add(new object[] { "M001", 1, 100.0, "P1", 10, 10, 10, 0, 0, "AD", 1, 1, "", 0 }.Take(kolon).ToArray());
+                return dt;
+            }
+            var belgeler = new Func<lobjectsdll, bool>[]
+            {
+                l => l.Satis_Irsaliyesi_Ekle_birimli("I002", "B1", "", new DateTime(2024, 3, 5), "", "120.001", "P01", 0, 0, "", "", Satirlar(14), false, "", "", ""),
+                l => l.AlimIrsaliyeEklemeLobjectAnabirim_RetKont("I003", new DateTime(2024, 3, 5), "B1", "", "320.001", 0, 0, 0, false, 0, "", Satirlar(9)),
+                l => l.AlimfaturaEklemeLobjectAnabirim_RetKont("AF001", new DateTime(2024, 3, 5), "B1", "", "320.001", 0, 0, 0, false, 0, "", Satirlar(9)),
+            };
+            foreach (var belge in belgeler)
+            {
+                var logo = BagliLogo();
+                using (new MesajKutulari())
+                {
+                    Assert.True(belge(logo));
+                }
+                Lines satirlar = Uygulama(logo).Kayitlar.Single().DataFields.FieldByName("TRANSACTIONS").Lines;
+                Assert.Equal(new[] { 100d, 10d, 9d, 8.1d }, Enumerable.Range(0, 4).Select(i => Math.Round(Convert.ToDouble(Alan(satirlar[i], "TOTAL")), 6)));
+            }
+        }
+
         [Fact]
         public void SatisSiparisi_SatirsizPostReddedilirHataDoner()
         {

@@ -17,7 +17,7 @@ namespace LanneDex.Tests.LogoNesneleri
     public class LogoSqlTests : IDisposable
     {
         const string Veriler = @"
-CREATE TABLE LG_001_ITEMS (LOGICALREF INT IDENTITY(1,1) PRIMARY KEY, CODE VARCHAR(25), VAT FLOAT, UNITSETREF INT);
+CREATE TABLE LG_001_ITEMS (LOGICALREF INT IDENTITY(1,1) PRIMARY KEY, CODE VARCHAR(25), VAT FLOAT, UNITSETREF INT, TRACKTYPE INT);
 INSERT INTO LG_001_ITEMS (CODE, VAT, UNITSETREF) VALUES ('M001', 8, 1);
 CREATE TABLE LG_001_UNITSETL (LOGICALREF INT IDENTITY(1,1) PRIMARY KEY, UNITSETREF INT, CODE VARCHAR(25), MAINUNIT INT, LINENR INT);
 INSERT INTO LG_001_UNITSETL (UNITSETREF, CODE, MAINUNIT, LINENR) VALUES (1, 'AD.', 1, 1);
@@ -93,6 +93,24 @@ INSERT INTO LG_001_01_INVOICE (CLIENTREF, TRCODE, CANCELLED, DATE_) VALUES (5, 8
             Assert.Equal(8, satir.FieldByName("VAT_RATE").Value);
             Assert.Equal(cevrim1, Convert.ToInt32(satir.FieldByName("UNIT_CONV1").Value));
             Assert.Equal(cevrim2, Convert.ToDouble(satir.FieldByName("UNIT_CONV2").Value));
+        }
+
+        // A lot-tracked item's three lots, given with the line (no FIFO lookup), each get their own detail line.
+        [Fact]
+        public void FaturaLotlu_HerLotKendiDetaySatirinaYazilir()
+        {
+            sunucu.LoadScript("LOGO", "UPDATE LG_001_ITEMS SET TRACKTYPE=1 WHERE CODE='M001';");
+            var lobject = new LobjectYeni();
+            lobject.Baglan("LOGO", "", 1, 1, false, false);
+            var fatura = new LobjectYeni.Fatura { No = "F020", BelgeNo = "B1", Tarih = new DateTime(2024, 3, 5, 9, 0, 0), CariKodu = "120.001", Aciklama = "", GenelVade = "", StKodu = "P01" };
+            var kalem = new LobjectYeni.FaturaKalem { MalzemeKodu = "M001", Miktar = 6, Fiyat = 10, Brut = 60, Birimkodu = "AD", KdvOrani = 8, Cevrim1 = 1, Cevrim2 = 1, Stkod = "P01" };
+            foreach (string lot in new[] { "L1", "L2", "L3" }) kalem.Lotlar.Add(new LobjectYeni.KalemLot { LotKodu = lot, Miktar = 2 });
+            fatura.Kalemler.Add(kalem);
+
+            Assert.True(lobject.FaturaKayitEkleLotlu(fatura, 0, 0, 8, false, false));
+
+            Lines lotlar = Uygulama(lobject).Kayitlar.Single().DataFields.FieldByName("TRANSACTIONS").Lines[0].FieldByName("SL_DETAILS").Lines;
+            Assert.Equal(new[] { "L1", "L2", "L3" }, Enumerable.Range(0, lotlar.Count).Select(i => (string)lotlar[i].FieldByName("SL_CODE").Value));
         }
 
         // The AD unit takes the factor of the row's unit line with its fraction: 0.5 × 3.
