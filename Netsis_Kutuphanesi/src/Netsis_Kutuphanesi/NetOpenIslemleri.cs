@@ -2933,9 +2933,10 @@ namespace Netsis_Kutuphanesi
                     Senet.Plasiyer_Kodu = PlasiyerKodu;
                     cekSenetAna.EvraklariKaydet(TCekSenetEvrakKaydetmeTipi.ektParcaliTahsilat);
                     SqlCommand Cmd = new SqlCommand();
-                    // This UPDATE is not limited to the current note. It aligns TARIH with
-                    // EVRAKTARIHI for every 121-prefixed entry that differs.
-                    Cmd.CommandText = "UPDATE TBLMUHAGEC SET TARIH=EVRAKTARIHI WHERE KOD LIKE '121%'  AND TARIH<>EVRAKTARIHI ";
+                    // Aligns TARIH with EVRAKTARIHI for the 121-prefixed entries that differ and
+                    // whose document date is this collection's date.
+                    Cmd.CommandText = "UPDATE TBLMUHAGEC SET TARIH=EVRAKTARIHI WHERE KOD LIKE '121%'  AND TARIH<>EVRAKTARIHI AND EVRAKTARIHI=@P1 ";
+                    Cmd.Parameters.Add("@P1", SqlDbType.DateTime).Value = Tarih.Date;
                     sqlsorgularım.sqlkomutcalistir_komut_nesne(Cmd, true);
 
                     SqlCommand Cmd2 = new SqlCommand();

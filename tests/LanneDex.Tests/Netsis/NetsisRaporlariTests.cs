@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Data.SqlClient;
 using LanneDex.Tests.SqlServer;
 using Netsis_Kutuphanesi;
@@ -103,6 +104,28 @@ namespace LanneDex.Tests.NetsisIslemleri
             Kart();
             Assert.Equal("Vida", sqlsorgularım.sqloku_sorgu("SELECT STOK_ADI FROM TBLSTSABIT WHERE STOK_KODU='" + stok + "'", false));
             Assert.Null(sqlsorgularım.sqloku_sorgu("SELECT STOK_ADI FROM TBLSTSABIT WHERE STOK_KODU='yok" + stok + "'", false));
+        }
+    
+
+        // A partial collection against a note aligns the ledger dates of its own day only: a 121 entry of another day keeps its date.
+        [Fact]
+        public void SenedeIstParcaliTahsilatKaydet_BaskaGunun121KaydininTarihiniDegistirmez()
+        {
+            NetOpenIslemleri.netsisVeritabani = "NETSIS";
+            NetOpenIslemleri.netsiskulad = "NETSIS";
+            NetOpenIslemleri.netsissifre = "x";
+            NetOpenIslemleri.netsisSube = 0;
+            Assert.True(NetOpenIslemleri.SirketAc(false), MyType.Hata_Mesaj);
+            DataTable senetler = new DataTable();
+            for (int i = 0; i < 5; i++) senetler.Columns.Add("K" + i, typeof(object));
+            senetler.Rows.Add(Tarih.AddMonths(1), 500, "Banka", "İzmir", "Konak");
+            NetOpenIslemleri.MusteriSenediKaydet("120.01", "P1", Tarih, senetler, "");
+            string hesap = "121." + stok;
+            Calistir("INSERT INTO TBLMUHAGEC (KOD,TARIH,EVRAKTARIHI) VALUES (@P0,@P1,@P2)", hesap, new DateTime(2024, 1, 3), new DateTime(2024, 1, 2));
+            Assert.Equal("000000000000001", NetOpenIslemleri.SenedeIstParcaliTahsilatKaydet("120.01", "Müşteri", "K1", "P1", 200, "000000000000001", Tarih));
+            DateTime tarih = Convert.ToDateTime(sqlsorgularım.sqloku_sorgu("SELECT TARIH FROM TBLMUHAGEC WHERE KOD='" + hesap + "'", false));
+            Calistir("DELETE FROM TBLMUHAGEC WHERE KOD=@P0", hesap);
+            Assert.Equal(new DateTime(2024, 1, 3), tarih);
         }
     }
 }
