@@ -243,9 +243,9 @@ namespace LanneDex.ExcelReportEngine
 
 
             sql_sorgu += " FROM LG_" + donem_ns_str + "_" + firma_ns_str + "_STLINE T1 WITH(NOLOCK) ,LG_" + donem_ns_str + "_SRVCARD MALZ WITH(NOLOCK)  where ";
-            // The document type list is always part of this WHERE clause; the other lists are
-            // added only when non-empty. Lines with LINETYPE 2 are left out of every result.
-            sql_sorgu += " T1.STOCKREF= MALZ.LOGICALREF AND T1.TRCODE IN(" + EVRAKTIPLERI + ")  AND CANCELLED=0  AND T1.LINETYPE  NOT IN(2) ";
+            // The document type list, like the other lists, is added only when non-empty. Lines
+            // with LINETYPE 2 are left out of every result.
+            sql_sorgu += " T1.STOCKREF= MALZ.LOGICALREF " + (EVRAKTIPLERI != "" ? "AND T1.TRCODE IN(" + EVRAKTIPLERI + ") " : "") + " AND CANCELLED=0  AND T1.LINETYPE  NOT IN(2) ";
 
             // Only the date part is sent, as day-month-year for CONVERT style 103, e.g. day 5 of
             // month 3 gives '5-3-' followed by the year. The end bound is midnight of the end day.

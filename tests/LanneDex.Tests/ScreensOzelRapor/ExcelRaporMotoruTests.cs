@@ -81,5 +81,19 @@ namespace LanneDex.Tests.ScreensOzelRapor
                 Assert.Equal("#VALUE!", grid[0, 0].Value);
             }
         }
-}
+
+        // A service-line sum typed without its optional document types counts the lines of every type: May's 120 less a 20 return.
+        [Fact]
+        public void HizmetToplamiEvrakTipiVerilmedenHesaplanir()
+        {
+            Kutuphanem.sqlsorgularım.sqlkomutcalistir("INSERT INTO LG_001_SRVCARD (CODE,DEFINITION_) VALUES ('HZ39','Nakliye')");
+            Kutuphanem.sqlsorgularım.sqlkomutcalistir("INSERT INTO LG_001_01_STLINE (STOCKREF,TRCODE,VATMATRAH,CANCELLED,LINETYPE,DATE_) VALUES " +
+                "((SELECT LOGICALREF FROM LG_001_SRVCARD WHERE CODE='HZ39'), 9, 120, 0, 0, '2032-05-05'), ((SELECT LOGICALREF FROM LG_001_SRVCARD WHERE CODE='HZ39'), 3, 20, 0, 0, '2032-05-20')");
+            using (var form = Ekran.Ac<FormExcelReportEngine>("Excel Rapor Geliştirme"))
+            {
+                Yaz(form, 0, 0, "=ENGINE_LOGOHIZMETBILGIGETIR(\"01.05.2032\";\"31.05.2032\";1;1;1)");
+                Assert.Equal(100.0, Yansima.Alan<DevExpress.XtraSpreadsheet.SpreadsheetControl>(form, "spreadsheetControl1").Document.Worksheets[0].Cells["A1"].Value.NumericValue);
+            }
+        }
+    }
 }
