@@ -165,7 +165,6 @@ namespace LanneDex
             using (OtomasyonSistemleriEntities Context = new OtomasyonSistemleriEntities())
             {
                 Kullanicilar k = Context.Kullanicilar.Where(x => x.ID == FormMenu.AktifKullanici.ID).FirstOrDefault();
-                k.TumKullaniciKisayollariniGizle = checkEditTumKullanicilarinkisayolunugizle.Checked;
                 try
                 {
                     checkEditTumKullanicilarinkisayolunugizle.Checked = k.TumKullaniciKisayollariniGizle.Value;

@@ -202,5 +202,24 @@ namespace LanneDex.Tests.Start
                 Assert.Equal("Kdv Dahil: 590", Alan<LabelControl>(f, "labelControlAlisKdvdahil").Text);
             }
         }
+    
+
+        // A user whose stored "hide all users' shortcuts" flag is set opens the menu with the box ticked.
+        [Fact]
+        public void KisayolGizlemeTercihiAcilistaGosterilir()
+        {
+            using (var c = new OtomasyonSistemleriEntities())
+            {
+                c.Kullanicilar.Add(new Kullanicilar { KullaniciAdi = "gizleyen", AdiSoyadi = "Gizleyen Kullanıcı", ParolaKey = "x", AdminYetki = false, TumKullaniciKisayollariniGizle = true });
+                c.SaveChanges();
+            }
+            using (var f = Menu("gizleyen"))
+            {
+                f.Show();
+                var yenile = Alan<SimpleButton>(f, "simpleButtonYenile");
+                for (int i = 0; i < 200 && !yenile.Enabled; i++) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+                Assert.True(Alan<CheckEdit>(f, "checkEditTumKullanicilarinkisayolunugizle").Checked);
+            }
+        }
     }
 }
