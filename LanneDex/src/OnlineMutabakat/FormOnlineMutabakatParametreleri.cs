@@ -75,13 +75,11 @@ namespace LanneDex.OnlineMutabakat
                     get.WebKullaniciAdi = textEditWebKullaniciAdi.Text;
                     get.WebParola = textEditWebParola.Text;
 
-                    // Saving an existing record of type 0 rewrites its Turu to 1, so a later load
-                    // with GelenTur 0 no longer finds it and the next save adds a fresh type-0
-                    // record. Other types keep their Turu.
+                    // The record keeps GelenTur as its Turu, as a new record takes it below.
                     switch (GelenTur)
                     {
                         case 0:
-                            get.Turu = 1;
+                            get.Turu = GelenTur;
                             break;
                         default:
                             break;
@@ -93,7 +91,7 @@ namespace LanneDex.OnlineMutabakat
                 }
                 else
                 {
-                    // A new record takes GelenTur as its Turu unchanged, unlike the update branch.
+                    // A new record takes GelenTur as its Turu unchanged.
                     get = new SeltaNo.OnlineMutabakatParametreleri();
                     get.MailYaziButce = textEditMailYaziButce.Text;
                     get.MailAdresi = textEditEmailAdres.Text;

@@ -117,5 +117,25 @@ namespace LanneDex.Tests.ScreensOzelRapor
             Assert.Equal("Sayın {0}, bakiyeniz ektedir.", Alan<TextEdit>(g, "textEditMailYaziAna").Text);
             Assert.False(Alan<TextEdit>(g, "textEditMailYaziAnaBaBs").Visible);
         }
+    
+
+        // The settings as the menu opens them (type 0), saved a second time, are still read back on the next opening.
+        [Fact]
+        public void MutabakatParametreleriIkinciKayittanSonraDaOkunur()
+        {
+            var f = new FormOnlineMutabakatParametreleri();
+            f.Show();
+            Alan<TextEdit>(f, "textEditPort").Text = "587";
+            Olay(f, "simpleButtonKaydet_Click");
+
+            var g = new FormOnlineMutabakatParametreleri();
+            g.Show();
+            Alan<TextEdit>(g, "textEditPort").Text = "465";
+            Olay(g, "simpleButtonKaydet_Click");
+
+            var h = new FormOnlineMutabakatParametreleri();
+            h.Show();
+            Assert.Equal("465", Alan<TextEdit>(h, "textEditPort").Text);
+        }
     }
 }
