@@ -186,7 +186,7 @@ namespace LanneDex.SatisOtomasyonSistemi
                         {
                             if (Logoraporu)
                             {
-                                satis = SellaRix.logo_rapor.nokta_sayisi_getir_firma(Text_sirketno1.Text, Text_donemno1.Text, "", "", "", "", "", "", bt, bb, "", "", "8,7", false, sorgu, dv.Rows[b][0].ToString(), dv.Rows[b][0].ToString());
+                                satis = SellaRix.logo_rapor.nokta_sayisi_getir_firma(donemNoDenetle(Text_sirketno1.Text), donemNoDenetle(Text_donemno1.Text), "", "", "", "", "", "", bt, bb, "", "", "8,7", false, sorgu, dv.Rows[b][0].ToString(), dv.Rows[b][0].ToString());
                             }
                             if (Netsisraporu)
                             {
@@ -197,7 +197,7 @@ namespace LanneDex.SatisOtomasyonSistemi
                         {
                             string sqlcumlesi = "";
                             string sirkt = Text_sirketno1.Text;
-                            string ana = Text_donemno1.Text;
+                            string ana = donemNoDenetle(Text_donemno1.Text);
                             DataTable dtt = new DataTable();
                             if (Logoraporu)
                             {
@@ -482,7 +482,7 @@ namespace LanneDex.SatisOtomasyonSistemi
                         {
                             if (Logoraporu)
                             {
-                                satis = SellaRix.logo_rapor.nokta_sayisi_getir_firma(Text_sirketno1.Text, Text_donemno1.Text, "", "", "", "", "", "", bt, bb, "", "", "8,7", false, sorgu, data.Rows[a][0].ToString(), data.Rows[a][0].ToString());
+                                satis = SellaRix.logo_rapor.nokta_sayisi_getir_firma(donemNoDenetle(Text_sirketno1.Text), donemNoDenetle(Text_donemno1.Text), "", "", "", "", "", "", bt, bb, "", "", "8,7", false, sorgu, data.Rows[a][0].ToString(), data.Rows[a][0].ToString());
                             }
                             if (Netsisraporu)
                             {
@@ -493,7 +493,7 @@ namespace LanneDex.SatisOtomasyonSistemi
                         {
                             string sqlcumlesi1 = "";
                             string sirkt1 = Text_sirketno1.Text;
-                            string ana1 = Text_donemno1.Text;
+                            string ana1 = donemNoDenetle(Text_donemno1.Text);
                             DataTable dt2 = new DataTable();
                             if (Logoraporu)
                             {
@@ -704,7 +704,7 @@ namespace LanneDex.SatisOtomasyonSistemi
                     {
                         if (Logoraporu)
                         {
-                            satis = SellaRix.logo_rapor.nokta_sayisi_getir_firma(Text_sirketno1.Text, Text_donemno1.Text, "", "", "", "", "", "", bt, bb, "", "", "8,7", false, sorgu, "", "");
+                            satis = SellaRix.logo_rapor.nokta_sayisi_getir_firma(donemNoDenetle(Text_sirketno1.Text), donemNoDenetle(Text_donemno1.Text), "", "", "", "", "", "", bt, bb, "", "", "8,7", false, sorgu, "", "");
                         }
                         if (Netsisraporu)
                         {
@@ -714,8 +714,8 @@ namespace LanneDex.SatisOtomasyonSistemi
                     else
                     {
                         string sqlcumlesi1 = "";
-                        string sirkt1 = Text_sirketno1.Text;
-                        string ana1 = Text_donemno1.Text;
+                        string sirkt1 = Logoraporu ? donemNoDenetle(Text_sirketno1.Text) : Text_sirketno1.Text;
+                        string ana1 = donemNoDenetle(Text_donemno1.Text);
                         DataTable dt2 = new DataTable();
                         if (Logoraporu)
                         {

@@ -215,7 +215,7 @@ namespace LanneDex.SatisOtomasyonSistemi
                             {
                                 if (Logoraporu == true)
                                 {
-                                    double_satis = logo_rapor.nokta_sayisi_getir_firma(Text_sirketno1.Text, Text_donemno1.Text, "", "", "", "", "", "", tarih1, tarih2, "", "", "8", false, urungrubu, dt_detay.Rows[j][0].ToString(), dt_detay.Rows[j][0].ToString());
+                                    double_satis = logo_rapor.nokta_sayisi_getir_firma(donemNoDenetle(Text_sirketno1.Text), donemNoDenetle(Text_donemno1.Text), "", "", "", "", "", "", tarih1, tarih2, "", "", "8", false, urungrubu, dt_detay.Rows[j][0].ToString(), dt_detay.Rows[j][0].ToString());
                                 }
                                 if (Netsisraporu)
                                 {
@@ -406,7 +406,7 @@ namespace LanneDex.SatisOtomasyonSistemi
                             {
                                 if (Logoraporu == true)
                                 {
-                                    double_satis = logo_rapor.nokta_sayisi_getir_firma(Text_sirketno1.Text, Text_donemno1.Text, "", "", "", "", "", "", tarih1, tarih2, "", "", "8,7", false, urungrubu, dt_detay.Rows[j][0].ToString(), dt_detay.Rows[j][0].ToString());
+                                    double_satis = logo_rapor.nokta_sayisi_getir_firma(donemNoDenetle(Text_sirketno1.Text), donemNoDenetle(Text_donemno1.Text), "", "", "", "", "", "", tarih1, tarih2, "", "", "8,7", false, urungrubu, dt_detay.Rows[j][0].ToString(), dt_detay.Rows[j][0].ToString());
                                 }
                                 if (Netsisraporu)
                                 {
@@ -730,7 +730,7 @@ namespace LanneDex.SatisOtomasyonSistemi
                         {
                             if (Logoraporu == true)
                             {
-                                double_satis = logo_rapor.nokta_sayisi_getir_firma(Text_sirketno1.Text, Text_donemno1.Text, "", "", "", "", "", "", tarih1, tarih2, "", "", "8,3", false, urungrubu, dt.Rows[i][0].ToString(), dt.Rows[i][0].ToString());
+                                double_satis = logo_rapor.nokta_sayisi_getir_firma(donemNoDenetle(Text_sirketno1.Text), donemNoDenetle(Text_donemno1.Text), "", "", "", "", "", "", tarih1, tarih2, "", "", "8,3", false, urungrubu, dt.Rows[i][0].ToString(), dt.Rows[i][0].ToString());
                             }
                             if (Netsisraporu)
                             {
