@@ -410,7 +410,7 @@ namespace LanneDex.DepoOtomasyonSistemi
                             "STRA_SIPKONT " +
                             " FROM TBLSTHAR T1 WITH(NOLOCK) " +
                             "WHERE FISNO+STHAR_ACIKLAMA  LIKE'" + logicalrefSql + "'  AND STHAR_FTIRSIP='3' " +
-                            "AND INCKEYNO NOT IN(SELECT LINELOGREF FROM " + FormMenu.DepoOtomasyonSistemiSqlDatabase + ".DBO.TBL_MOBIL_YUKLEMELER WHERE TUR=1 AND FIRMANO LIKE'" + FormMenu.SirketNo + "'  AND YUKLEME_DURUM=0)  " +
+                            "AND INCKEYNO NOT IN(SELECT LINELOGREF FROM " + FormMenu.DepoOtomasyonSistemiSqlDatabase + ".DBO.TBL_MOBIL_YUKLEMELER WHERE TUR=4 AND FIRMANO LIKE'" + FormMenu.SirketNo + "'  AND YUKLEME_DURUM=0)  " +
                             "ORDER BY INCKEYNO";
                     }
                     break;

@@ -155,7 +155,7 @@ namespace LanneDex.DepoOtomasyonSistemi
                     yuklenmemisSiparisler += "AND (INV.TARIH <= CONVERT(dateTime, '" + dateTimePickerTarihbit.Value.Day.ToString() + "-" + dateTimePickerTarihbit.Value.Month.ToString() + "-" + dateTimePickerTarihbit.Value.Year.ToString() + "', 103)) ";
                     yuklenmemisSiparisler += "AND FTIRSIP=3 ";
                     yuklenmemisSiparisler += "AND SUBE_KODU IN(" + FormMenu.AktifKullanici.NetsisSube + ") ";
-                    yuklenmemisSiparisler += "AND FATIRS_NO+CARI_KODU IN (SELECT FISNO+STHAR_ACIKLAMA FROM  TBLSTHAR WHERE INCKEYNO NOT IN(SELECT LINELOGREF FROM " + FormMenu.DepoOtomasyonSistemiSqlDatabase + ".DBO.TBL_MOBIL_YUKLEMELER WHERE TUR=1 AND FIRMANO LIKE'" + FormMenu.SirketNo + "') ) ";
+                    yuklenmemisSiparisler += "AND FATIRS_NO+CARI_KODU IN (SELECT FISNO+STHAR_ACIKLAMA FROM  TBLSTHAR WHERE INCKEYNO NOT IN(SELECT LINELOGREF FROM " + FormMenu.DepoOtomasyonSistemiSqlDatabase + ".DBO.TBL_MOBIL_YUKLEMELER WHERE TUR=4 AND FIRMANO LIKE'" + FormMenu.SirketNo + "') ) ";
 
                     if (checkedListBox1.GetItemCheckState(0) == CheckState.Unchecked)
                     {

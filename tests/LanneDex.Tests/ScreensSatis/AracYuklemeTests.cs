@@ -109,5 +109,37 @@ namespace LanneDex.Tests.ScreensSatis
                 Assert.Equal(100m, Convert.ToDecimal(borc.Rows[0]["BORC"]));
             }
         }
+    
+
+        // Netsis: a sales dispatch note already given to a loading (TUR 4) leaves the list of dispatch notes; one not yet loaded stays.
+        [Fact]
+        public void NetsisYuklenmisIrsaliyeListedenCikar()
+        {
+            FormMenu.TicariProgramTuru = 3;
+            FormMenu.SirketNo = FormMenu.TicariSqlDatabaseName = "NETSIS";
+            FormMenu.BaglantilariAyarla();
+            FormMenu.AktifKullanici.NetsisSube = "1";
+            string bugun = DateTime.Today.ToString("yyyy-MM-dd");
+            fx.Sql("NETSIS", "INSERT INTO TBLFATUIRS (CARI_KODU,FTIRSIP,FATIRS_NO,SUBE_KODU,TARIH,GENELTOPLAM) VALUES ('YI1','3','YIR1',1,'" + bugun + "',80),('YI1','3','YIR2',1,'" + bugun + "',90)");
+            int satir = Convert.ToInt32(fx.Deger("NETSIS", "INSERT INTO TBLSTHAR (STOK_KODU,FISNO,STHAR_ACIKLAMA,STHAR_FTIRSIP,STHAR_GCMIK,SUBE_KODU) VALUES ('YIM','YIR1','YI1','3',2,1); SELECT SCOPE_IDENTITY()"));
+            fx.Sql("NETSIS", "INSERT INTO TBLSTHAR (STOK_KODU,FISNO,STHAR_ACIKLAMA,STHAR_FTIRSIP,STHAR_GCMIK,SUBE_KODU) VALUES ('YIM','YIR2','YI1','3',3,1)");
+            fx.Sql("NETSIS", "INSERT INTO OtomasyonSistemleri.DBO.TBL_MOBIL_YUKLEMELER (FISNO,TUR,YUKLEME_DURUM,FIRMANO,LINELOGREF) VALUES ('YIR1',4,0,'NETSIS'," + satir + ")");
+            try
+            {
+                using (var m = new Mesajlar())
+                using (var f = new FormAracYukleme { gelenemirid = 9 })
+                {
+                    f.Show();
+                    Alan<RadioButton>(f, "radioButtonSatisIrsaliye").Checked = true;
+                    var liste = Alan<DataGridView>(f, "dataGridViewYuklenmemis").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value?.ToString()).ToList();
+                    Assert.Contains("YIR2", liste);
+                    Assert.DoesNotContain("YIR1", liste);
+                }
+            }
+            finally
+            {
+                fx.Sql("NETSIS", "DELETE FROM OtomasyonSistemleri.DBO.TBL_MOBIL_YUKLEMELER WHERE FISNO='YIR1'");
+            }
+        }
     }
 }
