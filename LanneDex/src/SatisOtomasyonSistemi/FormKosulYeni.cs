@@ -1322,17 +1322,17 @@ namespace LanneDex.SatisOtomasyonSistemi
 						string text4 = dataGridViewCariHesaplar.Rows[k].Cells[1].Value.ToString();
 						string text5 = "SELECT [ISK1] ,[ISK2] ,[ISK3],[ISK4],[ISK5],[ISK6],[KOSULKODU]=(SELECT KOD FROM " + FormMenu.SqlDatabaseName + ".DBO.ST_TABLO_SATISKOSUL WHERE ID=DET.KOSULID) from  " + FormMenu.SqlDatabaseName + ".DBO.ST_TABLO_SATISKOSULDETAY DET ";
 						text5 = text5 + " WHERE KOSULID<>" + gelenkosulid + " and KOSULID IN (SELECT ID FROM " + FormMenu.SqlDatabaseName + ".DBO.ST_TABLO_SATISKOSUL WHERE ";
-						// Another condition counts only if its range covers this whole range: its
-						// end is on or after this end, and its start is on or before this start.
-						// Example: for days 10-20, a condition for days 1-31 matches, but one for
-						// days 15-31 does not. The dates are built as day-month-year, and style
-						// 103 makes the server read them in that order.
-						text5 = text5 + " BITISTARIHI>=CONVERT(DATETIME,'" + value2.Date.Day.ToString() + "-" + value2.Date.Month.ToString() + "-" + value2.Date.Year.ToString() + "',103) AND ";
+						// Another condition counts if its range overlaps this range: its end is on
+						// or after this start, and its start is on or before this end. Example: for
+						// days 10-20, conditions for days 1-31 and for days 15-31 both match. The
+						// dates are built as day-month-year, and style 103 makes the server read
+						// them in that order.
+						text5 = text5 + " BITISTARIHI>=CONVERT(DATETIME,'" + value.Date.Day.ToString() + "-" + value.Date.Month.ToString() + "-" + value.Date.Year.ToString() + "',103) AND ";
 						// Customer-specific conditions (CARIYEOZEL=1) are compared per listed
 						// customer, by customer code and product code. Conditions for everyone are
 						// compared in the branch below. In both cases only approved conditions are
 						// checked (ONAY=1).
-						text5 = text5 + " BASLANGICTARIHI<=CONVERT(DATETIME,'" + value.Date.Day.ToString() + "-" + value.Date.Month.ToString() + "-" + value.Date.Year.ToString() + "',103) AND ONAY=1 AND CARIYEOZEL=1 ) and KOSULID IN (SELECT KOSULID FROM " + FormMenu.SqlDatabaseName + ".DBO.ST_TABLO_SATISKOSULCARILER WHERE CARIKODU='" + text3.Replace("'", "''") + "' )  AND URUNKODU='" + text.Replace("'", "''") + "'  ";
+						text5 = text5 + " BASLANGICTARIHI<=CONVERT(DATETIME,'" + value2.Date.Day.ToString() + "-" + value2.Date.Month.ToString() + "-" + value2.Date.Year.ToString() + "',103) AND ONAY=1 AND CARIYEOZEL=1 ) and KOSULID IN (SELECT KOSULID FROM " + FormMenu.SqlDatabaseName + ".DBO.ST_TABLO_SATISKOSULCARILER WHERE CARIKODU='" + text3.Replace("'", "''") + "' )  AND URUNKODU='" + text.Replace("'", "''") + "'  ";
 						DataTable dataTable2 = new DataTable();
 						dataTable2 = Kutuphanem.Datatable_islem.data_tablo_doldur_sql_d_source_met(text5);
 						if (dataTable2.Rows.Count <= 0)
@@ -1405,8 +1405,8 @@ namespace LanneDex.SatisOtomasyonSistemi
 				}
 				string str = "SELECT [ISK1] ,[ISK2] ,[ISK3],[ISK4],[ISK5],[ISK6],[KOSULKODU]=(SELECT KOD FROM " + FormMenu.SqlDatabaseName + ".DBO.ST_TABLO_SATISKOSUL WHERE ID=DET.KOSULID) from  " + FormMenu.SqlDatabaseName + ".DBO.ST_TABLO_SATISKOSULDETAY DET ";
 				str = str + " WHERE KOSULID<>" + gelenkosulid + " and KOSULID IN (SELECT ID FROM " + FormMenu.SqlDatabaseName + ".DBO.ST_TABLO_SATISKOSUL WHERE ";
-				str = str + " BITISTARIHI>=CONVERT(DATETIME,'" + value2.Date.Day + "-" + value2.Date.Month + "-" + value2.Date.Year + "',103) AND ";
-				str = str + " BASLANGICTARIHI<=CONVERT(DATETIME,'" + value.Date.Day + "-" + value.Date.Month + "-" + value.Date.Year + "',103) AND ONAY=1 AND CARIYEOZEL<>1 ) AND URUNKODU='" + text.Replace("'", "''") + "'  ";
+				str = str + " BITISTARIHI>=CONVERT(DATETIME,'" + value.Date.Day + "-" + value.Date.Month + "-" + value.Date.Year + "',103) AND ";
+				str = str + " BASLANGICTARIHI<=CONVERT(DATETIME,'" + value2.Date.Day + "-" + value2.Date.Month + "-" + value2.Date.Year + "',103) AND ONAY=1 AND CARIYEOZEL<>1 ) AND URUNKODU='" + text.Replace("'", "''") + "'  ";
 				DataTable dataTable3 = new DataTable();
 				dataTable3 = Kutuphanem.Datatable_islem.data_tablo_doldur_sql_d_source_met(str);
 				if (dataTable3.Rows.Count <= 0)

@@ -237,5 +237,30 @@ namespace LanneDex.Tests.ScreensSatis
                 Assert.Equal("Detay Satıcı", Alan<TextBox>(f, "textBoxstad").Text);
             }
         }
+    
+
+        // "Çakışma Kontrol": an approved condition for everyone on the same product whose dates only partly overlap (15-31 against 10-20) is reported.
+        [Fact]
+        public void KismenOrtusenKosulCakismaOlarakBulunur()
+        {
+            FormMenu.TicariProgramTuru = 1;
+            fx.Sql("LOGO", "INSERT INTO LG_001_ITEMS (CODE,NAME,CARDTYPE,ACTIVE) VALUES ('KC1','Çakışan Mal',1,0)");
+            int malref = Convert.ToInt32(fx.Deger("LOGO", "SELECT LOGICALREF FROM LG_001_ITEMS WHERE CODE='KC1'"));
+            fx.Sql("OtomasyonSistemleri", "INSERT INTO ST_TABLO_SATISKOSUL (KOD,ADI,BASLANGICTARIHI,BITISTARIHI,UYGULAMASEKLI) VALUES ('KCA','Ara Dönem','2026-03-10','2026-03-20',2)");
+            fx.Sql("OtomasyonSistemleri", "INSERT INTO ST_TABLO_SATISKOSUL (KOD,ADI,BASLANGICTARIHI,BITISTARIHI,UYGULAMASEKLI,ONAY,CARIYEOZEL) VALUES ('KCB','Ay Sonu','2026-03-15','2026-03-31',2,1,0)");
+            int id = Convert.ToInt32(fx.Deger("OtomasyonSistemleri", "SELECT ID FROM ST_TABLO_SATISKOSUL WHERE KOD='KCA'"));
+            int diger = Convert.ToInt32(fx.Deger("OtomasyonSistemleri", "SELECT ID FROM ST_TABLO_SATISKOSUL WHERE KOD='KCB'"));
+            fx.Sql("OtomasyonSistemleri", "INSERT INTO ST_TABLO_SATISKOSULDETAY (KOSULID,URUNKODU,URUNLOGREF,ISK1) VALUES (" + id + ",'KC1'," + malref + ",10),(" + diger + ",'KC1'," + malref + ",5)");
+            using (var m = new Mesajlar())
+            using (var liste = Ekran.Ac<LanneDex.FormListe>("Satış Koşulları"))
+            {
+                liste.Ac(id);
+                var f = Application.OpenForms.OfType<FormKosulYeni>().Last();
+                Olay(f, "simpleButtonCakismaKontrol_Click");
+                var tablo = (System.Data.DataTable)Alan<DevExpress.XtraGrid.GridControl>(f, "gridControlTempyazici2").DataSource;
+                Assert.Contains(tablo.Rows.Cast<System.Data.DataRow>(), r => r["Kontrol"].ToString().StartsWith("KCB Kodlu"));
+                f.Close();
+            }
+        }
     }
 }
