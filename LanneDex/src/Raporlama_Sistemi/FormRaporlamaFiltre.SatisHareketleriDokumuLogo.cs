@@ -415,6 +415,12 @@ namespace LanneDex.Raporlama_Sistemi
                     Sorgu = Sorgu + "  AND STOCKREF IN (SELECT LOGICALREF FROM LG_" + FormMenu.SirketNo + "_ITEMS  WITH(NOLOCK) WHERE STGRPCODE LIKE '" + MalzemeGrubu.Replace("'", "''") + "' )  ";
                 }
 
+                // The status list holds only the list's own values 0 (in use) and 1 (not in use).
+                if (MalzemeDurumu != "")
+                {
+                    Sorgu = Sorgu + "  AND STOCKREF IN (SELECT LOGICALREF FROM LG_" + FormMenu.SirketNo + "_ITEMS  WITH(NOLOCK) WHERE ACTIVE IN (" + MalzemeDurumu + ") )  ";
+                }
+
                 if (SatisElemaniA != "")
                 {
                     // Salesmen are matched in the system database and restricted to this firm's

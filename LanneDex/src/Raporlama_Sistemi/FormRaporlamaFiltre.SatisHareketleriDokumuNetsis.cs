@@ -395,6 +395,10 @@ namespace LanneDex.Raporlama_Sistemi
             {
                 sqlstr += "  AND ( ST.STOK_KODU IN (SELECT STOK_KODU from TBLSTSABIT WHERE   GRUP_KODU LIKE '" + malzemegrubu.Replace("'", "''") + "' )  ) ";
             }
+            if (malzemedurumu != "")
+            {
+                sqlstr += "  AND ( ST.STOK_KODU IN (SELECT STOK_KODU from TBLSTSABIT WHERE   KILIT IN (" + malzemedurumu + ") )  ) ";
+            }
             if (baslangicplasiyer != "")
             {
                 sqlstr += " AND ( ST.PLASIYER_KODU  BETWEEN '" + baslangicplasiyer.Replace("'", "''") + "' AND '" + bitisplasiyer.Replace("'", "''") + "')  ";

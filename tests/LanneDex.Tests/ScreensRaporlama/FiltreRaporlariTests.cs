@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraVerticalGrid;
 using DevExpress.XtraVerticalGrid.Rows;
 using LanneDex.Raporlama_Sistemi;
@@ -79,6 +80,28 @@ namespace LanneDex.Tests.ScreensRaporlama
             DataRow r = t.Rows.Cast<DataRow>().Single();
             Assert.Equal("A001", r["Fiş No"]);
             Assert.Equal(50.0, Convert.ToDouble(r["Tutar"]));
+        }
+    
+
+        /// <summary>The Netsis sales listing with only "Kullanımda" ticked lists the invoice line of the unlocked item (SN1), not that of the locked one (SN2).</summary>
+        [Fact]
+        public void SatisHareketleriDokumu_MalzemeDurumuFiltresi()
+        {
+            FormMenu.AktifKullanici = fx.Kullanici("ali");
+            FormMenu.AktifKullanici.NetsisSube = "1";
+            fx.Sql("NETSIS", "INSERT INTO TBLSTSABIT(STOK_KODU,STOK_ADI,KILIT) VALUES('SN1','Açık Mal','H'),('SN2','Kilitli Mal','E');" +
+                "INSERT INTO TBLFATUIRS(CARI_KODU,FTIRSIP,TIPI,FATIRS_NO,SUBE_KODU,TARIH) VALUES('SNC','1',2,'SNF1',1,'2026-02-10');" +
+                "INSERT INTO TBLSTHAR(STOK_KODU,STHAR_FTIRSIP,STHAR_GCKOD,STHAR_GCMIK,STHAR_NF,STHAR_BF,STHAR_TARIH,STHAR_ACIKLAMA,FISNO,STHAR_HTUR,SUBE_KODU,DEPO_KODU) VALUES" +
+                "('SN1','1','C',2,10,10,'2026-02-10','SNC','SNF1','J',1,1),('SN2','1','C',3,10,10,'2026-02-10','SNC','SNF1','J',1,1)");
+            FormRaporlamaFiltre form = Ekran.Ac<FormRaporlamaFiltre>("Satış Hareketleri Dökümü");
+            MultiEditorRow tarih = Yansima.Alan<MultiEditorRow>(form, "rowTarihAraligi");
+            tarih.PropertiesCollection[0].Value = new DateTime(2026, 2, 1);
+            tarih.PropertiesCollection[1].Value = new DateTime(2026, 2, 28);
+            ((RepositoryItemCheckedComboBoxEdit)Yansima.Alan<EditorRow>(form, "rowMalzemeDurumu").Properties.RowEdit).Items[0].CheckState = CheckState.Checked;
+            Yansima.Cagir(form, "simpleButtonRaporla_Click", null, EventArgs.Empty);
+            Application.DoEvents();
+            DataTable t = Application.OpenForms.OfType<FormRaporlamaRaporGoster>().Last().gelentablo;
+            Assert.Equal(new[] { "SN1" }, t.Rows.Cast<DataRow>().Select(r => (string)r["Malzeme Kodu"]));
         }
     }
 }
