@@ -15,7 +15,8 @@ namespace LanneDex.Raporlama_Sistemi
         /// <summary>
         /// Builds the report for the active accounting system and binds it to the pivot grid and
         /// chart. When filtrevar is false, neither branch adds a date condition, so every matching
-        /// row is loaded. The search text and the customer list are used only in the second branch.
+        /// row is loaded. The search text is used only with the date filter, the customer list
+        /// whenever its box is checked, in both branches.
         /// </summary>
         void raporla(DateTime baslangic, DateTime bitis, string aranan,Boolean filtrevar)
         {
@@ -484,7 +485,15 @@ namespace LanneDex.Raporlama_Sistemi
                             "T1.DATE_>=CONVERT(datetime,'" + baslangic.Date.Day + "-" + baslangic.Date.Month + "-" + baslangic.Date.Year + "',103)  " +
                             "AND T1.DATE_<=CONVERT(datetime,'" + bitis.Date.Day + "-" + bitis.Date.Month + "-" + bitis.Date.Year + "',103) ";
                     }
+                    // As in the second branch: the item name, the item's special code or the customer name.
+                    string arananGuvenli = aranan.Replace("'", "''");
+                    if (aranan != "") mssql += " AND ( T1.STOCKREF IN (SELECT LOGICALREF FROM LG_" + FormMenu.SirketNo + "_ITEMS WHERE NAME LIKE '%" + arananGuvenli + "%' OR SPECODE LIKE '%" + arananGuvenli + "%') " +
+                        " OR T1.CLIENTREF IN (SELECT LOGICALREF FROM LG_" + FormMenu.SirketNo + "_CLCARD WHERE DEFINITION_ LIKE '%" + arananGuvenli + "%') ) ";
 
+                }
+                if (checkBoxCariHesapFiltre.Checked == true)
+                {
+                    mssql += " AND T1.CLIENTREF IN (SELECT LOGICALREF FROM LG_" + FormMenu.SirketNo + "_CLCARD WHERE CODE IN (" + tekTirnak + ")) ";
                 }
                 // The grid binds to kaynak_tablo once this call has filled it.
                 Datatable_islem.data_tablo_doldur_sql_d_source_met(kaynak_tablo, mssql);

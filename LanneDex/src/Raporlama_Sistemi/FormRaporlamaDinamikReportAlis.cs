@@ -300,6 +300,16 @@ namespace LanneDex.Raporlama_Sistemi
                 if (filtrevar )
                 {
                 Sorgu = Sorgu+ " AND T1.DATE_>=CONVERT(datetime,'" + baslangic.Date.Day .ToString()+ "-" + baslangic.Date.Month.ToString() + "-" + baslangic.Date.Year.ToString() + "',103)  AND T1.DATE_<=CONVERT(datetime,'" + bitis.Date.Day.ToString() + "-" + bitis.Date.Month.ToString() + "-" + bitis.Date.Year.ToString() + "',103)  ";
+                    string arananMetin = TirnakKacir(aranan);
+                    if (aranan != "")
+                    {
+                        Sorgu = Sorgu + " AND ( T1.STOCKREF IN (SELECT LOGICALREF FROM LG_" + (FormMenu.SirketNo) + "_ITEMS WHERE NAME LIKE '%" + arananMetin + "%' OR SPECODE LIKE '%" + arananMetin + "%') ";
+                        Sorgu = Sorgu + " OR T1.CLIENTREF IN (SELECT LOGICALREF FROM LG_" + (FormMenu.SirketNo) + "_CLCARD WHERE DEFINITION_ LIKE '%" + arananMetin + "%') ) ";
+                    }
+                }
+                if (checkBoxCariHesapFiltre.Checked)
+                {
+                    Sorgu = Sorgu + " AND T1.CLIENTREF IN (SELECT LOGICALREF FROM LG_" + (FormMenu.SirketNo) + "_CLCARD WHERE CODE IN (" + carihesaplistem + ")) ";
                 }
 
                 Datatable_islem.data_tablo_doldur_sql_d_source_met(kaynak_tablo, Sorgu);

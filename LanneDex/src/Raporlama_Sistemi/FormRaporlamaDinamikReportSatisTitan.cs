@@ -14,9 +14,8 @@ namespace LanneDex.Raporlama_Sistemi
         /// <summary>
         /// Runs the sales report. FormMenu.TicariProgramTuru picks one of two database schemas, and
         /// each has its own query and pivot field set. When filtrevar is false, no date range is
-        /// applied in either branch. In the TBL-table branch it also skips the search text, so
-        /// aranan is read only there. The cariarama list is built for both branches but used only
-        /// in the TBL-table branch.
+        /// applied in either branch, and the search text aranan is skipped too. The cariarama list
+        /// is used in both branches whenever its box is checked.
         /// </summary>
         private void raporla(DateTime  baslangic,DateTime bitis,string aranan,bool filtrevar)
         {
@@ -368,6 +367,17 @@ namespace LanneDex.Raporlama_Sistemi
                         // on the last day is included only if its DATE_ carries no time part.
                         aciklama = aciklama + " AND T1.DATE_>=CONVERT(datetime,'" + baslangic.Date.Day.ToString() + "-" + baslangic.Date.Month.ToString() + "-" + baslangic.Date.Year.ToString() + "',103)  AND T1.DATE_<=CONVERT(datetime,'" + bitis.Date.Day.ToString() + "-" + bitis.Date.Month.ToString() + "-" + bitis.Date.Year.ToString() + "',103)  ";
                     }
+                    // As in the TBL-table branch: the item name, the item's special code or the account name.
+                    string arananSql = aranan.Replace("'", "''");
+                    if (aranan != "")
+                    {
+                        aciklama = aciklama + " AND ( T1.STOCKREF IN (SELECT LOGICALREF FROM LG_" + FormMenu.SirketNo + "_ITEMS WHERE NAME LIKE '%" + arananSql + "%' OR SPECODE LIKE '%" + arananSql + "%') ";
+                        aciklama = aciklama + " OR T1.CLIENTREF IN (SELECT LOGICALREF FROM LG_" + FormMenu.SirketNo + "_CLCARD WHERE DEFINITION_ LIKE '%" + arananSql + "%') ) ";
+                    }
+                }
+                if (checkBoxCariHesapFiltre.Checked)
+                {
+                    aciklama = aciklama + " AND T1.CLIENTREF IN (SELECT LOGICALREF FROM LG_" + FormMenu.SirketNo + "_CLCARD WHERE CODE IN (" + cariarama + ")) ";
                 }
 
                 // This adds one zero-amount row per active account per line date, so accounts with
@@ -420,6 +430,10 @@ namespace LanneDex.Raporlama_Sistemi
                         {
                             aciklama = aciklama + " AND T1.DATE_>=CONVERT(datetime,'" + baslangic.Date.Day.ToString() + "-" + baslangic.Date.Month.ToString() + "-" + baslangic.Date.Year.ToString() + "',103)  AND T1.DATE_<=CONVERT(datetime,'" + bitis.Date.Day.ToString() + "-" + bitis.Date.Month.ToString() + "-" + bitis.Date.Year.ToString() + "',103)  ";
                         }
+                    }
+                    if (checkBoxCariHesapFiltre.Checked)
+                    {
+                        aciklama = aciklama + " AND CARI.CODE IN (" + cariarama + ") ";
                     }
 
                     
@@ -893,7 +907,7 @@ namespace LanneDex.Raporlama_Sistemi
                     aciklama = aciklama + " )";
                 }
 
-                // The picked-account list applies only in this branch.
+                // The picked-account list applies whenever its box is checked.
                 if (checkBoxCariHesapFiltre.Checked)
                 {
                     aciklama = aciklama + " AND TBLFATUIRS.CARI_KODU IN (" + cariarama + ") ";

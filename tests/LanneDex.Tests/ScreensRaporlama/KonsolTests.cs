@@ -304,5 +304,32 @@ namespace LanneDex.Tests.ScreensRaporlama
             // keeps such an exception silent, so the report is run here on the test's thread, where it would show.
             Yansima.Cagir(form, "AySatishesapla");
         }
-}
+
+        /// <summary>Logo, the dynamic purchase report with the customer filter on DA1: only DA1's purchase line comes into the pivot, not DA2's;
+        /// with the search text "İki" instead, only DA2's.</summary>
+        [Fact]
+        public void DinamikAlis_LogodaCariFiltresiUygulanir()
+        {
+            fx.Ayarla();
+            string bugun = "'" + DateTime.Today.ToString("yyyy-MM-dd") + "'";
+            fx.Sql("LOGO", "INSERT INTO LG_001_CLCARD(CODE,DEFINITION_,ACTIVE,CARDTYPE) VALUES('DA1','Alış Bir',0,2),('DA2','Alış İki',0,2);" +
+                "INSERT INTO LG_001_ITEMS(CODE,NAME,CARDTYPE) VALUES('DAM','Alış Malı',1)");
+            foreach (string cari in new[] { "DA1", "DA2" })
+                fx.Sql("LOGO", "INSERT INTO LG_001_01_STLINE(STOCKREF,CLIENTREF,TRCODE,CANCELLED,LINETYPE,DATE_,AMOUNT,TOTAL,VATMATRAH,VATAMNT,UINFO1,UINFO2,INVOICEREF,TRRATE,TRCURR) VALUES(" +
+                    "(SELECT LOGICALREF FROM LG_001_ITEMS WHERE CODE='DAM'),(SELECT LOGICALREF FROM LG_001_CLCARD WHERE CODE='" + cari + "'),1,0,0," + bugun + ",4,100,100,18,1,1,0,1,0)");
+            FormRaporlamaDinamikReportAlis form = Ekran.Ac<FormRaporlamaDinamikReportAlis>("Dinamik Alım Raporu");
+            Yansima.Alan<CheckBox>(form, "checkBoxCariHesapFiltre").Checked = true;
+            Yansima.Alan<DevExpress.XtraEditors.ListBoxControl>(form, "listBoxControlCariler").Items.Add("DA1;Alış Bir");
+            using (new ModalKapatici())
+                Yansima.Cagir(form, "simpleButtonRapor_Click", null, EventArgs.Empty);
+            Func<string[]> cariler = () => Yansima.Alan<DataTable>(form, "kaynak_tablo").Rows.Cast<DataRow>().Where(r => Convert.ToString(r["Stokkod"]) == "DAM").Select(r => Convert.ToString(r["CariKodu"])).ToArray();
+            Assert.Equal(new[] { "DA1" }, cariler());
+            // Without the customer filter, the search text picks the customer by name.
+            Yansima.Alan<CheckBox>(form, "checkBoxCariHesapFiltre").Checked = false;
+            Yansima.Alan<TextBox>(form, "textBoxAranan").Text = "İki";
+            using (new ModalKapatici())
+                Yansima.Cagir(form, "simpleButtonRapor_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { "DA2" }, cariler());
+        }
+    }
 }
