@@ -211,13 +211,16 @@ namespace LanneDex.Raporlama_Sistemi
                     dataGridViewIlIlce.Rows[dataGridViewIlIlce.Rows.Count - 1].Cells[2].Style.ForeColor = Color.Red;
                 };
                 this.Invoke(md);
-                // The top-100 listing starts only after the grid and total row are in place. Any
-                // exception above skips it, and the empty catch ends the method without a message.
+                // The top-100 listing starts only after the grid and total row are in place. After
+                // an exception above, the catch shows it and then starts the listing.
                 Thread th = new Thread(Top100ListeleLogo);
                 th.Start();
             }
-            catch (Exception)
+            catch (Exception hata)
             {
+                if (IsDisposed) return;
+                this.Invoke((EmptyDelegate)delegate () { MessageBox.Show(hata.Message); });
+                new Thread(Top100ListeleLogo).Start();
             }
         }
     }

@@ -192,7 +192,12 @@ namespace LanneDex.Raporlama_Sistemi
             
 
             }
-            catch (Exception) { ; }
+            catch (Exception hata)
+            {
+                if (IsDisposed) return;
+                this.Invoke((EmptyDelegate)delegate () { MessageBox.Show(hata.Message); });
+                new Thread(UrunGrupSatishesaplaLogo).Start();
+            }
 
         }
         private void UrunGrupSatishesapla()

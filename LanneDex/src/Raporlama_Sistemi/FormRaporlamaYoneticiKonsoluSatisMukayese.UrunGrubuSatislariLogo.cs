@@ -11,8 +11,8 @@ namespace LanneDex.Raporlama_Sistemi
         /// <summary>
         /// Builds the product group comparison between the current period and the company and
         /// period chosen in gridLookUpEdit1. Grid rows are added through Invoke, so this method can
-        /// run off the UI thread. Any exception is caught by the outer catch, which also skips
-        /// drawing the chart and starting the next report.
+        /// run off the UI thread. Any exception is caught by the outer catch, which skips drawing
+        /// the chart, shows the error and then starts the next report.
         /// </summary>
         private void UrunGrupSatishesaplaLogo()
         {
@@ -286,8 +286,8 @@ namespace LanneDex.Raporlama_Sistemi
             
             this.BeginInvoke(ag);
 
-            // The next report starts only when everything above finished without an exception, so
-            // the reports run one after another.
+            // The next report starts only when everything above has finished (after an error, the
+            // catch starts it), so the reports run one after another.
             Thread is_y_sat_hesap = new Thread(IlIlceSatishesaplaLogo);
 
             
@@ -296,10 +296,12 @@ namespace LanneDex.Raporlama_Sistemi
 
             }
 
-            catch (Exception)
+            catch (Exception hata)
             {
-                
-                
+                // A console closed while this ran has nothing left to show or fill.
+                if (IsDisposed) return;
+                this.Invoke((EmptyDelegate)delegate () { MessageBox.Show(hata.Message); });
+                new Thread(IlIlceSatishesaplaLogo).Start();
             }
 
 

@@ -3,6 +3,8 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraVerticalGrid.Rows;
 using LanneDex.Raporlama_Sistemi;
 using LanneDex.Tests.ScreensSatis;
 using LanneDex.Tests.Start;
@@ -270,6 +272,49 @@ namespace LanneDex.Tests.ScreensRaporlama
                 Assert.Empty(m.Metinler);
                 DataTable t = (DataTable)Yansima.Alan<DevExpress.XtraPivotGrid.PivotGridControl>(form, "pivotGridControlMalzemeOzet").DataSource;
                 Assert.Equal(100.0, Convert.ToDouble(t.Rows.Cast<DataRow>().Single(x => (string)x["Malzeme Kodu"] == "BK1")["Net Tutar"]));
+            }
+        }
+    
+
+        /// <summary>The sales listing on Logo with only "Kullanımda" ticked lists today's sale of the item in use (SD1), not that of the item out of use (SD2).</summary>
+        [Fact]
+        public void SatisHareketleriDokumu_MalzemeDurumuFiltresi()
+        {
+            string bugun = "'" + DateTime.Today.ToString("yyyy-MM-dd") + "'";
+            fx.Sql("LOGO", "INSERT INTO LG_001_ITEMS(CODE,NAME,CARDTYPE,ACTIVE) VALUES('SD1','Kullanılan',1,0),('SD2','Kullanılmayan',1,1)");
+            foreach (string kod in new[] { "SD1", "SD2" })
+                fx.Sql("LOGO", "INSERT INTO LG_001_01_STLINE(STOCKREF,TRCODE,CANCELLED,LINETYPE,DATE_,AMOUNT,TOTAL,VATMATRAH,VATAMNT,UINFO1,UINFO2,INVOICEREF,TRCURR,SOURCEINDEX) VALUES(" +
+                    "(SELECT LOGICALREF FROM LG_001_ITEMS WHERE CODE='" + kod + "'),8,0,0," + bugun + ",2,50,50,9,1,1,0,0,0)");
+            FormRaporlamaFiltre form = Ekran.Ac<FormRaporlamaFiltre>("Satış Hareketleri Dökümü");
+            MultiEditorRow kodlar = Yansima.Alan<MultiEditorRow>(form, "rowMalzemeKodAraligi");
+            kodlar.PropertiesCollection[0].Value = "SD1";
+            kodlar.PropertiesCollection[1].Value = "SD2";
+            ((RepositoryItemCheckedComboBoxEdit)Yansima.Alan<EditorRow>(form, "rowMalzemeDurumu").Properties.RowEdit).Items[0].CheckState = CheckState.Checked;
+            Yansima.Cagir(form, "simpleButtonRaporla_Click", null, EventArgs.Empty);
+            Application.DoEvents();
+            DataTable t = Application.OpenForms.OfType<FormRaporlamaRaporGoster>().Last().gelentablo;
+            Assert.Equal(new[] { "SD1" }, t.Rows.Cast<DataRow>().Select(r => (string)r["Malzeme Kodu"]));
+        }
+    
+
+        /// <summary>The comparison console on Logo with its comparison company cleared: the product group report tells why it
+        /// stopped, and the reports after it still run, so the top list closes again with its total.</summary>
+        [Fact]
+        public void MukayeseKonsolu_UrunGrubuHatasiGosterilirSonrakiRaporlarSurer()
+        {
+            using (var m = new Mesajlar())
+            {
+                FormRaporlamaYoneticiKonsoluSatisMukayese form = Ekran.Ac<FormRaporlamaYoneticiKonsoluSatisMukayese>("Satış Geçen Yıl Mukayese Konsolu");
+                DataGridView ilk = Yansima.Alan<DataGridView>(form, "dataGridViewTop25");
+                Func<bool> bitti = () => ilk.Rows.Cast<DataGridViewRow>().Any(r => Convert.ToString(r.Cells[0].Value) == "Genel Toplam");
+                for (int i = 0; i < 400 && !bitti(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                ilk.Rows.Clear();
+                m.Metinler.Clear();
+                Yansima.Alan<DevExpress.XtraEditors.GridLookUpEdit>(form, "gridLookUpEdit1").EditValue = null;
+                Yansima.Cagir(form, "UrunGrupSatishesaplaLogo");
+                for (int i = 0; i < 400 && !bitti(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                Assert.NotEmpty(m.Metinler);
+                Assert.True(bitti());
             }
         }
     }
