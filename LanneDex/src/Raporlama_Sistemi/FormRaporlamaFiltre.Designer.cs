@@ -72,6 +72,7 @@ namespace LanneDex.Raporlama_Sistemi
             vGridControl1.Rows.AddRange(new BaseRow[] { rowMalzemeKodAraligi, rowMalzemeOzelKodu, rowMalzemeOzelkod2, rowMalzemeOzelKod3, rowMalzemeOzelKod4, rowMalzemeOzelKod5,
                 rowMalzemeGrubu, rowMalzemeDurumu, rowAmbarlar, rowCariHesap, rowPlasiyerKodAraligi, rowTarihAraligi, rowTekTarih, rowFaturaTuru, rowTicariIslemGrubu,
                 rowBirOncekiYilSirketi, rowEkSatisFiyatiGrupKodu, rowEkSatisFiyatiGrupKodu2 });
+            vGridControl1.EndInit();
             simpleButtonRaporla = new DevExpress.XtraEditors.SimpleButton { Text = "Raporla", Dock = DockStyle.Bottom, Height = 32 };
             simpleButtonRaporla.Click += simpleButtonRaporla_Click;
             ClientSize = new System.Drawing.Size(520, 560);

@@ -94,6 +94,8 @@ namespace LanneDex.Tests.ScreensRaporlama
                 "INSERT INTO TBLSTHAR(STOK_KODU,STHAR_FTIRSIP,STHAR_GCKOD,STHAR_GCMIK,STHAR_NF,STHAR_BF,STHAR_TARIH,STHAR_ACIKLAMA,FISNO,STHAR_HTUR,SUBE_KODU,DEPO_KODU) VALUES" +
                 "('SN1','1','C',2,10,10,'2026-02-10','SNC','SNF1','J',1,1),('SN2','1','C',3,10,10,'2026-02-10','SNC','SNF1','J',1,1)");
             FormRaporlamaFiltre form = Ekran.Ac<FormRaporlamaFiltre>("Satış Hareketleri Dökümü");
+            // The filter screen lists its rows for the user to fill.
+            Assert.Equal(22, Yansima.Alan<VGridControl>(form, "vGridControl1").Controls.OfType<DataGridView>().Single().Rows.Count);
             MultiEditorRow tarih = Yansima.Alan<MultiEditorRow>(form, "rowTarihAraligi");
             tarih.PropertiesCollection[0].Value = new DateTime(2026, 2, 1);
             tarih.PropertiesCollection[1].Value = new DateTime(2026, 2, 28);
