@@ -17,7 +17,7 @@ namespace LanneDex.Tests.LogoNesneleri
     public class LogoSqlTests : IDisposable
     {
         const string Veriler = @"
-CREATE TABLE LG_001_ITEMS (LOGICALREF INT IDENTITY(1,1) PRIMARY KEY, CODE VARCHAR(25), VAT FLOAT, UNITSETREF INT, TRACKTYPE INT);
+CREATE TABLE LG_001_ITEMS (LOGICALREF INT IDENTITY(1,1) PRIMARY KEY, CODE VARCHAR(25), VAT FLOAT, UNITSETREF INT, TRACKTYPE INT, SPECODE VARCHAR(25));
 INSERT INTO LG_001_ITEMS (CODE, VAT, UNITSETREF) VALUES ('M001', 8, 1);
 CREATE TABLE LG_001_UNITSETL (LOGICALREF INT IDENTITY(1,1) PRIMARY KEY, UNITSETREF INT, CODE VARCHAR(25), MAINUNIT INT, LINENR INT);
 INSERT INTO LG_001_UNITSETL (UNITSETREF, CODE, MAINUNIT, LINENR) VALUES (1, 'AD.', 1, 1);
@@ -93,6 +93,27 @@ INSERT INTO LG_001_01_INVOICE (CLIENTREF, TRCODE, CANCELLED, DATE_) VALUES (5, 8
             Assert.Equal(8, satir.FieldByName("VAT_RATE").Value);
             Assert.Equal(cevrim1, Convert.ToInt32(satir.FieldByName("UNIT_CONV1").Value));
             Assert.Equal(cevrim2, Convert.ToDouble(satir.FieldByName("UNIT_CONV2").Value));
+        }
+
+        // An invoice row matched to an open purchase order line with 10/10/10 % order discounts: 1000, then 100, 90 and 81.
+        [Fact]
+        public void AlimFaturasi_SiparisIskontolariSiparisSatirindanZincirlenir()
+        {
+            sunucu.LoadScript("LOGO", @"CREATE TABLE LG_001_PAYPLANS (LOGICALREF INT IDENTITY(1,1) PRIMARY KEY, CODE VARCHAR(25));
+CREATE TABLE LG_001_01_ORFLINE (LOGICALREF INT IDENTITY(1,1) PRIMARY KEY, ORDFICHEREF INT, LINENO_ INT, TRCODE INT, LINETYPE INT, STOCKREF INT,
+  AMOUNT FLOAT, SHIPPEDAMOUNT FLOAT, UINFO1 FLOAT, UINFO2 FLOAT, TOTAL FLOAT, DISCPER FLOAT, GLOBTRANS INT, PAYDEFREF INT);
+INSERT INTO LG_001_01_ORFLINE (ORDFICHEREF, LINENO_, TRCODE, LINETYPE, STOCKREF, AMOUNT, SHIPPEDAMOUNT, UINFO1, UINFO2, TOTAL, DISCPER, GLOBTRANS, PAYDEFREF)
+  VALUES (1, 1, 2, 0, 1, 10, 0, 1, 1, 1000, 0, 0, 0), (1, 2, 2, 2, 0, 0, 0, 1, 1, 100, 10, 0, 0), (1, 3, 2, 2, 0, 0, 0, 1, 1, 90, 10, 0, 0), (1, 4, 2, 2, 0, 0, 0, 1, 1, 81, 10, 0, 0);");
+            var logo = BagliLogo();
+            var dt = new DataTable();
+            for (int i = 0; i < 9; i++) dt.Columns.Add("K" + i, typeof(object));
+            dt.Rows.Add("M001", 10, 100.0, "P1", 0, 0, 0, 0, 0);
+            using (new MesajKutulari())
+            {
+                Assert.True(logo.AlimfaturaEklemeLobjectAnabirim_RetKont("AF002", new DateTime(2024, 3, 5), "B1", "", "320.001", 0, 0, 0, true, 0, "", dt));
+            }
+            Lines satirlar = Uygulama(logo).Kayitlar.Single().DataFields.FieldByName("TRANSACTIONS").Lines;
+            Assert.Equal(new[] { 1000d, 100d, 90d, 81d }, Enumerable.Range(0, 4).Select(i => Math.Round(Convert.ToDouble(satirlar[i].FieldByName("TOTAL").Value), 6)));
         }
 
         // A lot-tracked item's three lots, given with the line (no FIFO lookup), each get their own detail line.

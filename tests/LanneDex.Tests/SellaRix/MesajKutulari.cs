@@ -6,8 +6,8 @@ using System.Windows.Forms;
 namespace LanneDex.Tests.LogoNesneleri
 {
     /// <summary>
-    /// Closes every message box that the code under test opens (they are modal and would stop the
-    /// run) while it is alive, and counts them.
+    /// Closes every message box and other modal window that the code under test opens (they would
+    /// stop the run) while it is alive, and counts the message boxes.
     /// </summary>
     sealed class MesajKutulari : IDisposable
     {
@@ -34,6 +34,7 @@ namespace LanneDex.Tests.LogoNesneleri
                                 if (f != son) { son = f; Interlocked.Increment(ref sayi); }
                                 f.BeginInvoke(new Action(f.Close));
                             }
+                            else if (f.Modal && f.IsHandleCreated) f.BeginInvoke(new Action(f.Close));
                         }
                     }
                     catch (InvalidOperationException) { }
