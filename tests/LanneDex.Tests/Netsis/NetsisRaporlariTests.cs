@@ -105,7 +105,6 @@ namespace LanneDex.Tests.NetsisIslemleri
             Assert.Equal("Vida", sqlsorgularım.sqloku_sorgu("SELECT STOK_ADI FROM TBLSTSABIT WHERE STOK_KODU='" + stok + "'", false));
             Assert.Null(sqlsorgularım.sqloku_sorgu("SELECT STOK_ADI FROM TBLSTSABIT WHERE STOK_KODU='yok" + stok + "'", false));
         }
-    
 
         // A partial collection against a note aligns the ledger dates of its own day only: a 121 entry of another day keeps its date.
         [Fact]

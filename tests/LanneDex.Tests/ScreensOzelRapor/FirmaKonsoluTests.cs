@@ -117,7 +117,6 @@ namespace LanneDex.Tests.ScreensOzelRapor
             Assert.Equal("Sayın {0}, bakiyeniz ektedir.", Alan<TextEdit>(g, "textEditMailYaziAna").Text);
             Assert.False(Alan<TextEdit>(g, "textEditMailYaziAnaBaBs").Visible);
         }
-    
 
         // The settings as the menu opens them (type 0), saved a second time, are still read back on the next opening.
         [Fact]

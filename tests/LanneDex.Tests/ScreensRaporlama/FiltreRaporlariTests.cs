@@ -81,7 +81,6 @@ namespace LanneDex.Tests.ScreensRaporlama
             Assert.Equal("A001", r["Fiş No"]);
             Assert.Equal(50.0, Convert.ToDouble(r["Tutar"]));
         }
-    
 
         /// <summary>The Netsis sales listing with only "Kullanımda" ticked lists the invoice line of the unlocked item (SN1), not that of the locked one (SN2).</summary>
         [Fact]

@@ -183,7 +183,6 @@ namespace LanneDex.Tests.ScreensRaporlama
             }
             Assert.Equal(new[] { "SK3", "SK4", "SK5" }, detay.OrderBy(k => k));
         }
-    
 
         /// <summary>The finance balance with only the other payments and receivables chosen: both their rows come from the program's own table, in the date range.</summary>
         [Fact]
@@ -204,7 +203,6 @@ namespace LanneDex.Tests.ScreensRaporlama
             Assert.Equal(new[] { "Diğer Ödemeler", "Diğer Alacaklar" }, t.Rows.Cast<DataRow>().Select(r => (string)r["Turu"]));
             Assert.Equal(new[] { -100.0, 40.0 }, t.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["Denge"])));
         }
-    
 
         /// <summary>Open-account payables from payment tracking count the cards of the payables (Alacak) code range: 70 open to supplier FDS1, not the 500 of customer FDA1.</summary>
         [Fact]
@@ -226,7 +224,6 @@ namespace LanneDex.Tests.ScreensRaporlama
             DataTable t = (DataTable)Yansima.Alan<DevExpress.XtraGrid.GridControl>(form, "gridControl1").DataSource;
             Assert.Equal(70.0, Convert.ToDouble(t.Rows.Cast<DataRow>().Single(r => (string)r["Turu"] == "Açık Hesap Borçlarımız")["Borçlarımız"]));
         }
-    
 
         /// <summary>A saved pivot layout of the dynamic report is listed and opened: the pivot takes its fields and the label its name.</summary>
         [Fact]
@@ -274,7 +271,6 @@ namespace LanneDex.Tests.ScreensRaporlama
                 Assert.Equal(100.0, Convert.ToDouble(t.Rows.Cast<DataRow>().Single(x => (string)x["Malzeme Kodu"] == "BK1")["Net Tutar"]));
             }
         }
-    
 
         /// <summary>The sales listing on Logo with only "Kullanımda" ticked lists today's sale of the item in use (SD1), not that of the item out of use (SD2).</summary>
         [Fact]
@@ -295,7 +291,6 @@ namespace LanneDex.Tests.ScreensRaporlama
             DataTable t = Application.OpenForms.OfType<FormRaporlamaRaporGoster>().Last().gelentablo;
             Assert.Equal(new[] { "SD1" }, t.Rows.Cast<DataRow>().Select(r => (string)r["Malzeme Kodu"]));
         }
-    
 
         /// <summary>The comparison console on Logo with its comparison company cleared: the product group report tells why it
         /// stopped, and the reports after it still run, so the top list closes again with its total.</summary>

@@ -109,7 +109,6 @@ namespace LanneDex.Tests.ScreensSatis
                 Assert.Equal(100m, Convert.ToDecimal(borc.Rows[0]["BORC"]));
             }
         }
-    
 
         // Netsis: a sales dispatch note already given to a loading (TUR 4) leaves the list of dispatch notes; one not yet loaded stays.
         [Fact]

@@ -237,7 +237,6 @@ namespace LanneDex.Tests.ScreensSatis
                 Assert.Equal("Detay Satıcı", Alan<TextBox>(f, "textBoxstad").Text);
             }
         }
-    
 
         // "Çakışma Kontrol": an approved condition for everyone on the same product whose dates only partly overlap (15-31 against 10-20) is reported.
         [Fact]

@@ -202,7 +202,6 @@ namespace LanneDex.Tests.Start
                 Assert.Equal("Kdv Dahil: 590", Alan<LabelControl>(f, "labelControlAlisKdvdahil").Text);
             }
         }
-    
 
         // A user whose stored "hide all users' shortcuts" flag is set opens the menu with the box ticked.
         [Fact]
