@@ -1485,7 +1485,7 @@ namespace SellaRix
 
                 UnityObjects.Lines Lines = dataObject1.DataFields.FieldByName("TRANSACTIONS").Lines;
                 int sayac = 0;
-                var belnonorm=dataObject1.DataFields.FieldByName("NUMBER").ToString();
+                var belnonorm=dataObject1.DataFields.FieldByName("NUMBER").Value.ToString();
                 foreach (MalzemeFisiKalem kalem in Kalemler)
                 {
                     try
@@ -1634,6 +1634,7 @@ namespace SellaRix
                     catch (Exception hataa)
                     {
                         MessageBox.Show("Hata oluştu : " + hataa.Message + " \n Hata Konumu :" + hataa.InnerException, " Depo Fişi Satır Bilgi Aktarım Hatası !", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        return false;
                     }
 
 
@@ -1710,7 +1711,7 @@ namespace SellaRix
                 
                 UnityObjects.Lines Lines = dataObject1.DataFields.FieldByName("TRANSACTIONS").Lines;
                 int sayac = 0;
-                string belnonorm = dataObject1.DataFields.FieldByName("NUMBER").ToString();
+                string belnonorm = dataObject1.DataFields.FieldByName("NUMBER").Value.ToString();
                 foreach (BankaFisKalemi kalem in Kalemler)
                 {
                     string hesapsonkodu = sqlsorgularım_logo.sqloku_sorgu(" SELECT CODE FROM LG_" + mytype_logo.Sirketno + "_EMUHACC WHERE LOGICALREF IN(SELECT ACCOUNTREF  FROM LG_" + mytype_logo.Sirketno + "_CRDACREF WHERE TRCODE=6 AND CARDREF IN (SELECT LOGICALREF FROM LG_" + mytype_logo.Sirketno + "_BANKACC  WHERE CODE = '" + SqlDegeri(kalem.HesapKodu) + "') AND TYP=1)", false);
@@ -1750,6 +1751,7 @@ namespace SellaRix
                     catch (Exception hataa)
                     {
                         MessageBox.Show("Hata oluştu : " + hataa.Message + " \n Hata Konumu :" + hataa.InnerException, " Banka Fişi Satır Bilgi Aktarım Hatası !", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        return false;
                     }
 
 
@@ -1913,6 +1915,7 @@ namespace SellaRix
                 catch (Exception hataa)
                 {
                     MessageBox.Show("Hata oluştu : " + hataa.Message + " \n Hata Konumu :" + hataa.InnerException, " Depo Fişi Satır Bilgi Aktarım Hatası !", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return false;
                 }
               
 

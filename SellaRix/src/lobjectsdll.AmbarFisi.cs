@@ -88,7 +88,7 @@ namespace SellaRix
                 Lines lines = myData.DataFields.FieldByName("TRANSACTIONS").Lines;
                 int lineIndex = 0;
 
-                string test_no = myData.DataFields.FieldByName("NUMBER").ToString();
+                string test_no = myData.DataFields.FieldByName("NUMBER").Value.ToString();
 
                 foreach (DataRow item in satirlar.Rows)
                 {

@@ -102,7 +102,7 @@ namespace SellaRix
 
                 int i = 0;
                 // This is read before posting, so it is used only as a label in row messages.
-                string fisno_string = malzemefisi.DataFields.FieldByName("NUMBER").ToString();
+                string fisno_string = malzemefisi.DataFields.FieldByName("NUMBER").Value.ToString();
                 // Each input row is expected to hold the item code in column 0, the quantity in
                 // column 1 and the price in column 2.
                 foreach (DataRow satirlari in satirlar.Rows)

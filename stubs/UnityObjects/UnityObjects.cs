@@ -263,7 +263,6 @@ namespace UnityObjects
         public string Name { get; }
         public object Value { get; set; }
         public Lines Lines => satirlar ?? (satirlar = new Lines());
-        public override string ToString() { return Convert.ToString(Value, CultureInfo.CurrentCulture) ?? ""; }
     }
 
     public class Lines : ILines

@@ -314,6 +314,17 @@ namespace LanneDex.Tests.LogoNesneleri
         }
 
         [Fact]
+        public void BankaFisiEkleme_SatirIslemNumarasiFisNumarasidir()
+        {
+            var lobject = BagliLobject();
+            var kalemler = new System.Collections.Generic.List<LobjectYeni.BankaFisKalemi> { new LobjectYeni.BankaFisKalemi { Tarih = new DateTime(2024, 3, 5), Trcode = 3, Modulenr = 7, HesapKodu = "B01", Debit = 50, Tutar = 50 } };
+            Assert.True(lobject.BankaFisiEkleme(3, 0, 0, new DateTime(2024, 3, 5), "", "", "", kalemler, false, false));
+
+            // The line carries the slip's number as given before posting: "~", the auto-number mark.
+            Assert.Equal("~", Alan(Uygulama(lobject).Kayitlar.Single().DataFields.FieldByName("TRANSACTIONS").Lines[0], "TRANNO"));
+        }
+
+        [Fact]
         public void SatisFiyatXml_BitisTarihiBaslangicGibiYazilir()
         {
             string klasor = Path.Combine(Path.GetTempPath(), "sellarix_fiyat_" + Guid.NewGuid().ToString("N"));
