@@ -172,7 +172,7 @@ namespace SellaRix
                         // by DATE_ and row 0 is read. The price is VAT base divided by quantity,
                         // scaled by the second unit's factor for items whose special code starts
                         // with 02. NULLIF turns zero unit info into NULL. The conversion then
-                        // fails and the price stays 0. No warning is raised on this branch.
+                        // fails and the price stays 0, which is reported as on the price-list branch.
                         if (musteriyeilkgidistenFiyatla == true)
                         {
                             string mussonfiyatsorgu = "";
@@ -202,6 +202,11 @@ namespace SellaRix
                                     }
 
                                 }
+                            }
+                            if (birimfiyat == 0)
+                            {
+                                donene_satir_hatasi += " " + fatno + " Nolu Faturada  Malzeme Fiyatı Logoda Bulunamayan Ürünler Var! ";
+                                MessageBox.Show(fatno + " Nolu Faturada  Malzeme Fiyatı Logoda Bulunamayan Ürünler Var! ", "Birim Fiyat Hatası !", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
 
                         }

@@ -312,7 +312,7 @@ namespace SellaRix
                                    try
                                    {
                                        // If the division yields NULL or cannot be parsed, the
-                                       // price stays 0 and no price warning is shown on this path.
+                                       // price stays 0 and the price warning below is shown.
                                        birimfiyat = Convert.ToDouble(Stoklar.Rows[0][0].ToString());
 
                                    }
@@ -324,6 +324,14 @@ namespace SellaRix
 
 
 
+                               }
+                               if (birimfiyat == 0)
+                               {
+                                   donene_satir_hatasi = donene_satir_hatasi + " " + fatno + " Nolu Faturada " +
+                                  " Malzeme Fiyatı Logoda Bulunamayan Ürünler Var! ";
+
+                                   MessageBox.Show(fatno + " Nolu Faturada " +
+                                  " Malzeme Fiyatı Logoda Bulunamayan Ürünler Var! ", "Birim Fiyat Hatası !", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                }
                            }
 

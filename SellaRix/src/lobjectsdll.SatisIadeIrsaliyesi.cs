@@ -202,6 +202,11 @@ namespace SellaRix
                                     }
                                 }
                             }
+                            if (birimfiyat == 0)
+                            {
+                                donene_satir_hatasi = donene_satir_hatasi + " " + fatno.ToString() + " Nolu Faturada  Malzeme Fiyatı Logoda Bulunamayan Ürünler Var! ";
+                                MessageBox.Show(fatno + " Nolu Faturada  Malzeme Fiyatı Logoda Bulunamayan Ürünler Var! ", "Birim Fiyat Hatası !", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                            }
 
                         }
                         else

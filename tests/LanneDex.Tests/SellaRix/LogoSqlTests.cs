@@ -31,7 +31,9 @@ INSERT INTO LG_001_BANKACC (CODE, CARDTYPE) VALUES ('BANKA01', 5);
 CREATE TABLE LG_001_CRDACREF (LOGICALREF INT IDENTITY(1,1) PRIMARY KEY, CARDREF INT, ACCOUNTREF INT, TRCODE INT, TYP INT);
 INSERT INTO LG_001_CRDACREF (CARDREF, ACCOUNTREF, TRCODE, TYP) VALUES (1, 1, 18, 8);
 CREATE TABLE LG_001_01_STLINE (LOGICALREF INT IDENTITY(1,1) PRIMARY KEY, INVOICEREF INT, STOCKREF INT, IOCODE INT, TRCODE INT, LINETYPE INT, CANCELLED INT,
-  SOURCEINDEX INT, DATE_ DATETIME, AMOUNT FLOAT, UINFO1 FLOAT, UINFO2 FLOAT, VATMATRAH FLOAT);
+  SOURCEINDEX INT, DATE_ DATETIME, AMOUNT FLOAT, UINFO1 FLOAT, UINFO2 FLOAT, VATMATRAH FLOAT, CLIENTREF INT);
+CREATE TABLE LG_001_CLCARD (LOGICALREF INT IDENTITY(1,1) PRIMARY KEY, CODE VARCHAR(25));
+INSERT INTO LG_001_CLCARD (CODE) VALUES ('120.001');
 INSERT INTO LG_001_01_STLINE (STOCKREF, IOCODE, TRCODE, LINETYPE, CANCELLED, SOURCEINDEX, DATE_, AMOUNT, UINFO1, UINFO2, VATMATRAH) VALUES (1, 1, 1, 0, 0, 0, '2024-01-10', 8, 1, 1, 32);
 INSERT INTO LG_001_01_STLINE (STOCKREF, IOCODE, TRCODE, LINETYPE, CANCELLED, SOURCEINDEX, DATE_, AMOUNT, UINFO1, UINFO2, VATMATRAH) VALUES (1, 1, 1, 0, 0, 0, '2024-02-10', 6, 1, 1, 30);
 INSERT INTO LG_001_01_STLINE (STOCKREF, IOCODE, TRCODE, LINETYPE, CANCELLED, SOURCEINDEX, DATE_, AMOUNT, UINFO1, UINFO2, VATMATRAH) VALUES (1, 4, 8, 0, 0, 0, '2024-03-10', 4, 1, 1, 60);
@@ -185,6 +187,22 @@ INSERT INTO LG_001_01_ORFLINE (ORDFICHEREF, LINENO_, TRCODE, LINETYPE, STOCKREF,
             Assert.Equal(10d, logo_rapor.stok_getir_anabrm("M001", "0", new DateTime(2024, 1, 1), son, false), 6);
             Assert.Equal(34d, logo_rapor.stok_getir_anabrm("M001", "0,1", new DateTime(2024, 1, 1), son, false), 6);
             Assert.Equal(4.6d, logo_rapor.MaliyetBulAnabrm_Fifo("0", son, false, "M001", false), 6);
+        }
+
+        // A return priced from the customer's first dispatch, with no dispatch of the item to find: the line keeps price 0
+        // and the missing price is reported, as when the price list has none.
+        [Fact]
+        public void SatisIadeFaturasi_IlkGidistenFiyatBulunamazsaBildirilir()
+        {
+            var logo = BagliLogo();
+            var dt = new DataTable();
+            for (int i = 0; i < 10; i++) dt.Columns.Add("K" + i, typeof(object));
+            dt.Rows.Add("M001", 1, 0.0, "P1", 0, 0, 0, 0, 0, 0);
+            using (new MesajKutulari())
+            {
+                logo.IadefaturaeklemeLobjectAnabirim("R001", new DateTime(2024, 3, 5), "B1", "", "120.001", "", 0, 0, 0, "", true, dt);
+                Assert.Contains("Malzeme Fiyatı Logoda Bulunamayan", logo.donene_satir_hatasi);
+            }
         }
     }
 }
