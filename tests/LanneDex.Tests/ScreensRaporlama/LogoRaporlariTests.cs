@@ -292,6 +292,26 @@ namespace LanneDex.Tests.ScreensRaporlama
             Assert.Equal(new[] { "SD1" }, t.Rows.Cast<DataRow>().Select(r => (string)r["Malzeme Kodu"]));
         }
 
+        /// <summary>A return line of a reverse-unit-set item whose second unit has a zero factor: the second quantity is the
+        /// amount taken as in that unit (factor read as 1) and negated, as for a sale, and the report still opens.</summary>
+        [Fact]
+        public void SatisHareketleriDokumu_SifirCarpanliIadeSatiri()
+        {
+            FormMenu.BirimSetiTersMalzemeOzelKodlari = "'TERS'";
+            fx.Sql("LOGO", "INSERT INTO LG_001_ITEMS(CODE,NAME,CARDTYPE,ACTIVE,SPECODE) VALUES('SC1','Ters Birimli',1,0,'TERS')");
+            fx.Sql("LOGO", "INSERT INTO LG_001_ITMUNITA(ITEMREF,LINENR,CONVFACT1,CONVFACT2) VALUES((SELECT LOGICALREF FROM LG_001_ITEMS WHERE CODE='SC1'),2,0,1)");
+            fx.Sql("LOGO", "INSERT INTO LG_001_01_STLINE(STOCKREF,TRCODE,CANCELLED,LINETYPE,DATE_,AMOUNT,TOTAL,VATMATRAH,VATAMNT,UINFO1,UINFO2,INVOICEREF,TRCURR,SOURCEINDEX) VALUES(" +
+                "(SELECT LOGICALREF FROM LG_001_ITEMS WHERE CODE='SC1'),3,0,0,'" + DateTime.Today.ToString("yyyy-MM-dd") + "',5,50,50,9,2,1,0,0,0)");
+            FormRaporlamaFiltre form = Ekran.Ac<FormRaporlamaFiltre>("Satış Hareketleri Dökümü");
+            MultiEditorRow kodlar = Yansima.Alan<MultiEditorRow>(form, "rowMalzemeKodAraligi");
+            kodlar.PropertiesCollection[0].Value = "SC1";
+            kodlar.PropertiesCollection[1].Value = "SC1";
+            Yansima.Cagir(form, "simpleButtonRaporla_Click", null, EventArgs.Empty);
+            Application.DoEvents();
+            DataTable t = Application.OpenForms.OfType<FormRaporlamaRaporGoster>().Last().gelentablo;
+            Assert.Equal(-5.0, (double)t.Rows.Cast<DataRow>().Single(r => (string)r["Malzeme Kodu"] == "SC1")["MiktarBrm2"]);
+        }
+
         /// <summary>The comparison console on Logo with its comparison company cleared: the product group report tells why it
         /// stopped, and the reports after it still run, so the top list closes again with its total.</summary>
         [Fact]
