@@ -109,9 +109,9 @@ namespace LanneDex.ModulErp
                         // weight set, and a value outside 1–4 leaves the weights at zero.
                         if (FormMenu.BirimHacimAgirlikBilgileriniAnaBrmGoreHesapla_BasitDuzen)
                         {
-                            urun_brutkg = (decimal)adi.Brm1BrutKg;
-                            urun_netkg = (decimal)adi.Brm1NetKg;
-                            urun_hacim = (decimal)adi.Brm1Hacim;
+                            urun_brutkg = adi?.Brm1BrutKg ?? 0;
+                            urun_netkg = adi?.Brm1NetKg ?? 0;
+                            urun_hacim = adi?.Brm1Hacim ?? 0;
                             urun_brutkg *= carpan;
                             urun_netkg *= carpan;
                             urun_hacim *= carpan;

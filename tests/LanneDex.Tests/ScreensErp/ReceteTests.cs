@@ -130,6 +130,36 @@ namespace LanneDex.Tests.ScreensErp
             Assert.Equal(new[] { 10m }, Fiyatlar(id));
         }
 
+        // In the simple unit mode a line whose code matches no material weighs nothing, and the totals are still worked out
+        // from the other lines: 10 x 2 kg net.
+        [Fact]
+        public void BasitBirimDuzenindeMalzemesizSatirToplamlariDurdurmaz()
+        {
+            ErpEkran.Malzeme("BSD-HAM", netKg: 2);
+            var kg = new FormUretimRecetesiKg { gelenTur = 2 };
+            kg.Show();
+            FormMenu.BirimHacimAgirlikBilgileriniAnaBrmGoreHesapla_BasitDuzen = true;
+            try
+            {
+                var v = Alan<GridView>(kg, "gridViewKalemler");
+                foreach (var (kod, miktar) in new[] { ("BSD-HAM", 10m), ("BSD-YOK", 5m) })
+                {
+                    v.AddNewRow();
+                    int satir = v.DataRowCount - 1;
+                    v.SetRowCellValue(satir, "Kodu", kod);
+                    v.SetRowCellValue(satir, "Miktar", miktar);
+                    v.SetRowCellValue(satir, "BrmCarpani", 1m);
+                }
+                using (var m = new Mesajlar())
+                {
+                    Cagir(kg, "toplamlarihesaplamiktarsal");
+                    Assert.Empty(m.Liste);
+                }
+                Assert.Equal(20m, decimal.Parse(Alan<TextEdit>(kg, "textEditnetkg").Text));
+            }
+            finally { FormMenu.BirimHacimAgirlikBilgileriniAnaBrmGoreHesapla_BasitDuzen = false; }
+        }
+
         // The editor's save refuses a recipe without its warehouse and a number that the company already has.
         [Theory]
         [InlineData(false, "Ambar Seçimi Yapılmamıştır")]
