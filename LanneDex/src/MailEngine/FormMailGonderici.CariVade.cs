@@ -84,13 +84,13 @@ namespace LanneDex.MailEngine
 
                         try
                         {
-                            // An empty or invalid recipient returns without sending. The engine
-                            // row is not updated, the report file is kept and the form stays open.
+                            // An empty or invalid recipient fails the send: the catch below logs it
+                            // on the engine row and takes the engine out of the queue.
                             email.To.Add(alici);
                         }
                         catch
                         {
-                            return;
+                            throw;
                         }
 
                         try

@@ -154,6 +154,32 @@ namespace LanneDex.Tests.ScreensOzelRapor
             }
         }
 
+        // A scheduled job with no recipient sends nothing, logs the failure on the job and takes it out of the queue.
+        [Fact]
+        public void AlicisizMailGoreviHatasiniLoglarKuyruktanCikar()
+        {
+            EpostaAyari();
+            int timerId, engineId;
+            using (var c = new OtomasyonSistemleriEntities())
+            {
+                var e = c.EmailEngine.Add(new EmailEngine { GorevAdi = "Alıcısız", MailAlici = "", MailKonu = "Boş", RaporCiktiTuru = 3, SirketNo = FormMenu.SirketNo, AcikKuyrukta = true });
+                c.SaveChanges();
+                engineId = e.Id;
+                var t = c.EmailEngineTimer.Add(new EmailEngineTimer { EmailEngineId = e.Id });
+                c.SaveChanges();
+                timerId = t.Id;
+            }
+            FormMailGonderici.MailRaporuHazirlandiGonder(engineId, timerId, Path.GetTempFileName());
+
+            Assert.Empty(smtp.Mailler);
+            using (var c = new OtomasyonSistemleriEntities())
+            {
+                EmailEngine e = c.EmailEngine.Single(x => x.Id == engineId);
+                Assert.False(e.AcikKuyrukta);
+                Assert.False(string.IsNullOrEmpty(e.SonLog));
+            }
+        }
+
         // A trigger job mails each new row of its trigger query once (recipient and text from the row) and records it.
         [Fact]
         public void TetiklemeliMailHerYeniSatiraBirKezGider()
