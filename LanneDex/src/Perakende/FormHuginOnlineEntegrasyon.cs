@@ -281,6 +281,7 @@ namespace LanneDex.Perakende {
                 catch (Exception ex)
                 {
                     bridge.Log("İŞLEM BAŞARISIZ: " + ex.Message);
+                    throw;
                 }
 
             }
