@@ -144,7 +144,7 @@ namespace LanneDex.SatisOtomasyonSistemi
                 int depo = 0;
 
                 // The warehouse is either a fixed setting or the AKTARIMDEPO of the salesperson's
-                // user row. If the lookup throws, a message is shown and depo stays 0.
+                // user row. If the lookup throws, a message is shown and the order is not sent.
                 if (FormMenu.AktarimDepoSabit)
                 {
                     depo = Convert.ToInt32(FormMenu.AktarimDepo);
@@ -159,6 +159,7 @@ namespace LanneDex.SatisOtomasyonSistemi
                     {
 
                         messageboxlarım.hata_mesaj("Kullanıcı Aktarım Deposu Tanımlanmamış!", "Eksik Parametre Tanımı!");
+                        return;
 
                     }
                 }
@@ -282,6 +283,26 @@ namespace LanneDex.SatisOtomasyonSistemi
 
             else // parçalayarak aktar
             {
+                // The delivery account is settled as on the whole-order path: the main-account
+                // mapping, the selector's prompt text turned into "" and the fallback to the
+                // order's account.
+                if (FormMenu.NetsisTeslimCarilerAnaCariyeAktarilsin)
+                {
+                    teslimcari = carikod;
+                    string AnaCariKod = Netsis_Kutuphanesi.sqlsorgularım.sqloku_sorgu("SELECT S_YEDEK2 FROM TBLCASABITEK WHERE CARI_KOD='" + SqlMetniGuvenli(carikod) + "' ", false);
+                    if (AnaCariKod != null && AnaCariKod != "")
+                    {
+                        carikod = AnaCariKod;
+                    }
+                }
+                if (teslimcari == "Sevkiyat Hesabi Seçiniz" || teslimcari == "Sevkiyat Hesabı Seçiniz" || teslimcari == "Sevkiyat Hesabı Seciniz")
+                {
+                    teslimcari = "";
+                }
+                if (FormMenu.TeslimCariBosIseAnaKoduTeslimCariyeAta && teslimcari == "")
+                {
+                    teslimcari = carikod;
+                }
 
                 string Query = "";
                 if (FormMenu.SatisSiparisiParcalanipAktarilsin == 1)
@@ -478,6 +499,7 @@ namespace LanneDex.SatisOtomasyonSistemi
                         {
 
                             messageboxlarım.hata_mesaj("Kullanıcı Aktarım Deposu Tanımlanmamış!", "Eksik Parametre Tanımı!");
+                            return;
 
                         }
                     }
