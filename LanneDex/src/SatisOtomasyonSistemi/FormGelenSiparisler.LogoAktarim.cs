@@ -49,7 +49,7 @@ namespace LanneDex.SatisOtomasyonSistemi
                 else
                 {
                     sqlstr += " SELECT STOKKOD,MIKTAR,BRMFIYAT,VADEGUN,ISK1,ISK2,ISK3,ISK4,ISK5,BRM,BRMSIRA,CARPAN,ISK6,SATIRACIKLAMA ";
-                    sqlstr += " FROM " + FormMenu.SqlDatabaseName + ".DBO.ST_TABLO_SIPARISDETAY WHERE FISID LIKE'" + SqlMetni(fisid) + "'  AND  ISNULL([SILINDI],0)=0 ";
+                    sqlstr += " FROM " + FormMenu.SqlDatabaseName + ".DBO.ST_TABLO_SIPARISDETAY DET WHERE FISID LIKE'" + SqlMetni(fisid) + "'  AND  ISNULL([SILINDI],0)=0 ";
                 }
             }
             if (comboBoxEditKalemSiralama.SelectedIndex == 0)
@@ -86,6 +86,7 @@ namespace LanneDex.SatisOtomasyonSistemi
                 catch
                 {
                     messageboxlarım.hata_mesaj("Aktarım Deposu Tanımlanmamış!", "Eksik Parametre Tanımı!");
+                    return;
                 }
                 
                 if (logo.satis_siparis_ekle_birimli(sipno,muhasebefisgruptakip, tarih,textEditOzelKod.Text,
@@ -109,6 +110,7 @@ namespace LanneDex.SatisOtomasyonSistemi
                 catch
                 {
                     messageboxlarım.hata_mesaj("Kullanıcı Aktarım Deposu Tanımlanmamış!", "Eksik Parametre Tanımı!");
+                    return;
                 }
                 
                 if (logo.satis_siparis_ekle_birimli(sipno, muhasebefisgruptakip, tarih, "", carikod, plasiyerkod, ambarno, 0, 0, aciklama,dt_stok,
@@ -171,7 +173,7 @@ namespace LanneDex.SatisOtomasyonSistemi
             else
             {
                 sqlstr += " SELECT STOKKOD,MIKTAR,BRMFIYAT,VADEGUN,ISK1,ISK2,ISK3,ISK4,ISK5,ISK6,BRM,BRMSIRA,CARPAN ";
-                sqlstr += " FROM " + FormMenu.SqlDatabaseName + ".DBO.ST_TABLO_SIPARISDETAY WHERE FISID LIKE'" + SqlMetni(fisid) + "'  AND  ISNULL([SILINDI],0)=0 ";
+                sqlstr += " FROM " + FormMenu.SqlDatabaseName + ".DBO.ST_TABLO_SIPARISDETAY DET WHERE FISID LIKE'" + SqlMetni(fisid) + "'  AND  ISNULL([SILINDI],0)=0 ";
             }
             if (comboBoxEditKalemSiralama.SelectedIndex == 0)
             {
@@ -278,7 +280,7 @@ namespace LanneDex.SatisOtomasyonSistemi
                 {
                 }
                 double miktar = 0;
-                miktar = Convert.ToInt32(dr[1]);
+                miktar = Convert.ToDouble(dr[1]);
                 if (miktar == 0)
                 {
                     MessageBox.Show(sipno + "  Nolu Siparişte Malzeme Miktarı Hatalı Ürün Var.Logodan Kontrol Ediniz!", "Miktar Hatası !", MessageBoxButtons.OK, MessageBoxIcon.Hand);

@@ -259,14 +259,15 @@ namespace LanneDex.SatisOtomasyonSistemi
             {
                 try
                 {
-                    // If the user has no transfer warehouse, the message is shown and the slip
-                    // goes out with warehouse 0.
+                    // If the user has no transfer warehouse, the message is shown and no slip
+                    // goes out.
                     mus_subeno = Convert.ToInt32(sqlsorgularım.sqloku_hata_dondermeyen(" TOP 1 AKTARIMDEPO",
                     FormMenu.SqlDatabaseName + ".DBO.ST_TABLO_KULLANICI", "KODU LIKE '" + SqlMetin(plasiyerkod) + "'"));
                 }
                 catch
                 {
                     messageboxlarım.hata_mesaj("Kullanıcı Aktarım Deposu Tanımlanmamış!", "Eksik Parametre Tanımı!");
+                    return;
                 }
             }
 

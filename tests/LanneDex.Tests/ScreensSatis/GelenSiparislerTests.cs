@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using DevExpress.XtraGrid.Views.Grid;
 using LanneDex.SatisOtomasyonSistemi;
@@ -78,6 +79,31 @@ namespace LanneDex.Tests.ScreensSatis
             }
             Assert.Equal(1, Convert.ToInt32(fx.Deger("OtomasyonSistemleri", "SELECT NETSISAKTARIM FROM ST_TABLO_SIPARISFIS WHERE ID=" + id)));
             Assert.NotEqual("", fx.Deger("OtomasyonSistemleri", "SELECT NETSISFISNO FROM ST_TABLO_SIPARISFIS WHERE ID=" + id).ToString());
+        }
+
+        // Netsis, split by the stock's group: the selector's prompt text left as the delivery account reaches the order as
+        // no account, as on the whole-order path.
+        [Fact]
+        public void NetsisParcaliAktarimdaSevkiyatSecimMetniCariOlmaz()
+        {
+            FormMenu.TicariProgramTuru = 3;
+            FormMenu.SirketNo = FormMenu.TicariSqlDatabaseName = "NETSIS";
+            FormMenu.BaglantilariAyarla();
+            FormMenu.AktifKullanici.NetsisSatisAktarimSubesi = "0";
+            fx.Sql("NETSIS", "INSERT INTO TBLSTSABIT (STOK_KODU,STOK_ADI,KOD_1) VALUES ('SP1','Parçalı','G1')");
+            fx.Sql("OtomasyonSistemleri", "INSERT INTO ST_TABLO_KULLANICI (KODU,KULLAD,AD,AKTARIMDEPO) VALUES ('N2','n2','Plasiyer','1')");
+            int id = Siparis("N2", "120.01", "SP1");
+            fx.Sql("OtomasyonSistemleri", "UPDATE ST_TABLO_SIPARISFIS SET TESLIMCARI='Sevkiyat Hesabı Seçiniz' WHERE ID=" + id);
+            FormMenu.SatisSiparisiParcalanipAktarilsin = 1;
+            try
+            {
+                Ac(out FormGelenSiparisler f, id);
+                using (f) Olay(f, "aktarToolStripMenuItem_Click");
+            }
+            finally { FormMenu.SatisSiparisiParcalanipAktarilsin = 0; }
+            var siparis = Netsis_Kutuphanesi.NetOpenIslemleri.kernel.yeniFatura(Netsis_Kutuphanesi.NetOpenIslemleri.sirket, NetOpenX50.TFaturaTip.ftSSip);
+            siparis.OkuUst(fx.Deger("OtomasyonSistemleri", "SELECT NETSISFISNO FROM ST_TABLO_SIPARISFIS WHERE ID=" + id).ToString(), "120.01");
+            Assert.Equal("", siparis.Ust().CARI_KOD2);
         }
 
         // Logo by SQL: a slip with one line per item is written to ORFICHE/ORFLINE and its net total summed from the lines.
@@ -180,6 +206,52 @@ namespace LanneDex.Tests.ScreensSatis
                 Assert.Empty(m.Metinler);
             }
             Assert.Equal("LO0005", fx.Deger("OtomasyonSistemleri", "SELECT NETSISFISNO FROM ST_TABLO_SIPARISFIS WHERE ID=" + id));
+        }
+
+        // Logo objects: a rep with no transfer warehouse gets the message and the order stays untransferred; with the
+        // lines sorted by item name the order goes out with its line.
+        [Fact]
+        public void LogoNesneleriAktarimDeposuVeAdaGoreSiralama()
+        {
+            FormMenu.TicariProgramTuru = 1;
+            fx.Sql("LOGO", "INSERT INTO LG_001_CLCARD (CODE,DEFINITION_,ACCEPTEINV) VALUES ('L3','Logo Cari 3',0); INSERT INTO LG_001_ITEMS (CODE,NAME,CARDTYPE,UNITSETREF,VAT) VALUES ('LO3','Sıralı Malzeme',1,7,18)");
+            fx.Sql("OtomasyonSistemleri", "INSERT INTO ST_TABLO_AKTARIMNOSABLON (PLASIYERKODU,ONEK,SONSAYI,UZUNLUK) VALUES ('O3','LD',0,6),('O4','LE',0,6); INSERT INTO ST_TABLO_KULLANICI (KODU,KULLAD,AD,AKTARIMDEPO) VALUES ('O4','o4','Plasiyer','2')");
+            int depsuz = Siparis("O3", "L3", "LO3"), sirali = Siparis("O4", "L3", "LO3");
+            using (var m = new Mesajlar())
+            {
+                Ac(out FormGelenSiparisler f, depsuz);
+                using (f) Olay(f, "aktarToolStripMenuItem_Click");
+                Assert.Contains(m.Metinler, t => t.Contains("Kullanıcı Aktarım Deposu Tanımlanmamış"));
+                m.Metinler.Clear();
+                Ac(out f, sirali);
+                Alan<DevExpress.XtraEditors.ComboBoxEdit>(f, "comboBoxEditKalemSiralama").SelectedIndex = 2;
+                using (f) Olay(f, "aktarToolStripMenuItem_Click");
+                Assert.Empty(m.Metinler);
+            }
+            Assert.Equal(0, Convert.ToInt32(fx.Deger("OtomasyonSistemleri", "SELECT ISNULL(NETSISAKTARIM,0) FROM ST_TABLO_SIPARISFIS WHERE ID=" + depsuz)));
+            Assert.Equal("LE0001", fx.Deger("OtomasyonSistemleri", "SELECT NETSISFISNO FROM ST_TABLO_SIPARISFIS WHERE ID=" + sirali));
+        }
+
+        // Logo XML: a fractional quantity (a weight) reaches the order line as given.
+        [Fact]
+        public void LogoXmlSiparisindeKesirliMiktarKorunur()
+        {
+            FormMenu.TicariProgramTuru = 2;
+            Directory.CreateDirectory(Path.Combine(System.Windows.Forms.Application.StartupPath, "XmlOut"));
+            fx.Sql("LOGO", "INSERT INTO LG_001_CLCARD (CODE,DEFINITION_) VALUES ('L4','Logo Cari 4'); INSERT INTO LG_001_ITEMS (CODE,NAME,CARDTYPE,UNITSETREF,VAT) VALUES ('LX1','Tartılı',1,7,18)");
+            fx.Sql("OtomasyonSistemleri", "INSERT INTO ST_TABLO_AKTARIMNOSABLON (PLASIYERKODU,ONEK,SONSAYI,UZUNLUK) VALUES ('X1','LX',0,6); INSERT INTO ST_TABLO_KULLANICI (KODU,KULLAD,AD,AKTARIMDEPO) VALUES ('X1','x1','Plasiyer','1')");
+            int id = Siparis("X1", "L4", "LX1");
+            fx.Sql("OtomasyonSistemleri", "UPDATE ST_TABLO_SIPARISDETAY SET MIKTAR=2.5 WHERE FISID=" + id);
+            using (var m = new Mesajlar())
+            {
+                Ac(out FormGelenSiparisler f, id);
+                using (f)
+                {
+                    Olay(f, "aktarToolStripMenuItem_Click");
+                    var siparisler = Alan<System.Collections.Generic.List<SellaRix.TXmlSiparis>>(Alan<SellaRix.LogoXmlWriter>(f, "Logoxml"), "aktarilacakSiparisler");
+                    Assert.Equal(2.5, siparisler.Single().Kalemler.Single().Miktar);
+                }
+            }
         }
 
         // The orders grid gets its room under the filter bar, the lines grid the larger part beside the results box.
